@@ -1,0 +1,20 @@
+namespace Selnevel.Jalletor.App.App
+{
+    public static class JALLETORProcessOptionEx
+    {
+        public static string ToStringEx(this JALLETORProcessOption e)
+        {
+            switch (e)
+            {
+                case JALLETORProcessOption.BlankString:
+                    return "";
+                case JALLETORProcessOption.Path:
+                    return "/Path";
+                case JALLETORProcessOption.FORCE:
+                    return "/FORCE";
+            }
+            // Values without a case map to an empty string, the same as BlankString.
+            return "";
+        }
+    }
+}

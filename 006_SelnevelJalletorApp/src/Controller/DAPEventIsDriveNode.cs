@@ -1,0 +1,23 @@
+using Selnevel.Jalletor.App.Model;
+using Selnevel.Jalletor.App.View;
+using Selnevel.Jalletor.Dsf.Folder;
+using System.Windows.Forms;
+
+namespace Selnevel.Jalletor.App.Controller
+{
+    public class DAPEventIsDriveNode : IDAPRequestWithResult<TreeNode, bool>
+    {
+        DAPJalletorServiceFramework _dsf;
+
+        public DAPEventIsDriveNode(DAPJalletorServiceFramework dsf)
+        {
+            _dsf = dsf;
+        }
+
+        public bool Request(TreeNode arg)
+        {
+            // True when the folder tree manager reports the node as a drive.
+            return _dsf.FolderTreeManager.IsDriveNode(arg);
+        }
+    }
+}

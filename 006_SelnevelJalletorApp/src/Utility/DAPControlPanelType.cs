@@ -1,0 +1,9 @@
+namespace Selnevel.Jalletor.App.Utility {
+    /// <summary>
+    /// Selects which control panel a setting applies to.
+    /// </summary>
+    public enum DAPControlPanelType {
+        Thumbnail,
+        Preview,
+    }
+}

@@ -1,0 +1,20 @@
+namespace Selnevel.Jalletor.App.Utility {
+    /// <summary>
+    /// Names pair a mode prefix with an arrangement; Undecided is first and thus the default.
+    /// </summary>
+    public enum DAPLayoutType {
+        Undecided,
+        MainThumbnailMulti,
+        MainThumbnailSingle,
+        MainMultiBottom,
+        MainMultiLeft,
+        SelectMultiBottom,
+        SelectMultiLeft,
+        QuickMultiBottom,
+        QuickMultiLeft,
+        TetherThumbnailMulti,
+        TetherThumbnailSingle,
+        TetherMultiBottom,
+        TetherMultiLeft,
+    }
+}

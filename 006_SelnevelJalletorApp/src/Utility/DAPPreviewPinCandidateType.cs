@@ -1,0 +1,9 @@
+namespace Selnevel.Jalletor.App.Utility {
+    /// <summary>
+    /// LeftRight is first and so the default arrangement.
+    /// </summary>
+    public enum DAPPreviewPinCandidateType {
+        LeftRight,
+        TopBottom,
+    }
+}

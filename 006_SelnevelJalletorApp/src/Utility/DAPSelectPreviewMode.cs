@@ -1,0 +1,9 @@
+namespace Selnevel.Jalletor.App.Utility {
+    /// <summary>
+    /// Multi is first and so the default mode.
+    /// </summary>
+    public enum DAPSelectPreviewMode {
+        SelectPreviewMulti,
+        SelectPreviewSingle,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Selnevel.Jalletor.App.Utility {
+    /// <summary>
+    /// PrinterProfile is first and so the default.
+    /// </summary>
+    public enum DAPSoftProofMode {
+        PrinterProfile,
+        CMYKSimulationProfile,
+    }
+}
