@@ -1,0 +1,14 @@
+namespace Selnevel.Jalletor.Common.Resource
+{
+	/// <summary>
+	/// Direction of a rotate request on an image (none, clockwise, counter-clockwise, roll).
+	/// </summary>
+	public enum JALLETORRotateDirection
+	{
+		RotateNone = 0,
+		None = RotateNone,
+		CW = 1,
+		CCW = 2,
+		Roll = 3,
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the RAW engine's (JalletorMWare) log-gamma setting of a RAW movie.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorSelnevelLogType
+	{
+		NONE = 0,
+		LOG = 1,
+		LOG3 = 3,
+	}
+}

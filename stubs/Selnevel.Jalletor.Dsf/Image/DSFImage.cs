@@ -1,0 +1,172 @@
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) image object: one file of the image list.
+// Its movie side is here: a movie is a file with a movie extension (or such a folder) whose content
+// is ordinary image frames (see VPPMovieSource); .CRM is a RAW movie.
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Selnevel.Jalletor.Dcf.Utility.VPP;
+using Selnevel.Jalletor.Dsf.DPPMWare;
+
+namespace Selnevel.Jalletor.Dsf.Image
+{
+	public partial class DSFImage
+	{
+		private static readonly string[] movieExtensions = { ".mov", ".mp4", ".avi", ".mts", ".m2ts", ".crm" };
+		private const uint ERR_ARGUMENT = 0x60;
+		private const uint ERR_NOT_MOVIE = 0x22;
+
+		private readonly string fullName;
+		private VPPMovieSource movieSource;
+		private bool movieSourceRead;
+		private int propertySyncDepth;
+
+		internal DSFImage(string fullName)
+		{
+			this.fullName = fullName;
+		}
+
+		public string GetFullName()
+		{
+			return this.fullName;
+		}
+
+		public bool IsMovieFile
+		{
+			get { return movieExtensions.Contains(Path.GetExtension(this.fullName.TrimEnd('/', '\\')).ToLowerInvariant()); }
+		}
+
+		public bool IsRawMovieFile
+		{
+			get { return string.Equals(Path.GetExtension(this.fullName.TrimEnd('/', '\\')), ".crm", StringComparison.OrdinalIgnoreCase); }
+		}
+
+		/// <summary>
+		/// A movie whose frames the movie layer can decode.
+		/// </summary>
+		public bool IsSupportedSelnevelMovieFile
+		{
+			get { return this.IsMovieFile && this.MovieSource != null; }
+		}
+
+		/// <summary>
+		/// The next part of a movie split over several files; a movie here is one file.
+		/// </summary>
+		public DSFImage NextMovie { get; internal set; }
+
+		public JalletorViewAssistType ViewAssistType { get; internal set; } = JalletorViewAssistType.None;
+
+		public JalletorSelnevelLogType RawMovieSelnevelLog { get; internal set; } = JalletorSelnevelLogType.NONE;
+
+		public JalletorColorSpace SelnevelLogColorSpace { get; internal set; } = JalletorColorSpace.BT_709;
+
+		/// <summary>
+		/// 1 when the image is developed as HDR (PQ), 0 otherwise.
+		/// </summary>
+		public uint HDRProcessMode { get; internal set; }
+
+		/// <summary>
+		/// Brightness adjustment of the recipe in 1/100 stop, used to develop RAW movie frames.
+		/// </summary>
+		internal int Brightness { get; set; }
+
+		/// <summary>
+		/// Rotation in degrees (0, 90, 180 or 270) from the Exif orientation of the first frame.
+		/// </summary>
+		public uint Orientation
+		{
+			get
+			{
+				var source = this.MovieSource;
+				if (source == null)
+				{
+					return 0;
+				}
+				switch (source.TiffOrientation)
+				{
+					case 6: return 90;
+					case 3: return 180;
+					case 8: return 270;
+					default: return 0;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Size of a full frame (Size.Empty when the file cannot be decoded).
+		/// </summary>
+		public Size GetImageFullSize()
+		{
+			var source = this.MovieSource;
+			return source == null ? Size.Empty : new Size(source.Width, source.Height);
+		}
+
+		/// <summary>
+		/// Property reads between Enter and Leave are answered at once from the file (nested calls
+		/// pair up).
+		/// </summary>
+		public void EnterGetPropertySyncMode()
+		{
+			Interlocked.Increment(ref this.propertySyncDepth);
+		}
+
+		public void LeaveGetPropertySyncMode()
+		{
+			if (Interlocked.Decrement(ref this.propertySyncDepth) < 0)
+			{
+				Interlocked.Exchange(ref this.propertySyncDepth, 0);
+			}
+		}
+
+		/// <summary>
+		/// Fills the develop parameters of a RAW movie frame (a VPPDevelopingParam block) from this
+		/// image's recipe.
+		/// </summary>
+		public uint CreateRawMovieParam(IntPtr raw, IntPtr processingInfo, uint processingInfoSize, int selectItems)
+		{
+			if (processingInfo == IntPtr.Zero)
+			{
+				return ERR_ARGUMENT;
+			}
+			if (!this.IsRawMovieFile)
+			{
+				return ERR_NOT_MOVIE;
+			}
+			var param = (VPPKit.VPPDevelopingParam)Marshal.PtrToStructure(processingInfo, typeof(VPPKit.VPPDevelopingParam));
+			param.structSize = (uint)Marshal.SizeOf(typeof(VPPKit.VPPDevelopingParam));
+			param.brightness = this.Brightness;
+			Marshal.StructureToPtr(param, processingInfo, false);
+			return 0;
+		}
+
+		/// <summary>
+		/// Clears what CreateRawMovieParam filled; the block itself belongs to the caller.
+		/// </summary>
+		public uint ReleaseRawMovieParam(IntPtr raw, IntPtr processingInfo, uint processingInfoSize, int selectItems)
+		{
+			if (processingInfo == IntPtr.Zero)
+			{
+				return ERR_ARGUMENT;
+			}
+			var param = (VPPKit.VPPDevelopingParam)Marshal.PtrToStructure(processingInfo, typeof(VPPKit.VPPDevelopingParam));
+			param.brightness = 0;
+			Marshal.StructureToPtr(param, processingInfo, false);
+			return 0;
+		}
+
+		private VPPMovieSource MovieSource
+		{
+			get
+			{
+				if (!this.movieSourceRead)
+				{
+					this.movieSource = VPPMovieSource.Open(this.fullName);
+					this.movieSourceRead = true;
+				}
+				return this.movieSource;
+			}
+		}
+	}
+}

@@ -1,0 +1,193 @@
+// Stand-in for the VPPKit movie layer: the image sequence generator. On its own thread it reports
+// Ready, then Execute once per frame of the set range with an accessor of that frame (valid during
+// the callback), then Completed. A cancelled run reports Stop, waits for the caller's
+// VPPImageSequenceGenerator_Stop, then reports Completed.
+using System;
+using System.Threading;
+
+namespace Selnevel.Jalletor.Dcf.Utility.VPP
+{
+	public partial class VPPKit
+	{
+		private class ImageSequenceGeneratorObject : IDisposable
+		{
+			public ControllerObject Controller;
+			public MovieObject Movie;
+			public VPPUseFileType FileType;
+			public ulong InFrame;
+			public ulong OutFrame;
+			public bool IsSetUp;
+			public VPP_IMAGE_SEQUENCE_GENERATOR_CALLBACK Callback;
+			public IntPtr CallbackParam;
+			public volatile bool IsCanceled;
+			public Thread Worker;
+			public readonly ManualResetEvent StopCalled = new ManualResetEvent(false);
+			public string SoftwareName = string.Empty;
+
+			public void Report(VPPGenerateState state, VPPError error, IntPtr accessor, ulong total, long current)
+			{
+				this.Callback?.Invoke(state, error, accessor, total, current, this.CallbackParam);
+			}
+
+			public void Run()
+			{
+				ulong total = this.OutFrame - this.InFrame + 1;
+				long done = 0;
+				this.Report(VPPGenerateState.kVPPGenerateState_Ready, VPPError.kVPPError_Ok, IntPtr.Zero, total, 0);
+				try
+				{
+					for (ulong frameNo = this.InFrame; frameNo <= this.OutFrame && !this.IsCanceled; ++frameNo)
+					{
+						IntPtr accessor;
+						using (var frame = this.Movie.Source.GetFrame((int)frameNo))
+						{
+							var rgb = AddHandle(RGBDataObject.FromBitmap(frame, this.FileType, this.Controller.DevelopFrame((uint)frameNo)));
+							accessor = AddHandle(new ImageAccessorObject { RGBData = rgb, FrameNo = frameNo, Source = this.Movie.Source, SoftwareName = this.SoftwareName });
+						}
+						try
+						{
+							this.Report(VPPGenerateState.kVPPGenerateState_Execute, VPPError.kVPPError_Ok, accessor, total, ++done);
+						}
+						finally
+						{
+							RemoveHandle(accessor);
+						}
+					}
+				}
+				catch (Exception ex) when (ex is OutOfMemoryException || ex is ArgumentException || ex is System.IO.IOException)
+				{
+					this.Report(VPPGenerateState.kVPPGenerateState_Error, VPPError.kVPPError_IOError, IntPtr.Zero, total, done);
+					return;
+				}
+				if (this.IsCanceled)
+				{
+					this.Report(VPPGenerateState.kVPPGenerateState_Stop, VPPError.kVPPError_Canceled, IntPtr.Zero, total, done);
+					this.StopCalled.WaitOne(10000);
+					this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_Canceled, IntPtr.Zero, total, done);
+					return;
+				}
+				this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_Ok, IntPtr.Zero, total, done);
+			}
+
+			public void Dispose()
+			{
+				this.IsCanceled = true;
+				this.StopCalled.Set();
+				var worker = this.Worker;
+				if (worker != null && worker != Thread.CurrentThread)
+				{
+					worker.Join(5000);
+				}
+			}
+		}
+
+		public static VPPError VPPController_CreateImageSequenceGeneratorWithImageInfo(IntPtr controller, IntPtr ihlModule, IntPtr imageInfo, out IntPtr imageSequenceGenerator)
+		{
+			imageSequenceGenerator = IntPtr.Zero;
+			var target = GetHandle<ControllerObject>(controller);
+			var info = GetHandle<ImageInfoObject>(imageInfo);
+			if (target == null || info == null)
+			{
+				return VPPError.kVPPError_NullArgument;
+			}
+			if (target.Movie == null)
+			{
+				return VPPError.kVPPError_InvalidState;
+			}
+			imageSequenceGenerator = AddHandle(new ImageSequenceGeneratorObject { Controller = target, Movie = target.Movie, FileType = info.FileType });
+			return VPPError.kVPPError_Ok;
+		}
+
+		public static VPPError VPPImageSequenceGenerator_SetCallback(IntPtr generator, VPP_IMAGE_SEQUENCE_GENERATOR_CALLBACK callback, IntPtr param)
+		{
+			var target = GetHandle<ImageSequenceGeneratorObject>(generator);
+			if (target == null || callback == null)
+			{
+				return VPPError.kVPPError_NullArgument;
+			}
+			target.Callback = callback;
+			target.CallbackParam = param;
+			return VPPError.kVPPError_Ok;
+		}
+
+		public static VPPError VPPImageSequenceGenerator_ResetCallback(IntPtr generator)
+		{
+			var target = GetHandle<ImageSequenceGeneratorObject>(generator);
+			if (target == null)
+			{
+				return VPPError.kVPPError_NullArgument;
+			}
+			target.Callback = null;
+			return VPPError.kVPPError_Ok;
+		}
+
+		/// <summary>
+		/// The range runs from the frame at inTime through the frame at outTime, both included.
+		/// </summary>
+		public static VPPError VPPImageSequenceGenerator_Setup(IntPtr generator, ref VPPTime inTime, ref VPPTime outTime)
+		{
+			var target = GetHandle<ImageSequenceGeneratorObject>(generator);
+			if (target == null)
+			{
+				return VPPError.kVPPError_NullArgument;
+			}
+			var source = target.Movie.Source;
+			ulong inFrame = source.FrameNoFromTime(inTime);
+			ulong outFrame = Math.Min(source.FrameNoFromTime(outTime), (ulong)source.FrameCount - 1);
+			if (inFrame > outFrame)
+			{
+				return VPPError.kVPPError_InvalidArgument;
+			}
+			target.InFrame = inFrame;
+			target.OutFrame = outFrame;
+			target.IsSetUp = true;
+			return VPPError.kVPPError_Ok;
+		}
+
+		public static VPPError VPPImageSequenceGenerator_Start(IntPtr generator)
+		{
+			var target = GetHandle<ImageSequenceGeneratorObject>(generator);
+			if (target == null)
+			{
+				return VPPError.kVPPError_NullArgument;
+			}
+			if (!target.IsSetUp || target.Worker != null)
+			{
+				return VPPError.kVPPError_InvalidState;
+			}
+			target.Worker = new Thread(target.Run) { IsBackground = true, Name = "VPPImageSequenceGenerator" };
+			target.Worker.Start();
+			return VPPError.kVPPError_Ok;
+		}
+
+		/// <summary>
+		/// A run in progress stops after its current frame; a finished run is left as it is.
+		/// </summary>
+		public static VPPError VPPImageSequenceGenerator_Cancel(IntPtr generator)
+		{
+			var target = GetHandle<ImageSequenceGeneratorObject>(generator);
+			if (target == null)
+			{
+				return VPPError.kVPPError_NullArgument;
+			}
+			target.IsCanceled = true;
+			return VPPError.kVPPError_Ok;
+		}
+
+		public static VPPError VPPImageSequenceGenerator_Stop(IntPtr generator)
+		{
+			var target = GetHandle<ImageSequenceGeneratorObject>(generator);
+			if (target == null)
+			{
+				return VPPError.kVPPError_NullArgument;
+			}
+			target.StopCalled.Set();
+			return VPPError.kVPPError_Ok;
+		}
+
+		public static VPPError VPPImageSequenceGenerator_Release(IntPtr generator)
+		{
+			return Release<ImageSequenceGeneratorObject>(generator);
+		}
+	}
+}
