@@ -7,6 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
+using Selnevel.Jalletor.Dsf.DPPMWare;
 using DpdCommon;
 using DpdCommon.Entity;
 using DAPStrings.Properties;
@@ -27,7 +28,8 @@ namespace Selnevel.Jalletor.Dcf.Model.DCC
 		public enum State
 		{
 			Unknown = 0,
-			Processing
+			Processing,
+			Request = Processing
 		}
 
 		#endregion
