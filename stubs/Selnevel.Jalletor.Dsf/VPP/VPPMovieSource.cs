@@ -114,10 +114,7 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 		private void FindAudioTracks()
 		{
 			string basePath = this.Path.TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar);
-			if (!Directory.Exists(basePath))
-			{
-				basePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(basePath) ?? string.Empty, System.IO.Path.GetFileNameWithoutExtension(basePath));
-			}
+			basePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(basePath) ?? string.Empty, System.IO.Path.GetFileNameWithoutExtension(basePath));
 			var track = VPPWaveSource.Open(basePath + ".wav");
 			for (int index = 1; track != null; ++index)
 			{
