@@ -1,0 +1,22 @@
+namespace Selnevel.Jalletor.Common.Utility
+{
+	/// <summary>
+	/// Jalletor 共通定数
+	/// </summary>
+	public static partial class JALLETORConst
+	{
+		// 変換保存ツール (SaveBatch) の起動オプション: 後ろに値を 1 つ取る
+		/// <summary>サーバー (変換保存ツール側) のポート名を渡すオプション</summary>
+		public const string ServerPortNameOption = "/PORTNAME";
+		/// <summary>フォントファミリー名を渡すオプション</summary>
+		public const string FontFamilyOption = "/FONTFAMILY";
+		/// <summary>フォントサイズ (ポイント) を渡すオプション</summary>
+		public const string FontSizeOption = "/FONTSIZE";
+
+		// 変換保存ツールの Mutex 名
+		/// <summary>変換保存ツールの多重起動防止用 Mutex 名</summary>
+		public const string ExclusiveMutexName = "Selnevel.Jalletor.SaveBatch.ExclusiveMutex";
+		/// <summary>変換保存ツールの起動中をサーバーへ知らせる Mutex 名</summary>
+		public const string ServerMutexName = "Selnevel.Jalletor.SaveBatch.ServerMutex";
+	}
+}

@@ -1,0 +1,100 @@
+// Stand-in for the engine's batch script file format. The engine's script is binary; the stand-in
+// writes and reads this XML instead:
+//   <BatchScript>
+//     <OutputFolder>C:\out</OutputFolder>      folder for files without their own destination
+//     <FileType>JPEG</FileType>                JPEG, TIFF, TIFF16, PNG or BMP
+//     <Width>640</Width><Height>480</Height>   fit each image into this box (0: keep the size)
+//     <JpegQuality>90</JpegQuality>            1..100 (0: encoder default)
+//     <File Source="C:\in\a.jpg" Destination="C:\out\a.jpg" />   Destination is optional
+//   </BatchScript>
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
+
+namespace Selnevel.Jalletor.Dsf.Batch
+{
+	public class DSFBatchScriptFile
+	{
+		public string OutputFolder { get; set; } = string.Empty;
+		public string FileType { get; set; } = "JPEG";
+		public int Width { get; set; }
+		public int Height { get; set; }
+		public int JpegQuality { get; set; }
+
+		/// <summary>Source path and destination path (null: OutputFolder + name + FileType's extension).</summary>
+		public List<KeyValuePair<string, string>> Files { get; } = new List<KeyValuePair<string, string>>();
+
+		public void AddFile(string source, string destination = null)
+		{
+			Files.Add(new KeyValuePair<string, string>(source, destination));
+		}
+
+		/// <summary>Extension of the output file type, with the dot.</summary>
+		public string GetExtension()
+		{
+			switch (FileType.ToUpperInvariant())
+			{
+				case "TIFF":
+				case "TIFF16":
+					return ".tif";
+				case "PNG":
+					return ".png";
+				case "BMP":
+					return ".bmp";
+				default:
+					return ".jpg";
+			}
+		}
+
+		/// <summary>Where the file at index is written.</summary>
+		public string GetDestinationPath(int index)
+		{
+			KeyValuePair<string, string> file = Files[index];
+			if (!string.IsNullOrEmpty(file.Value))
+			{
+				return file.Value;
+			}
+			return Path.Combine(OutputFolder, Path.GetFileNameWithoutExtension(file.Key) + GetExtension());
+		}
+
+		public void Save(string path)
+		{
+			XElement root = new XElement("BatchScript",
+				new XElement("OutputFolder", OutputFolder),
+				new XElement("FileType", FileType),
+				new XElement("Width", Width),
+				new XElement("Height", Height),
+				new XElement("JpegQuality", JpegQuality));
+			foreach (KeyValuePair<string, string> file in Files)
+			{
+				XElement element = new XElement("File", new XAttribute("Source", file.Key));
+				if (!string.IsNullOrEmpty(file.Value))
+				{
+					element.Add(new XAttribute("Destination", file.Value));
+				}
+				root.Add(element);
+			}
+			new XDocument(root).Save(path);
+		}
+
+		/// <summary>Reads a script; throws IOException or XmlException when it cannot be read.</summary>
+		public static DSFBatchScriptFile Load(string path)
+		{
+			XElement root = XDocument.Load(path).Root;
+			DSFBatchScriptFile script = new DSFBatchScriptFile
+			{
+				OutputFolder = (string)root.Element("OutputFolder") ?? string.Empty,
+				FileType = (string)root.Element("FileType") ?? "JPEG",
+				Width = (int?)root.Element("Width") ?? 0,
+				Height = (int?)root.Element("Height") ?? 0,
+				JpegQuality = (int?)root.Element("JpegQuality") ?? 0,
+			};
+			foreach (XElement element in root.Elements("File"))
+			{
+				script.AddFile((string)element.Attribute("Source"), (string)element.Attribute("Destination"));
+			}
+			return script;
+		}
+	}
+}
