@@ -162,7 +162,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool {
         
         
         #line 436 "..\..\..\MainWindow.xaml"
-        internal DPRAWTool.DPRAWImageView ActualPixelsImage;
+        internal Selnevel.Jalletor.Jalletor4DPRAWTool.DPRAWImageView ActualPixelsImage;
         
         #line default
         #line hidden
@@ -176,7 +176,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool {
         
         
         #line 450 "..\..\..\MainWindow.xaml"
-        internal DPRAWTool.DPRAWImageView FitOnWindowImage;
+        internal Selnevel.Jalletor.Jalletor4DPRAWTool.DPRAWImageView FitOnWindowImage;
         
         #line default
         #line hidden
@@ -496,7 +496,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool {
             #line hidden
             return;
             case 32:
-            this.ActualPixelsImage = ((DPRAWTool.DPRAWImageView)(target));
+            this.ActualPixelsImage = ((Selnevel.Jalletor.Jalletor4DPRAWTool.DPRAWImageView)(target));
             return;
             case 33:
             this.FitOnWindowScrollViewer = ((System.Windows.Controls.ScrollViewer)(target));
@@ -556,7 +556,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool {
             #line hidden
             return;
             case 34:
-            this.FitOnWindowImage = ((DPRAWTool.DPRAWImageView)(target));
+            this.FitOnWindowImage = ((Selnevel.Jalletor.Jalletor4DPRAWTool.DPRAWImageView)(target));
             return;
             case 35:
             this.SelectingMarginRectangleShadow = ((System.Windows.Shapes.Rectangle)(target));

@@ -1,0 +1,8 @@
+// Stand-in for the RAW engine's (JalletorMWare) file-open dispositions (Win32 CreateFile numbering).
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorFileCreateDisposition
+	{
+		OpenExisting = 3,
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the RAW engine's (JalletorMWare) preview request actions.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorPreviewProcessAction
+	{
+		ReProcess = 0,
+	}
+}

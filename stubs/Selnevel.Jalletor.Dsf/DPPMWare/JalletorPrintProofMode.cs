@@ -1,0 +1,14 @@
+// Stand-in for the RAW engine's (JalletorMWare) soft-proof modes. The App writes the JALLETOR_PRINT_PROOF_*
+// names into a tool's script and the tool reads the same number back as None/Printer/CMYK.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorPrintProofMode
+	{
+		None = 0,
+		JALLETOR_PRINT_PROOF_NOTUSE = None,
+		Printer = 1,
+		JALLETOR_PRINT_PROOF_PRINTERPROFILE = Printer,
+		CMYK = 2,
+		JALLETOR_PRINT_PROOF_CMYKSIMULATIONPROFILE = CMYK,
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the RAW engine's (JalletorMWare) colour-matching rendering intents (ICC order).
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorRenderingIntent
+	{
+		JalletorRenderingIntentPerceptual = 0,
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for the RAW engine's (JalletorMWare) on/off state of a recipe property.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorState
+	{
+		Disable = 0,
+		Enable = 1,
+	}
+}
