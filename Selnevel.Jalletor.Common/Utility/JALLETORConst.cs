@@ -8,6 +8,6 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// <summary>
 		/// The dual-pixel RAW tool (003), started by the App with /MAIN n /OWNERWND h /PATH "script".
 		/// </summary>
-		public const string DPRAWToolName = "DPRAWTool.exe";
+		public const string DPRAWToolName = "Jalletor4DPRAWTool.exe";
 	}
 }
