@@ -25,7 +25,7 @@ namespace UpdaterDownloader
         private string appVersion;
         private string osVer;
         private string displayName;
-        private UpdaterChecker.CONNECT_MODE mode = UpdaterChecker.CONNECT_MODE.PUBLIC_SERVER;
+        private UpdaterChecker.CONNECT_MODE mode = UpdaterChecker.CONNECT_MODE.OFFICIAL_SERVER;
         private string connectUrl;
         private bool isWin32 = false;
         private string genVersion = null;

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The updater's classes are internal; its tests reach them.
+[assembly: InternalsVisibleTo("UpdaterDownloader.Tests")]
