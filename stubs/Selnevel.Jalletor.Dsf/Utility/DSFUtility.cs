@@ -1,5 +1,9 @@
 // Stand-in for the engine's utility class (DSFUtility): the names that the batch-save connection
 // between the App and SaveBatch is opened with.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) utility class: the suite's folders.
+using System;
+using System.IO;
+
 namespace Selnevel.Jalletor.Dsf.Utility
 {
 	public static partial class DSFUtility
@@ -10,5 +14,14 @@ namespace Selnevel.Jalletor.Dsf.Utility
 		public const string RemoteConnectionAppPortName = "JalletorApp";
 		/// <summary>URL under which the App serves batch events.</summary>
 		public const string RemoteConnectionAppUrl = "JalletorBatchEvent";
+		/// <summary>
+		/// The suite's per-user data folder (the tools keep their window settings there); made if missing.
+		/// </summary>
+		public static string GetJALLETOR4DataFolderPath()
+		{
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Selnevel", "Jalletor4");
+			Directory.CreateDirectory(path);
+			return path;
+		}
 	}
 }
