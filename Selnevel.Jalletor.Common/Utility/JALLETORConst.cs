@@ -18,10 +18,7 @@ namespace Selnevel.Jalletor.Common.Utility
 		public const string ExclusiveMutexName = "Selnevel.Jalletor.SaveBatch.ExclusiveMutex";
 		/// <summary>変換保存ツールの起動中をサーバーへ知らせる Mutex 名</summary>
 		public const string ServerMutexName = "Selnevel.Jalletor.SaveBatch.ServerMutex";
-	/// The suite's shared constants.
-	/// </summary>
-	public static partial class JALLETORConst
-	{
+
 		/// <summary>
 		/// The dual-pixel RAW tool (003), started by the App with /MAIN n /OWNERWND h /PATH "script".
 		/// </summary>

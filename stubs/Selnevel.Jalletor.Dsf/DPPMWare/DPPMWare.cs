@@ -7,5 +7,13 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		{
 			return 0 != err;
 		}
+
+		/// <summary>
+		/// True for a code that needs no error report: OK (0) and a batch item that was cancelled (5).
+		/// </summary>
+		public static bool IsOKWithoutException(uint err)
+		{
+			return err == 0u || err == 5u;
+		}
 	}
 }

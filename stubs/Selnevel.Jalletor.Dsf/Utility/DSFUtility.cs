@@ -1,6 +1,5 @@
-// Stand-in for the engine's utility class (DSFUtility): the names that the batch-save connection
-// between the App and SaveBatch is opened with.
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) utility class: the suite's folders.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) utility class: the suite's folders, and the
+// names that the batch-save connection between the App and SaveBatch is opened with.
 using System;
 using System.IO;
 
