@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Selnevel.Jalletor.Jalletor4HDPPQCompositeBatch.Properties {
+namespace Selnevel.Jalletor.Jalletor4HDRPQCompositeBatch.Properties {
     
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
