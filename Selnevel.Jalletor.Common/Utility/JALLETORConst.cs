@@ -9,5 +9,10 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// The dual-pixel RAW tool (003), started by the App with /MAIN n /OWNERWND h /PATH "script".
 		/// </summary>
 		public const string DPRAWToolName = "Jalletor4DPRAWTool.exe";
+
+		/// <summary>
+		/// The HDR PQ composite batch (005), started by the App with /MAIN n /PATH "script".
+		/// </summary>
+		public const string HDRPQCompositeBatchName = "HDRPQCompositeBatch.exe";
 	}
 }
