@@ -1,8 +1,8 @@
 /*
  * Stand-in for comdlg32.dll's GetSaveFileNameW on machines without Windows.
  * It does the plain part of the save dialog without a window: the file name is the one the
- * caller proposes in lpstrFile, or, when a line can be read from standard input, the name typed
- * there. An empty name is refused (the dialog cannot be confirmed with it): the call returns 0,
+ * caller proposes in lpstrFile, or, when a line is already waiting on standard input, the name
+ * typed there (it never waits for input). An empty name is refused (the dialog cannot be confirmed with it): the call returns 0,
  * as a cancelled dialog does. A relative name is taken in lpstrInitialDir; a name without an
  * extension gets lpstrDefExt. With OFN_PATHMUSTEXIST the folder must exist. When the typed name's
  * extension matches another filter, that filter becomes the selected type (nFilterIndex) and the
@@ -11,9 +11,12 @@
 #include <stdint.h>
 #include <stdio.h>
 #include <string.h>
+#include <strings.h>
 #include <stdlib.h>
 #include <ctype.h>
 #include <sys/stat.h>
+#include <poll.h>
+#include <unistd.h>
 
 typedef uint16_t WCHAR;
 typedef intptr_t (*HOOKPROC)(void *hwnd, uint16_t msg, uintptr_t wparam, intptr_t lparam);
@@ -96,6 +99,26 @@ static int to_utf16(const char *s, WCHAR *out, int max)
 	return n;
 }
 
+/* one line from fd 0, read byte by byte so that nothing after it is consumed; 0 at end of input */
+static int read_line(char *line, size_t size)
+{
+	size_t n = 0;
+	char c;
+	ssize_t got;
+	while ((got = read(0, &c, 1)) == 1 && c != '\n') {
+		if (c != '\r' && n + 1 < size) line[n++] = c;
+	}
+	line[n] = 0;
+	return got == 1 || n > 0;
+}
+
+static size_t wcs16len(const WCHAR *w)
+{
+	size_t n = 0;
+	while (w[n]) n++;
+	return n;
+}
+
 static int is_separator(char c) { return c == '/' || c == '\\'; }
 
 /* index (0-based) of the filter whose patterns contain the extension, or -1 */
@@ -107,7 +130,7 @@ static int filter_for_extension(const WCHAR *filter, const char *ext)
 	if (!filter || !*ext) return -1;
 	while (*p) {
 		const char *q;
-		while (*p) p++; p++;                    /* description */
+		p += wcs16len(p) + 1;                   /* description */
 		to_utf8(p, text, sizeof text);          /* patterns: "*.JPG;*.JPEG" */
 		for (q = text; *q; ) {
 			const char *dot = strchr(q, '.');
@@ -120,7 +143,7 @@ static int filter_for_extension(const WCHAR *filter, const char *ext)
 			}
 			q = *end ? end + 1 : end;
 		}
-		while (*p) p++; p++;
+		p += wcs16len(p) + 1;                   /* patterns */
 		index++;
 	}
 	return -1;
@@ -137,8 +160,8 @@ int GetSaveFileNameW(OPENFILENAMEW *ofn)
 	if (!ofn || !ofn->lpstrFile || ofn->nMaxFile <= 0) return 0;
 
 	to_utf8(ofn->lpstrFile, name, sizeof name);
-	if (fgets(line, sizeof line, stdin)) {
-		line[strcspn(line, "\r\n")] = 0;
+	struct pollfd input = { 0, POLLIN, 0 };
+	if (poll(&input, 1, 0) == 1 && (input.revents & POLLIN) && read_line(line, sizeof line)) {
 		strcpy(name, line);
 		typed = 1;
 	}

@@ -1,0 +1,137 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Selnevel.Jalletor.App.Utility;
+using Selnevel.Jalletor.Dsf;
+using Selnevel.Jalletor.Dsf.Composite;
+using Selnevel.Jalletor.Jalletor4FocusStackingTool;
+using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.CustomControl;
+using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog;
+using Xunit;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
+
+namespace FocusStackingTool.Tests
+{
+	/// <summary>
+	/// The tool's jobs, through MainWindow as Program opens it.
+	/// </summary>
+	public class MainWindowTests : IDisposable
+	{
+		private readonly FocusStackingFixture fixture = new FocusStackingFixture();
+		private readonly DSF dsf = new DSF();
+		private readonly MainWindow window;
+
+		public MainWindowTests()
+		{
+			Assert.Equal(OK, dsf.Initialize());
+			window = new MainWindow(dsf, fixture.ScriptPath);
+			// radius 5: every 11 x 11 window holds an edge of the 10-pixel checkerboard;
+			// feather 0: each pixel comes from one source, so the thirds can be compared exactly
+			window.UserSettings.Radius = 5;
+			window.UserSettings.Feather = 0;
+		}
+
+		public void Dispose()
+		{
+			window.Dispose();
+			dsf.Terminate();
+			fixture.Dispose();
+		}
+
+		[Fact]
+		public void OpensTheScriptsThreeImages()
+		{
+			Assert.Equal(new[] { "IMG_0001.png", "IMG_0002.png", "IMG_0003.png" },
+				Array.ConvertAll(new System.Collections.Generic.List<string>(window.Process.SourcePaths).ToArray(), Path.GetFileName));
+			Assert.Equal(new Size(FocusStackingFixture.Width, FocusStackingFixture.Height), window.Process.ImageSize);
+		}
+
+		[Fact]
+		public void StackTakesEachThirdFromTheImageThatIsSharpThere()
+		{
+			Assert.True(window.RunStack());
+
+			using (Bitmap result = window.Process.CreateResultBitmap())
+			{
+				for (int k = 0; k < 3; k++)
+				{
+					using (Bitmap sharp = FocusStackingFixture.MakeSource(k))
+					{
+						for (int x = k * 80 + 6; x < k * 80 + 74; x += 7)
+						{
+							for (int y = 0; y < FocusStackingFixture.Height; y += 9)
+							{
+								Assert.Equal(sharp.GetPixel(x, y).ToArgb(), result.GetPixel(x, y).ToArgb());
+							}
+						}
+					}
+				}
+			}
+		}
+
+		[Fact]
+		public void SavesTheStackAsJpegAndTiffAtTheChosenSize()
+		{
+			Assert.True(window.RunStack());
+			using (DAPSaveFileImageSizeControl sizeControl = window.CreateSizeControl(0))
+			{
+				// the user turns resizing on and types a width of 180 pixels; the ratio is fixed
+				((CheckBox)sizeControl.Controls.Find("imageSizeCheckBox", true)[0]).Checked = true;
+				var widthTextBox = (DAPNumericTextBox)sizeControl.Controls.Find("widthTextBox", true)[0];
+				widthTextBox.Text = "180";
+				typeof(Control).GetMethod("OnLostFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(widthTextBox, new object[] { EventArgs.Empty });
+				Assert.Equal(new Size(180, 120), sizeControl.ConvertSize);
+
+				string jpegPath = Path.Combine(fixture.Folder, "stack.jpg");
+				string tiffPath = Path.Combine(fixture.Folder, "stack.tif");
+				Assert.True(window.SaveStackedImage(jpegPath, DAPSaveFileType.ExifJPEG, sizeControl));
+				Assert.True(window.SaveStackedImage(tiffPath, DAPSaveFileType.ExifTIFF8, sizeControl));
+
+				using (Image jpeg = Image.FromFile(jpegPath))
+				using (Image tiff = Image.FromFile(tiffPath))
+				{
+					Assert.Equal(ImageFormat.Jpeg.Guid, jpeg.RawFormat.Guid);
+					Assert.Equal(ImageFormat.Tiff.Guid, tiff.RawFormat.Guid);
+					Assert.Equal(new Size(180, 120), jpeg.Size);
+					Assert.Equal(new Size(180, 120), tiff.Size);
+				}
+			}
+
+			// the last save's settings go back to the App through the script
+			DSFFocusStackingToolScript script;
+			Assert.Equal(OK, DSFFocusStackingToolScript.Create(fixture.ScriptPath, out script));
+			using (script)
+			{
+				JalletorSaveOutputType outputType;
+				Assert.Equal(OK, script.GetSaveOutputType(out outputType));
+				Assert.Equal(JalletorSaveOutputType.DSAVE_OUTPUT_TIFF, outputType);
+				int quality;
+				Assert.Equal(OK, script.GetSaveJpegQuality(out quality));
+				Assert.Equal(8, quality);
+			}
+		}
+
+		[Fact]
+		public void SaveDialogRefusesAnEmptyFileNameAndCompletesAProposedOne()
+		{
+			Assert.True(window.RunStack());
+			string filter = "JPEG\0*.JPG;*.JPEG\0TIFF\0*.TIF\0\0";
+			using (DAPSaveFileImageSizeControl sizeControl = window.CreateSizeControl(0))
+			{
+				using (var dialog = new DAPSaveFileDialog(window, "save", fixture.Folder, "jpg", "", true, filter, 0, sizeControl))
+				{
+					Assert.Equal(DialogResult.Cancel, dialog.ShowDialog(window));
+				}
+				using (var dialog = new DAPSaveFileDialog(window, "save", fixture.Folder, "jpg", "stack", true, filter, 0, sizeControl))
+				{
+					Assert.Equal(DialogResult.OK, dialog.ShowDialog(window));
+					Assert.Equal(Path.Combine(fixture.Folder, "stack.jpg"), dialog.GetSelectedFilePath());
+					Assert.Equal(0, dialog.SelectedExtIndex);
+				}
+			}
+		}
+	}
+}
