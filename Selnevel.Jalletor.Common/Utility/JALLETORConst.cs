@@ -1,29 +1,3 @@
-using System.Globalization;
-
-namespace Selnevel.Jalletor.Common.Utility
-{
-	/// <summary>
-	/// JALLETOR の共通定数
-	/// </summary>
-	public static partial class JALLETORConst
-	{
-		/// <summary>システム設定の小数点区切り文字</summary>
-		public static string NumberDecimalSeparator => CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-
-		/// <summary>システム設定のマイナス記号</summary>
-		public static string NegativeSign => CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
-
-		/// <summary>出力解像度(dpi)の最小値</summary>
-		public const int ResolutionMin = 1;
-
-		/// <summary>出力解像度(dpi)の最大値</summary>
-		public const int ResolutionMax = 60000;
-
-		/// <summary>出力解像度(dpi)の既定値</summary>
-		public const int ResolutionDefault = 350;
-
-		/// <summary>画面倍率 1.0 の DPI</summary>
-		public const float DefaultDPI = 96.0f;
 namespace Selnevel.Jalletor.Common.Utility
 {
 	/// <summary>
@@ -49,5 +23,23 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// The dual-pixel RAW tool (003), started by the App with /MAIN n /OWNERWND h /PATH "script".
 		/// </summary>
 		public const string DPRAWToolName = "Jalletor4DPRAWTool.exe";
+
+		/// <summary>システム設定の小数点区切り文字</summary>
+		public static string NumberDecimalSeparator => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+
+		/// <summary>システム設定のマイナス記号</summary>
+		public static string NegativeSign => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+
+		/// <summary>出力解像度 (dpi) の最小値</summary>
+		public const int ResolutionMin = 1;
+
+		/// <summary>出力解像度 (dpi) の最大値</summary>
+		public const int ResolutionMax = 60000;
+
+		/// <summary>出力解像度 (dpi) の既定値</summary>
+		public const int ResolutionDefault = 350;
+
+		/// <summary>画面倍率 1.0 の DPI</summary>
+		public const float DefaultDPI = 96.0f;
 	}
 }

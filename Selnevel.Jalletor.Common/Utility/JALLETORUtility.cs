@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -8,18 +7,6 @@ using System.Threading;
 namespace Selnevel.Jalletor.Common.Utility
 {
 	/// <summary>
-	/// JALLETOR の共通ユーティリティ
-	/// </summary>
-	public static partial class JALLETORUtility
-	{
-		/// <summary>
-		/// UI カルチャを設定する。null のときは OS の UI カルチャをそのまま使う。
-		/// </summary>
-		/// <param name="cultureName">カルチャ名 (例 "ja-JP")、null で OS の設定</param>
-		public static void SetJALLETORCulture(string cultureName)
-		{
-			CultureInfo culture = string.IsNullOrEmpty(cultureName) ? CultureInfo.InstalledUICulture : new CultureInfo(cultureName);
-			Thread.CurrentThread.CurrentUICulture = culture;
 	/// Jalletor 共通ユーティリティ
 	/// </summary>
 	public static partial class JALLETORUtility
@@ -62,27 +49,6 @@ namespace Selnevel.Jalletor.Common.Utility
 		}
 
 		/// <summary>
-		/// 値を min 以上 max 以下に収める
-		/// </summary>
-		public static T Clamp<T>(T value, T min, T max) where T : IComparable<T>
-		{
-			if (value.CompareTo(min) < 0)
-			{
-				return min;
-			}
-			if (value.CompareTo(max) > 0)
-			{
-				return max;
-			}
-			return value;
-		}
-
-		/// <summary>
-		/// 値を min 以上に収める
-		/// </summary>
-		public static T ClampMin<T>(T value, T min) where T : IComparable<T>
-		{
-			return value.CompareTo(min) < 0 ? min : value;
 		/// 起動引数から、オプション (例 "/PORTNAME") の直後の値をオプションの順に集める。
 		/// 見つからないか値の無いオプションは飛ばすので、戻り値は optionList より短くなる。
 		/// </summary>
@@ -130,6 +96,26 @@ namespace Selnevel.Jalletor.Common.Utility
 				Thread.Sleep(FileDeleteRetryInterval);
 			}
 			return false;
+		}
+
+		/// <summary>値を min 以上 max 以下に収める</summary>
+		public static T Clamp<T>(T value, T min, T max) where T : IComparable<T>
+		{
+			if (value.CompareTo(min) < 0)
+			{
+				return min;
+			}
+			if (value.CompareTo(max) > 0)
+			{
+				return max;
+			}
+			return value;
+		}
+
+		/// <summary>値を min 以上に収める</summary>
+		public static T ClampMin<T>(T value, T min) where T : IComparable<T>
+		{
+			return value.CompareTo(min) < 0 ? min : value;
 		}
 	}
 }

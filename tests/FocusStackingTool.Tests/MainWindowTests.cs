@@ -11,7 +11,8 @@ using Selnevel.Jalletor.Jalletor4FocusStackingTool;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.CustomControl;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog;
 using Xunit;
-using static Selnevel.Jalletor.Dsf.DPPMWare;
+using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
 
 namespace FocusStackingTool.Tests
 {

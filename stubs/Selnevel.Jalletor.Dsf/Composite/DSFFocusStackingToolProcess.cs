@@ -11,7 +11,8 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using static Selnevel.Jalletor.Dsf.DPPMWare;
+using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Composite
 {

@@ -15,5 +15,26 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		{
 			return err == 0u || err == 5u;
 		}
+
+		/// <summary>Success.</summary>
+		public const uint OK = 0;
+		/// <summary>A parameter is out of range.</summary>
+		public const uint ERROR_PARAMETER = 2;
+		/// <summary>The engine is not initialized.</summary>
+		public const uint ERROR_NOT_INITIALIZED = 3;
+		/// <summary>A file cannot be read or written.</summary>
+		public const uint ERROR_FILE_IO = 4;
+		/// <summary>The file exists already (DFILE_CREATE_NEW).</summary>
+		public const uint ERROR_FILE_EXISTS = 6;
+		/// <summary>A file is not in the expected format.</summary>
+		public const uint ERROR_FILE_FORMAT = 7;
+		/// <summary>The images cannot be processed (too few, or of different sizes).</summary>
+		public const uint ERROR_IMAGE = 8;
+
+		/// <summary>True for OK (0).</summary>
+		public static bool IsOK(uint err)
+		{
+			return 0 == err;
+		}
 	}
 }

@@ -4,5 +4,9 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	public enum JalletorFileCreateDisposition
 	{
 		OpenExisting = 3,
+		/// <summary>Create; fail if the file exists.</summary>
+		DFILE_CREATE_NEW = 1,
+		/// <summary>Create or overwrite.</summary>
+		DFILE_CREATE_ALWAYS = 2,
 	}
 }

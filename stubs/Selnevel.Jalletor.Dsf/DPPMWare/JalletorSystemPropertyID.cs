@@ -4,5 +4,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	public enum JalletorSystemPropertyID : uint
 	{
 		DoEvent = 0x00000101,
+		/// <summary>The tool runs the middleware's shell (set by the tools at start).</summary>
+		DPPID_MWARE_INITIALIZE_FLAG = 0x00000001,
 	}
 }

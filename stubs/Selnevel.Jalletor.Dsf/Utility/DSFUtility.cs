@@ -1,5 +1,3 @@
-// Stand-in for the engine's utility functions (Selnevel.Jalletor.Dsf.Utility.DSFUtility):
-// the suite's data and temp folders under the user's application data and temp folders.
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) utility class: the suite's folders, and the
 // names that the batch-save connection between the App and SaveBatch is opened with.
 using System;
@@ -7,27 +5,6 @@ using System.IO;
 
 namespace Selnevel.Jalletor.Dsf.Utility
 {
-	/// <summary>
-	/// エンジンのユーティリティ
-	/// </summary>
-	public static partial class DSFUtility
-	{
-		/// <summary>
-		/// ユーザデータフォルダ (なければ作る)
-		/// </summary>
-		public static string GetJALLETOR4DataFolderPath()
-		{
-			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "JALLETOR4");
-			Directory.CreateDirectory(path);
-			return path;
-		}
-
-		/// <summary>
-		/// 作業用の一時フォルダ (なければ作る)
-		/// </summary>
-		public static string GetJALLETOR4TempFolderPath()
-		{
-			string path = Path.Combine(Path.GetTempPath(), "JALLETOR4");
 	public static partial class DSFUtility
 	{
 		/// <summary>URL under which SaveBatch serves batch data (the port name comes from the App).</summary>
