@@ -226,7 +226,6 @@ namespace Selnevel.Jalletor.Jalletor4FocusStackingTool
             previewPanel._mousePanel.MouseDown += MousePanel_MouseDown;
             previewPanel._mousePanel.MouseMove += MousePanel_MouseMove;
             previewPanel._mousePanel.MouseUp += (s, e) => dragStart = null;
-            previewPanel._mousePanel.MouseEnter += (s, e) => scaleComboBox.IsMouseOnImageView = false;
 
             Controls.Add(previewPanel);
             Controls.Add(imageListBox);
