@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Utility;
@@ -70,6 +71,30 @@ namespace FocusStackingTool.Tests
 						}
 					}
 				}
+			}
+		}
+
+		[Fact]
+		public void LocalCorrectionPaintsTheSelectedImageUnderTheBrush()
+		{
+			Assert.True(window.RunStack());
+			window.UserSettings.Radius = 10;
+			var list = window.Controls.OfType<ListBox>().Single();
+			var preview = window.Controls.OfType<PreviewPanel>().Single();
+			window.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<CheckBox>().Single(b => b.Text == DAPStrings.Properties.Resources.LOCAL1910).Checked = true;
+			list.SelectedIndex = 1; // IMG_0001: flat grey outside the first third
+
+			// a click in the middle of the preview (fit) paints the middle of the image
+			preview._mousePanel.Size = preview.ClientSize;
+			var middle = new Point(preview.ClientSize.Width / 2, preview.ClientSize.Height / 2);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(preview._mousePanel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, middle.X, middle.Y, 0) });
+
+			using (Bitmap result = window.Process.CreateResultBitmap())
+			{
+				Assert.Equal(Color.FromArgb(130, 130, 130).ToArgb(), result.GetPixel(120, 80).ToArgb());
+				// outside the brush the middle third keeps the sharp image
+				Assert.NotEqual(Color.FromArgb(130, 130, 130).ToArgb(), result.GetPixel(120, 40).ToArgb());
 			}
 		}
 
