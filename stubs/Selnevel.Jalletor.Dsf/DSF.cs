@@ -1,0 +1,39 @@
+// Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it only
+// keeps whether the engine has been initialized; there is no middleware to start.
+namespace Selnevel.Jalletor.Dsf
+{
+	public partial class DSF
+	{
+		private bool initialized;
+
+		/// <summary>Starts the engine. Returns 0 (OK).</summary>
+		public uint Initialize()
+		{
+			initialized = true;
+			return 0;
+		}
+
+		/// <summary>Ends the engine. Returns 0 (OK).</summary>
+		public uint Terminate()
+		{
+			initialized = false;
+			return 0;
+		}
+
+		/// <summary>
+		/// Sets a system-wide property. Returns 0 (OK), or ERROR_NOT_INITIALIZED before Initialize.
+		/// </summary>
+		public uint SetSystemPropertyData(DPPMWare.JalletorSystemPropertyID id, int value)
+		{
+			if (!initialized)
+			{
+				return DPPMWare.DPPMWare.ERROR_NOT_INITIALIZED;
+			}
+			systemProperties[id] = value;
+			return DPPMWare.DPPMWare.OK;
+		}
+
+		/// <summary>System-wide properties set through SetSystemPropertyData.</summary>
+		private readonly System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int> systemProperties = new System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int>();
+	}
+}
