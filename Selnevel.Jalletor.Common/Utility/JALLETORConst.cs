@@ -28,6 +28,7 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// The HDR PQ composite batch (005), started by the App with /MAIN n /PATH "script".
 		/// </summary>
 		public const string HDRPQCompositeBatchName = "HDRPQCompositeBatch.exe";
+
 		/// <summary>システム設定の小数点区切り文字</summary>
 		public static string NumberDecimalSeparator => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 

@@ -1,12 +1,9 @@
 using System;
-using System.Globalization;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace Selnevel.Jalletor.Common.Utility
 {
@@ -37,15 +34,7 @@ namespace Selnevel.Jalletor.Common.Utility
 		}
 
 		/// <summary>
-		/// [Method] 値を min～max の範囲に収める
-		/// </summary>
-		public static int Clamp(int value, int min, int max)
-		{
-			return value < min ? min : (value > max ? max : value);
-		}
-
-		/// <summary>
-		/// [Method] 値を min～max の範囲に収める
+		/// [Method] 値を min～max の範囲に収める（uint の値に int 定数の下限を渡す呼び出し用）
 		/// </summary>
 		public static uint Clamp(uint value, uint min, uint max)
 		{
@@ -61,13 +50,6 @@ namespace Selnevel.Jalletor.Common.Utility
 			return Path.GetDirectoryName(path) ?? string.Empty;
 		}
 
-		/// <summary>
-		/// [Method] Jalletor のカルチャを設定する（null の場合は OS の UI カルチャ）
-		/// </summary>
-		/// <param name="cultureName">カルチャ名</param>
-		public static void SetJALLETORCulture(string cultureName = null)
-		{
-			CultureInfo culture = string.IsNullOrEmpty(cultureName) ? CultureInfo.CurrentUICulture : CultureInfo.GetCultureInfo(cultureName);
 		/// <summary>JALLETOR_Patch で言語を指定する環境変数名</summary>
 		private const string PatchCultureVariableName = "JALLETOR_Patch";
 		/// <summary>FileDeleteRetry の試行回数</summary>

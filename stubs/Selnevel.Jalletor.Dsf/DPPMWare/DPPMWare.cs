@@ -36,14 +36,5 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		{
 			return 0 == err;
 		}
-
-		/// <summary>
-		/// True for a code that needs no error report: OK (0) and a batch item that stopped on request
-		/// (5, BATCH_PROCESSED).
-		/// </summary>
-		public static bool IsOKWithoutException(uint err)
-		{
-			return 0 == err || 5 == err;
-		}
 	}
 }

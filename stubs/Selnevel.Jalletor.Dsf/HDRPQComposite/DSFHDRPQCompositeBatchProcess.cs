@@ -168,7 +168,7 @@ namespace Selnevel.Jalletor.Dsf.HDRPQComposite
 				byte[] px;
 				try
 				{
-					using (var image = Image.FromFile(src))
+					using (var image = System.Drawing.Image.FromFile(src))
 					using (var bmp = new Bitmap(image))
 					{
 						if (k == 0)
