@@ -6,5 +6,9 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		CreateNew = 1,
 		CreateAlways = 2,
 		OpenExisting = 3,
+		/// <summary>Create; fail if the file exists.</summary>
+		DFILE_CREATE_NEW = 1,
+		/// <summary>Create or overwrite.</summary>
+		DFILE_CREATE_ALWAYS = 2,
 	}
 }
