@@ -6,10 +6,18 @@ namespace Selnevel.Jalletor.Common.Utility
 {
 	/// <summary>
 	/// あるコントロールの状態 (チェック、選択インデックス、テキスト) に連動して、
-	/// 他のコントロールの有効/無効を切り替える
+	/// 他のコントロールの有効/無効を切り替える。
+	/// App はこれを継承して、画面の状態 (DAPTargetDisableConditions) に連動させる管理を足す
 	/// </summary>
-	public static partial class DAPControlDisableInvisibleManager
+	public partial class DAPControlDisableInvisibleManager
 	{
+		/// <summary>
+		/// 継承先 (App) 用
+		/// </summary>
+		protected DAPControlDisableInvisibleManager()
+		{
+		}
+
 		/// <summary>
 		/// ラジオボタン/チェックボックスのチェック状態に連動させる。
 		/// チェックされているとき targets.Enabled = enableWhenChecked、外れているときはその逆。

@@ -1,0 +1,34 @@
+// Namespaces that first-commit files of the App import but from which they use no type that is
+// missing (what those files use comes from the engine and the App's other namespaces). They are
+// declared here so that those using directives resolve.
+namespace Selnevel.Jalletor.App.Message
+{
+}
+
+namespace Selnevel.Jalletor.App.Utility.Message
+{
+}
+
+namespace Selnevel.Jalletor.App.Controller.Async
+{
+}
+
+namespace Selnevel.Jalletor.App.Controller.AsyncThread
+{
+}
+
+namespace Selnevel.Jalletor.App.View.Window
+{
+}
+
+namespace Selnevel.Jalletor.App.ViewModel.Command
+{
+}
+
+namespace Selnevel.Jalletor.App.BusinessLogic.Define
+{
+}
+
+namespace Selnevel.Jalletor.App.BusinessLogic.Utility
+{
+}
