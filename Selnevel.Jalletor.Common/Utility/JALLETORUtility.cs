@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace Selnevel.Jalletor.Common.Utility
 {
@@ -11,6 +12,44 @@ namespace Selnevel.Jalletor.Common.Utility
 	/// </summary>
 	public static partial class JALLETORUtility
 	{
+		/// <summary>
+		/// [Method] UIスレッドでなければ BeginInvoke、UIスレッドならそのまま実行
+		/// </summary>
+		/// <param name="control">実行先のコントロール</param>
+		/// <param name="action">処理</param>
+		public static void BeginInvokeIfRequired(Control control, Action action)
+		{
+			if (control == null || control.IsDisposed)
+			{
+				return;
+			}
+			if (control.InvokeRequired)
+			{
+				control.BeginInvoke(action);
+			}
+			else
+			{
+				action();
+			}
+		}
+
+		/// <summary>
+		/// [Method] 値を min～max の範囲に収める（uint の値に int 定数の下限を渡す呼び出し用）
+		/// </summary>
+		public static uint Clamp(uint value, uint min, uint max)
+		{
+			return value < min ? min : (value > max ? max : value);
+		}
+
+		/// <summary>
+		/// [Method] 親ディレクトリのパスを取得（ルートの場合は空文字）
+		/// </summary>
+		/// <param name="path">ファイルパス</param>
+		public static string GetParentDirectoryPath(string path)
+		{
+			return Path.GetDirectoryName(path) ?? string.Empty;
+		}
+
 		/// <summary>JALLETOR_Patch で言語を指定する環境変数名</summary>
 		private const string PatchCultureVariableName = "JALLETOR_Patch";
 		/// <summary>FileDeleteRetry の試行回数</summary>
