@@ -1,0 +1,315 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.MemoryMappedFiles;
+using System.Text;
+using System.Windows.Forms;
+
+using Selnevel.Jalletor.App.App;
+using Selnevel.Jalletor.App.Controller;
+using Selnevel.Jalletor.App.Utility;
+using Selnevel.Jalletor.App.View.Layout;
+using Selnevel.Jalletor.App.View.View;
+using Selnevel.Jalletor.Common.Utility;
+using Selnevel.Jalletor.Dsf.Batch;
+using Selnevel.Jalletor.Dsf.Utility;
+
+namespace Selnevel.Jalletor.App.View
+{
+	/// <summary>
+	/// メインウィンドウ (1 プロセスに 1 つ)。
+	/// DAPController を作り、メニュー・ステータスバー・メインパネルを持ち、
+	/// パネルの中は DAPLayoutManager がレイアウトする。
+	/// 二重起動されたプロセスからは DPPMSG_MULTI_STARTING で共有メモリ経由のファイルを受け取る。
+	/// </summary>
+	public class DAPMainWindow : DAPBaseForm
+	{
+		#region variable
+
+		/// <summary>インスタンス</summary>
+		private static DAPMainWindow instance;
+
+		/// <summary>変換保存ツールのサーバーのポート名 (起動時に /PORTNAME で渡す名前)</summary>
+		private const string BatchServerPortName = "JalletorSaveBatchServer";
+
+		/// <summary>メニュー</summary>
+		private readonly MenuStrip menuStrip = new MenuStrip();
+
+		/// <summary>ステータスバー</summary>
+		private readonly StatusStrip statusStrip = new StatusStrip();
+
+		/// <summary>レイアウトを載せるパネル</summary>
+		private readonly Panel mainPanel = new Panel();
+
+		/// <summary>変換保存ツールへの接続 (初めて送るときに作る)</summary>
+		private DSFRemoteConnection<DSFBatchEventArg, DSFBatchDataObject> batchConnection;
+
+		/// <summary>異常終了 (終了確認を出さない)</summary>
+		private bool isAbnormalTerminate = false;
+
+		#endregion
+
+		#region property
+
+		/// <summary>
+		/// インスタンス (初めて参照したときに作る)
+		/// </summary>
+		public static DAPMainWindow Instance
+		{
+			get
+			{
+				if (instance == null)
+				{
+					instance = new DAPMainWindow();
+				}
+				return instance;
+			}
+		}
+
+		/// <summary>
+		/// 共通の基底ウィンドウとしてのインスタンス
+		/// </summary>
+		public static DAPBaseForm BaseInstance
+		{
+			get { return Instance; }
+		}
+
+		/// <summary>起動時/二重起動時に渡されたファイル (表示したら空にする)</summary>
+		public string ReceiveFilePath { get; set; } = string.Empty;
+
+		/// <summary>起動時に渡されたフォルダ</summary>
+		public string ReceivePath { get; set; } = string.Empty;
+
+		/// <summary>起動時にドロップされたファイル (選択編集の対象)</summary>
+		public List<string> DropFileList { get; set; } = new List<string>();
+
+		/// <summary>起動時にフォルダがドロップされたか</summary>
+		public bool IsFolderDroped { get; set; }
+
+		/// <summary>動画の再生方法 (環境設定)</summary>
+		public int MoviePreviewMode
+		{
+			get { return this.mainController.moviePreview; }
+			set { this.mainController.moviePreview = value; }
+		}
+
+		/// <summary>HDR 表示 (環境設定)</summary>
+		public bool IsSettingDlgHDRMode { get; set; }
+
+		/// <summary>選択しているフォルダのパス</summary>
+		public string SelectedFolderNodePath
+		{
+			get { return this.mainController.SelectedFolderNodePath; }
+		}
+
+		/// <summary>起動時に選ぶフォルダ (第 1 候補)</summary>
+		public string LastSelectedFolderNodePrimaryPath
+		{
+			get { return this.mainController.LastSelectedFolderNodePrimaryPath; }
+			set { this.mainController.LastSelectedFolderNodePrimaryPath = value; }
+		}
+
+		/// <summary>起動時に選ぶフォルダ (第 1 候補がないとき)</summary>
+		public string LastSelectedFolderNodeSecondaryPath
+		{
+			get { return this.mainController.LastSelectedFolderNodeSecondaryPath; }
+			set { this.mainController.LastSelectedFolderNodeSecondaryPath = value; }
+		}
+
+		#endregion
+
+		#region constructor
+
+		private DAPMainWindow()
+		{
+			this.Text = DAPStrings.Properties.Resources.LOCAL0001;
+			this.StartPosition = FormStartPosition.Manual;
+			this.AllowDrop = true;
+			this.KeyPreview = true;
+
+			this.mainPanel.Dock = DockStyle.Fill;
+			this.menuStrip.Dock = DockStyle.Top;
+			this.statusStrip.Dock = DockStyle.Bottom;
+			// Fill のパネルを先に足して、メニューとステータスバーの内側に収める
+			this.Controls.Add(this.mainPanel);
+			this.Controls.Add(this.statusStrip);
+			this.Controls.Add(this.menuStrip);
+			this.MainMenuStrip = this.menuStrip;
+
+			this.mainController = new DAPController();
+			this.mainController.Initialize();
+			this.canChangeFocusImage = true;
+
+			this.Load += this.DAPMainWindow_Load;
+			this.FormClosing += this.DAPMainWindow_FormClosing;
+			this.FormClosed += this.DAPMainWindow_FormClosed;
+		}
+
+		#endregion
+
+		#region method
+
+		/// <summary>
+		/// ステータスバーの表示/非表示
+		/// </summary>
+		/// <param name="visible">表示するとき true</param>
+		public void VisibleStatusStrip(bool visible)
+		{
+			this.statusStrip.Visible = visible;
+		}
+
+		/// <summary>
+		/// スタックの移動を「元に戻す」に積む
+		/// </summary>
+		public override void StackDraggingUndo()
+		{
+			this.mainController.EventStackDraggingUndo.Request();
+		}
+
+		/// <summary>
+		/// レシピのスクリプトを、実行中の変換保存ツールへ送る
+		/// </summary>
+		/// <param name="scriptFile">レシピのスクリプトファイル</param>
+		/// <returns>送れたとき true (受け取った側がファイルを消す)</returns>
+		public bool SendBatchData(string scriptFile)
+		{
+			if (!DAPProcessUtility.IsBatchProcessRunning())
+			{
+				return false;
+			}
+
+			if (this.batchConnection == null)
+			{
+				this.batchConnection = new DSFRemoteConnection<DSFBatchEventArg, DSFBatchDataObject>(
+					BatchServerPortName,
+					DSFUtility.RemoteConnectionBatchUrl,
+					DSFUtility.RemoteConnectionAppPortName,
+					DSFUtility.RemoteConnectionAppUrl);
+			}
+
+			return this.batchConnection.SendMessage(new DSFBatchDataObject
+			{
+				ObjectType = DSFBatchDataObjectType.RecipeAdded,
+				RecipeScriptPath = scriptFile,
+			});
+		}
+
+		/// <summary>
+		/// エラーのため、終了の確認をせずに終了する
+		/// </summary>
+		public void AbnormalTerminate()
+		{
+			this.isAbnormalTerminate = true;
+			this.Close();
+		}
+
+		/// <summary>
+		/// 二重起動されたプロセスからの通知を受ける
+		/// </summary>
+		protected override void WndProc(ref Message m)
+		{
+			if (m.Msg == (int)JALLETORMessage.DPPMSG_MULTI_STARTING)
+			{
+				this.ReceiveFromOtherProcess();
+				m.Result = IntPtr.Zero;
+				return;
+			}
+			base.WndProc(ref m);
+		}
+
+		/// <summary>
+		/// 表示の準備: 保存した位置と起動時のフォルダを読み、レイアウトを組む
+		/// </summary>
+		private void DAPMainWindow_Load(object sender, EventArgs e)
+		{
+			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
+			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, new DAPContextMenu[0]);
+			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
+		}
+
+		/// <summary>
+		/// 終了の前に設定を保存する
+		/// </summary>
+		private void DAPMainWindow_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (this.isAbnormalTerminate)
+			{
+				return;
+			}
+			DAPAppSettingManager.Instance.Save();
+		}
+
+		private void DAPMainWindow_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			if (this.batchConnection != null)
+			{
+				this.batchConnection.Dispose();
+				this.batchConnection = null;
+			}
+			this.mainController.Terminate();
+		}
+
+		/// <summary>
+		/// 起動時に開くフォルダ: 渡されたフォルダ、渡されたファイルのフォルダ、ドロップされた先頭のファイルのフォルダの順
+		/// </summary>
+		private string GetStartFolderPath()
+		{
+			if (!string.IsNullOrEmpty(this.ReceivePath))
+			{
+				return this.ReceivePath;
+			}
+			if (!string.IsNullOrEmpty(this.ReceiveFilePath))
+			{
+				return Path.GetDirectoryName(this.ReceiveFilePath);
+			}
+			if (this.DropFileList.Count > 0)
+			{
+				return Path.GetDirectoryName(this.DropFileList[0]);
+			}
+			return string.Empty;
+		}
+
+		/// <summary>
+		/// 共有メモリから起動オプションとパスを読み、そのファイル (フォルダ) を開く
+		/// </summary>
+		private void ReceiveFromOtherProcess()
+		{
+			string path;
+			using (MemoryMappedFile memoryMappedFile = MemoryMappedFile.OpenExisting(DAPProgram.MemoryMappedFileName))
+			using (MemoryMappedViewAccessor accessor = memoryMappedFile.CreateViewAccessor())
+			{
+				int length = accessor.ReadInt32(DAPProgram.MemoryMappedFileFilePathLenghtPosition);
+				byte[] bytes = new byte[length];
+				accessor.ReadArray(DAPProgram.MemoryMappedFileFilePathPosition, bytes, 0, length);
+				path = Encoding.Unicode.GetString(bytes);
+			}
+
+			if (this.WindowState == FormWindowState.Minimized)
+			{
+				this.WindowState = FormWindowState.Normal;
+			}
+			this.Activate();
+
+			string folderPath;
+			if (File.Exists(path) && DSFUtility.IsValidFile(path))
+			{
+				// サムネイル一覧ができたところでこのファイルにフォーカスする
+				this.ReceiveFilePath = path;
+				folderPath = Path.GetDirectoryName(path);
+			}
+			else if (Directory.Exists(path))
+			{
+				folderPath = path;
+			}
+			else
+			{
+				return;
+			}
+
+			var node = this.mainController.EventGetFolderNode.Request(folderPath);
+			this.mainController.EventForceSelectNode.Request(node, true);
+		}
+
+		#endregion
+	}
+}
