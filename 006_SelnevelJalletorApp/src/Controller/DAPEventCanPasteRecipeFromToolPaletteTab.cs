@@ -2,7 +2,6 @@ using System;
 using Selnevel.Jalletor.Common;
 using Selnevel.Jalletor.Dsf;
 using Selnevel.Jalletor.Dsf.DPPMWare;
-using Selnevel.Jalletor.App.Message;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.App.Model;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Runtime.ExceptionServices;
 using System.Security.Permissions;
 using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.App.Utility.Message;
 using Selnevel.Jalletor.Script.Utility;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Common.Utility.Settings.Image;
