@@ -1,13 +1,45 @@
 namespace Selnevel.Jalletor.Common.Utility
 {
 	/// <summary>
-	/// The suite's shared constants.
+	/// Jalletor 共通定数
 	/// </summary>
 	public static partial class JALLETORConst
 	{
+		// 変換保存ツール (SaveBatch) の起動オプション: 後ろに値を 1 つ取る
+		/// <summary>サーバー (変換保存ツール側) のポート名を渡すオプション</summary>
+		public const string ServerPortNameOption = "/PORTNAME";
+		/// <summary>フォントファミリー名を渡すオプション</summary>
+		public const string FontFamilyOption = "/FONTFAMILY";
+		/// <summary>フォントサイズ (ポイント) を渡すオプション</summary>
+		public const string FontSizeOption = "/FONTSIZE";
+
+		// 変換保存ツールの Mutex 名
+		/// <summary>変換保存ツールの多重起動防止用 Mutex 名</summary>
+		public const string ExclusiveMutexName = "Selnevel.Jalletor.SaveBatch.ExclusiveMutex";
+		/// <summary>変換保存ツールの起動中をサーバーへ知らせる Mutex 名</summary>
+		public const string ServerMutexName = "Selnevel.Jalletor.SaveBatch.ServerMutex";
+
 		/// <summary>
 		/// The dual-pixel RAW tool (003), started by the App with /MAIN n /OWNERWND h /PATH "script".
 		/// </summary>
 		public const string DPRAWToolName = "Jalletor4DPRAWTool.exe";
+
+		/// <summary>システム設定の小数点区切り文字</summary>
+		public static string NumberDecimalSeparator => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+
+		/// <summary>システム設定のマイナス記号</summary>
+		public static string NegativeSign => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+
+		/// <summary>出力解像度 (dpi) の最小値</summary>
+		public const int ResolutionMin = 1;
+
+		/// <summary>出力解像度 (dpi) の最大値</summary>
+		public const int ResolutionMax = 60000;
+
+		/// <summary>出力解像度 (dpi) の既定値</summary>
+		public const int ResolutionDefault = 350;
+
+		/// <summary>画面倍率 1.0 の DPI</summary>
+		public const float DefaultDPI = 96.0f;
 	}
 }
