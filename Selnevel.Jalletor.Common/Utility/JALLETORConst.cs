@@ -29,6 +29,14 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// </summary>
 		public const string HDRPQCompositeBatchName = "HDRPQCompositeBatch.exe";
 
+		/// <summary>
+		/// The RAW movie tool (009), started by the App with /MAIN n /OWNERWND h /PATH "script".
+		/// </summary>
+		public const string RawMovieToolName = "RawMovieTool.exe";
+
+		/// <summary>DPX 形式で保存するファイルの拡張子</summary>
+		public const string DpxExtension = ".DPX";
+
 		/// <summary>システム設定の小数点区切り文字</summary>
 		public static string NumberDecimalSeparator => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 

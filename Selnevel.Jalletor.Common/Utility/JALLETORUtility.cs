@@ -13,6 +13,15 @@ namespace Selnevel.Jalletor.Common.Utility
 	public static partial class JALLETORUtility
 	{
 		/// <summary>
+		/// HDR 表示に対応した OS か (Windows 10 1709、ビルド 16299 以降)。Windows 以外は非対応。
+		/// </summary>
+		public static bool IsHDRSupportOS()
+		{
+			OperatingSystem os = Environment.OSVersion;
+			return os.Platform == PlatformID.Win32NT && os.Version >= new Version(10, 0, 16299);
+		}
+
+		/// <summary>
 		/// [Method] UIスレッドでなければ BeginInvoke、UIスレッドならそのまま実行
 		/// </summary>
 		/// <param name="control">実行先のコントロール</param>
