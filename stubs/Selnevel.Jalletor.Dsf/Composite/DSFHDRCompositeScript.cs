@@ -1,0 +1,7 @@
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) tool script file.
+namespace Selnevel.Jalletor.Dsf.Composite
+{
+	public partial class DSFHDRCompositeScript
+	{
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the RAW engine's (JalletorMWare) lens extender magnifications.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorExtenderMagnification
+	{
+		ExtenderX2_0 = 0,
+		ExtenderX1_4 = 1,
+		JALLETOR_EXTENDER_MAGNIFICATION_OFF = 2,
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the RAW engine's (JalletorMWare) file operations.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorFileOperation
+	{
+		JALLETOR_FILE_OPERATION_COPY = 0,
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for the RAW engine's (JalletorMWare) crop aspect ratio list IDs.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorImageCropRatioList
+	{
+		Infinite = 0,
+		Free = 1,
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the RAW engine's (JalletorMWare) lens distance types.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorLensDistanceType
+	{
+		JALLETOR_DISTANCE_TYPE_INFINITY = 0,
+	}
+}

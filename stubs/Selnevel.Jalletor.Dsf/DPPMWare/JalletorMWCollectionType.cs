@@ -1,0 +1,15 @@
+// Stand-in for the RAW engine's (JalletorMWare) collection kinds.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorMWCollectionType
+	{
+		JALLETOR_MW_COLLECTION_TYPE_GENERAL = 0,
+		JALLETOR_MW_COLLECTION_TYPE_CLOUDBOX = 1,
+		CollectionCloud = 2,
+		kJalletorMWCollectionTypeNormal = 3,
+		kJalletorMWCollectionTypeAuto = 4,
+		ScanPrint = 5,
+		LOCAL = 6,
+		ONLINE = 7,
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the RAW engine's (JalletorMWare) structure.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public struct JalletorRGBGammaInfo
+	{
+	}
+}

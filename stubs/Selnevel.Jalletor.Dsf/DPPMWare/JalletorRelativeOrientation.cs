@@ -1,0 +1,9 @@
+// Stand-in for the RAW engine's (JalletorMWare) relative orientations.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorRelativeOrientation
+	{
+		JALLETOR_RELATIVE_ORIENTATION_90CW = 0,
+		JALLETOR_RELATIVE_ORIENTATION_0CW = 1,
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for the RAW engine's (JalletorMWare) cache kinds to release.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorReleaseCacheType
+	{
+		IMAGE_RECEIPE = 0,
+		DualPixelRaw = 1,
+	}
+}

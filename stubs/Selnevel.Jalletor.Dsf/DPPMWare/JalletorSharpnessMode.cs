@@ -1,0 +1,7 @@
+// Stand-in for the RAW engine's (JalletorMWare) sharpness modes.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorSharpnessMode
+	{
+	}
+}

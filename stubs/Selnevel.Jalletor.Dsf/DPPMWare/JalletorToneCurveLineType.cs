@@ -1,0 +1,9 @@
+// Stand-in for the RAW engine's (JalletorMWare) tone curve line types.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorToneCurveLineType
+	{
+		JALLETOR_PREVIEWQUALITYTYPE_TONECURVELINE_CURVE = 0,
+		JALLETOR_PREVIEWQUALITYTYPE_TONECURVELINE_STRAIGHT = 1,
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) HDR view.
+namespace Selnevel.Jalletor.Dsf.HDR
+{
+	public partial class DSFHDRViewManager
+	{
+	}
+}

@@ -1,0 +1,89 @@
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) base of the objects that carry property data:
+// each property is kept under its numeric ID with the value that was set, and handed back as set.
+using System.Collections.Generic;
+using Selnevel.Jalletor.Dsf.Utility;
+
+namespace Selnevel.Jalletor.Dsf.Image
+{
+	public partial class DSFHandleObject
+	{
+		/// <summary>The property values by property ID.</summary>
+		internal Dictionary<uint, object> PropertyData { get; set; } = new Dictionary<uint, object>();
+
+		/// <summary>Raised after a property value changed, with its ID.</summary>
+		internal event System.Action<uint> PropertyDataChanged;
+
+		/// <summary>
+		/// Reads a property. Fails (PropertyUnavailable) when it was never set or holds another type.
+		/// </summary>
+		public uint GetPropertyDataWithID<T>(uint propertyID, out T value)
+		{
+			object data;
+			if (PropertyData.TryGetValue(propertyID, out data) && data is T)
+			{
+				value = (T)data;
+				return DPPMWareErrorCode.NoError;
+			}
+			value = default(T);
+			return DPPMWareErrorCode.PropertyUnavailable;
+		}
+
+		public uint SetPropertyDataWithID<T>(uint propertyID, T value)
+		{
+			return SetPropertyDataWithID(propertyID, value, true);
+		}
+
+		/// <summary>Sets a property; notify raises PropertyDataChanged when the value differs.</summary>
+		public uint SetPropertyDataWithID<T>(uint propertyID, T value, bool notify)
+		{
+			object old;
+			bool changed = !PropertyData.TryGetValue(propertyID, out old) || !Equals(old, value);
+			PropertyData[propertyID] = value;
+			if (changed)
+			{
+				OnPropertyDataChanged(propertyID);
+				if (notify)
+				{
+					PropertyDataChanged?.Invoke(propertyID);
+				}
+			}
+			return DPPMWareErrorCode.NoError;
+		}
+
+		/// <summary>Whether the property holds a value (its on/off state).</summary>
+		public uint GetPropertyStateWithID(uint propertyID, out bool state)
+		{
+			state = PropertyData.ContainsKey(propertyID);
+			return DPPMWareErrorCode.NoError;
+		}
+
+		/// <summary>A property as text, cut to maxLength characters.</summary>
+		public uint GetPropertyStringDataWithID(uint propertyID, int maxLength, out string value)
+		{
+			object data;
+			if (!PropertyData.TryGetValue(propertyID, out data) || data == null)
+			{
+				value = string.Empty;
+				return DPPMWareErrorCode.PropertyUnavailable;
+			}
+			value = data.ToString();
+			if (maxLength > 0 && value.Length > maxLength)
+			{
+				value = value.Substring(0, maxLength);
+			}
+			return DPPMWareErrorCode.NoError;
+		}
+
+		/// <summary>Whether the property still has its default (was never set).</summary>
+		public uint IsPropertyDefaultValue(uint propertyID, out bool isDefault)
+		{
+			isDefault = !PropertyData.ContainsKey(propertyID);
+			return DPPMWareErrorCode.NoError;
+		}
+
+		/// <summary>Called when a property value changed (the recipe is then modified).</summary>
+		protected virtual void OnPropertyDataChanged(uint propertyID)
+		{
+		}
+	}
+}
