@@ -1,7 +1,12 @@
-// Stand-in for the RAW engine's (JalletorMWare) structure.
+// Stand-in for the RAW engine's (JalletorMWare) lens extender information.
+using System.Runtime.InteropServices;
+
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
+	[StructLayout(LayoutKind.Sequential)]
 	public struct JalletorExtenderInfo
 	{
+		public bool needSelect;
+		public JalletorExtenderMagnification magnification;
 	}
 }

@@ -1,7 +1,12 @@
-// Stand-in for the RAW engine's (JalletorMWare) structure.
+// Stand-in for the RAW engine's (JalletorMWare) point with float coordinates.
+using System.Runtime.InteropServices;
+
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
+	[StructLayout(LayoutKind.Sequential)]
 	public struct JalletorFPoint
 	{
+		public float x;
+		public float y;
 	}
 }

@@ -4,5 +4,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	public enum JalletorFileCreateDisposition
 	{
 		OpenExisting = 3,
+		CreateAlways = 2,
+		Always = CreateAlways,
+		CreateNew = 1,
 	}
 }

@@ -1,7 +1,13 @@
-// Stand-in for the RAW engine's (JalletorMWare) structure.
+// Stand-in for the RAW engine's (JalletorMWare) hue/saturation/luminance adjustment of one colour.
+using System.Runtime.InteropServices;
+
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
+	[StructLayout(LayoutKind.Sequential)]
 	public struct JalletorHSL
 	{
+		public float hue;
+		public float saturation;
+		public float luminance;
 	}
 }

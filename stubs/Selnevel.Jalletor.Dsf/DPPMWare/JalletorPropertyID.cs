@@ -21,5 +21,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		PreviewImagePreviewRatio = 0x000E0001,
 		PreviewImageImageSizeInRatio = 0x000E0002,
 		PreviewImageSrcRectInRatio = 0x000E0003,
+		JALLETOR_MWPROP_ORIENTATION = Orientation,
+		JALLETOR_MWPROP_RAWMOVIE_INFO = 0x000F0001,
 	}
 }

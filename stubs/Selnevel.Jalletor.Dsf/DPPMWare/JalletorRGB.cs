@@ -6,8 +6,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	[StructLayout(LayoutKind.Sequential)]
 	public struct JalletorRGB
 	{
-		public int red;
-		public int green;
-		public int blue;
+		public int R;
+		public int G;
+		public int B;
 	}
 }

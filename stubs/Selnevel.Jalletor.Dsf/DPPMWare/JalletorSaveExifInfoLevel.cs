@@ -3,5 +3,9 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorSaveExifInfoLevel
 	{
+		JalletorSc_SaveExifInfoAll = 0,
+		JalletorSc_SaveExifInfoReal = 1,
+		JalletorSc_SaveExifInfoNone = 2,
+		JALLETOR_SAVE_EXIF_INFO_NONE = JalletorSc_SaveExifInfoNone,
 	}
 }

@@ -4,5 +4,21 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	public enum JalletorSaveImageSizeUnit
 	{
 		Percentage = 0,
+		Pixel = 1,
+		Pixels = Pixel,
+		PIXEL = Pixel,
+		JALLETOR_SAVE_IMAGESIZEUNIT_PIXEL = Pixel,
+		DSAVE_IMAGE_SIZE_UNIT_PIXEL = Pixel,
+		JalletorSc_SizeUnitPixel = Pixel,
+		Inch = 2,
+		Inches = Inch,
+		DSAVE_IMAGE_SIZE_UNIT_INCH = Inch,
+		JalletorSc_SizeUnitInch = Inch,
+		Centimeter = 3,
+		DSAVE_IMAGE_SIZE_UNIT_CENTIMETER = Centimeter,
+		JalletorSc_SizeUnitMillimeter = 4,
+		JALLETOR_SAVE_IMAGESIZEUNIT_MILLIMETER = JalletorSc_SizeUnitMillimeter,
+		EDITING_COMMAND_RESIZE_SIZE_MM = JalletorSc_SizeUnitMillimeter,
+		JALLETOR_SAVE_IMAGESIZEUNIT_RATIO = Percentage,
 	}
 }

@@ -1,7 +1,8 @@
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) filter by split-movie part.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) split-movie stacking filter: shows the parts of a split movie as one.
 namespace Selnevel.Jalletor.Dsf.Image
 {
 	public partial class DSFFileBreakFilterInfo
 	{
+		public bool Enable { get; set; }
 	}
 }

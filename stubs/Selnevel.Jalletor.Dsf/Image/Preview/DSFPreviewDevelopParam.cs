@@ -1,4 +1,5 @@
 // Stand-in for the RAW development engine's preview request parameters.
+using System;
 using System.Drawing;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Utility;
@@ -30,5 +31,99 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		public Rectangle ZoomImageRect { get; set; }
 
 		public DSFPreviewActionType PreviewAction { get; set; }
+		public JALLETORSplitPaddingType PaddingType { get; set; }
+
+		public int PaddingSize { get; set; }
+
+		/// <summary>The area the preview is shown in.</summary>
+		public Size PreviewAreaSize { get; set; }
+
+		/// <summary>The developed preview image's rectangle (in magnified pixels).</summary>
+		public Rectangle PreviewImageRect { get; set; }
+
+		/// <summary>The range the displayed area can move in (the whole magnified image).</summary>
+		public Rectangle MovableRect { get; set; }
+
+		/// <summary>A pending scroll of the displayed area.</summary>
+		public Point OffsetScroll { get; set; }
+
+		/// <summary>Where the displayed area's centre was, as a ratio of the image (empty: none).</summary>
+		public PointF LastPreviewPositionRatio { get; set; }
+
+		/// <summary>Rotation of the image in 90 degree steps (0 none).</summary>
+		public int RotateDirection { get; set; }
+
+		public bool IsPreviewRectChanged { get; private set; }
+
+		private Rectangle lastPreviewRect;
+
+		/// <summary>Moves the rectangle inside MovableRect (as far as it fits).</summary>
+		public Rectangle CorrectPreviewRect(Rectangle rect)
+		{
+			Rectangle movable = MovableRect;
+			if (movable.IsEmpty)
+			{
+				return rect;
+			}
+			int x = Math.Max(movable.Left, Math.Min(rect.X, movable.Right - rect.Width));
+			int y = Math.Max(movable.Top, Math.Min(rect.Y, movable.Bottom - rect.Height));
+			return new Rectangle(rect.Width >= movable.Width ? movable.X + (movable.Width - rect.Width) / 2 : x,
+				rect.Height >= movable.Height ? movable.Y + (movable.Height - rect.Height) / 2 : y, rect.Width, rect.Height);
+		}
+
+		/// <summary>Keeps the displayed rectangle; IsPreviewRectChanged tells whether it moved since.</summary>
+		public void UpdateLastPreviewRect()
+		{
+			IsPreviewRectChanged = lastPreviewRect != PreviewDisplayRect;
+			lastPreviewRect = PreviewDisplayRect;
+		}
+
+		/// <summary>Sets a new magnification; the displayed area keeps its centre on the same image point.</summary>
+		public void UpdatePreviewImageRatio(float ratio, Rectangle oldImageRect)
+		{
+			float oldRatio = PreviewImageRatio > 0 ? PreviewImageRatio : 1f;
+			PreviewImageRatio = ratio;
+			PreviewImageFit = false;
+			if (!oldImageRect.IsEmpty)
+			{
+				MovableRect = new Rectangle(0, 0, (int)(oldImageRect.Width * ratio / oldRatio), (int)(oldImageRect.Height * ratio / oldRatio));
+			}
+			Rectangle display = PreviewDisplayRect;
+			PointF centre = new PointF((display.X + display.Width / 2f) * ratio / oldRatio, (display.Y + display.Height / 2f) * ratio / oldRatio);
+			PreviewDisplayRect = CorrectPreviewRect(new Rectangle((int)(centre.X - display.Width / 2f), (int)(centre.Y - display.Height / 2f), display.Width, display.Height));
+		}
+
+		public void UpdateMovableZoomImageRect(Rectangle rect)
+		{
+			ZoomImageRect = rect;
+		}
+
+		/// <summary>Takes the image's orientation as the starting one.</summary>
+		public void SetFirstOrientation(DSFPreviewProcess process)
+		{
+			RotateDirection = OrientationOf(process);
+		}
+
+		/// <summary>Follows a change of the image's orientation.</summary>
+		public void UpdateOrientaion(DSFPreviewProcess process)
+		{
+			RotateDirection = OrientationOf(process);
+		}
+
+		public void ResetOrientation()
+		{
+			RotateDirection = 0;
+		}
+
+		private static int OrientationOf(DSFPreviewProcess process)
+		{
+			double? orientation = process?.Orientation;
+			return orientation.HasValue ? ((int)Math.Round(orientation.Value / 90.0) % 4 + 4) % 4 : 0;
+		}
+
+		public object Clone()
+		{
+			return MemberwiseClone();
+		}
 	}
 }

@@ -275,9 +275,9 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 				return DPPMWareErrorCode.InvalidParameter;
 			}
 			Color c = source.GetPixel(point.X, point.Y);
-			rgb.red = c.R;
-			rgb.green = c.G;
-			rgb.blue = c.B;
+			rgb.R = c.R;
+			rgb.G = c.G;
+			rgb.B = c.B;
 			return DPPMWareErrorCode.NoError;
 		}
 
