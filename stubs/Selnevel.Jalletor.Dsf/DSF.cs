@@ -19,5 +19,21 @@ namespace Selnevel.Jalletor.Dsf
 			initialized = false;
 			return 0;
 		}
+
+		/// <summary>
+		/// Sets a system-wide property. Returns 0 (OK), or ERROR_NOT_INITIALIZED before Initialize.
+		/// </summary>
+		public uint SetSystemPropertyData(DPPMWare.JalletorSystemPropertyID id, int value)
+		{
+			if (!initialized)
+			{
+				return DPPMWare.DPPMWare.ERROR_NOT_INITIALIZED;
+			}
+			systemProperties[id] = value;
+			return DPPMWare.DPPMWare.OK;
+		}
+
+		/// <summary>System-wide properties set through SetSystemPropertyData.</summary>
+		private readonly System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int> systemProperties = new System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int>();
 	}
 }

@@ -7,5 +7,9 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		CreateAlways = 2,
 		Always = CreateAlways,
 		CreateNew = 1,
+		/// <summary>Create; fail if the file exists.</summary>
+		DFILE_CREATE_NEW = 1,
+		/// <summary>Create or overwrite.</summary>
+		DFILE_CREATE_ALWAYS = 2,
 	}
 }

@@ -1,4 +1,5 @@
 // Stand-in for the RAW engine's (JalletorMWare) units of a save's output size.
+// Stand-in for the RAW engine's (JalletorMWare) save image size units (the focus stacking tool's script).
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorSaveImageSizeUnit
@@ -20,5 +21,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		JALLETOR_SAVE_IMAGESIZEUNIT_MILLIMETER = JalletorSc_SizeUnitMillimeter,
 		EDITING_COMMAND_RESIZE_SIZE_MM = JalletorSc_SizeUnitMillimeter,
 		JALLETOR_SAVE_IMAGESIZEUNIT_RATIO = Percentage,
+		DSAVE_IMAGE_SIZE_UNIT_PIXEL = 0,
+		DSAVE_IMAGE_SIZE_UNIT_CENTIMETER = 1,
+		DSAVE_IMAGE_SIZE_UNIT_INCH = 2,
 	}
 }

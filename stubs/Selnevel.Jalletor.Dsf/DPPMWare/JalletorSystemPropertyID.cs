@@ -41,5 +41,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		kEdsPropID_SupportedDLTool = 0x00001023,
 		kEdsPropID_SupportedFDOS = 0x00001024,
 		kEdsPropID_SupportedHDRma = 0x00001025,
+		/// <summary>The tool runs the middleware's shell (set by the tools at start).</summary>
+		DPPID_MWARE_INITIALIZE_FLAG = 0x00000001,
 	}
 }
