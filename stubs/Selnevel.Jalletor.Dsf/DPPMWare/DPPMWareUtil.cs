@@ -1,7 +1,11 @@
-// Stand-in for the RAW engine's (JalletorMWare) result-code helpers.
+// Stand-in for the RAW engine's (JalletorMWare) result-code helpers (0 = OK).
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public static partial class DPPMWareUtil
 	{
+		public static bool IsOK(uint err)
+		{
+			return 0u == err;
+		}
 	}
 }

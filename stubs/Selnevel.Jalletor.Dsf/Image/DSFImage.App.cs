@@ -592,5 +592,39 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			return RevertRecipeItemsToCaptured(new List<uint> { propertyID });
 		}
+		/// <summary>The crop the user set (the whole image when none), in image and thumbnail pixels.</summary>
+		public DSFUserSetImageCropInfo GetUserSetImageCropInfo()
+		{
+			Size full = GetImageFullSize();
+			Rectangle crop = ImageCropArea;
+			Size thumb = ThumbnailSize;
+			double scale = full.Width > 0 ? (double)thumb.Width / full.Width : 0;
+			return new DSFUserSetImageCropInfo
+			{
+				IsImageCropped = PropertyData.ContainsKey(CropRectPropertyID),
+				ImageCropArea = crop,
+				FullviewSize = full,
+				ThumbnailDisplayArea = new Rectangle((int)(crop.X * scale), (int)(crop.Y * scale), (int)(crop.Width * scale), (int)(crop.Height * scale)),
+			};
+		}
+
+		/// <summary>The thumbnail area of the user's crop.</summary>
+		public Rectangle GetThumbnailAreaFromUserSetImageCropInfo()
+		{
+			return GetUserSetImageCropInfo().ThumbnailDisplayArea;
+		}
+
+		/// <summary>The thumbnail area that the AF frames cover: the whole thumbnail, as there are none.</summary>
+		public Rectangle GetThumbnailAreaFromAFFrameInfo()
+		{
+			return new Rectangle(Point.Empty, ThumbnailSize);
+		}
+
+		/// <summary>Resizing for the image server needs a deep-learning model: never for ordinary files.</summary>
+		public uint CanDLResizeForImageServer(out bool showDialog)
+		{
+			showDialog = false;
+			return DPPMWareErrorCode.InvalidParameter;
+		}
 	}
 }
