@@ -3,6 +3,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorFileCreateDisposition
 	{
+		CreateNew = 1,
+		CreateAlways = 2,
 		OpenExisting = 3,
 		CreateAlways = 2,
 		Always = CreateAlways,

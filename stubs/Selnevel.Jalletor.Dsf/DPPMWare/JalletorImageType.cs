@@ -1,4 +1,5 @@
 // Stand-in for the RAW engine's (JalletorMWare) image file types that a batch writes.
+// Stand-in for the RAW engine's (JalletorMWare) output image types.
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorImageType
@@ -41,5 +42,13 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		DPX = Dpx,
 		DPPIMAGE_TIF_10BIT = 7,
 		DP_IMAGETYPE_ICC = 8,
+		JPEG = 1,
+		TIFF = 2,
+		TIFF_8bit = TIFF,
+		TIFF_16BIT = 3,
+		TIFF_16bit = TIFF_16BIT,
+		HEIF = 4,
+		DPX = 5,
+		Dpx = DPX,
 	}
 }
