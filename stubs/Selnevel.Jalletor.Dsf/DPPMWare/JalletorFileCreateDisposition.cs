@@ -6,9 +6,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		CreateNew = 1,
 		CreateAlways = 2,
 		OpenExisting = 3,
-		CreateAlways = 2,
 		Always = CreateAlways,
-		CreateNew = 1,
 		/// <summary>Create; fail if the file exists.</summary>
 		DFILE_CREATE_NEW = 1,
 		/// <summary>Create or overwrite.</summary>

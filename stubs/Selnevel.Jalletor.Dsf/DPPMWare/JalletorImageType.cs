@@ -42,13 +42,5 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		DPX = Dpx,
 		DPPIMAGE_TIF_10BIT = 7,
 		DP_IMAGETYPE_ICC = 8,
-		JPEG = 1,
-		TIFF = 2,
-		TIFF_8bit = TIFF,
-		TIFF_16BIT = 3,
-		TIFF_16bit = TIFF_16BIT,
-		HEIF = 4,
-		DPX = 5,
-		Dpx = DPX,
 	}
 }

@@ -26,14 +26,14 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>The recipe as captured (the file's own, with no edit) and as last saved.</summary>
 		private Tuple<Dictionary<string, object>, Dictionary<uint, object>> lastSavedRecipe = Tuple.Create(new Dictionary<string, object>(), new Dictionary<uint, object>());
 
-		internal DSFImage(string fullName) : base(fullName)
-		{
-			ThumbnailID = (ulong)Interlocked.Increment(ref lastThumbnailID);
-			Rating = ReadRating();
-		}
+		private readonly ulong thumbnailID = (ulong)Interlocked.Increment(ref lastThumbnailID);
+		private int? rating;
 
 		/// <summary>The image's ID in the thumbnail list, unique in the run.</summary>
-		public ulong ThumbnailID { get; private set; }
+		public ulong ThumbnailID
+		{
+			get { return thumbnailID; }
+		}
 
 		public bool Selected { get; set; }
 		public bool Focused { get; set; }
@@ -53,8 +53,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		/// <summary>The JPEG shot together with this RAW file (RAW+JPEG), or null.</summary>
 		public DSFImage Child { get; internal set; }
-		/// <summary>The next part of a movie that the camera split into files, or null.</summary>
-		public DSFImage NextMovie { get; internal set; }
 		/// <summary>Which part of a split movie this file is.</summary>
 		internal DSFFileBreakType FileBreakType { get; set; } = DSFFileBreakType.DSFFILE_BREAK_NONE;
 
@@ -64,7 +62,11 @@ namespace Selnevel.Jalletor.Dsf.Image
 		}
 
 		/// <summary>Rating 0-5 (-1 rejected), from the file's Exif rating when it has one.</summary>
-		public int Rating { get; private set; }
+		public int Rating
+		{
+			get { return rating ?? (rating = ReadRating()).Value; }
+			private set { rating = value; }
+		}
 		/// <summary>Checkmark 0-5.</summary>
 		public int Checkmark { get; private set; }
 
@@ -214,32 +216,11 @@ namespace Selnevel.Jalletor.Dsf.Image
 			return IsMovieFile;
 		}
 
-		public Size GetImageFullSize()
-		{
-			RequestParseFile();
-			return ImageSize;
-		}
 
 		/// <summary>The file type as shown in the file information.</summary>
 		public string GetFileTypeString()
 		{
 			return (Path.GetExtension(FullName) ?? string.Empty).TrimStart('.').ToUpperInvariant();
-		}
-
-		private int syncModeDepth;
-
-		/// <summary>Reads properties synchronously until LeaveGetPropertySyncMode (the stand-in always does).</summary>
-		public void EnterGetPropertySyncMode()
-		{
-			syncModeDepth++;
-		}
-
-		public void LeaveGetPropertySyncMode()
-		{
-			if (syncModeDepth > 0)
-			{
-				syncModeDepth--;
-			}
 		}
 
 		// ---- thumbnail ----

@@ -23,7 +23,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		private bool movieSourceRead;
 		private int propertySyncDepth;
 
-		internal DSFImage(string fullName)
+		internal DSFImage(string fullName) : base(fullName)
 		{
 			this.fullName = fullName;
 		}
@@ -99,6 +99,12 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// </summary>
 		public Size GetImageFullSize()
 		{
+			if (!this.IsMovieFile)
+			{
+				// A still image: its size as read from the file (DSFProcessObject).
+				RequestParseFile();
+				return ImageSize;
+			}
 			var source = this.MovieSource;
 			return source == null ? Size.Empty : new Size(source.Width, source.Height);
 		}
