@@ -6,6 +6,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		CreateNew = 1,
 		CreateAlways = 2,
 		OpenExisting = 3,
+		Always = CreateAlways,
 		/// <summary>Create; fail if the file exists.</summary>
 		DFILE_CREATE_NEW = 1,
 		/// <summary>Create or overwrite.</summary>
