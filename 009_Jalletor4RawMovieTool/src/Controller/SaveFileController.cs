@@ -1,14 +1,6 @@
-using Selnevel.Jalletor.Framework;
-using Selnevel.Jalletor.Service.CFLogService;
-using Selnevel.Eos.App.Jalletor.Kernel.Framework;
-using Selnevel.Jalletor.Core.Common.Args;
 using System.Drawing;
 using System.Windows.Forms;
-using Selnevel.Jalletor.Core.Util;
-using Selnevel.Jalletor.ServiceFramework;
-using Selnevel.Jalletor.Service;
 using Selnevel.Jalletor.Dcf.Controller;
-using Selnevel.Jalletor.Framework.Controller;
 using Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Common.Utility;
 
