@@ -25,6 +25,16 @@ namespace Selnevel.Jalletor.Common.Utility
 		public const string DPRAWToolName = "Jalletor4DPRAWTool.exe";
 
 		/// <summary>
+		/// The batch save tool (002), started by the App with /PORTNAME name /FONTFAMILY family /FONTSIZE points.
+		/// </summary>
+		public const string SaveBatchName = "SaveBatch.exe";
+
+		/// <summary>
+		/// The focus stacking batch, started by the App with /MAIN n /PATH "script".
+		/// </summary>
+		public const string FocusStackingBatchName = "FocusStackingBatch.exe";
+
+		/// <summary>
 		/// The HDR PQ composite batch (005), started by the App with /MAIN n /PATH "script".
 		/// </summary>
 		public const string HDRPQCompositeBatchName = "HDRPQCompositeBatch.exe";

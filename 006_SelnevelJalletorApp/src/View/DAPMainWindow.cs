@@ -29,9 +29,6 @@ namespace Selnevel.Jalletor.App.View
 		/// <summary>インスタンス</summary>
 		private static DAPMainWindow instance;
 
-		/// <summary>変換保存ツールのサーバーのポート名 (起動時に /PORTNAME で渡す名前)</summary>
-		private const string BatchServerPortName = "JalletorSaveBatchServer";
-
 		/// <summary>メニュー</summary>
 		private readonly MenuStrip menuStrip = new MenuStrip();
 
@@ -40,9 +37,6 @@ namespace Selnevel.Jalletor.App.View
 
 		/// <summary>レイアウトを載せるパネル</summary>
 		private readonly Panel mainPanel = new Panel();
-
-		/// <summary>変換保存ツールへの接続 (初めて送るときに作る)</summary>
-		private DSFRemoteConnection<DSFBatchEventArg, DSFBatchDataObject> batchConnection;
 
 		/// <summary>異常終了 (終了確認を出さない)</summary>
 		private bool isAbnormalTerminate = false;
@@ -178,16 +172,8 @@ namespace Selnevel.Jalletor.App.View
 				return false;
 			}
 
-			if (this.batchConnection == null)
-			{
-				this.batchConnection = new DSFRemoteConnection<DSFBatchEventArg, DSFBatchDataObject>(
-					BatchServerPortName,
-					DSFUtility.RemoteConnectionBatchUrl,
-					DSFUtility.RemoteConnectionAppPortName,
-					DSFUtility.RemoteConnectionAppUrl);
-			}
-
-			return this.batchConnection.SendMessage(new DSFBatchDataObject
+			// 接続 (ポート名 DAPProcessUtility.BatchServerPortName) は変換保存ツールを起動した側と同じもの
+			return DAPProcessUtility.SendToBatchProcess(new DSFBatchDataObject
 			{
 				ObjectType = DSFBatchDataObjectType.RecipeAdded,
 				RecipeScriptPath = scriptFile,
@@ -241,11 +227,7 @@ namespace Selnevel.Jalletor.App.View
 
 		private void DAPMainWindow_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			if (this.batchConnection != null)
-			{
-				this.batchConnection.Dispose();
-				this.batchConnection = null;
-			}
+			DAPProcessUtility.CloseBatchConnection();
 			this.mainController.Terminate();
 		}
 
