@@ -403,8 +403,8 @@ namespace Selnevel.Jalletor.App.Utility
 		/// </summary>
 		private static bool HasSubImageType(DSFBatchSaveParameter param)
 		{
-			return param.ImageType == JalletorImageType.JalletorImageType_EXIFJPEG &&
-				(param.ImageTypeSub == JalletorImageType.JalletorImageType_EXIFTIFF || param.ImageTypeSub == JalletorImageType.JalletorImageType_TIFF);
+			return param.ImageType == JalletorImageType.kJalletorDImageJPG &&
+				(param.ImageTypeSub == JalletorImageType.kJalletorTiff || param.ImageTypeSub == JalletorImageType.kJalletorTiff16bit);
 		}
 
 		/// <summary>
@@ -414,10 +414,10 @@ namespace Selnevel.Jalletor.App.Utility
 		{
 			switch (imageType)
 			{
-				case JalletorImageType.JalletorImageType_EXIFTIFF:
-				case JalletorImageType.JalletorImageType_TIFF:
+				case JalletorImageType.kJalletorTiff:
+				case JalletorImageType.kJalletorTiff16bit:
 					return ".TIF";
-				case JalletorImageType.JalletorImageType_EXIFHEIF:
+				case JalletorImageType.kJalletorHEIF:
 					return ".HIF";
 				default:
 					return ".JPG";
@@ -433,13 +433,13 @@ namespace Selnevel.Jalletor.App.Utility
 			string fileType;
 			switch (param.ImageType)
 			{
-				case JalletorImageType.JalletorImageType_EXIFJPEG:
+				case JalletorImageType.kJalletorDImageJPG:
 					fileType = "JPEG";
 					break;
-				case JalletorImageType.JalletorImageType_EXIFTIFF:
+				case JalletorImageType.kJalletorTiff:
 					fileType = "TIFF";
 					break;
-				case JalletorImageType.JalletorImageType_TIFF:
+				case JalletorImageType.kJalletorTiff16bit:
 					fileType = "TIFF16";
 					break;
 				default:
