@@ -4,7 +4,7 @@ namespace Selnevel.Jalletor.Dsf.Utility
 	public enum DSFClickType
 	{
 		None = 0,
-		Nothing = 1,
+		Nothing = None,
 		Normal = 2,
 		NotClicked = 3,
 		ColorCalibration = 4,
