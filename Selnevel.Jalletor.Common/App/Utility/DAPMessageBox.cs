@@ -1,8 +1,3 @@
-using Selnevel.Jalletor.App.View;
-using Selnevel.Jalletor.App.View.CustomControl;
-using Selnevel.Jalletor.App.View.Layout;
-using Selnevel.Jalletor.App.View.View.PreviewWindow;
-using Selnevel.Jalletor.App.View.View.SecondWindow;
 using Selnevel.Jalletor.Common.Utility;
 using DAPStrings.Properties;
 using System;

@@ -1,0 +1,27 @@
+// Stand-in for the RAW development middleware's result codes (DPPMWare); not the real middleware.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public static partial class DPPMWare
+	{
+		/// <summary>Result codes the stand-in returns (the numbers the callers test for).</summary>
+		public const uint JALLETOR_ERROR_NONE = 0;
+		public const uint JALLETOR_ERROR_INVALID_PARAMETER = 1;
+		public const uint JALLETOR_ERROR_FILE_NOT_FOUND = 2;
+		public const uint JALLETOR_ERROR_INTERNAL_BUSY = 3;
+		public const uint JALLETOR_ERROR_CANCELLED = 5;
+		public const uint JALLETOR_ERROR_NOT_INITIALIZED = 6;
+		public const uint JALLETOR_ERROR_FILE_READ = 7;
+		public const uint JALLETOR_ERROR_SAME_FILENAME = 13;
+		public const uint JALLETOR_ERROR_SAME_SAVE_FILENAME = 34;
+		public const uint JALLETOR_ERROR_FILE_WRITE = 41;
+		public const uint JALLETOR_ERROR_DISK_FULL = 42;
+
+		/// <summary>
+		/// True for any result but success.
+		/// </summary>
+		public static bool IsError(uint result)
+		{
+			return result != JALLETOR_ERROR_NONE;
+		}
+	}
+}

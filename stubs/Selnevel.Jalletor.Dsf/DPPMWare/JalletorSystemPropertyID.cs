@@ -1,0 +1,9 @@
+// Stand-in for the RAW development middleware's system property IDs (DPPMWare).
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorSystemPropertyID
+	{
+		/// <summary>Whether CR3 (RAW burst) files are handled.</summary>
+		E_JALLETOR_KEY_USE_CRW = 0x0301,
+	}
+}

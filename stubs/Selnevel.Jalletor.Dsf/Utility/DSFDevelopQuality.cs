@@ -1,0 +1,11 @@
+// Stand-in for the RAW development engine's preview qualities.
+namespace Selnevel.Jalletor.Dsf.Utility
+{
+	public enum DSFDevelopQuality
+	{
+		/// <summary>The final preview.</summary>
+		DSF_DP_QUALITY_AUTO = 0,
+		/// <summary>A small, quick preview shown while the final one is made.</summary>
+		DSF_DP_QUALITY_SMALL = 1,
+	}
+}

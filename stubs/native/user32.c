@@ -1,0 +1,19 @@
+/*
+ * Stand-in for user32.dll (the Windows window manager API) on Mono/Linux, where Windows Forms
+ * draws through X11 and no Win32 window manager exists. Mapped by Selnevel.Jalletor.Common.dll.config.
+ */
+#include <stdint.h>
+
+/*
+ * SendMessage: the programs send WM_UPDATEUISTATE through it (hide a control's focus rectangle).
+ * Mono's controls keep no Win32 UI state to change, so the message is consumed and answered as
+ * Windows documents for WM_UPDATEUISTATE: zero.
+ */
+intptr_t SendMessage(intptr_t hWnd, uint32_t msg, intptr_t wParam, intptr_t lParam)
+{
+	(void)hWnd;
+	(void)msg;
+	(void)wParam;
+	(void)lParam;
+	return 0;
+}
