@@ -5,6 +5,8 @@ using Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 
+// Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it only
+// keeps whether the engine has been initialized; there is no middleware to start.
 namespace Selnevel.Jalletor.Dsf
 {
 	public partial class DSF
@@ -56,6 +58,20 @@ namespace Selnevel.Jalletor.Dsf
 			}
 			imageListManager.PreviewColorProfileInfo = colorProfileInfo;
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+		private bool initialized;
+
+		/// <summary>Starts the engine. Returns 0 (OK).</summary>
+		public uint Initialize()
+		{
+			initialized = true;
+			return 0;
+		}
+
+		/// <summary>Ends the engine. Returns 0 (OK).</summary>
+		public uint Terminate()
+		{
+			initialized = false;
+			return 0;
 		}
 	}
 }
