@@ -1,20 +1,105 @@
 using System;
-using System.Drawing;
-using System.Globalization;
-using System.Threading;
-using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace Selnevel.Jalletor.Common.Utility
 {
 	/// <summary>
-	/// Helpers shared by the suite's programs: culture, UI-thread dispatch, DPI scaling and window placement.
+	/// Jalletor 共通ユーティリティ
 	/// </summary>
 	public static partial class JALLETORUtility
 	{
+		/// <summary>JALLETOR_Patch で言語を指定する環境変数名</summary>
+		private const string PatchCultureVariableName = "JALLETOR_Patch";
+		/// <summary>FileDeleteRetry の試行回数</summary>
+		private const int FileDeleteRetryCount = 5;
+		/// <summary>FileDeleteRetry の再試行間隔 (ミリ秒)</summary>
+		private const int FileDeleteRetryInterval = 100;
+
+		/// <summary>
+		/// スレッドのカルチャを設定する。
+		/// cultureName が null のときは JALLETOR_Patch が設置されていればその言語、なければ OS の言語のまま。
+		/// </summary>
+		public static void SetJALLETORCulture(string cultureName = null)
+		{
+			if (string.IsNullOrEmpty(cultureName))
+			{
+				cultureName = Environment.GetEnvironmentVariable(PatchCultureVariableName);
+			}
+			if (string.IsNullOrEmpty(cultureName))
+			{
+				return;
+			}
+
+			CultureInfo culture;
+			try
+			{
+				culture = CultureInfo.GetCultureInfo(cultureName);
+			}
+			catch (CultureNotFoundException)
+			{
+				return;
+			}
+			Thread.CurrentThread.CurrentCulture = culture;
+			Thread.CurrentThread.CurrentUICulture = culture;
+			CultureInfo.DefaultThreadCurrentCulture = culture;
+			CultureInfo.DefaultThreadCurrentUICulture = culture;
+		}
+
+		/// <summary>
+		/// 起動引数から、オプション (例 "/PORTNAME") の直後の値をオプションの順に集める。
+		/// 見つからないか値の無いオプションは飛ばすので、戻り値は optionList より短くなる。
+		/// </summary>
+		/// <param name="args">起動引数 (先頭は実行ファイル)</param>
+		/// <param name="optionList">オプション</param>
+		public static string[] GetCommandLineValueList(string[] args, string[] optionList)
+		{
+			List<string> valueList = new List<string>();
+			foreach (string option in optionList)
+			{
+				for (int i = 1; i < args.Length - 1; i++)
+				{
+					if (string.Equals(args[i], option, StringComparison.OrdinalIgnoreCase))
+					{
+						valueList.Add(args[i + 1]);
+						break;
+					}
+				}
+			}
+			return valueList.ToArray();
+		}
+
+		/// <summary>
+		/// ファイルを削除する。他プロセスが使用中などで失敗したときは間隔をおいて再試行する。
+		/// </summary>
+		/// <returns>true: 削除した (もともと無い場合を含む)</returns>
+		public static bool FileDeleteRetry(string path)
+		{
+			for (int i = 0; i < FileDeleteRetryCount; i++)
+			{
+				try
+				{
+					if (File.Exists(path))
+					{
+						File.Delete(path);
+					}
+					return true;
+				}
+				catch (IOException)
+				{
+				}
+				catch (UnauthorizedAccessException)
+				{
+				}
+				Thread.Sleep(FileDeleteRetryInterval);
+			}
+			return false;
+		}
+
 		/// <summary>
 		/// DPI of the display the programs draw on; read once from the screen.
 		/// </summary>
@@ -43,20 +128,6 @@ namespace Selnevel.Jalletor.Common.Utility
 			}
 			screenDpiX = dpiX;
 			screenDpiY = dpiY;
-		}
-
-		/// <summary>
-		/// Sets the UI culture of the calling thread, of threads started later and of the suite's strings.
-		/// A null or empty name keeps the culture the system gives.
-		/// </summary>
-		public static void SetJALLETORCulture(string cultureName)
-		{
-			CultureInfo culture = string.IsNullOrEmpty(cultureName)
-				? Thread.CurrentThread.CurrentUICulture
-				: CultureInfo.GetCultureInfo(cultureName);
-			Thread.CurrentThread.CurrentUICulture = culture;
-			CultureInfo.DefaultThreadCurrentUICulture = culture;
-			DAPStrings.Properties.Resources.Culture = culture;
 		}
 
 		/// <summary>
@@ -154,95 +225,6 @@ namespace Selnevel.Jalletor.Common.Utility
 			}
 			rect.X = ClampMin(rect.X, area.X);
 			rect.Y = ClampMin(rect.Y, area.Y);
-	/// Jalletor 共通ユーティリティ
-	/// </summary>
-	public static partial class JALLETORUtility
-	{
-		/// <summary>JALLETOR_Patch で言語を指定する環境変数名</summary>
-		private const string PatchCultureVariableName = "JALLETOR_Patch";
-		/// <summary>FileDeleteRetry の試行回数</summary>
-		private const int FileDeleteRetryCount = 5;
-		/// <summary>FileDeleteRetry の再試行間隔 (ミリ秒)</summary>
-		private const int FileDeleteRetryInterval = 100;
-
-		/// <summary>
-		/// スレッドのカルチャを設定する。
-		/// cultureName が null のときは JALLETOR_Patch が設置されていればその言語、なければ OS の言語のまま。
-		/// </summary>
-		public static void SetJALLETORCulture(string cultureName = null)
-		{
-			if (string.IsNullOrEmpty(cultureName))
-			{
-				cultureName = Environment.GetEnvironmentVariable(PatchCultureVariableName);
-			}
-			if (string.IsNullOrEmpty(cultureName))
-			{
-				return;
-			}
-
-			CultureInfo culture;
-			try
-			{
-				culture = CultureInfo.GetCultureInfo(cultureName);
-			}
-			catch (CultureNotFoundException)
-			{
-				return;
-			}
-			Thread.CurrentThread.CurrentCulture = culture;
-			Thread.CurrentThread.CurrentUICulture = culture;
-			CultureInfo.DefaultThreadCurrentCulture = culture;
-			CultureInfo.DefaultThreadCurrentUICulture = culture;
-		}
-
-		/// <summary>
-		/// 起動引数から、オプション (例 "/PORTNAME") の直後の値をオプションの順に集める。
-		/// 見つからないか値の無いオプションは飛ばすので、戻り値は optionList より短くなる。
-		/// </summary>
-		/// <param name="args">起動引数 (先頭は実行ファイル)</param>
-		/// <param name="optionList">オプション</param>
-		public static string[] GetCommandLineValueList(string[] args, string[] optionList)
-		{
-			List<string> valueList = new List<string>();
-			foreach (string option in optionList)
-			{
-				for (int i = 1; i < args.Length - 1; i++)
-				{
-					if (string.Equals(args[i], option, StringComparison.OrdinalIgnoreCase))
-					{
-						valueList.Add(args[i + 1]);
-						break;
-					}
-				}
-			}
-			return valueList.ToArray();
-		}
-
-		/// <summary>
-		/// ファイルを削除する。他プロセスが使用中などで失敗したときは間隔をおいて再試行する。
-		/// </summary>
-		/// <returns>true: 削除した (もともと無い場合を含む)</returns>
-		public static bool FileDeleteRetry(string path)
-		{
-			for (int i = 0; i < FileDeleteRetryCount; i++)
-			{
-				try
-				{
-					if (File.Exists(path))
-					{
-						File.Delete(path);
-					}
-					return true;
-				}
-				catch (IOException)
-				{
-				}
-				catch (UnauthorizedAccessException)
-				{
-				}
-				Thread.Sleep(FileDeleteRetryInterval);
-			}
-			return false;
 		}
 	}
 }

@@ -5,8 +5,6 @@ using Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 
-// Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it only
-// keeps whether the engine has been initialized; there is no middleware to start.
 namespace Selnevel.Jalletor.Dsf
 {
 	public partial class DSF
@@ -47,8 +45,8 @@ namespace Selnevel.Jalletor.Dsf
 		}
 
 		/// <summary>
-		/// Gives the colour profiles for previews to an image list; the processes made from its
-		/// images carry them.
+		/// Gives the colour profiles for previews to an image list, which keeps them for the
+		/// previews of its images.
 		/// </summary>
 		public uint SetColorProfileInfo(DSFPreviewColorProfileInfo colorProfileInfo, DSFImageListManager imageListManager)
 		{
@@ -58,20 +56,6 @@ namespace Selnevel.Jalletor.Dsf
 			}
 			imageListManager.PreviewColorProfileInfo = colorProfileInfo;
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
-		private bool initialized;
-
-		/// <summary>Starts the engine. Returns 0 (OK).</summary>
-		public uint Initialize()
-		{
-			initialized = true;
-			return 0;
-		}
-
-		/// <summary>Ends the engine. Returns 0 (OK).</summary>
-		public uint Terminate()
-		{
-			initialized = false;
-			return 0;
 		}
 	}
 }

@@ -152,10 +152,10 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			{
 				return ErrFileIO;
 			}
-			Image image;
+			System.Drawing.Image image;
 			try
 			{
-				image = Image.FromFile(source);
+				image = System.Drawing.Image.FromFile(source);
 			}
 			catch (OutOfMemoryException)
 			{
@@ -191,7 +191,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			return ErrOK;
 		}
 
-		private Bitmap Resize(Image image)
+		private Bitmap Resize(System.Drawing.Image image)
 		{
 			int width = image.Width;
 			int height = image.Height;

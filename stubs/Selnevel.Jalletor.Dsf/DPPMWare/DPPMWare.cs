@@ -1,4 +1,3 @@
-// Stand-in for the RAW development middleware's result codes (DPPMWare); not the real middleware.
 // Stand-in for the RAW engine's (DPPMWare) managed helpers over its uint result codes (0 = OK).
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
@@ -17,12 +16,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		public const uint JALLETOR_ERROR_FILE_WRITE = 41;
 		public const uint JALLETOR_ERROR_DISK_FULL = 42;
 
-		/// <summary>
-		/// True for any result but success.
-		/// </summary>
-		public static bool IsError(uint result)
-		{
-			return result != JALLETOR_ERROR_NONE;
 		public static bool IsError(uint err)
 		{
 			return 0 != err;

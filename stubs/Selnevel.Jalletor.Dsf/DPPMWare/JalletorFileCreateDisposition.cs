@@ -1,4 +1,3 @@
-// Stand-in for the RAW development middleware's file creation modes (DPPMWare).
 // Stand-in for the RAW engine's (JalletorMWare) file-open dispositions (Win32 CreateFile numbering).
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {

@@ -1,18 +1,17 @@
-// Stand-in for the RAW development middleware's soft proofing modes (DPPMWare).
 // Stand-in for the RAW engine's (JalletorMWare) soft-proof modes. The App writes the JALLETOR_PRINT_PROOF_*
 // names into a tool's script and the tool reads the same number back as None/Printer/CMYK.
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorPrintProofMode
 	{
-		JalletorPrintProofModeNone = 0,
-		JalletorPrintProofModeSoft = 1,
-		JalletorPrintProofModeCMYKSoft = 2,
 		None = 0,
 		JALLETOR_PRINT_PROOF_NOTUSE = None,
+		JalletorPrintProofModeNone = None,
 		Printer = 1,
 		JALLETOR_PRINT_PROOF_PRINTERPROFILE = Printer,
+		JalletorPrintProofModeSoft = Printer,
 		CMYK = 2,
 		JALLETOR_PRINT_PROOF_CMYKSIMULATIONPROFILE = CMYK,
+		JalletorPrintProofModeCMYKSoft = CMYK,
 	}
 }

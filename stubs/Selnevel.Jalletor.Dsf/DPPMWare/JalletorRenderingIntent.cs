@@ -1,4 +1,3 @@
-// Stand-in for the RAW development middleware's rendering intents (DPPMWare).
 // Stand-in for the RAW engine's (JalletorMWare) colour-matching rendering intents (ICC order).
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {

@@ -1,15 +1,10 @@
-// Stand-in for the RAW development middleware's system property IDs (DPPMWare).
-namespace Selnevel.Jalletor.Dsf.DPPMWare
-{
-	public enum JalletorSystemPropertyID
-	{
-		/// <summary>Whether CR3 (RAW burst) files are handled.</summary>
-		E_JALLETOR_KEY_USE_CRW = 0x0301,
 // Stand-in for the RAW engine's (JalletorMWare) system-wide property IDs (JalletorMWSetSystemPropertyData).
 namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorSystemPropertyID : uint
 	{
 		DoEvent = 0x00000101,
+		/// <summary>Whether CR3 (RAW burst) files are handled.</summary>
+		E_JALLETOR_KEY_USE_CRW = 0x00000301,
 	}
 }

@@ -1,4 +1,3 @@
-// Stand-in for the RAW development engine's utilities (Selnevel.Jalletor.Dsf.Utility.DSFUtility).
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) utility class: the suite's folders, and the
 // names that the batch-save connection between the App and SaveBatch is opened with.
 using System;
@@ -8,14 +7,6 @@ namespace Selnevel.Jalletor.Dsf.Utility
 {
 	public static partial class DSFUtility
 	{
-		/// <summary>
-		/// Folder where the suite keeps per-user data; made when missing.
-		/// </summary>
-		public static string GetJALLETOR4DataFolderPath()
-		{
-			string path = Path.Combine(
-				Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create),
-				"Selnevel", "Jalletor4");
 		/// <summary>URL under which SaveBatch serves batch data (the port name comes from the App).</summary>
 		public const string RemoteConnectionBatchUrl = "JalletorSaveBatch";
 		/// <summary>Port name under which the App serves batch events.</summary>
