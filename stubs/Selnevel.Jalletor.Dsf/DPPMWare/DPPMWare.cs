@@ -12,7 +12,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		public const uint JALLETOR_ERROR_NOT_INITIALIZED = 6;
 		public const uint JALLETOR_ERROR_FILE_READ = 7;
 		public const uint JALLETOR_ERROR_SAME_FILENAME = 13;
-		public const uint JALLETOR_ERROR_SAME_SAVE_FILENAME = 34;
 		public const uint JALLETOR_ERROR_FILE_WRITE = 41;
 		public const uint JALLETOR_ERROR_DISK_FULL = 42;
 

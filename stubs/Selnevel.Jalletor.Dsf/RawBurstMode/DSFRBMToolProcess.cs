@@ -356,7 +356,8 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 				string destination = output.Key;
 				if (File.Exists(destination))
 				{
-					result = DPPMWare.DPPMWare.JALLETOR_ERROR_SAME_SAVE_FILENAME;
+					// A file of that name is there already: it is not overwritten.
+					result = DPPMWare.DPPMWare.JALLETOR_ERROR_SAME_FILENAME;
 					break;
 				}
 

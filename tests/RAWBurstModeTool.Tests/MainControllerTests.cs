@@ -1,0 +1,223 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Selnevel.Jalletor.Dsf;
+using Xunit;
+using Strings = DAPStrings.Properties.Resources;
+
+namespace RAWBurstModeTool.Tests
+{
+	/// <summary>The tool's window (MainController) on a burst made by the test, as Program.Main opens it.</summary>
+	public class MainControllerTests
+	{
+		static MainControllerTests()
+		{
+			// The window's size and zoom are kept in the per-user data folder: keep the tests' apart.
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "rbm-tests-data"));
+		}
+
+		private static MainController Open(DSF dsf, string scriptPath)
+		{
+			MainController form = new MainController(dsf, scriptPath);
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		private static DSF NewDsf()
+		{
+			DSF dsf = new DSF();
+			Assert.Equal(0u, dsf.Initialize());
+			return dsf;
+		}
+
+		private static string Counter(MainController form)
+		{
+			return Ui.Field<Label>(form, "labelCurrentImage").Text;
+		}
+
+		private static void Click(MainController form, string button)
+		{
+			Ui.Field<Button>(form, button).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>The colour at the centre of what the preview box shows.</summary>
+		private static Color PreviewCentre(MainController form)
+		{
+			DSAImageView view = Ui.Field<DSAImageView>(form, "pictureBoxPreviewImage");
+			using (Bitmap shown = new Bitmap(view.Width, view.Height))
+			{
+				view.DrawToBitmap(shown, new Rectangle(Point.Empty, view.Size));
+				return shown.GetPixel(view.Width / 2, view.Height / 2);
+			}
+		}
+
+		private static void AssertSameColor(Color expected, Color actual)
+		{
+			Assert.Equal(expected.ToArgb(), actual.ToArgb());
+		}
+
+		[Fact]
+		public void OpensTheBurstTheScriptNamesOnItsFirstFrame()
+		{
+			using (Burst burst = new Burst())
+			using (MainController form = Open(NewDsf(), burst.ScriptPath))
+			{
+				Assert.True(Ui.PumpUntil(() => Counter(form) == "1/4"));
+				Assert.Equal(burst.FirstFramePath + " [40 x 30]", form.Text);
+				Assert.True(Ui.Field<Button>(form, "buttonSaveMultiImage").Enabled);
+				AssertSameColor(Burst.Colors[0], PreviewCentre(form));
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void NextAndPreviousStepThroughTheFramesAndStopAtTheEnds()
+		{
+			using (Burst burst = new Burst())
+			using (MainController form = Open(NewDsf(), burst.ScriptPath))
+			{
+				Assert.True(Ui.PumpUntil(() => Counter(form) == "1/4"));
+				for (int frame = 2; frame <= 4; frame++)
+				{
+					Click(form, "buttonJumpNext");
+					Assert.Equal(frame + "/4", Counter(form));
+					AssertSameColor(Burst.Colors[frame - 1], PreviewCentre(form));
+				}
+				Assert.False(Ui.Field<Button>(form, "buttonJumpNext").Enabled);
+
+				Click(form, "buttonJumpPrev");
+				Assert.Equal("3/4", Counter(form));
+				AssertSameColor(Burst.Colors[2], PreviewCentre(form));
+				Assert.True(Ui.Field<Button>(form, "buttonJumpNext").Enabled);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void SavingTheRangeSeparatelyWritesEachChosenFrame()
+		{
+			using (Burst burst = new Burst())
+			using (MainController form = Open(NewDsf(), burst.ScriptPath))
+			{
+				Assert.True(Ui.PumpUntil(() => Counter(form) == "1/4"));
+				// Frames 2 and 3 are chosen as the range.
+				Click(form, "buttonJumpNext");
+				Click(form, "buttonSetRangeStart");
+				Click(form, "buttonJumpNext");
+				Click(form, "buttonSetRangeEnd");
+
+				using (Ui.MessageBoxAnswer answer = Ui.Answer("OK"))
+				{
+					Click(form, "buttonSaveMultiImage");
+					Assert.Equal(new[] { Strings.LOCAL1785 }, answer.Texts);
+				}
+				string second = Path.Combine(burst.Folder, "shot1_2.CR3");
+				string third = Path.Combine(burst.Folder, "shot1_3.CR3");
+				Assert.True(Ui.PumpUntil(() => form.Enabled && File.Exists(third)));
+				AssertSameColor(Burst.Colors[1], Burst.PageColors(second).Single());
+				AssertSameColor(Burst.Colors[2], Burst.PageColors(third).Single());
+				Assert.False(File.Exists(Path.Combine(burst.Folder, "shot1_1.CR3")));
+				Assert.False(File.Exists(Path.Combine(burst.Folder, "shot1_4.CR3")));
+
+				// Saving again finds the files there: the save stops with a warning and nothing is overwritten.
+				DateTime written = File.GetLastWriteTimeUtc(second);
+				using (Ui.MessageBoxAnswer answers = Ui.Answer("OK", "OK"))
+				{
+					Click(form, "buttonSaveMultiImage");
+					Assert.True(Ui.PumpUntil(() => answers.Texts.Count == 2 && form.Enabled));
+					Assert.Equal(Strings.LOCAL0707, answers.Texts[1]);
+				}
+				Assert.Equal(written, File.GetLastWriteTimeUtc(second));
+				using (Ui.Answer("No"))
+				{
+					form.Close();
+				}
+			}
+		}
+
+		[Fact]
+		public void TheRangeButtonsNeverSetAStartAfterTheEndOrAnEndBeforeTheStart()
+		{
+			using (Burst burst = new Burst())
+			using (MainController form = Open(NewDsf(), burst.ScriptPath))
+			{
+				Assert.True(Ui.PumpUntil(() => Counter(form) == "1/4"));
+				Click(form, "buttonJumpNext");
+				Click(form, "buttonSetRangeEnd");
+				Click(form, "buttonJumpNext");
+				// Frame 3 lies after the end (frame 2): it cannot become the start.
+				Assert.False(Ui.Field<Button>(form, "buttonSetRangeStart").Enabled);
+				Assert.True(Ui.Field<Button>(form, "buttonSetRangeEnd").Enabled);
+
+				Click(form, "buttonSetRangeEnd");
+				Click(form, "buttonSetRangeStart");
+				Click(form, "buttonJumpPrev");
+				// Frame 2 lies before the start (frame 3): it cannot become the end.
+				Assert.True(Ui.Field<Button>(form, "buttonSetRangeStart").Enabled);
+				Assert.False(Ui.Field<Button>(form, "buttonSetRangeEnd").Enabled);
+				using (Ui.Answer("No"))
+				{
+					form.Close();
+				}
+			}
+		}
+
+		[Fact]
+		public void ClosingAfterAChangeAsksAndWritesTheChoiceBackToTheScript()
+		{
+			using (Burst burst = new Burst())
+			using (MainController form = Open(NewDsf(), burst.ScriptPath))
+			{
+				Assert.True(Ui.PumpUntil(() => Counter(form) == "1/4"));
+				Click(form, "buttonJumpNext");
+				Click(form, "buttonJumpNext");
+				Click(form, "buttonSetPickUp");
+
+				// Cancel keeps the window open and the script as the App wrote it.
+				using (Ui.MessageBoxAnswer cancel = Ui.Answer("Cancel"))
+				{
+					form.Close();
+					Assert.Equal(new[] { Strings.LOCAL1439 }, cancel.Texts);
+				}
+				Assert.True(form.Visible);
+				Assert.Null(XDocument.Load(burst.ScriptPath).Root.Element("RawBurstMode"));
+
+				using (Ui.MessageBoxAnswer yes = Ui.Answer("Yes"))
+				{
+					form.Close();
+					Assert.Single(yes.Texts);
+				}
+				XElement info = XDocument.Load(burst.ScriptPath).Root.Element("RawBurstMode");
+				Assert.Equal("2", (string)info.Attribute("currentIndex"));
+				Assert.Equal("0", (string)info.Attribute("startIndex"));
+				Assert.Equal("3", (string)info.Attribute("endIndex"));
+				Assert.Equal(burst.Folder, (string)XDocument.Load(burst.ScriptPath).Root.Element("SaveOutputFolder"));
+			}
+		}
+
+		[Fact]
+		public void AScriptThatDoesNotExistOpensNoFrameAndWritesNoScript()
+		{
+			using (Burst burst = new Burst(writeScript: false))
+			using (MainController form = Open(NewDsf(), burst.ScriptPath))
+			{
+				Application.DoEvents();
+				// The list comes back empty: the controls are enabled but no process is made.
+				Assert.True(Ui.PumpUntil(() => Ui.Field<Button>(form, "buttonSaveAs").Enabled));
+				Assert.Equal("0/0", Counter(form));
+				Assert.Null(Ui.Field<DSAImageView>(form, "pictureBoxPreviewImage").Process);
+				Click(form, "buttonJumpNext");
+				Assert.Equal("0/0", Counter(form));
+
+				form.Close();
+				Assert.True(form.IsDisposed || !form.Visible);
+				Assert.False(File.Exists(burst.ScriptPath));
+			}
+		}
+	}
+}
