@@ -4,15 +4,22 @@ using System.Windows.Forms;
 namespace Selnevel.Jalletor.Common.Utility
 {
 	/// <summary>
-	/// Owner window given by handle only (a window of another process, passed on the command line).
+	/// 他プロセスのウィンドウハンドルを IWin32Window として扱うためのダミーのオーナーウィンドウ
 	/// </summary>
 	public class JALLETORDummyOwnerWindow : IWin32Window
 	{
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		/// <param name="handle">オーナーにするウィンドウのハンドル</param>
 		public JALLETORDummyOwnerWindow(IntPtr handle)
 		{
 			Handle = handle;
 		}
 
-		public IntPtr Handle { get; private set; }
+		/// <summary>
+		/// ウィンドウハンドル
+		/// </summary>
+		public IntPtr Handle { get; }
 	}
 }

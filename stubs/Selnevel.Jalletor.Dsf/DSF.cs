@@ -1,61 +1,54 @@
-// Stand-in for the RAW development engine's service object (Selnevel.Jalletor.Dsf.DSF): keeps the
-// system properties and colour settings the programs give it; not the real engine.
-using System.Collections.Generic;
-using Selnevel.Jalletor.Dsf.DPPMWare;
-using Selnevel.Jalletor.Dsf.Image;
-using Selnevel.Jalletor.Dsf.Image.Preview;
-
+// Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it only
+// keeps whether the engine has been initialized, the system properties and the preview colour
+// profiles it is given; there is no middleware to start.
 namespace Selnevel.Jalletor.Dsf
 {
 	public partial class DSF
 	{
-		private bool isInitialized;
-		private readonly Dictionary<JalletorSystemPropertyID, object> systemProperties = new Dictionary<JalletorSystemPropertyID, object>();
+		private bool initialized;
 
-		/// <summary>
-		/// Starts the engine; 0 on success.
-		/// </summary>
+		/// <summary>Starts the engine. Returns 0 (OK).</summary>
 		public uint Initialize()
 		{
-			isInitialized = true;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			initialized = true;
+			return 0;
 		}
 
-		/// <summary>
-		/// Ends the engine and forgets the properties set since Initialize.
-		/// </summary>
+		/// <summary>Ends the engine. Returns 0 (OK).</summary>
 		public uint Terminate()
 		{
-			systemProperties.Clear();
-			isInitialized = false;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			initialized = false;
+			return 0;
 		}
 
 		/// <summary>
-		/// Sets a system property of the engine.
+		/// Sets a system-wide property. Returns 0 (OK), or ERROR_NOT_INITIALIZED before Initialize.
 		/// </summary>
-		public uint SetSystemPropertyData<T>(JalletorSystemPropertyID propertyID, T value)
+		public uint SetSystemPropertyData<T>(DPPMWare.JalletorSystemPropertyID id, T value)
 		{
-			if (!isInitialized)
+			if (!initialized)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_NOT_INITIALIZED;
+				return DPPMWare.DPPMWare.ERROR_NOT_INITIALIZED;
 			}
-			systemProperties[propertyID] = value;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			systemProperties[id] = value;
+			return DPPMWare.DPPMWare.OK;
 		}
 
 		/// <summary>
 		/// Gives the colour profiles for previews to an image list, which keeps them for the
 		/// previews of its images.
 		/// </summary>
-		public uint SetColorProfileInfo(DSFPreviewColorProfileInfo colorProfileInfo, DSFImageListManager imageListManager)
+		public uint SetColorProfileInfo(Image.Preview.DSFPreviewColorProfileInfo colorProfileInfo, Image.DSFImageListManager imageListManager)
 		{
 			if (imageListManager == null)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.DPPMWare.ERROR_PARAMETER;
 			}
 			imageListManager.PreviewColorProfileInfo = colorProfileInfo;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.DPPMWare.OK;
 		}
+
+		/// <summary>System-wide properties set through SetSystemPropertyData.</summary>
+		private readonly System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, object> systemProperties = new System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, object>();
 	}
 }

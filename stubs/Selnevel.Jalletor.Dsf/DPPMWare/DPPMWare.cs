@@ -3,18 +3,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public static partial class DPPMWare
 	{
-		/// <summary>Result codes the stand-in returns (the numbers the callers test for).</summary>
-		public const uint JALLETOR_ERROR_NONE = 0;
-		public const uint JALLETOR_ERROR_INVALID_PARAMETER = 1;
-		public const uint JALLETOR_ERROR_FILE_NOT_FOUND = 2;
-		public const uint JALLETOR_ERROR_INTERNAL_BUSY = 3;
-		public const uint JALLETOR_ERROR_CANCELLED = 5;
-		public const uint JALLETOR_ERROR_NOT_INITIALIZED = 6;
-		public const uint JALLETOR_ERROR_FILE_READ = 7;
-		public const uint JALLETOR_ERROR_SAME_FILENAME = 13;
-		public const uint JALLETOR_ERROR_FILE_WRITE = 41;
-		public const uint JALLETOR_ERROR_DISK_FULL = 42;
-
 		public static bool IsError(uint err)
 		{
 			return 0 != err;
@@ -27,5 +15,38 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		{
 			return err == 0u || err == 5u;
 		}
+
+		/// <summary>Success.</summary>
+		public const uint OK = 0;
+		/// <summary>A parameter is out of range.</summary>
+		public const uint ERROR_PARAMETER = 2;
+		/// <summary>The engine is not initialized.</summary>
+		public const uint ERROR_NOT_INITIALIZED = 3;
+		/// <summary>A file cannot be read or written.</summary>
+		public const uint ERROR_FILE_IO = 4;
+		/// <summary>The file exists already (DFILE_CREATE_NEW).</summary>
+		public const uint ERROR_FILE_EXISTS = 6;
+		/// <summary>A file is not in the expected format.</summary>
+		public const uint ERROR_FILE_FORMAT = 7;
+		/// <summary>The images cannot be processed (too few, or of different sizes).</summary>
+		public const uint ERROR_IMAGE = 8;
+
+		/// <summary>True for OK (0).</summary>
+		public static bool IsOK(uint err)
+		{
+			return 0 == err;
+		}
+
+		/// <summary>Result codes the RAW burst stand-in returns (the numbers 007's callers test for).</summary>
+		public const uint JALLETOR_ERROR_NONE = 0;
+		public const uint JALLETOR_ERROR_INVALID_PARAMETER = 1;
+		public const uint JALLETOR_ERROR_FILE_NOT_FOUND = 2;
+		public const uint JALLETOR_ERROR_INTERNAL_BUSY = 3;
+		public const uint JALLETOR_ERROR_CANCELLED = 5;
+		public const uint JALLETOR_ERROR_NOT_INITIALIZED = 6;
+		public const uint JALLETOR_ERROR_FILE_READ = 7;
+		public const uint JALLETOR_ERROR_SAME_FILENAME = 13;
+		public const uint JALLETOR_ERROR_FILE_WRITE = 41;
+		public const uint JALLETOR_ERROR_DISK_FULL = 42;
 	}
 }

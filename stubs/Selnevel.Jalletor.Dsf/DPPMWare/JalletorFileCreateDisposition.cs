@@ -3,8 +3,13 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorFileCreateDisposition
 	{
-		/// <summary>Create the file, replacing one that exists.</summary>
-		JalletorFileCreateDispositionCreateAlways = 2,
+		CreateNew = 1,
+		CreateAlways = 2,
 		OpenExisting = 3,
+		/// <summary>Create; fail if the file exists.</summary>
+		DFILE_CREATE_NEW = 1,
+		/// <summary>Create or overwrite.</summary>
+		DFILE_CREATE_ALWAYS = 2,
+		JalletorFileCreateDispositionCreateAlways = 2,
 	}
 }

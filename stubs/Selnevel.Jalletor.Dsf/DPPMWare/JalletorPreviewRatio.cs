@@ -10,6 +10,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		Ratio_1_to_1 = 0,
 		Ratio_Fit = Ratio_1_to_1,
 		FitOnWindow = Ratio_1_to_1,
+		FitToWindow = Ratio_1_to_1,
 		RatioLCD = Ratio_1_to_1,
 		Ratio_12_5_Percent = 1,
 		Ratio_25_Percent = 2,

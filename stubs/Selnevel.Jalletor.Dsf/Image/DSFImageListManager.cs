@@ -1,5 +1,5 @@
-// Stand-in for the RAW development engine's image list (Selnevel.Jalletor.Dsf.Image.DSFImageListManager):
-// lists the frames of the RAW burst a RAW burst mode tool script names.
+// Stand-in for the engine's image list manager (Selnevel.Jalletor.Dsf.Image.DSFImageListManager).
+// For the RAW burst mode tool it lists the frames of the burst a script names.
 using System;
 using System.Collections.Generic;
 using Selnevel.Jalletor.Dsf.Composite;
@@ -9,6 +9,9 @@ using Selnevel.Jalletor.Dsf.RawBurstMode;
 
 namespace Selnevel.Jalletor.Dsf.Image
 {
+	/// <summary>
+	/// 画像リストの管理
+	/// </summary>
 	public partial class DSFImageListManager
 	{
 		private bool isInitialized;

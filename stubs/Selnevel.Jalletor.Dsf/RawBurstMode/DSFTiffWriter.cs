@@ -17,7 +17,7 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 		/// <summary>
 		/// Writes the frames, in order, as the pages of one little-endian baseline TIFF (8-bit RGB, one strip a page).
 		/// </summary>
-		public static void Write(Stream stream, IList<Bitmap> frames)
+		public static void Write(System.IO.Stream stream, IList<Bitmap> frames)
 		{
 			BinaryWriter w = new BinaryWriter(stream);
 			w.Write((byte)'I');
