@@ -12,17 +12,25 @@ namespace RAWBurstModeTool.Tests
 	{
 		public static readonly Color[] Colors = { Color.Red, Color.Lime, Color.Blue, Color.Yellow };
 
-		public Burst(bool writeScript = true)
+		/// <param name="writeScript">false: no script is written where ScriptPath points</param>
+		/// <param name="width">frame size</param>
+		/// <param name="height">frame size</param>
+		/// <param name="mark">side of a green square drawn at each frame's centre (0: none)</param>
+		public Burst(bool writeScript = true, int width = 40, int height = 30, int mark = 0)
 		{
 			Folder = Path.Combine(Path.GetTempPath(), "rbm-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Folder);
 			for (int i = 0; i < Colors.Length; i++)
 			{
-				using (Bitmap frame = new Bitmap(40, 30))
+				using (Bitmap frame = new Bitmap(width, height))
 				{
 					using (Graphics g = Graphics.FromImage(frame))
 					{
 						g.Clear(Colors[i]);
+						if (mark > 0)
+						{
+							g.FillRectangle(Brushes.Green, (width - mark) / 2, (height - mark) / 2, mark, mark);
+						}
 					}
 					frame.Save(Path.Combine(Folder, "shot" + (i + 1) + ".png"), ImageFormat.Png);
 				}

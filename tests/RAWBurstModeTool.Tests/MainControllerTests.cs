@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Selnevel.Jalletor.Dsf;
@@ -45,14 +46,14 @@ namespace RAWBurstModeTool.Tests
 			Application.DoEvents();
 		}
 
-		/// <summary>The colour at the centre of what the preview box shows.</summary>
-		private static Color PreviewCentre(MainController form)
+		/// <summary>The colour of what the preview box shows at dx pixels right of its centre.</summary>
+		private static Color PreviewCentre(MainController form, int dx = 0)
 		{
 			DSAImageView view = Ui.Field<DSAImageView>(form, "pictureBoxPreviewImage");
 			using (Bitmap shown = new Bitmap(view.Width, view.Height))
 			{
 				view.DrawToBitmap(shown, new Rectangle(Point.Empty, view.Size));
-				return shown.GetPixel(view.Width / 2, view.Height / 2);
+				return shown.GetPixel(view.Width / 2 + dx, view.Height / 2);
 			}
 		}
 
@@ -94,6 +95,44 @@ namespace RAWBurstModeTool.Tests
 				Assert.Equal("3/4", Counter(form));
 				AssertSameColor(Burst.Colors[2], PreviewCentre(form));
 				Assert.True(Ui.Field<Button>(form, "buttonJumpNext").Enabled);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void ChoosingAZoomShowsTheFrameMagnifiedAroundItsCentreAndFitGoesBack()
+		{
+			// Frames larger than the preview, with a 100-pixel square at the centre.
+			using (Burst burst = new Burst(width: 1600, height: 1200, mark: 100))
+			using (MainController form = Open(NewDsf(), burst.ScriptPath))
+			{
+				Assert.True(Ui.PumpUntil(() => Counter(form) == "1/4"));
+				// Fitted, the square is a few dozen pixels wide: 60 pixels right of the centre is the frame.
+				AssertSameColor(Color.Green, PreviewCentre(form));
+				AssertSameColor(Burst.Colors[0], PreviewCentre(form, 60));
+				Assert.False(Ui.Field<HScrollBar>(form, "hScrollBar").Enabled);
+
+				ComboBox zoom = Ui.Field<ComboBox>(form, "comboBoxChangeScale");
+				zoom.SelectedIndex = 1;
+				typeof(MainController).GetMethod("comboBoxChangeScale_SelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(form, new object[] { zoom, EventArgs.Empty });
+				Application.DoEvents();
+				// At 200 % the square is 200 pixels wide around the centre, and the frame scrolls.
+				Assert.Equal(Strings.LOCAL1006, zoom.Text);
+				AssertSameColor(Color.Green, PreviewCentre(form, 60));
+				AssertSameColor(Burst.Colors[0], PreviewCentre(form, 120));
+				Assert.True(Ui.Field<HScrollBar>(form, "hScrollBar").Enabled);
+
+				Click(form, "buttonJumpNext");
+				AssertSameColor(Color.Green, PreviewCentre(form, 60));
+				AssertSameColor(Burst.Colors[1], PreviewCentre(form, 120));
+
+				// The fit button (a check box, which has no PerformClick) is clicked through its handler.
+				typeof(MainController).GetMethod("buttonChangeScale_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(form, new object[] { Ui.Field<CheckBox>(form, "buttonChangeScale"), EventArgs.Empty });
+				Application.DoEvents();
+				AssertSameColor(Burst.Colors[1], PreviewCentre(form, 60));
+				Assert.False(Ui.Field<HScrollBar>(form, "hScrollBar").Enabled);
 				form.Close();
 			}
 		}
