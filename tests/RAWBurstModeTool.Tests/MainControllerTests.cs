@@ -180,6 +180,52 @@ namespace RAWBurstModeTool.Tests
 		}
 
 		[Fact]
+		public void SavingTheShownFrameOrTheRangeWritesTheNameChosenInTheDialog()
+		{
+			using (Burst burst = new Burst())
+			using (MainController form = Open(NewDsf(), burst.ScriptPath))
+			{
+				Assert.True(Ui.PumpUntil(() => Counter(form) == "1/4"));
+				Click(form, "buttonJumpNext");
+				Click(form, "buttonSetRangeStart");
+				Click(form, "buttonJumpNext");
+				Click(form, "buttonSetRangeEnd");
+
+				// The shown frame alone: the name proposed carries its number; ".CR3" is added to a name without it.
+				string single = Path.Combine(burst.Folder, "single");
+				using (Ui.SaveDialogAnswer dialog = Ui.SaveAs(single))
+				{
+					Click(form, "buttonSaveSingleImage");
+					Assert.Equal("shot1_3.CR3", dialog.ProposedName);
+				}
+				Assert.True(Ui.PumpUntil(() => form.Enabled && File.Exists(single + ".CR3")));
+				Assert.Equal(new[] { Burst.Colors[2].ToArgb() }, Burst.PageColors(single + ".CR3").Select(c => c.ToArgb()));
+
+				// The range (frames 2 and 3) as one burst. The representative frame (1) lies outside the
+				// range: a warning comes first; Cancel saves nothing, OK goes on.
+				using (Ui.MessageBoxAnswer warning = Ui.Answer("Cancel"))
+				{
+					Click(form, "buttonSaveAs");
+					Assert.Equal(new[] { Strings.LOCAL1511 }, warning.Texts);
+				}
+				string range = Path.Combine(burst.Folder, "range.CR3");
+				using (Ui.MessageBoxAnswer warning = Ui.Answer("OK"))
+				using (Ui.SaveDialogAnswer dialog = Ui.SaveAs(range))
+				{
+					Click(form, "buttonSaveAs");
+					Assert.Equal("shot1_2_3.CR3", dialog.ProposedName);
+				}
+				Assert.True(Ui.PumpUntil(() => form.Enabled && File.Exists(range)));
+				Assert.Equal(new[] { Burst.Colors[1].ToArgb(), Burst.Colors[2].ToArgb() }, Burst.PageColors(range).Select(c => c.ToArgb()));
+				Assert.Equal(new[] { "range.CR3", "single.CR3" }, Directory.GetFiles(burst.Folder, "*.CR3").Select(Path.GetFileName).OrderBy(n => n));
+				using (Ui.Answer("No"))
+				{
+					form.Close();
+				}
+			}
+		}
+
+		[Fact]
 		public void TheRangeButtonsNeverSetAStartAfterTheEndOrAnEndBeforeTheStart()
 		{
 			using (Burst burst = new Burst())

@@ -91,5 +91,69 @@ namespace RAWBurstModeTool.Tests
 				timer.Dispose();
 			}
 		}
+
+		/// <summary>
+		/// Types the path into the next save dialog that opens and confirms it; records the name it proposed.
+		/// </summary>
+		public static SaveDialogAnswer SaveAs(string path)
+		{
+			return new SaveDialogAnswer(path);
+		}
+
+		internal sealed class SaveDialogAnswer : IDisposable
+		{
+			private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+
+			public SaveDialogAnswer(string path)
+			{
+				timer.Tick += (s, e) =>
+				{
+					List<Form> forms = new List<Form>();
+					foreach (Form form in Application.OpenForms)
+					{
+						forms.Add(form);
+					}
+					foreach (Form form in forms)
+					{
+						// Mono's file dialog: the file name is its editable combo box.
+						if (form.GetType().Name != "DialogForm" || !form.Visible)
+						{
+							continue;
+						}
+						ComboBox name = null;
+						Button save = null;
+						foreach (Control control in form.Controls)
+						{
+							if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown && control.GetType() == typeof(ComboBox))
+							{
+								name = (ComboBox)control;
+							}
+							else if (control is Button && control.Text == "Save")
+							{
+								save = (Button)control;
+							}
+						}
+						if (name != null && save != null)
+						{
+							timer.Stop();
+							ProposedName = name.Text;
+							name.Text = path;
+							save.PerformClick();
+							return;
+						}
+					}
+				};
+				timer.Start();
+			}
+
+			/// <summary>The file name the dialog opened with.</summary>
+			public string ProposedName { get; private set; }
+
+			public void Dispose()
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+		}
 	}
 }
