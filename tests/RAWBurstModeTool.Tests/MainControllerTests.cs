@@ -245,10 +245,12 @@ namespace RAWBurstModeTool.Tests
 				// Frame 2 lies before the start (frame 3): it cannot become the end.
 				Assert.True(Ui.Field<Button>(form, "buttonSetRangeStart").Enabled);
 				Assert.False(Ui.Field<Button>(form, "buttonSetRangeEnd").Enabled);
-				using (Ui.Answer("No"))
-				{
-					form.Close();
-				}
+
+				// Revert puts the range back as shot (every frame): both ends can be set again.
+				Click(form, "buttonRevert");
+				Assert.True(Ui.Field<Button>(form, "buttonSetRangeStart").Enabled);
+				Assert.True(Ui.Field<Button>(form, "buttonSetRangeEnd").Enabled);
+				form.Close();
 			}
 		}
 
