@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Threading;
@@ -164,6 +165,103 @@ namespace Selnevel.Jalletor.Common.Utility
 		public static T ClampMin<T>(T value, T min) where T : IComparable<T>
 		{
 			return value.CompareTo(min) < 0 ? min : value;
+		}
+
+		/// <summary>
+		/// DPI of the display the programs draw on; read once from the screen.
+		/// </summary>
+		private static float? screenDpiX;
+		private static float? screenDpiY;
+
+		private static void ReadScreenDpi()
+		{
+			if (screenDpiX.HasValue)
+			{
+				return;
+			}
+			float dpiX = 96f;
+			float dpiY = 96f;
+			try
+			{
+				using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+				{
+					dpiX = g.DpiX;
+					dpiY = g.DpiY;
+				}
+			}
+			catch (Exception)
+			{
+				// No display to ask: design DPI.
+			}
+			screenDpiX = dpiX;
+			screenDpiY = dpiY;
+		}
+
+		/// <summary>
+		/// Scales a horizontal length given at baseDpi to the screen's DPI.
+		/// </summary>
+		public static float ScaleX(float value, float baseDpi = 96f)
+		{
+			ReadScreenDpi();
+			return value * screenDpiX.Value / baseDpi;
+		}
+
+		/// <summary>
+		/// Scales a vertical length given at baseDpi to the screen's DPI.
+		/// </summary>
+		public static float ScaleY(float value, float baseDpi = 96f)
+		{
+			ReadScreenDpi();
+			return value * screenDpiY.Value / baseDpi;
+		}
+
+		/// <summary>
+		/// Scales a size given at baseDpi to the screen's DPI; inverse scales a screen size back to baseDpi.
+		/// </summary>
+		public static Size Scale(Size size, bool inverse, float baseDpi = 96f)
+		{
+			ReadScreenDpi();
+			double rx = screenDpiX.Value / baseDpi;
+			double ry = screenDpiY.Value / baseDpi;
+			if (inverse)
+			{
+				rx = 1.0 / rx;
+				ry = 1.0 / ry;
+			}
+			return new Size((int)Math.Round(size.Width * rx), (int)Math.Round(size.Height * ry));
+		}
+
+		/// <summary>
+		/// Brings a saved window rectangle onto a screen of the current layout: onto the screen it
+		/// overlaps most (the primary one when it overlaps none), no larger than that screen's working area.
+		/// </summary>
+		public static void CorrectWindowRectangle(ref Rectangle rect)
+		{
+			Rectangle area = Screen.PrimaryScreen.WorkingArea;
+			int best = 0;
+			foreach (Screen screen in Screen.AllScreens)
+			{
+				Rectangle overlap = Rectangle.Intersect(screen.WorkingArea, rect);
+				int overlapArea = overlap.Width * overlap.Height;
+				if (overlapArea > best)
+				{
+					best = overlapArea;
+					area = screen.WorkingArea;
+				}
+			}
+
+			rect.Width = Math.Min(rect.Width, area.Width);
+			rect.Height = Math.Min(rect.Height, area.Height);
+			if (rect.Right > area.Right)
+			{
+				rect.X = area.Right - rect.Width;
+			}
+			if (rect.Bottom > area.Bottom)
+			{
+				rect.Y = area.Bottom - rect.Height;
+			}
+			rect.X = ClampMin(rect.X, area.X);
+			rect.Y = ClampMin(rect.Y, area.Y);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it only
-// keeps whether the engine has been initialized; there is no middleware to start.
+// keeps whether the engine has been initialized, the system properties and the preview colour
+// profiles it is given; there is no middleware to start.
 namespace Selnevel.Jalletor.Dsf
 {
 	public partial class DSF
@@ -23,7 +24,7 @@ namespace Selnevel.Jalletor.Dsf
 		/// <summary>
 		/// Sets a system-wide property. Returns 0 (OK), or ERROR_NOT_INITIALIZED before Initialize.
 		/// </summary>
-		public uint SetSystemPropertyData(DPPMWare.JalletorSystemPropertyID id, int value)
+		public uint SetSystemPropertyData<T>(DPPMWare.JalletorSystemPropertyID id, T value)
 		{
 			if (!initialized)
 			{
@@ -33,7 +34,21 @@ namespace Selnevel.Jalletor.Dsf
 			return DPPMWare.DPPMWare.OK;
 		}
 
+		/// <summary>
+		/// Gives the colour profiles for previews to an image list, which keeps them for the
+		/// previews of its images.
+		/// </summary>
+		public uint SetColorProfileInfo(Image.Preview.DSFPreviewColorProfileInfo colorProfileInfo, Image.DSFImageListManager imageListManager)
+		{
+			if (imageListManager == null)
+			{
+				return DPPMWare.DPPMWare.ERROR_PARAMETER;
+			}
+			imageListManager.PreviewColorProfileInfo = colorProfileInfo;
+			return DPPMWare.DPPMWare.OK;
+		}
+
 		/// <summary>System-wide properties set through SetSystemPropertyData.</summary>
-		private readonly System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int> systemProperties = new System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int>();
+		private readonly System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, object> systemProperties = new System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, object>();
 	}
 }

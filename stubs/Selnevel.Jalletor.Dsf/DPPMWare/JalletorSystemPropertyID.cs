@@ -43,5 +43,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		kEdsPropID_SupportedHDRma = 0x00001025,
 		/// <summary>The tool runs the middleware's shell (set by the tools at start).</summary>
 		DPPID_MWARE_INITIALIZE_FLAG = 0x00000001,
+		/// <summary>Whether CR3 (RAW burst) files are handled.</summary>
+		E_JALLETOR_KEY_USE_CRW = 0x00000301,
 	}
 }
