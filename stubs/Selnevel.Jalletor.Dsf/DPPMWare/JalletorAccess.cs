@@ -1,0 +1,8 @@
+// Stand-in for the RAW engine's (JalletorMWare) file-stream access modes.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorAccess
+	{
+		Write = 2,
+	}
+}

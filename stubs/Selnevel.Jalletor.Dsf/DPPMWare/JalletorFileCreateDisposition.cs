@@ -1,0 +1,9 @@
+// Stand-in for the RAW engine's (JalletorMWare) file-open dispositions (Win32 CreateFile numbering).
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorFileCreateDisposition
+	{
+		CreateNew = 1,
+		CreateAlways = 2,
+	}
+}

@@ -1,0 +1,16 @@
+// Stand-in for the RAW engine's (JalletorMWare) managed helpers over its uint result codes (0 = OK).
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public static partial class JalletorMWare
+	{
+		public static bool IsOK(uint err)
+		{
+			return 0 == err;
+		}
+
+		public static bool IsError(uint err)
+		{
+			return 0 != err;
+		}
+	}
+}

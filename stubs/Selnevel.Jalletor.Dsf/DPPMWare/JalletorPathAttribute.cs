@@ -1,0 +1,8 @@
+// Stand-in for the RAW engine's (JalletorMWare) attribute of a folder path given to a thumbnail process.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorPathAttribute
+	{
+		Tif8 = 1,
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the RAW engine's (JalletorMWare) resampling methods of an image resize.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorScalingMethod
+	{
+		NearestNeighbor = 0,
+	}
+}

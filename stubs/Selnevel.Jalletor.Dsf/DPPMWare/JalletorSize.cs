@@ -1,0 +1,12 @@
+// Stand-in for the RAW engine's (JalletorMWare) size structure, in pixels.
+using System.Runtime.InteropServices;
+
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	[StructLayout(LayoutKind.Sequential)]
+	public struct JalletorSize
+	{
+		public int width;
+		public int height;
+	}
+}

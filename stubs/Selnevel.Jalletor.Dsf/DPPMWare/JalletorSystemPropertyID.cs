@@ -1,0 +1,9 @@
+// Stand-in for the RAW engine's (JalletorMWare) system-wide property IDs (JalletorMWSetSystemPropertyData).
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorSystemPropertyID : uint
+	{
+		EDS_SPROP_PROXY_EXCEDIR = 0x00000201,
+		EDS_SPROP_PROXY_THREADNUM = 0x00000202,
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the RAW engine's (JalletorMWare) pixel layouts for writing an image to a stream.
+namespace Selnevel.Jalletor.Dsf.DPPMWare
+{
+	public enum JalletorTargetImageType
+	{
+		RawRgb = 2,
+	}
+}

@@ -1,0 +1,62 @@
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) utility class: the suite's folders.
+using System;
+using System.IO;
+using Selnevel.Jalletor.Dsf.DPPMWare;
+
+namespace Selnevel.Jalletor.Dsf.Utility
+{
+	public static partial class DSFUtility
+	{
+		/// <summary>
+		/// The suite's temporary folder (scripts handed between the App and its tools); made if missing.
+		/// </summary>
+		public static string GetJALLETOR4TempFolderPath()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "Selnevel", "Jalletor4");
+			Directory.CreateDirectory(path);
+			return path;
+		}
+
+		/// <summary>
+		/// The files that a save writes for a file-type index of the save dialog, each with its image
+		/// type: 0 JPEG, 1 TIFF 8 bit, 2 TIFF 16 bit, 3 TIFF 8 bit + JPEG, 4 TIFF 16 bit + JPEG,
+		/// 5 HEIF, 6 DPX. The extension of filePath is replaced; an unknown index gives JPEG.
+		/// </summary>
+		public static void GetFilePathTypeArray(string filePath, int extIndex, out string[] filePathArray, out JalletorImageType[] imageTypeArray)
+		{
+			string jpg = Path.ChangeExtension(filePath, ".JPG");
+			string tif = Path.ChangeExtension(filePath, ".TIF");
+			switch (extIndex)
+			{
+				case 1:
+					filePathArray = new[] { tif };
+					imageTypeArray = new[] { JalletorImageType.Tiff };
+					break;
+				case 2:
+					filePathArray = new[] { tif };
+					imageTypeArray = new[] { JalletorImageType.Tiff16 };
+					break;
+				case 3:
+					filePathArray = new[] { tif, jpg };
+					imageTypeArray = new[] { JalletorImageType.Tiff, JalletorImageType.Jpeg };
+					break;
+				case 4:
+					filePathArray = new[] { tif, jpg };
+					imageTypeArray = new[] { JalletorImageType.Tiff16, JalletorImageType.Jpeg };
+					break;
+				case 5:
+					filePathArray = new[] { Path.ChangeExtension(filePath, ".HIF") };
+					imageTypeArray = new[] { JalletorImageType.HEIF };
+					break;
+				case 6:
+					filePathArray = new[] { Path.ChangeExtension(filePath, ".DPX") };
+					imageTypeArray = new[] { JalletorImageType.Dpx };
+					break;
+				default:
+					filePathArray = new[] { jpg };
+					imageTypeArray = new[] { JalletorImageType.Jpeg };
+					break;
+			}
+		}
+	}
+}
