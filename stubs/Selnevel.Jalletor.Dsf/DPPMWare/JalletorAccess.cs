@@ -4,5 +4,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	public enum JalletorAccess
 	{
 		Write = 2,
+		ReadAccess = 1,
 	}
 }

@@ -5,5 +5,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	{
 		CreateNew = 1,
 		CreateAlways = 2,
+		OpenExisting = 3,
 	}
 }

@@ -5,5 +5,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	{
 		EDS_SPROP_PROXY_EXCEDIR = 0x00000201,
 		EDS_SPROP_PROXY_THREADNUM = 0x00000202,
+		DoEvent = 0x00000101,
 	}
 }

@@ -4,5 +4,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	public enum JalletorTargetImageType
 	{
 		RawRgb = 2,
+		Bmp24 = 1,
 	}
 }

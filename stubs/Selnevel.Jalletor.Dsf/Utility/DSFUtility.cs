@@ -58,5 +58,13 @@ namespace Selnevel.Jalletor.Dsf.Utility
 					break;
 			}
 		}
+		/// The suite's per-user data folder (the tools keep their window settings there); made if missing.
+		/// </summary>
+		public static string GetJALLETOR4DataFolderPath()
+		{
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Selnevel", "Jalletor4");
+			Directory.CreateDirectory(path);
+			return path;
+		}
 	}
 }
