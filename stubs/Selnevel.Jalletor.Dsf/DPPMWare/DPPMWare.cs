@@ -14,6 +14,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		public static bool IsOKWithoutException(uint err)
 		{
 			return (uint)JALLETOR_WARE_ERROR_CODE.ERR_CODE_OK == err;
+		}
+
 		public static bool IsError(uint err)
 		{
 			return 0 != err;

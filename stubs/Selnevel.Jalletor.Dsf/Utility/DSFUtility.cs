@@ -58,6 +58,8 @@ namespace Selnevel.Jalletor.Dsf.Utility
 					break;
 			}
 		}
+
+		/// <summary>
 		/// The suite's per-user data folder (the tools keep their window settings there); made if missing.
 		/// </summary>
 		public static string GetJALLETOR4DataFolderPath()
