@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Selnevel.Jalletor.Dsf.DPPMWare;
 
+// Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it only
+// keeps whether the engine has been initialized; there is no middleware to start.
 namespace Selnevel.Jalletor.Dsf
 {
 	public partial class DSF
@@ -51,6 +53,20 @@ namespace Selnevel.Jalletor.Dsf
 			}
 			data = default(T);
 			return (uint)DPPMWare.DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_INTERNAL;
+		private bool initialized;
+
+		/// <summary>Starts the engine. Returns 0 (OK).</summary>
+		public uint Initialize()
+		{
+			initialized = true;
+			return 0;
+		}
+
+		/// <summary>Ends the engine. Returns 0 (OK).</summary>
+		public uint Terminate()
+		{
+			initialized = false;
+			return 0;
 		}
 	}
 }
