@@ -1,29 +1,13 @@
 using System;
-using System.Globalization;
-using System.IO;
-using System.Security.AccessControl;
-using System.Threading;
-using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace Selnevel.Jalletor.Common.Utility
 {
 	/// <summary>
-	/// Helpers shared by the App and its tools.
-	/// </summary>
-	public static partial class JALLETORUtility
-	{
-		/// <summary>
-		/// Sets the UI culture of the current thread (and the default of new threads). Null takes
-		/// the culture of the operating system.
-		/// </summary>
-		public static void SetJALLETORCulture(string cultureName = null)
-		{
-			CultureInfo culture = string.IsNullOrEmpty(cultureName) ? CultureInfo.InstalledUICulture : new CultureInfo(cultureName);
-			Thread.CurrentThread.CurrentUICulture = culture;
 	/// Jalletor 共通ユーティリティ
 	/// </summary>
 	public static partial class JALLETORUtility
@@ -63,6 +47,56 @@ namespace Selnevel.Jalletor.Common.Utility
 			Thread.CurrentThread.CurrentUICulture = culture;
 			CultureInfo.DefaultThreadCurrentCulture = culture;
 			CultureInfo.DefaultThreadCurrentUICulture = culture;
+		}
+
+		/// <summary>
+		/// 起動引数から、オプション (例 "/PORTNAME") の直後の値をオプションの順に集める。
+		/// 見つからないか値の無いオプションは飛ばすので、戻り値は optionList より短くなる。
+		/// </summary>
+		/// <param name="args">起動引数 (先頭は実行ファイル)</param>
+		/// <param name="optionList">オプション</param>
+		public static string[] GetCommandLineValueList(string[] args, string[] optionList)
+		{
+			List<string> valueList = new List<string>();
+			foreach (string option in optionList)
+			{
+				for (int i = 1; i < args.Length - 1; i++)
+				{
+					if (string.Equals(args[i], option, StringComparison.OrdinalIgnoreCase))
+					{
+						valueList.Add(args[i + 1]);
+						break;
+					}
+				}
+			}
+			return valueList.ToArray();
+		}
+
+		/// <summary>
+		/// ファイルを削除する。他プロセスが使用中などで失敗したときは間隔をおいて再試行する。
+		/// </summary>
+		/// <returns>true: 削除した (もともと無い場合を含む)</returns>
+		public static bool FileDeleteRetry(string path)
+		{
+			for (int i = 0; i < FileDeleteRetryCount; i++)
+			{
+				try
+				{
+					if (File.Exists(path))
+					{
+						File.Delete(path);
+					}
+					return true;
+				}
+				catch (IOException)
+				{
+				}
+				catch (UnauthorizedAccessException)
+				{
+				}
+				Thread.Sleep(FileDeleteRetryInterval);
+			}
+			return false;
 		}
 
 		/// <summary>
@@ -146,53 +180,6 @@ namespace Selnevel.Jalletor.Common.Utility
 		public static uint Clamp(uint value, uint min, uint max)
 		{
 			return Math.Max(min, Math.Min(max, value));
-		/// 起動引数から、オプション (例 "/PORTNAME") の直後の値をオプションの順に集める。
-		/// 見つからないか値の無いオプションは飛ばすので、戻り値は optionList より短くなる。
-		/// </summary>
-		/// <param name="args">起動引数 (先頭は実行ファイル)</param>
-		/// <param name="optionList">オプション</param>
-		public static string[] GetCommandLineValueList(string[] args, string[] optionList)
-		{
-			List<string> valueList = new List<string>();
-			foreach (string option in optionList)
-			{
-				for (int i = 1; i < args.Length - 1; i++)
-				{
-					if (string.Equals(args[i], option, StringComparison.OrdinalIgnoreCase))
-					{
-						valueList.Add(args[i + 1]);
-						break;
-					}
-				}
-			}
-			return valueList.ToArray();
-		}
-
-		/// <summary>
-		/// ファイルを削除する。他プロセスが使用中などで失敗したときは間隔をおいて再試行する。
-		/// </summary>
-		/// <returns>true: 削除した (もともと無い場合を含む)</returns>
-		public static bool FileDeleteRetry(string path)
-		{
-			for (int i = 0; i < FileDeleteRetryCount; i++)
-			{
-				try
-				{
-					if (File.Exists(path))
-					{
-						File.Delete(path);
-					}
-					return true;
-				}
-				catch (IOException)
-				{
-				}
-				catch (UnauthorizedAccessException)
-				{
-				}
-				Thread.Sleep(FileDeleteRetryInterval);
-			}
-			return false;
 		}
 	}
 }

@@ -1,42 +1,47 @@
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) framework object: starts and ends the engine
-// and keeps its system-wide properties.
+// Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it keeps
+// whether the engine has been initialized and the engine's system-wide properties; there is no
+// middleware to start.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Selnevel.Jalletor.Dsf.DPPMWare;
 
-// Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it only
-// keeps whether the engine has been initialized; there is no middleware to start.
 namespace Selnevel.Jalletor.Dsf
 {
 	public partial class DSF
 	{
+		private bool initialized;
 		private readonly Dictionary<JalletorSystemPropertyID, object> systemProperties = new Dictionary<JalletorSystemPropertyID, object>();
 		private IntPtr proxyExeDir = IntPtr.Zero;
 
 		/// <summary>
-		/// Starts the engine. The proxy folder is the folder of the running program (a native
-		/// string the engine owns until Terminate); the proxy thread count is the processor count.
+		/// Starts the engine. Returns 0 (OK). The proxy folder property is the folder of the running
+		/// program (a native string the engine owns until Terminate); the proxy thread count is the
+		/// processor count.
 		/// </summary>
 		public uint Initialize()
 		{
+			initialized = true;
 			if (this.proxyExeDir == IntPtr.Zero)
 			{
 				this.proxyExeDir = Marshal.StringToHGlobalUni(AppDomain.CurrentDomain.BaseDirectory);
 			}
 			this.systemProperties[JalletorSystemPropertyID.EDS_SPROP_PROXY_EXCEDIR] = this.proxyExeDir;
 			this.systemProperties[JalletorSystemPropertyID.EDS_SPROP_PROXY_THREADNUM] = (uint)Environment.ProcessorCount;
-			return (uint)JalletorMWareErr.OK;
+			return 0;
 		}
 
-		public void Terminate()
+		/// <summary>Ends the engine. Returns 0 (OK).</summary>
+		public uint Terminate()
 		{
+			initialized = false;
 			this.systemProperties.Clear();
 			if (this.proxyExeDir != IntPtr.Zero)
 			{
 				Marshal.FreeHGlobal(this.proxyExeDir);
 				this.proxyExeDir = IntPtr.Zero;
 			}
+			return 0;
 		}
 
 		/// <summary>
@@ -49,24 +54,10 @@ namespace Selnevel.Jalletor.Dsf
 			if (this.systemProperties.TryGetValue(id, out value) && value is T)
 			{
 				data = (T)value;
-				return (uint)JalletorMWareErr.OK;
+				return 0;
 			}
 			data = default(T);
 			return (uint)DPPMWare.DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_INTERNAL;
-		private bool initialized;
-
-		/// <summary>Starts the engine. Returns 0 (OK).</summary>
-		public uint Initialize()
-		{
-			initialized = true;
-			return 0;
-		}
-
-		/// <summary>Ends the engine. Returns 0 (OK).</summary>
-		public uint Terminate()
-		{
-			initialized = false;
-			return 0;
 		}
 	}
 }

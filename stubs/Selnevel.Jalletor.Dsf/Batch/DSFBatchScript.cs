@@ -1,20 +1,15 @@
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) batch script: the list of files that a batch
-// converts (source, destination, image type and recipe) with the save settings, written as text
-// (see DSFScriptText) for DSFBatchProcess to read.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) batch script object: collects the files that a
+// batch converts and the save settings, and writes them as the stand-in's batch script file
+// (DSFBatchScriptFile) for DSFBatchProcess. The recipe is carried by the engine, not by this file.
 using System;
-using System.Collections.Generic;
-using System.Globalization;
 using Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
-using Selnevel.Jalletor.Dsf.Utility;
 
 namespace Selnevel.Jalletor.Dsf.Batch
 {
 	public partial class DSFBatchScript : IDisposable
 	{
-		private readonly List<KeyValuePair<string, string>> files = new List<KeyValuePair<string, string>>();
-		private readonly Dictionary<string, string> settings = new Dictionary<string, string>();
-		private int fileCount = 0;
+		private DSFBatchScriptFile file = new DSFBatchScriptFile();
 
 		private DSFBatchScript()
 		{
@@ -27,76 +22,101 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		}
 
 		/// <summary>
-		/// Adds a file to convert: from srcFilePath to dstFilePath as imageType, developed with the recipe.
+		/// Adds a file to convert from srcFilePath to dstFilePath; the batch writes imageType.
 		/// </summary>
 		public uint AddFile(string srcFilePath, string dstFilePath, JalletorImageType imageType, DSFRecipe recipe)
 		{
-			string prefix = "File" + this.fileCount.ToString(CultureInfo.InvariantCulture) + ".";
-			this.files.Add(new KeyValuePair<string, string>(prefix + "Source", srcFilePath));
-			this.files.Add(new KeyValuePair<string, string>(prefix + "Destination", dstFilePath));
-			this.files.Add(new KeyValuePair<string, string>(prefix + "ImageType", ((int)imageType).ToString(CultureInfo.InvariantCulture)));
-			if (recipe != null)
+			switch (imageType)
 			{
-				foreach (var pair in recipe.Values)
-				{
-					this.files.Add(new KeyValuePair<string, string>(prefix + "Recipe." + pair.Key, pair.Value));
-				}
+				case JalletorImageType.Jpeg:
+					this.file.FileType = "JPEG";
+					break;
+				case JalletorImageType.Tiff:
+					this.file.FileType = "TIFF";
+					break;
+				case JalletorImageType.Tiff16:
+					this.file.FileType = "TIFF16";
+					break;
+				default:
+					return (uint)DPPMWare.DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_FILEIO;
 			}
-			this.fileCount++;
+			this.file.AddFile(srcFilePath, dstFilePath);
 			return (uint)JalletorMWareErr.OK;
 		}
 
+		/// <summary>
+		/// The engine's JPEG quality, 1 to 10 (the file keeps 10 to 100).
+		/// </summary>
 		public uint SetJpegQuality(uint quality)
 		{
-			return this.Set("JpegQuality", quality);
-		}
-
-		public uint SetOutputImageSize(JalletorSize size)
-		{
-			this.settings["OutputImageSize"] = size.width.ToString(CultureInfo.InvariantCulture) + "," + size.height.ToString(CultureInfo.InvariantCulture);
+			this.file.JpegQuality = (int)Math.Min(100, quality * 10);
 			return (uint)JalletorMWareErr.OK;
 		}
 
-		public uint SetFixedAspect(int fixedAspect)
+		/// <summary>
+		/// The box that each image is fitted into.
+		/// </summary>
+		public uint SetOutputImageSize(JalletorSize size)
 		{
-			return this.Set("FixedAspect", fixedAspect);
+			this.file.Width = size.width;
+			this.file.Height = size.height;
+			return (uint)JalletorMWareErr.OK;
 		}
 
+		/// <summary>
+		/// 1: fit each image into the output size keeping its aspect; 0: stretch it to the size.
+		/// </summary>
+		public uint SetFixedAspect(int fixedAspect)
+		{
+			this.file.FixedAspect = fixedAspect != 0;
+			return (uint)JalletorMWareErr.OK;
+		}
+
+		/// <summary>
+		/// The batch writes no Exif information.
+		/// </summary>
 		public uint SetExifInfoLevel(JalletorSaveExifInfoLevel level)
 		{
-			return this.Set("ExifInfoLevel", (int)level);
+			return (uint)JalletorMWareErr.OK;
 		}
 
 		public uint SetImageResolution(uint resolution)
 		{
-			return this.Set("ImageResolution", resolution);
+			this.file.Resolution = (int)resolution;
+			return (uint)JalletorMWareErr.OK;
 		}
 
+		/// <summary>
+		/// The batch embeds no ICC profile.
+		/// </summary>
 		public uint SetICCProfile(int withICCProfile)
 		{
-			return this.Set("ICCProfile", withICCProfile);
+			return (uint)JalletorMWareErr.OK;
 		}
 
+		/// <summary>
+		/// Writes the script file; CreateNew fails with EXIST_FILE when the file is there.
+		/// </summary>
 		public uint SaveScriptFile(string scriptPath, JalletorFileCreateDisposition disposition)
 		{
-			var lines = new List<KeyValuePair<string, string>>();
-			lines.Add(new KeyValuePair<string, string>("FileCount", this.fileCount.ToString(CultureInfo.InvariantCulture)));
-			lines.AddRange(this.settings);
-			lines.AddRange(this.files);
-			return DSFScriptText.Save(lines, scriptPath, disposition);
+			if (disposition == JalletorFileCreateDisposition.CreateNew && System.IO.File.Exists(scriptPath))
+			{
+				return (uint)JalletorMWareErr.EXIST_FILE;
+			}
+			try
+			{
+				this.file.Save(scriptPath);
+			}
+			catch (Exception e) when (e is System.IO.IOException || e is UnauthorizedAccessException)
+			{
+				return (uint)JalletorMWareErr.NOT_WRITABLE;
+			}
+			return (uint)JalletorMWareErr.OK;
 		}
 
 		public void Dispose()
 		{
-			this.files.Clear();
-			this.settings.Clear();
-			this.fileCount = 0;
-		}
-
-		private uint Set(string name, long value)
-		{
-			this.settings[name] = value.ToString(CultureInfo.InvariantCulture);
-			return (uint)JalletorMWareErr.OK;
+			this.file = new DSFBatchScriptFile();
 		}
 	}
 }

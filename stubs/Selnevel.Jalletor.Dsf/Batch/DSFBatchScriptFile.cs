@@ -4,7 +4,9 @@
 //     <OutputFolder>C:\out</OutputFolder>      folder for files without their own destination
 //     <FileType>JPEG</FileType>                JPEG, TIFF, TIFF16, PNG or BMP
 //     <Width>640</Width><Height>480</Height>   fit each image into this box (0: keep the size)
+//     <FixedAspect>true</FixedAspect>          false: stretch each image to the box instead
 //     <JpegQuality>90</JpegQuality>            1..100 (0: encoder default)
+//     <Resolution>350</Resolution>              dpi written in the file (0: the encoder's)
 //     <File Source="C:\in\a.jpg" Destination="C:\out\a.jpg" />   Destination is optional
 //   </BatchScript>
 using System;
@@ -21,6 +23,8 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		public int Width { get; set; }
 		public int Height { get; set; }
 		public int JpegQuality { get; set; }
+		public int Resolution { get; set; }
+		public bool FixedAspect { get; set; } = true;
 
 		/// <summary>Source path and destination path (null: OutputFolder + name + FileType's extension).</summary>
 		public List<KeyValuePair<string, string>> Files { get; } = new List<KeyValuePair<string, string>>();
@@ -65,7 +69,9 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				new XElement("FileType", FileType),
 				new XElement("Width", Width),
 				new XElement("Height", Height),
-				new XElement("JpegQuality", JpegQuality));
+				new XElement("FixedAspect", FixedAspect),
+				new XElement("JpegQuality", JpegQuality),
+				new XElement("Resolution", Resolution));
 			foreach (KeyValuePair<string, string> file in Files)
 			{
 				XElement element = new XElement("File", new XAttribute("Source", file.Key));
@@ -88,7 +94,9 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				FileType = (string)root.Element("FileType") ?? "JPEG",
 				Width = (int?)root.Element("Width") ?? 0,
 				Height = (int?)root.Element("Height") ?? 0,
+				FixedAspect = (bool?)root.Element("FixedAspect") ?? true,
 				JpegQuality = (int?)root.Element("JpegQuality") ?? 0,
+				Resolution = (int?)root.Element("Resolution") ?? 0,
 			};
 			foreach (XElement element in root.Elements("File"))
 			{

@@ -6,13 +6,12 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
-using Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Batch
 {
 	internal static class DSFBatchTiff16Writer
 	{
-		public static uint Write(Bitmap image, string path)
+		public static void Write(Bitmap image, string path)
 		{
 			int width = image.Width;
 			int height = image.Height;
@@ -82,7 +81,6 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				writer.Write((uint)1);
 				writer.Write(pixels);
 			}
-			return (uint)JalletorMWareErr.OK;
 		}
 
 		private static void Entry(BinaryWriter writer, ushort tag, ushort type, uint count, uint value)

@@ -8,14 +8,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 			return 0 == err;
 		}
 
-		/// <summary>
-		/// True only for a plain OK: a code that is not an error needs no message.
-		/// </summary>
-		public static bool IsOKWithoutException(uint err)
-		{
-			return (uint)JALLETOR_WARE_ERROR_CODE.ERR_CODE_OK == err;
-		}
-
 		public static bool IsError(uint err)
 		{
 			return 0 != err;
