@@ -5,5 +5,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	{
 		Write = 2,
 		ReadAccess = 1,
+		ReadAccess = 1,
+		Write = 2,
 	}
 }
