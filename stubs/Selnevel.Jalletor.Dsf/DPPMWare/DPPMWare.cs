@@ -19,9 +19,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		public static bool IsOKWithoutException(uint err)
 		{
 			return err == 0u || err == 5u;
-		public static bool IsOK(uint err)
-		{
-			return 0 == err;
 		}
 	}
 }

@@ -3,8 +3,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorAccess
 	{
-		Write = 2,
-		ReadAccess = 1,
 		ReadAccess = 1,
 		Write = 2,
 	}
