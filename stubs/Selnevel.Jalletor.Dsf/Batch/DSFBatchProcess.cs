@@ -169,23 +169,35 @@ namespace Selnevel.Jalletor.Dsf.Batch
 
 		private uint Convert(string source, string destination)
 		{
-			if (!File.Exists(source))
-			{
-				return ErrFileIO;
-			}
 			System.Drawing.Image image;
-			try
+			if (vppRgbData != IntPtr.Zero)
 			{
-				image = System.Drawing.Image.FromFile(source);
+				// A movie frame set with SetRgbData stands for the source file.
+				image = DSFBatchRgbSource.ToBitmap(vppRgbData);
+				if (image == null)
+				{
+					return ErrNotSupported;
+				}
 			}
-			catch (OutOfMemoryException)
-			{
-				// GDI+ reports a file that is not an image it knows as out of memory.
-				return ErrNotSupported;
-			}
-			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+			else if (!File.Exists(source))
 			{
 				return ErrFileIO;
+			}
+			else
+			{
+				try
+				{
+					image = System.Drawing.Image.FromFile(source);
+				}
+				catch (OutOfMemoryException)
+				{
+					// GDI+ reports a file that is not an image it knows as out of memory.
+					return ErrNotSupported;
+				}
+				catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+				{
+					return ErrFileIO;
+				}
 			}
 
 			try

@@ -168,5 +168,37 @@ namespace Selnevel.Jalletor.Dsf.Image
 				return this.movieSource;
 			}
 		}
+
+		/// <summary>
+		/// The image's ID in its image list.
+		/// </summary>
+		public ulong ThumbnailID { get; internal set; }
+
+		/// <summary>
+		/// The image list that listed this image.
+		/// </summary>
+		internal DSFImageListManager Owner { get; set; }
+
+		/// <summary>
+		/// Asks the image list to read this image's properties; NotifyReadyPropertyThumbnail follows.
+		/// </summary>
+		public void RequestParseFile()
+		{
+			if (this.Owner != null)
+			{
+				this.Owner.RequestParse(this);
+				return;
+			}
+			this.ParseFile();
+		}
+
+		/// <summary>
+		/// Reads the file's properties (a movie's frames, size and orientation).
+		/// </summary>
+		internal void ParseFile()
+		{
+			this.movieSource = VPPMovieSource.Open(this.fullName);
+			this.movieSourceRead = true;
+		}
 	}
 }

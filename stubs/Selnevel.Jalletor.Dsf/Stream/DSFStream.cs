@@ -1,6 +1,6 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) stream object: a file stream opened with
-// the engine's disposition and access codes, written from native memory, all results as uint
-// (0 = OK).
+// the engine's disposition and access codes, or a memory stream over a native buffer that it owns,
+// written from native memory, all results as uint (0 = OK).
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -19,6 +19,53 @@ namespace Selnevel.Jalletor.Dsf.Stream
 		private FileMode mode;
 		private FileAccess access;
 		private System.IO.Stream stream;
+		private IntPtr buffer = IntPtr.Zero;
+
+		/// <summary>
+		/// The native buffer of a memory stream (IntPtr.Zero for a file stream).
+		/// </summary>
+		public IntPtr Pointer
+		{
+			get { return this.buffer; }
+		}
+
+		/// <summary>
+		/// A memory stream holding a copy of length bytes at data; null when the memory can't be had.
+		/// </summary>
+		public static DSFStream CreateMemoryStreamWithData(IntPtr data, uint length)
+		{
+			var ret = CreateEmptyMemoryStream(length);
+			if (ret != null && length > 0)
+			{
+				var bytes = new byte[length];
+				Marshal.Copy(data, bytes, 0, bytes.Length);
+				Marshal.Copy(bytes, 0, ret.buffer, bytes.Length);
+			}
+			return ret;
+		}
+
+		/// <summary>
+		/// A memory stream over a zeroed buffer of size bytes, open and positioned at its start.
+		/// </summary>
+		public static DSFStream CreateEmptyMemoryStream(uint size)
+		{
+			var ret = new DSFStream();
+			try
+			{
+				ret.buffer = Marshal.AllocHGlobal((int)Math.Max(1u, size));
+			}
+			catch (OutOfMemoryException)
+			{
+				return null;
+			}
+			var zero = new byte[size];
+			Marshal.Copy(zero, 0, ret.buffer, zero.Length);
+			unsafe
+			{
+				ret.stream = new UnmanagedMemoryStream((byte*)ret.buffer, size, size, FileAccess.ReadWrite);
+			}
+			return ret;
+		}
 
 		public static DSFStream CreateFileStream(string filePath, JalletorFileCreateDisposition disposition, JalletorAccess access)
 		{
@@ -112,6 +159,11 @@ namespace Selnevel.Jalletor.Dsf.Stream
 		public void Dispose()
 		{
 			this.Close();
+			if (this.buffer != IntPtr.Zero)
+			{
+				Marshal.FreeHGlobal(this.buffer);
+				this.buffer = IntPtr.Zero;
+			}
 		}
 	}
 }
