@@ -198,19 +198,6 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				{
 					return ErrFileIO;
 				}
-			System.Drawing.Image image;
-			try
-			{
-				image = System.Drawing.Image.FromFile(source);
-			}
-			catch (OutOfMemoryException)
-			{
-				// GDI+ reports a file that is not an image it knows as out of memory.
-				return ErrNotSupported;
-			}
-			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
-			{
-				return ErrFileIO;
 			}
 
 			try

@@ -13,11 +13,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 			return 0 != err;
 		}
 
-		public static bool IsOK(uint err)
-		{
-			return 0 == err;
-		}
-
 		/// <summary>
 		/// True for a code that needs no error report: OK (0) and a batch item that was cancelled (5).
 		/// </summary>
