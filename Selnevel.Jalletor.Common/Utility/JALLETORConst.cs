@@ -31,5 +31,28 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// Held by the running RAW movie batch, so that only one runs at a time.
 		/// </summary>
 		public const string RawMovieBatchMutexName = "Jalletor4RawMovieBatchMutex";
+
+		/// <summary>
+		/// The HDR PQ composite batch (005), started by the App with /MAIN n /PATH "script".
+		/// </summary>
+		public const string HDRPQCompositeBatchName = "HDRPQCompositeBatch.exe";
+
+		/// <summary>システム設定の小数点区切り文字</summary>
+		public static string NumberDecimalSeparator => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+
+		/// <summary>システム設定のマイナス記号</summary>
+		public static string NegativeSign => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+
+		/// <summary>出力解像度 (dpi) の最小値</summary>
+		public const int ResolutionMin = 1;
+
+		/// <summary>出力解像度 (dpi) の最大値</summary>
+		public const int ResolutionMax = 60000;
+
+		/// <summary>出力解像度 (dpi) の既定値</summary>
+		public const int ResolutionDefault = 350;
+
+		/// <summary>画面倍率 1.0 の DPI</summary>
+		public const float DefaultDPI = 96.0f;
 	}
 }

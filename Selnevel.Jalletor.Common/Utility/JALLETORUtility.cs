@@ -12,6 +12,44 @@ namespace Selnevel.Jalletor.Common.Utility
 	/// </summary>
 	public static partial class JALLETORUtility
 	{
+		/// <summary>
+		/// [Method] UIスレッドでなければ BeginInvoke、UIスレッドならそのまま実行
+		/// </summary>
+		/// <param name="control">実行先のコントロール</param>
+		/// <param name="action">処理</param>
+		public static void BeginInvokeIfRequired(Control control, Action action)
+		{
+			if (control == null || control.IsDisposed)
+			{
+				return;
+			}
+			if (control.InvokeRequired)
+			{
+				control.BeginInvoke(action);
+			}
+			else
+			{
+				action();
+			}
+		}
+
+		/// <summary>
+		/// [Method] 値を min～max の範囲に収める（uint の値に int 定数の下限を渡す呼び出し用）
+		/// </summary>
+		public static uint Clamp(uint value, uint min, uint max)
+		{
+			return value < min ? min : (value > max ? max : value);
+		}
+
+		/// <summary>
+		/// [Method] 親ディレクトリのパスを取得（ルートの場合は空文字）
+		/// </summary>
+		/// <param name="path">ファイルパス</param>
+		public static string GetParentDirectoryPath(string path)
+		{
+			return Path.GetDirectoryName(path) ?? string.Empty;
+		}
+
 		/// <summary>JALLETOR_Patch で言語を指定する環境変数名</summary>
 		private const string PatchCultureVariableName = "JALLETOR_Patch";
 		/// <summary>FileDeleteRetry の試行回数</summary>
@@ -180,6 +218,24 @@ namespace Selnevel.Jalletor.Common.Utility
 		public static uint Clamp(uint value, uint min, uint max)
 		{
 			return Math.Max(min, Math.Min(max, value));
+		/// <summary>値を min 以上 max 以下に収める</summary>
+		public static T Clamp<T>(T value, T min, T max) where T : IComparable<T>
+		{
+			if (value.CompareTo(min) < 0)
+			{
+				return min;
+			}
+			if (value.CompareTo(max) > 0)
+			{
+				return max;
+			}
+			return value;
+		}
+
+		/// <summary>値を min 以上に収める</summary>
+		public static T ClampMin<T>(T value, T min) where T : IComparable<T>
+		{
+			return value.CompareTo(min) < 0 ? min : value;
 		}
 	}
 }

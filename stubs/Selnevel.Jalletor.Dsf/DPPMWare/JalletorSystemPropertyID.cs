@@ -6,5 +6,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		EDS_SPROP_PROXY_EXCEDIR = 0x00000201,
 		EDS_SPROP_PROXY_THREADNUM = 0x00000202,
 		DoEvent = 0x00000101,
+		/// <summary>The tool runs the middleware's shell (set by the tools at start).</summary>
+		DPPID_MWARE_INITIALIZE_FLAG = 0x00000001,
 	}
 }
