@@ -165,15 +165,6 @@ namespace Selnevel.Jalletor.Common.Utility
 		}
 
 		/// <summary>
-		/// The folder that holds the path ("C:\a\b.jpg" gives "C:\a"). A root gives itself.
-		/// </summary>
-		public static string GetParentDirectoryPath(string path)
-		{
-			string parent = Path.GetDirectoryName(path);
-			return parent ?? Path.GetPathRoot(path);
-		}
-
-		/// <summary>
 		/// Whether a file can be created in the folder: it must exist and take a test file.
 		/// </summary>
 		public static bool CanWriteFile(string folderPath)
@@ -196,28 +187,6 @@ namespace Selnevel.Jalletor.Common.Utility
 			}
 		}
 
-		/// <summary>
-		/// Runs the action on the control's UI thread without waiting; at once when already there
-		/// or when the control has no window handle yet.
-		/// </summary>
-		public static void BeginInvokeIfRequired(Control control, Action action)
-		{
-			if (control != null && control.IsHandleCreated && control.InvokeRequired)
-			{
-				control.BeginInvoke(action);
-				return;
-			}
-			action();
-		}
-
-		public static int Clamp(int value, int min, int max)
-		{
-			return Math.Max(min, Math.Min(max, value));
-		}
-
-		public static uint Clamp(uint value, uint min, uint max)
-		{
-			return Math.Max(min, Math.Min(max, value));
 		/// <summary>値を min 以上 max 以下に収める</summary>
 		public static T Clamp<T>(T value, T min, T max) where T : IComparable<T>
 		{

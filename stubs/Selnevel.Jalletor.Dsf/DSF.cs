@@ -59,6 +59,8 @@ namespace Selnevel.Jalletor.Dsf
 			data = default(T);
 			return (uint)DPPMWare.DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_INTERNAL;
 		}
+
+		/// <summary>
 		/// Sets a system-wide property. Returns 0 (OK), or ERROR_NOT_INITIALIZED before Initialize.
 		/// </summary>
 		public uint SetSystemPropertyData(DPPMWare.JalletorSystemPropertyID id, int value)
@@ -70,8 +72,5 @@ namespace Selnevel.Jalletor.Dsf
 			systemProperties[id] = value;
 			return DPPMWare.DPPMWare.OK;
 		}
-
-		/// <summary>System-wide properties set through SetSystemPropertyData.</summary>
-		private readonly System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int> systemProperties = new System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int>();
 	}
 }

@@ -36,10 +36,5 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		/// <summary>The images cannot be processed (too few, or of different sizes).</summary>
 		public const uint ERROR_IMAGE = 8;
 
-		/// <summary>True for OK (0).</summary>
-		public static bool IsOK(uint err)
-		{
-			return 0 == err;
-		}
 	}
 }
