@@ -1,0 +1,230 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Jalletor4RawMovieBatch.Controller;
+using Jalletor4RawMovieBatch.Model;
+using Jalletor4RawMovieBatch.View;
+using Selnevel.Jalletor.Common.Utility;
+using Selnevel.Jalletor.Dcf.Utility.SubAppSettings;
+using Selnevel.Jalletor.Dsf;
+using Selnevel.Jalletor.Dsf.DPPMWare;
+using Xunit;
+
+namespace RawMovieBatch.Tests
+{
+	public class RawMovieBatchTests
+	{
+		/// <summary>
+		/// The App's start: MainController.Create(script) and Run, with the window closing itself
+		/// when the batch ends without errors. The frames IN..OUT become JPEG files and the sound a
+		/// WAV, in a new folder named after the movie (clip_2 when clip exists), numbered with the
+		/// digits of the frame count; the script is deleted.
+		/// </summary>
+		[Fact]
+		public void ConvertsTheScriptsMovieToJpegFramesAndSound()
+		{
+			string folder = TestMovies.NewFolder();
+			string movie = TestMovies.MakeMovie(folder, "clip", 5, withSound: true);
+			string output = Path.Combine(folder, "out");
+			Directory.CreateDirectory(Path.Combine(output, "clip"));
+			string script = TestMovies.WriteScript(folder, movie, 5, 1, 3, output, (int)JalletorSaveOutputType.Jpeg);
+
+			var settings = new DCFRawMovieBatchSettings();
+			settings.Load();
+			bool autoClose = settings.AutoCloseWhenNoError;
+			settings.AutoCloseWhenNoError = true;
+			settings.Save();
+			try
+			{
+				Exception error = null;
+				var thread = new Thread(() =>
+				{
+					try
+					{
+						using (MainController controller = MainController.Create(script))
+						{
+							Assert.NotNull(controller);
+							controller.Run();
+						}
+					}
+					catch (Exception e)
+					{
+						error = e;
+					}
+				});
+				thread.SetApartmentState(ApartmentState.STA);
+				thread.IsBackground = true;
+				thread.Start();
+				Assert.True(thread.Join(60000), "the batch window did not close");
+				Assert.Null(error);
+			}
+			finally
+			{
+				settings.Load();
+				settings.AutoCloseWhenNoError = autoClose;
+				settings.Save();
+			}
+
+			string dst = Path.Combine(output, "clip_2");
+			Assert.Equal(new[] { "clip.WAV", "clip_1.JPG", "clip_2.JPG", "clip_3.JPG" },
+				Directory.GetFiles(dst).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
+			for (int frame = 1; frame <= 3; frame++)
+			{
+				using (var image = new Bitmap(Path.Combine(dst, "clip_" + frame + ".JPG")))
+				{
+					Color expected = TestMovies.FrameColor(frame);
+					Color actual = image.GetPixel(20, 15);
+					Assert.InRange(actual.R, expected.R - 8, expected.R + 8);
+					Assert.InRange(actual.G, expected.G - 8, expected.G + 8);
+				}
+			}
+			Assert.Equal("RIFF", new string(File.ReadAllBytes(Path.Combine(dst, "clip.WAV")).Take(4).Select(b => (char)b).ToArray()));
+			Assert.False(File.Exists(script));
+		}
+
+		/// <summary>
+		/// DPX output resized to the script's size; an OUT point equal to the frame count names the
+		/// last frame, and a movie without sound gives no WAV.
+		/// </summary>
+		[Fact]
+		public void WritesResizedDpxFramesUpToTheLastFrame()
+		{
+			string folder = TestMovies.NewFolder();
+			string movie = TestMovies.MakeMovie(folder, "take", 5, withSound: false);
+			string output = Path.Combine(folder, "out");
+			Directory.CreateDirectory(output);
+			string script = TestMovies.WriteScript(folder, movie, 5, 3, 5, output, (int)JalletorSaveOutputType.Dpx, "20,16");
+
+			RawMovieConverter converter = Convert(script, form => { });
+
+			Assert.Equal(0u, converter.Error);
+			string dst = Path.Combine(output, "take");
+			Assert.Equal(new[] { "take_3.DPX", "take_4.DPX" },
+				Directory.GetFiles(dst).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
+			Assert.Equal(2u, converter.ProgressMax);
+		}
+
+		/// <summary>
+		/// A frame that can't be written is counted as an error in the window, with the reason in
+		/// its log, and the job's output folder is removed.
+		/// </summary>
+		[Fact]
+		public void AFrameThatCannotBeWrittenIsReportedInTheWindow()
+		{
+			string folder = TestMovies.NewFolder();
+			string movie = TestMovies.MakeMovie(folder, "shot", 3, withSound: false);
+			// The output folder lies under a file, so it can't be made.
+			string blocker = Path.Combine(folder, "blocker");
+			File.WriteAllText(blocker, "x");
+			string script = TestMovies.WriteScript(folder, movie, 3, 0, 2, Path.Combine(blocker, "out"), (int)JalletorSaveOutputType.Jpeg);
+
+			MainForm window = null;
+			RawMovieConverter converter = Convert(script, form => window = form);
+
+			Assert.Equal((uint)JalletorMWareErr.NOT_WRITABLE, converter.Error);
+			Assert.Equal("1", window.Controls.Find("labelErrorCount", true)[0].Text);
+			string log = window.Controls.Find("textBoxErrorDetail", true)[0].Text;
+			// The frame fails before it has a file name, so the window blanks both names.
+			Assert.StartsWith(" ---> ", log);
+			Assert.Contains(DAPStrings.Properties.Resources.LOCAL0706, log);
+			window.Dispose();
+		}
+
+		/// <summary>
+		/// A cancel while the frames are written stops the job, which still completes, and removes
+		/// its output folder.
+		/// </summary>
+		[Fact]
+		public void CancelStopsTheJobAndRemovesItsFolder()
+		{
+			string folder = TestMovies.NewFolder();
+			string movie = TestMovies.MakeMovie(folder, "long", 30, withSound: false);
+			string output = Path.Combine(folder, "out");
+			Directory.CreateDirectory(output);
+			string script = TestMovies.WriteScript(folder, movie, 30, 0, 29, output, (int)JalletorSaveOutputType.Jpeg);
+
+			RawMovieConverter converter = null;
+			converter = Convert(script, form => { }, c =>
+			{
+				c.ProgressUpdated += (s, e) =>
+				{
+					if (c.Progress >= 1)
+					{
+						c.Cancel();
+					}
+				};
+			});
+
+			Assert.True(converter.IsCompleted);
+			Assert.False(Directory.Exists(Path.Combine(output, "long")));
+		}
+
+		/// <summary>
+		/// Only one batch runs at a time, and a script that can't be read starts none.
+		/// </summary>
+		[Fact]
+		public void CreateGivesNoControllerWhenABatchRunsOrTheScriptIsMissing()
+		{
+			string folder = TestMovies.NewFolder();
+			string movie = TestMovies.MakeMovie(folder, "one", 2, withSound: false);
+			string script = TestMovies.WriteScript(folder, movie, 2, 0, 1, folder, (int)JalletorSaveOutputType.Jpeg);
+
+			Assert.Null(MainController.Create(Path.Combine(folder, "missing.bin")));
+
+			using (var held = new ManualResetEvent(false))
+			using (var release = new ManualResetEvent(false))
+			{
+				var holder = new Thread(() =>
+				{
+					using (var mutex = new Mutex(false, JALLETORConst.RawMovieBatchMutexName))
+					{
+						mutex.WaitOne();
+						held.Set();
+						release.WaitOne();
+						mutex.ReleaseMutex();
+					}
+				});
+				holder.Start();
+				held.WaitOne();
+				try
+				{
+					Assert.Null(MainController.Create(script));
+				}
+				finally
+				{
+					release.Set();
+					holder.Join();
+				}
+			}
+			Assert.True(File.Exists(script));
+		}
+
+		/// <summary>
+		/// Runs a converter the way MainController joins it to its window, until it completes.
+		/// </summary>
+		private static RawMovieConverter Convert(string script, Action<MainForm> withWindow, Action<RawMovieConverter> before = null)
+		{
+			var dsf = new DSF();
+			Assert.Equal(0u, dsf.Initialize());
+			IntPtr proxyDir;
+			uint threads;
+			Assert.Equal(0u, dsf.GetSystemPropertyData(JalletorSystemPropertyID.EDS_SPROP_PROXY_EXCEDIR, out proxyDir));
+			Assert.Equal(0u, dsf.GetSystemPropertyData(JalletorSystemPropertyID.EDS_SPROP_PROXY_THREADNUM, out threads));
+			var window = new MainForm();
+			RawMovieConverter converter = RawMovieConverter.Create(script, window, proxyDir, threads);
+			Assert.NotNull(converter);
+			window.DataSource = converter;
+			before?.Invoke(converter);
+			window.Show();
+			converter.Start();
+			Assert.True(TestMovies.PumpUntil(() => converter.IsCompleted), "the job did not complete");
+			withWindow(window);
+			converter.Dispose();
+			dsf.Terminate();
+			return converter;
+		}
+	}
+}
