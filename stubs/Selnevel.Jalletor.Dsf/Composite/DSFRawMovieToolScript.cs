@@ -50,23 +50,6 @@ namespace Selnevel.Jalletor.Dsf.Composite
 			return (uint)JalletorMWareErr.OK;
 		}
 
-		/// <summary>
-		/// A new script for a RAW movie and its recipe.
-		/// </summary>
-		internal static DSFRawMovieToolScript CreateForFile(string filePath, DSFRecipe recipe)
-		{
-			var script = new DSFRawMovieToolScript();
-			script.values["FilePath"] = filePath;
-			if (recipe != null)
-			{
-				foreach (var pair in recipe.Values)
-				{
-					script.recipeValues[pair.Key] = pair.Value;
-				}
-			}
-			return script;
-		}
-
 		public uint SaveScriptFile(string scriptPath, JalletorFileCreateDisposition disposition)
 		{
 			var lines = new List<KeyValuePair<string, string>>(this.values);

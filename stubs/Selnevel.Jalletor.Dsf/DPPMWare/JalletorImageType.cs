@@ -5,18 +5,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	public enum JalletorImageType
 	{
 		Unknown = 0,
-		JPEG = 1,
-		Jpeg = JPEG,
-		TIFF = 2,
-		Tiff = TIFF,
-		TIFF_8bit = TIFF,
-		TIFF_16BIT = 3,
-		Tiff16 = TIFF_16BIT,
-		TIFF_16bit = TIFF_16BIT,
-		HEIF = 4,
-		DPX = 5,
-		Dpx = DPX,
-		Exr16 = 6,
 		Jpeg = 1,
 		Tiff = 2,
 		Tiff16 = 3,

@@ -176,35 +176,18 @@ namespace Selnevel.Jalletor.Dsf.Image
 		}
 
 		/// <summary>
-		/// The image's ID in its image list.
-		/// </summary>
-		public ulong ThumbnailID { get; internal set; }
-
-		/// <summary>
 		/// The image list that listed this image.
 		/// </summary>
 		internal DSFImageListManager Owner { get; set; }
 
 		/// <summary>
-		/// Asks the image list to read this image's properties; NotifyReadyPropertyThumbnail follows.
+		/// Reads the movie side too, then lets the image list report the properties ready.
 		/// </summary>
-		public void RequestParseFile()
-		{
-			if (this.Owner != null)
-			{
-				this.Owner.RequestParse(this);
-				return;
-			}
-			this.ParseFile();
-		}
-
-		/// <summary>
-		/// Reads the file's properties (a movie's frames, size and orientation).
-		/// </summary>
-		internal void ParseFile()
+		protected override void OnPropertyReady()
 		{
 			this.movieSource = VPPMovieSource.Open(this.fullName);
 			this.movieSourceRead = true;
+			this.Owner?.PropertyReady(this);
 		}
 	}
 }

@@ -190,7 +190,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 				}
 			}
 			NotifySortFilterThumbnailList?.Invoke(SortedOriginalImageList.Where(i => !i.Filtered).ToList());
-			NotifyUpdateSortFilter?.Invoke();
 			return DPPMWareErrorCode.NoError;
 		}
 

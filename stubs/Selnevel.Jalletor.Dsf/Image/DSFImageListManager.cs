@@ -1,27 +1,23 @@
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) image list manager: lists the images of a
-// folder, of one file, or the image that a tool script names (DSFRawMovieToolScript), keeps their
-// display order and the filter, and reads each image's properties on request (RequestParseFile),
-// reporting through its events.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) image list manager as the RAW movie batch uses
+// it: lists the image that a tool script names (DSFRawMovieToolScript), a folder or one file, asks
+// for its sort and filter (NotifyUpdateSortFilter), gives the list, keeps the display order, and
+// reports an image's properties read (DSFImage.RequestParseFile) with its thumbnail ID.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Selnevel.Jalletor.Dsf.Composite;
 using Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Image
 {
+	/// <summary>
+	/// 画像リストの管理
+	/// </summary>
 	public partial class DSFImageListManager
 	{
-		private readonly object syncRoot = new object();
-		private readonly List<DSFImage> images = new List<DSFImage>();
-		private readonly Queue<DSFImage> parseRequests = new Queue<DSFImage>();
 		private List<DSFImage> displayOrder = new List<DSFImage>();
-		private Func<DSFImage, bool> filter = null;
-		private bool enumStopped = false;
 		private bool initialized = false;
-		private long nextThumbnailID = 0;
 
 		/// <summary>
 		/// The listed images, sorted and filtered: (list, custom sorted, folder changed).
@@ -31,10 +27,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// An image's properties are read (its thumbnail ID).
 		/// </summary>
 		public event Action<ulong> NotifyReadyPropertyThumbnail;
-		/// <summary>
-		/// A new list waits for its sort and filter to be set.
-		/// </summary>
-		public event Action NotifyUpdateSortFilter;
 
 		/// <summary>
 		/// The index, in display order, of the image whose properties are read first.
@@ -43,53 +35,16 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		public void Initialize()
 		{
-			lock (this.syncRoot)
-			{
-				this.images.Clear();
-				this.parseRequests.Clear();
-				this.displayOrder = new List<DSFImage>();
-				this.enumStopped = false;
-				this.initialized = true;
-			}
+			this.listedImages = new List<DSFImage>();
+			this.displayOrder = new List<DSFImage>();
+			this.initialized = true;
 		}
 
 		public void Terminate()
 		{
-			lock (this.syncRoot)
-			{
-				this.initialized = false;
-				this.images.Clear();
-				this.parseRequests.Clear();
-				this.displayOrder = new List<DSFImage>();
-			}
-		}
-
-		/// <summary>
-		/// Holds property reading (RequestParseFile) until ResumeEnumThumbnai.
-		/// </summary>
-		public void StopEnumThumbnail()
-		{
-			lock (this.syncRoot)
-			{
-				this.enumStopped = true;
-			}
-		}
-
-		public void ResumeEnumThumbnai()
-		{
-			lock (this.syncRoot)
-			{
-				this.enumStopped = false;
-			}
-			this.ParsePending();
-		}
-
-		public void ApplyNoFilter()
-		{
-			lock (this.syncRoot)
-			{
-				this.filter = null;
-			}
+			this.initialized = false;
+			this.listedImages = new List<DSFImage>();
+			this.displayOrder = new List<DSFImage>();
 		}
 
 		/// <summary>
@@ -97,73 +52,31 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// </summary>
 		public void SetDisplayOrderThumbnailIDList(List<DSFImage> list, int start, int end, bool isForced)
 		{
-			lock (this.syncRoot)
-			{
-				this.displayOrder = list == null ? new List<DSFImage>() : new List<DSFImage>(list);
-			}
+			this.displayOrder = list == null ? new List<DSFImage>() : new List<DSFImage>(list);
 		}
 
 		/// <summary>
 		/// Lists what path holds: the image a tool script names, the images and movies of a folder
 		/// (in name order), or the one file. NotifyUpdateSortFilter lets the caller set the filter,
-		/// then NotifyCompleteThumbnailList gives the list. A path that holds nothing gives an empty list.
+		/// then NotifyCompleteThumbnailList gives the sorted, filtered list. A path that holds nothing
+		/// gives an empty list.
 		/// </summary>
 		public void CreateThumbnailListWithPathAttribute(string path, JalletorPathAttribute attribute)
 		{
-			var found = new List<DSFImage>();
-			foreach (string filePath in ListFiles(path))
+			if (!this.initialized)
 			{
-				found.Add(new DSFImage(filePath) { ThumbnailID = (ulong)Interlocked.Increment(ref this.nextThumbnailID), Owner = this });
+				return;
 			}
-			lock (this.syncRoot)
-			{
-				if (!this.initialized)
-				{
-					return;
-				}
-				this.images.Clear();
-				this.images.AddRange(found);
-				this.displayOrder = new List<DSFImage>(found);
-			}
-
+			this.listedImages = ListFiles(path).Select(p => new DSFImage(p) { Owner = this }).ToList();
+			this.displayOrder = new List<DSFImage>(this.listedImages);
 			this.NotifyUpdateSortFilter?.Invoke();
-
-			List<DSFImage> list;
-			lock (this.syncRoot)
-			{
-				list = this.filter == null ? new List<DSFImage>(this.images) : this.images.Where(this.filter).ToList();
-			}
-			this.NotifyCompleteThumbnailList?.Invoke(list, false, true);
+			this.ApplySort();
+			this.NotifyCompleteThumbnailList?.Invoke(this.SortedOriginalImageList.Where(i => !i.Filtered).ToList(), false, true);
 		}
 
-		/// <summary>
-		/// Queues an image's properties to be read; they are read at once unless enumeration is stopped.
-		/// </summary>
-		internal void RequestParse(DSFImage image)
+		internal void PropertyReady(DSFImage image)
 		{
-			lock (this.syncRoot)
-			{
-				this.parseRequests.Enqueue(image);
-			}
-			this.ParsePending();
-		}
-
-		private void ParsePending()
-		{
-			while (true)
-			{
-				DSFImage image;
-				lock (this.syncRoot)
-				{
-					if (this.enumStopped || !this.initialized || this.parseRequests.Count == 0)
-					{
-						return;
-					}
-					image = this.parseRequests.Dequeue();
-				}
-				image.ParseFile();
-				this.NotifyReadyPropertyThumbnail?.Invoke(image.ThumbnailID);
-			}
+			this.NotifyReadyPropertyThumbnail?.Invoke(image.ThumbnailID);
 		}
 
 		private static IEnumerable<string> ListFiles(string path)

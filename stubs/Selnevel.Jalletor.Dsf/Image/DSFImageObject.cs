@@ -1,6 +1,6 @@
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) image object: an RGB image in memory, 16 bits
-// a channel (three channels, in the order the source gave), made from a raw RGB buffer, resized and
-// written back to a stream as a raw RGB buffer.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) developable still image object; it also holds an
+// RGB image in memory, 16 bits a channel (three channels, in the order the source gave), made from a
+// raw RGB buffer, resized and written back to a stream as a raw RGB buffer.
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -9,8 +9,22 @@ using Selnevel.Jalletor.Dsf.Stream;
 
 namespace Selnevel.Jalletor.Dsf.Image
 {
-	public partial class DSFImageObject : IDisposable
+	public partial class DSFImageObject : DSFProcessObject
 	{
+		public DSFImageObject()
+		{
+		}
+
+		internal DSFImageObject(string fullName) : base(fullName)
+		{
+		}
+
+		/// <summary>The engine's native handle: the stand-in has none.</summary>
+		public IntPtr JalletorImage
+		{
+			get { return IntPtr.Zero; }
+		}
+
 		private ushort[] samples;
 		private Size size;
 
@@ -94,30 +108,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 				Marshal.Copy(row, 0, stream.Pointer + (int)(y * pitch), row.Length);
 			}
 			return 0;
-		}
-
-		public void Dispose()
-		{
-			this.samples = new ushort[0];
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) developable still image object.
-using System;
-
-namespace Selnevel.Jalletor.Dsf.Image
-{
-	public partial class DSFImageObject : DSFProcessObject
-	{
-		public DSFImageObject()
-		{
-		}
-
-		internal DSFImageObject(string fullName) : base(fullName)
-		{
-		}
-
-		/// <summary>The engine's native handle: the stand-in has none.</summary>
-		public IntPtr JalletorImage
-		{
-			get { return IntPtr.Zero; }
 		}
 	}
 }

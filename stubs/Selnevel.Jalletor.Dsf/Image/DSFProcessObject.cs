@@ -167,7 +167,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>The Exif properties of the file by tag ID.</summary>
 		internal Dictionary<int, PropertyItem> ExifItems { get; private set; } = new Dictionary<int, PropertyItem>();
 
-		/// <summary>Reads the file's size, date and Exif (once, until the path changes).</summary>
+		/// <summary>
+		/// Reads the file's size, date and Exif (once, until the path changes); OnPropertyReady
+		/// follows that first read.
+		/// </summary>
 		public uint RequestParseFile()
 		{
 			if (parsed)
@@ -175,6 +178,18 @@ namespace Selnevel.Jalletor.Dsf.Image
 				return DPPMWareErrorCode.NoError;
 			}
 			parsed = true;
+			uint err = ParseFile();
+			OnPropertyReady();
+			return err;
+		}
+
+		/// <summary>The file's properties have been read.</summary>
+		protected virtual void OnPropertyReady()
+		{
+		}
+
+		private uint ParseFile()
+		{
 			ExifItems = new Dictionary<int, PropertyItem>();
 			ImageSize = Size.Empty;
 			ShootDate = File.Exists(fullName) ? File.GetLastWriteTime(fullName) : DateTime.MinValue;

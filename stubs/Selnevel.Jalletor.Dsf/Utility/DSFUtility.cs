@@ -15,16 +15,6 @@ namespace Selnevel.Jalletor.Dsf.Utility
 		/// <summary>URL under which the App serves batch events.</summary>
 		public const string RemoteConnectionAppUrl = "JalletorBatchEvent";
 		/// <summary>
-		/// The suite's temporary folder (scripts handed between the App and its tools); made if missing.
-		/// </summary>
-		public static string GetJALLETOR4TempFolderPath()
-		{
-			string path = Path.Combine(Path.GetTempPath(), "Selnevel", "Jalletor4");
-			Directory.CreateDirectory(path);
-			return path;
-		}
-
-		/// <summary>
 		/// The files that a save writes for a file-type index of the save dialog, each with its image
 		/// type: 0 JPEG, 1 TIFF 8 bit, 2 TIFF 16 bit, 3 TIFF 8 bit + JPEG, 4 TIFF 16 bit + JPEG,
 		/// 5 HEIF, 6 DPX. The extension of filePath is replaced; an unknown index gives JPEG.
