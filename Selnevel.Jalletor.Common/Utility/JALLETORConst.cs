@@ -33,9 +33,27 @@ namespace Selnevel.Jalletor.Common.Utility
 		public const string RawMovieBatchMutexName = "Jalletor4RawMovieBatchMutex";
 
 		/// <summary>
+		/// The batch save tool (002), started by the App with /PORTNAME name /FONTFAMILY family /FONTSIZE points.
+		/// </summary>
+		public const string SaveBatchName = "SaveBatch.exe";
+
+		/// <summary>
+		/// The focus stacking batch, started by the App with /MAIN n /PATH "script".
+		/// </summary>
+		public const string FocusStackingBatchName = "FocusStackingBatch.exe";
+
+		/// <summary>
 		/// The HDR PQ composite batch (005), started by the App with /MAIN n /PATH "script".
 		/// </summary>
 		public const string HDRPQCompositeBatchName = "HDRPQCompositeBatch.exe";
+
+		/// <summary>
+		/// The RAW movie tool (009), started by the App with /MAIN n /OWNERWND h /PATH "script".
+		/// </summary>
+		public const string RawMovieToolName = "RawMovieTool.exe";
+
+		/// <summary>DPX 形式で保存するファイルの拡張子</summary>
+		public const string DpxExtension = ".DPX";
 
 		/// <summary>システム設定の小数点区切り文字</summary>
 		public static string NumberDecimalSeparator => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
