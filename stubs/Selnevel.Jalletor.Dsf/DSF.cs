@@ -1,16 +1,36 @@
 // Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it only
 // keeps whether the engine has been initialized, the system properties and the preview colour
 // profiles it is given; there is no middleware to start.
+// Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF): it keeps
+// whether the engine has been initialized and the engine's system-wide properties; there is no
+// middleware to start.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Selnevel.Jalletor.Dsf.DPPMWare;
+
 namespace Selnevel.Jalletor.Dsf
 {
 	public partial class DSF
 	{
 		private bool initialized;
+		private readonly Dictionary<JalletorSystemPropertyID, object> systemProperties = new Dictionary<JalletorSystemPropertyID, object>();
+		private IntPtr proxyExeDir = IntPtr.Zero;
 
-		/// <summary>Starts the engine. Returns 0 (OK).</summary>
+		/// <summary>
+		/// Starts the engine. Returns 0 (OK). The proxy folder property is the folder of the running
+		/// program (a native string the engine owns until Terminate); the proxy thread count is the
+		/// processor count.
+		/// </summary>
 		public uint Initialize()
 		{
 			initialized = true;
+			if (this.proxyExeDir == IntPtr.Zero)
+			{
+				this.proxyExeDir = Marshal.StringToHGlobalUni(AppDomain.CurrentDomain.BaseDirectory);
+			}
+			this.systemProperties[JalletorSystemPropertyID.EDS_SPROP_PROXY_EXCEDIR] = this.proxyExeDir;
+			this.systemProperties[JalletorSystemPropertyID.EDS_SPROP_PROXY_THREADNUM] = (uint)Environment.ProcessorCount;
 			return 0;
 		}
 
@@ -18,7 +38,29 @@ namespace Selnevel.Jalletor.Dsf
 		public uint Terminate()
 		{
 			initialized = false;
+			this.systemProperties.Clear();
+			if (this.proxyExeDir != IntPtr.Zero)
+			{
+				Marshal.FreeHGlobal(this.proxyExeDir);
+				this.proxyExeDir = IntPtr.Zero;
+			}
 			return 0;
+		}
+
+		/// <summary>
+		/// Reads a system property. A property that is not set, or not of the asked type, fails with
+		/// DPPMWare's internal-error code and gives the type's default.
+		/// </summary>
+		public uint GetSystemPropertyData<T>(JalletorSystemPropertyID id, out T data)
+		{
+			object value;
+			if (this.systemProperties.TryGetValue(id, out value) && value is T)
+			{
+				data = (T)value;
+				return 0;
+			}
+			data = default(T);
+			return (uint)DPPMWare.DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_INTERNAL;
 		}
 
 		/// <summary>

@@ -3,6 +3,11 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public static partial class DPPMWare
 	{
+		public static bool IsOK(uint err)
+		{
+			return 0 == err;
+		}
+
 		public static bool IsError(uint err)
 		{
 			return 0 != err;

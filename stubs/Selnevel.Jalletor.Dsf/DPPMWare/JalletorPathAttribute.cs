@@ -3,5 +3,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorPathAttribute
 	{
+		Tif8 = 1,
 	}
 }

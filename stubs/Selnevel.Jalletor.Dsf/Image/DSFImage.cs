@@ -201,6 +201,19 @@ namespace Selnevel.Jalletor.Dsf.Image
 			}
 			process = new DSFRBMToolProcess(rawBurstSource, isBaseProcess ? 0 : rawBurstFrameIndex, isBaseProcess);
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+		/// <summary>
+		/// The image list that listed this image.
+		/// </summary>
+		internal DSFImageListManager Owner { get; set; }
+
+		/// <summary>
+		/// Reads the movie side too, then lets the image list report the properties ready.
+		/// </summary>
+		protected override void OnPropertyReady()
+		{
+			this.movieSource = VPPMovieSource.Open(this.fullName);
+			this.movieSourceRead = true;
+			this.Owner?.PropertyReady(this);
 		}
 	}
 }
