@@ -89,8 +89,5 @@ namespace Selnevel.Jalletor.Dsf
 			imageListManager.PreviewColorProfileInfo = colorProfileInfo;
 			return DPPMWare.DPPMWare.OK;
 		}
-
-		/// <summary>System-wide properties set through SetSystemPropertyData.</summary>
-		private readonly System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, object> systemProperties = new System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, object>();
 	}
 }

@@ -36,12 +36,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		/// <summary>The images cannot be processed (too few, or of different sizes).</summary>
 		public const uint ERROR_IMAGE = 8;
 
-		/// <summary>True for OK (0).</summary>
-		public static bool IsOK(uint err)
-		{
-			return 0 == err;
-		}
-
 		/// <summary>Result codes the RAW burst stand-in returns (the numbers 007's callers test for).</summary>
 		public const uint JALLETOR_ERROR_NONE = 0;
 		public const uint JALLETOR_ERROR_INVALID_PARAMETER = 1;

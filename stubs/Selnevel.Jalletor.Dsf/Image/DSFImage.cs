@@ -201,6 +201,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 			}
 			process = new DSFRBMToolProcess(rawBurstSource, isBaseProcess ? 0 : rawBurstFrameIndex, isBaseProcess);
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
 		/// <summary>
 		/// The image list that listed this image.
 		/// </summary>

@@ -49,12 +49,16 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			isInitialized = true;
 			originalImageList = new List<DSFImage>();
+			listedImages = new List<DSFImage>();
+			displayOrder = new List<DSFImage>();
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint Terminate()
 		{
 			originalImageList = new List<DSFImage>();
+			listedImages = new List<DSFImage>();
+			displayOrder = new List<DSFImage>();
 			isInitialized = false;
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
 		}
@@ -103,8 +107,9 @@ namespace Selnevel.Jalletor.Dsf.Image
 			originalImageList = list;
 			NotifyCompleteThumbnailListBeforeSortFilter?.Invoke(list);
 			return result;
+		}
+
 		private List<DSFImage> displayOrder = new List<DSFImage>();
-		private bool initialized = false;
 
 		/// <summary>
 		/// The listed images, sorted and filtered: (list, custom sorted, folder changed).
@@ -114,25 +119,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// An image's properties are read (its thumbnail ID).
 		/// </summary>
 		public event Action<ulong> NotifyReadyPropertyThumbnail;
-
-		/// <summary>
-		/// The index, in display order, of the image whose properties are read first.
-		/// </summary>
-		public uint ThumbnailProcessFocusIndex { get; set; }
-
-		public void Initialize()
-		{
-			this.listedImages = new List<DSFImage>();
-			this.displayOrder = new List<DSFImage>();
-			this.initialized = true;
-		}
-
-		public void Terminate()
-		{
-			this.initialized = false;
-			this.listedImages = new List<DSFImage>();
-			this.displayOrder = new List<DSFImage>();
-		}
 
 		/// <summary>
 		/// The order in which the images are shown; the thumbnail process reads them in this order.
@@ -150,7 +136,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// </summary>
 		public void CreateThumbnailListWithPathAttribute(string path, JalletorPathAttribute attribute)
 		{
-			if (!this.initialized)
+			if (!isInitialized)
 			{
 				return;
 			}
