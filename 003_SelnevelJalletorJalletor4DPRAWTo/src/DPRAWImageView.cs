@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Media;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using System.Windows.Controls;
 
 namespace Selnevel.Jalletor.Jalletor4DPRAWTool

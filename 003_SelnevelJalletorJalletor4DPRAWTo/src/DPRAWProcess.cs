@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Media.Imaging;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Utility;
 
 namespace Selnevel.Jalletor.Jalletor4DPRAWTool
@@ -1266,7 +1266,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
                 uint err = JalletorMWSetPropertyDataWithIDPtr(inRef, inID, inPropertyID, inParam, inPropertySize, pPropertyData);
                 // On error the buffer is still freed by the finally block before the value is
                 // returned.
-                if (Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare.IsError(err))
+                if (Selnevel.Jalletor.Dsf.DPPMWare.IsError(err))
                 {
                     return err;
                 }

@@ -12,7 +12,7 @@ using System.Xml.Serialization;
 using DAPStrings.Properties;
 using SystemInformation = System.Windows.Forms.SystemInformation;
 
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Jalletor4DPRAWTool
 {

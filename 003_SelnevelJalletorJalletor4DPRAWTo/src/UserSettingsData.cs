@@ -1,5 +1,5 @@
 using System.Windows;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using System.Windows.Controls;
 
 namespace Selnevel.Jalletor.Jalletor4DPRAWTool

@@ -10,8 +10,8 @@ using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool.Properties;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.CustomControl;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog;
-using Selnevel.Jalletor.Dsf.DPPMWare;
-using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using DRE = DAPStrings.Properties.Resources;
 
 namespace Selnevel.Jalletor.Jalletor4FocusStackingTool

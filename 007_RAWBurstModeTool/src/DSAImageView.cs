@@ -1,6 +1,6 @@
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.RawBurstMode;
 using Selnevel.Jalletor.Dsf.Utility;

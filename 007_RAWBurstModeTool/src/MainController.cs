@@ -11,7 +11,7 @@ using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
 using Selnevel.Jalletor.Dsf.Common;
 using Selnevel.Jalletor.Dsf.Composite;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.RawBurstMode;

@@ -1,5 +1,5 @@
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using System;
 using System.Windows.Forms;
 

@@ -2,7 +2,7 @@ namespace RAWBurstModeTool
 {
     using System;
     using System.Windows.Forms;
-    using Selnevel.Jalletor.Dsf.DPPMWare;
+    using static Selnevel.Jalletor.Dsf.DPPMWare;
     using Selnevel.Jalletor.Common.Utility;
     using System.ComponentModel;
     using System.Drawing;

@@ -7,7 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf
 {
@@ -60,7 +60,7 @@ namespace Selnevel.Jalletor.Dsf
 				return 0;
 			}
 			data = default(T);
-			return (uint)DPPMWare.DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_INTERNAL;
+			return (uint)DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_INTERNAL;
 		}
 
 		/// <summary>
@@ -70,10 +70,10 @@ namespace Selnevel.Jalletor.Dsf
 		{
 			if (!initialized)
 			{
-				return DPPMWare.DPPMWare.ERROR_NOT_INITIALIZED;
+				return DPPMWare.ERROR_NOT_INITIALIZED;
 			}
 			systemProperties[id] = value;
-			return DPPMWare.DPPMWare.OK;
+			return DPPMWare.OK;
 		}
 
 		/// <summary>
@@ -84,10 +84,10 @@ namespace Selnevel.Jalletor.Dsf
 		{
 			if (imageListManager == null)
 			{
-				return DPPMWare.DPPMWare.ERROR_PARAMETER;
+				return DPPMWare.ERROR_PARAMETER;
 			}
 			imageListManager.PreviewColorProfileInfo = colorProfileInfo;
-			return DPPMWare.DPPMWare.OK;
+			return DPPMWare.OK;
 		}
 	}
 }

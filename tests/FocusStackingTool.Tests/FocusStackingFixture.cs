@@ -5,8 +5,8 @@ using System.IO;
 using Selnevel.Jalletor.Dsf;
 using Selnevel.Jalletor.Dsf.Composite;
 using Selnevel.Jalletor.Dsf.Image;
-using Selnevel.Jalletor.Dsf.DPPMWare;
-using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace FocusStackingTool.Tests
 {

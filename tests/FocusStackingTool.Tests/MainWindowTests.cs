@@ -12,8 +12,8 @@ using Selnevel.Jalletor.Jalletor4FocusStackingTool;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.CustomControl;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog;
 using Xunit;
-using Selnevel.Jalletor.Dsf.DPPMWare;
-using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace FocusStackingTool.Tests
 {

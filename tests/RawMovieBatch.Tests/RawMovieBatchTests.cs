@@ -10,7 +10,7 @@ using Jalletor4RawMovieBatch.View;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dcf.Utility.SubAppSettings;
 using Selnevel.Jalletor.Dsf;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Xunit;
 
 namespace RawMovieBatch.Tests

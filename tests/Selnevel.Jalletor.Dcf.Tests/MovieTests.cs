@@ -7,7 +7,7 @@ using System.Threading;
 using Selnevel.Jalletor.Dcf.Controller;
 using Selnevel.Jalletor.Dcf.Model;
 using Selnevel.Jalletor.Dcf.View.CustomControl;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Xunit;
 using static Selnevel.Jalletor.Dcf.Utility.VPP.VPPKit;
@@ -153,7 +153,7 @@ namespace Selnevel.Jalletor.Dcf.Tests
 				generator.Start();
 				Assert.True(completed.Wait(10000));
 			}
-			Assert.True(DPPMWare.IsError(result));
+			Assert.True(IsError(result));
 			Assert.Equal("keep", File.ReadAllText(path));
 		}
 

@@ -13,7 +13,7 @@ namespace Selnevel.Jalletor.Dcf.Controller {
     using System.Windows.Forms;
     using Selnevel.Jalletor.Dcf.Model;
     using Selnevel.Jalletor.Dsf;
-    using Selnevel.Jalletor.Dsf.DPPMWare;
+    using static Selnevel.Jalletor.Dsf.DPPMWare;
     using Selnevel.Jalletor.Dsf.Image;
     using static Selnevel.Jalletor.Dcf.Utility.VPP.VPPKit;
     using Selnevel.Jalletor.Common.Resource;

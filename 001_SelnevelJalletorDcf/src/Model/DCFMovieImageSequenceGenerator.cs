@@ -8,8 +8,8 @@ using Selnevel.Jalletor.Dsf;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Stream;
 using static Selnevel.Jalletor.Dcf.Utility.VPP.VPPKit;
-using Selnevel.Jalletor.Dsf.DPPMWare;
-using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dcf.Model
 {

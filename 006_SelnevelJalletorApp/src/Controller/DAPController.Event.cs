@@ -12,7 +12,7 @@ using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
 using Selnevel.Jalletor.Dsf.Composite;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;
 using DAPStrings.Properties;

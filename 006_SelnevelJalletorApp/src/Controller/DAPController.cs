@@ -9,7 +9,7 @@ using System.Reflection;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dcf.Image;
 using Selnevel.Jalletor.App.View.Palette;
 using Selnevel.Jalletor.App.Utility;

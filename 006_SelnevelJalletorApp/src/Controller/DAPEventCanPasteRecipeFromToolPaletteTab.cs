@@ -1,7 +1,7 @@
 using System;
 using Selnevel.Jalletor.Common;
 using Selnevel.Jalletor.Dsf;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.App.Model;

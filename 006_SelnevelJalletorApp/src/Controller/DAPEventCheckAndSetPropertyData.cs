@@ -1,6 +1,6 @@
 using System;
 using Selnevel.Jalletor.App.Model;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 
 namespace Selnevel.Jalletor.App.Controller

@@ -6,7 +6,7 @@ using Selnevel.Jalletor.App.View;
 using Selnevel.Jalletor.App.View.Dialog;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.BatchWrapper;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 
 namespace Selnevel.Jalletor.App.Controller

@@ -1,5 +1,5 @@
 using System;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 
 namespace Selnevel.Jalletor.App.Controller

@@ -4,7 +4,7 @@ using Selnevel.Jalletor.App.View.Dialog;
 using Selnevel.Jalletor.TrimmingController.TaskHistory.TaskHistory;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using DAPStrings.Properties;
 
 namespace Selnevel.Jalletor.App.Controller

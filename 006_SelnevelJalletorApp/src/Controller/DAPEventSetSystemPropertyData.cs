@@ -4,7 +4,7 @@ using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.App.Controller
 {

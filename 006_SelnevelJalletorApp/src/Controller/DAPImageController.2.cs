@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.HDR;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.App.View;

@@ -8,7 +8,7 @@ namespace Selnevel.Jalletor.App.Controller
     using Selnevel.Jalletor.App.View.Layout;
     using Selnevel.Jalletor.Common.Event;
     using Selnevel.Jalletor.Dcf.Utility;
-    using Selnevel.Jalletor.Dsf.DPPMWare;
+    using static Selnevel.Jalletor.Dsf.DPPMWare;
     using Selnevel.Jalletor.Dsf.Image;
     using Selnevel.Jalletor.Dsf.Image.Preview;
     using Selnevel.Jalletor.Dsf.Utility;

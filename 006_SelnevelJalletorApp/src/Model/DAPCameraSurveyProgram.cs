@@ -1,6 +1,6 @@
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.Dsf.Batch;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Microsoft.Win32;
 using System;

@@ -14,7 +14,7 @@ using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Design;
 using Selnevel.Jalletor.Dsf.Recipe;
 using Selnevel.Jalletor.Dsf.Assemble;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.Dsf.Print;

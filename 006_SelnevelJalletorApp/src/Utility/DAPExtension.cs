@@ -7,7 +7,7 @@ using Selnevel.Jalletor.App.View.Layout.ContextMenu;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Common.View.Layout;
 using Selnevel.Jalletor.Dsf.Batch;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using System;
 using System.Drawing;

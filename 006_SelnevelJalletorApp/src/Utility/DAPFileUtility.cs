@@ -1,6 +1,6 @@
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Common.Win32;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Utility;
 using System;
 using System.IO;

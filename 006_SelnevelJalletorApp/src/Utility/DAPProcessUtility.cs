@@ -8,7 +8,7 @@ using System.Threading;
 using Selnevel.Jalletor.App.View;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Batch;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Utility;
 
 namespace Selnevel.Jalletor.App.Utility

@@ -1,6 +1,5 @@
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
-using Selnevel.Jalletor.Dsf.DPPMWare;
 using Jalletor4RawMovieBatch.Model;
 using Jalletor4RawMovieBatch.View;
 using System;
@@ -157,14 +156,14 @@ namespace Jalletor4RawMovieBatch.Controller
             this.mainWindow.Canceled += new EventHandler(this.MainWindow_Canceled);
 
             IntPtr rootDirPath = IntPtr.Zero;
-            err = this.dsf.GetSystemPropertyData<IntPtr>(JalletorSystemPropertyID.EDS_SPROP_PROXY_EXCEDIR, out rootDirPath);
+            err = this.dsf.GetSystemPropertyData<IntPtr>(DPPMWare.JalletorSystemPropertyID.EDS_SPROP_PROXY_EXCEDIR, out rootDirPath);
             if (!DPPMWare.IsOK(err))
             {
                 return false;
             }
             
             uint converterThreadNumber = 0;
-            err = this.dsf.GetSystemPropertyData<uint>(JalletorSystemPropertyID.EDS_SPROP_PROXY_THREADNUM, out converterThreadNumber);
+            err = this.dsf.GetSystemPropertyData<uint>(DPPMWare.JalletorSystemPropertyID.EDS_SPROP_PROXY_THREADNUM, out converterThreadNumber);
             if (!DPPMWare.IsOK(err))
             {
                 return false;

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Jalletor4RawMovieBatch.View
 {

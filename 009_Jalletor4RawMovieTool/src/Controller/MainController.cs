@@ -23,7 +23,7 @@ using Selnevel.Jalletor.Dcf.View.CustomControl;
 using Selnevel.Jalletor.Dsf.BatchWrapper;
 using Selnevel.Jalletor.Dsf.Common;
 using Selnevel.Jalletor.Dsf.Composite;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.HDR;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Selnevel.Jalletor.Dcf.Controller;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Common.Utility;
 
 namespace Jalletor4RawMovieTool.Controller

@@ -6,7 +6,7 @@ using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dcf.Controller;
 using Selnevel.Jalletor.Dcf.Image;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using WinFormsResources = Jalletor4RawMovieTool.Properties.Resources;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using D42Control = Selnevel.Jalletor.App.View.CustomControl.DAPBitmapButton;
 using Properties = Jalletor4RawMovieTool.Properties;
 namespace Jalletor4RawMovieTool.View

@@ -1,7 +1,7 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) batch save settings: the images, output type, size, quality, folder and file naming.
 using System;
 using System.Drawing;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 
 namespace Selnevel.Jalletor.Dsf.Batch

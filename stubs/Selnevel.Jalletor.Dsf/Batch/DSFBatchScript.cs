@@ -2,7 +2,7 @@
 // batch converts and the save settings, and writes them as the stand-in's batch script file
 // (DSFBatchScriptFile) for DSFBatchProcess. The recipe is carried by the engine, not by this file.
 using System;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 
 namespace Selnevel.Jalletor.Dsf.Batch
@@ -38,7 +38,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 					this.file.FileType = "TIFF16";
 					break;
 				default:
-					return (uint)DPPMWare.DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_FILEIO;
+					return (uint)DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_FILEIO;
 			}
 			this.file.AddFile(srcFilePath, dstFilePath);
 			return (uint)JalletorMWareErr.OK;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Folder;
 using Selnevel.Jalletor.Dsf.Utility;

@@ -4,7 +4,7 @@
 using System;
 using System.IO;
 using System.Xml.Linq;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.RawBurstMode;
 
 namespace Selnevel.Jalletor.Dsf.Composite
@@ -39,7 +39,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 			script = null;
 			if (string.IsNullOrEmpty(scriptPath) || !File.Exists(scriptPath))
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_NOT_FOUND;
+				return DPPMWare.JALLETOR_ERROR_FILE_NOT_FOUND;
 			}
 
 			try
@@ -47,7 +47,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 				XElement root = XDocument.Load(scriptPath).Root;
 				if (root == null || root.Name != RootName || string.IsNullOrEmpty((string)root.Element("FilePath")))
 				{
-					return DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_READ;
+					return DPPMWare.JALLETOR_ERROR_FILE_READ;
 				}
 
 				DSFRBMToolScript read = new DSFRBMToolScript();
@@ -76,11 +76,11 @@ namespace Selnevel.Jalletor.Dsf.Composite
 					read.isRawBurstModeInfoUpdated = (bool?)info.Attribute("updated") ?? false;
 				}
 				script = read;
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+				return DPPMWare.JALLETOR_ERROR_NONE;
 			}
 			catch (Exception)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_READ;
+				return DPPMWare.JALLETOR_ERROR_FILE_READ;
 			}
 		}
 
@@ -93,7 +93,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 			script = null;
 			if (process == null || process.BurstSource == null)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 			}
 
 			DSFRawBurstSource burst = process.BurstSource;
@@ -103,7 +103,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 			made.rawBurstModeInfo = burst.Info;
 			made.isRawBurstModeInfoUpdated = burst.IsUpdated;
 			script = made;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		/// <summary>
@@ -113,13 +113,13 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		{
 			if (string.IsNullOrEmpty(scriptPath))
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 			}
 			FileMode mode = (disposition == JalletorFileCreateDisposition.JalletorFileCreateDispositionCreateAlways)
 				? FileMode.Create : FileMode.CreateNew;
 			if (mode == FileMode.CreateNew && File.Exists(scriptPath))
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_SAME_FILENAME;
+				return DPPMWare.JALLETOR_ERROR_SAME_FILENAME;
 			}
 
 			XElement root = new XElement(RootName,
@@ -149,15 +149,15 @@ namespace Selnevel.Jalletor.Dsf.Composite
 				{
 					new XDocument(root).Save(stream);
 				}
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+				return DPPMWare.JALLETOR_ERROR_NONE;
 			}
 			catch (IOException)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_WRITE;
+				return DPPMWare.JALLETOR_ERROR_FILE_WRITE;
 			}
 			catch (UnauthorizedAccessException)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_WRITE;
+				return DPPMWare.JALLETOR_ERROR_FILE_WRITE;
 			}
 		}
 
@@ -171,68 +171,68 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		public uint GetFilePath(out string path)
 		{
 			path = filePath;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint GetSaveOutputFolder(out string folder)
 		{
 			folder = saveOutputFolder;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint SetSaveOutputFolder(string folder)
 		{
 			saveOutputFolder = folder ?? string.Empty;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		/// <summary>True when a single click on the preview switches its scale (false: a double click).</summary>
 		public uint GetPreviewScaleSwitchingType(out bool isSingleClick)
 		{
 			isSingleClick = previewScaleSwitchingSingleClick;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint GetIsTooltipEnabled(out bool isEnabled)
 		{
 			isEnabled = isTooltipEnabled;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint GetSelectedPrintProfilePath(out string path)
 		{
 			path = printProfilePath;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint GetRenderingIntentOfPrintPrfile(out JalletorRenderingIntent intent)
 		{
 			intent = (JalletorRenderingIntent)printRenderingIntent;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint GetSelectedCMYKProfilePath(out string path)
 		{
 			path = cmykProfilePath;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint GetRenderingIntentOfCMYKPrfile(out JalletorRenderingIntent intent)
 		{
 			intent = (JalletorRenderingIntent)cmykRenderingIntent;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint GetSelectedMonitorProfilePath(out string path)
 		{
 			path = monitorProfilePath;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint GetPrintProofMode(out JalletorPrintProofMode mode)
 		{
 			mode = (JalletorPrintProofMode)printProofMode;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 	}
 }

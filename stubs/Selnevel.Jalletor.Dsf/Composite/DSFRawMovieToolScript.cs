@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;
 
@@ -15,7 +15,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 	{
 		private const string RecipePrefix = "Recipe.";
 		/// <summary>A setting that the script does not hold (DPPMWare's not-found code).</summary>
-		private const uint NotFound = (uint)DPPMWare.DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_EXPORT_COPYRIGHTERROR;
+		private const uint NotFound = (uint)DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_EXPORT_COPYRIGHTERROR;
 
 		private readonly Dictionary<string, string> values = new Dictionary<string, string>();
 		private readonly Dictionary<string, string> recipeValues = new Dictionary<string, string>();

@@ -1,5 +1,5 @@
 // Stand-in for the RAW engine's (DPPMWare) managed helpers over its uint result codes (0 = OK).
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
 	public static partial class DPPMWare
 	{

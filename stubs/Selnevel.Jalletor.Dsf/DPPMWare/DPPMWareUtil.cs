@@ -1,11 +1,14 @@
 // Stand-in for the RAW engine's (JalletorMWare) result-code helpers (0 = OK).
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public static partial class DPPMWareUtil
+	public static partial class DPPMWare
 	{
-		public static bool IsOK(uint err)
+		public static partial class DPPMWareUtil
 		{
-			return 0u == err;
+			public static bool IsOK(uint err)
+			{
+				return 0u == err;
+			}
 		}
 	}
 }

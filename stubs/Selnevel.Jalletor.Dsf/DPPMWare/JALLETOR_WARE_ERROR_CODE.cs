@@ -1,6 +1,6 @@
 // Stand-in for the RAW engine's (DPPMWare) result codes that the batch progress windows name.
 // The numbers are the ones the SaveBatch window switches on (0 OK, 3, 5 canceled, 7, 34, 41, 42, 43, 64).
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
 	public static partial class DPPMWare
 	{

@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) file-stream access modes.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorAccess
+	public static partial class DPPMWare
 	{
-		ReadAccess = 1,
-		Write = 2,
+		public enum JalletorAccess
+		{
+			ReadAccess = 1,
+			Write = 2,
+		}
 	}
 }

@@ -1,10 +1,13 @@
 // Stand-in for the RAW engine's (JalletorMWare) Auto Lighting Optimizer strengths.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorAutoLightingOptimizer
+	public static partial class DPPMWare
 	{
-		Standard = 0,
-		Strong = 1,
-		Low = 2,
+		public enum JalletorAutoLightingOptimizer
+		{
+			Standard = 0,
+			Strong = 1,
+			Low = 2,
+		}
 	}
 }

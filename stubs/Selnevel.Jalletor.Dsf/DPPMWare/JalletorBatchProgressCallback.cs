@@ -3,10 +3,13 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[UnmanagedFunctionPointer(CallingConvention.StdCall)]
-	public delegate uint JalletorBatchProgressCallback(uint inEvent, [MarshalAs(UnmanagedType.LPWStr)] string inSrcFilepath,
-		[MarshalAs(UnmanagedType.LPWStr)] string inDstFilepath, uint inError, uint inCurrentProcessNum, uint inProcessNum,
-		uint inPercent, IntPtr inProcessContext, [MarshalAs(UnmanagedType.Bool)] out bool outCancel);
+	public static partial class DPPMWare
+	{
+		[UnmanagedFunctionPointer(CallingConvention.StdCall)]
+		public delegate uint JalletorBatchProgressCallback(uint inEvent, [MarshalAs(UnmanagedType.LPWStr)] string inSrcFilepath,
+			[MarshalAs(UnmanagedType.LPWStr)] string inDstFilepath, uint inError, uint inCurrentProcessNum, uint inProcessNum,
+			uint inPercent, IntPtr inProcessContext, [MarshalAs(UnmanagedType.Bool)] out bool outCancel);
+	}
 }

@@ -1,7 +1,10 @@
 // Stand-in for the RAW engine's (JalletorMWare) camera group IDs.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorCameraGroupID
+	public static partial class DPPMWare
 	{
+		public enum JalletorCameraGroupID
+		{
+		}
 	}
 }

@@ -1,13 +1,16 @@
 // Stand-in for the RAW engine's (JalletorMWare) circular crop: centre and radius in image pixels.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorCircularInfo
+	public static partial class DPPMWare
 	{
-		public int x;
-		public int y;
-		public uint radius;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorCircularInfo
+		{
+			public int x;
+			public int y;
+			public uint radius;
+		}
 	}
 }

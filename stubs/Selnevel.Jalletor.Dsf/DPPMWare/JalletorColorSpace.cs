@@ -1,10 +1,13 @@
 // Stand-in for the RAW engine's (JalletorMWare) colour spaces of a log-gamma RAW movie.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorColorSpace
+	public static partial class DPPMWare
 	{
-		BT_709 = 0,
-		BT_2020 = 1,
-		CinemaGamut = 2,
+		public enum JalletorColorSpace
+		{
+			BT_709 = 0,
+			BT_2020 = 1,
+			CinemaGamut = 2,
+		}
 	}
 }

@@ -1,11 +1,14 @@
 // Stand-in for the RAW engine's (JalletorMWare) main window modes.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorExMainMode
+	public static partial class DPPMWare
 	{
-		QuickCheck = 0,
-		Main = 1,
-		Tether = 2,
-		SelectEdit = 3,
+		public enum JalletorExMainMode
+		{
+			QuickCheck = 0,
+			Main = 1,
+			Tether = 2,
+			SelectEdit = 3,
+		}
 	}
 }

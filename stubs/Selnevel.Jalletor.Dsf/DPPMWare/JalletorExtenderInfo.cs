@@ -1,12 +1,15 @@
 // Stand-in for the RAW engine's (JalletorMWare) lens extender information.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorExtenderInfo
+	public static partial class DPPMWare
 	{
-		public bool needSelect;
-		public JalletorExtenderMagnification magnification;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorExtenderInfo
+		{
+			public bool needSelect;
+			public JalletorExtenderMagnification magnification;
+		}
 	}
 }

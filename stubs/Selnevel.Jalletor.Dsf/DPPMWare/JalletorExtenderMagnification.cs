@@ -1,10 +1,13 @@
 // Stand-in for the RAW engine's (JalletorMWare) lens extender magnifications.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorExtenderMagnification
+	public static partial class DPPMWare
 	{
-		ExtenderX2_0 = 0,
-		ExtenderX1_4 = 1,
-		JALLETOR_EXTENDER_MAGNIFICATION_OFF = 2,
+		public enum JalletorExtenderMagnification
+		{
+			ExtenderX2_0 = 0,
+			ExtenderX1_4 = 1,
+			JALLETOR_EXTENDER_MAGNIFICATION_OFF = 2,
+		}
 	}
 }

@@ -1,7 +1,10 @@
 // Stand-in for the RAW engine's (JalletorMWare) lens extender types.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorExtenderType
+	public static partial class DPPMWare
 	{
+		public enum JalletorExtenderType
+		{
+		}
 	}
 }

@@ -1,12 +1,15 @@
 // Stand-in for the RAW engine's (JalletorMWare) point with float coordinates.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorFPoint
+	public static partial class DPPMWare
 	{
-		public float x;
-		public float y;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorFPoint
+		{
+			public float x;
+			public float y;
+		}
 	}
 }

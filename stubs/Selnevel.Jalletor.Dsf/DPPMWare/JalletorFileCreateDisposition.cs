@@ -1,16 +1,19 @@
 // Stand-in for the RAW engine's (JalletorMWare) file-open dispositions (Win32 CreateFile numbering).
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorFileCreateDisposition
+	public static partial class DPPMWare
 	{
-		CreateNew = 1,
-		CreateAlways = 2,
-		OpenExisting = 3,
-		Always = CreateAlways,
-		/// <summary>Create; fail if the file exists.</summary>
-		DFILE_CREATE_NEW = 1,
-		/// <summary>Create or overwrite.</summary>
-		DFILE_CREATE_ALWAYS = 2,
-		JalletorFileCreateDispositionCreateAlways = 2,
+		public enum JalletorFileCreateDisposition
+		{
+			CreateNew = 1,
+			CreateAlways = 2,
+			OpenExisting = 3,
+			Always = CreateAlways,
+			/// <summary>Create; fail if the file exists.</summary>
+			DFILE_CREATE_NEW = 1,
+			/// <summary>Create or overwrite.</summary>
+			DFILE_CREATE_ALWAYS = 2,
+			JalletorFileCreateDispositionCreateAlways = 2,
+		}
 	}
 }

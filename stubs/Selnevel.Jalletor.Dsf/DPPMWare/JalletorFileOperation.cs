@@ -1,8 +1,11 @@
 // Stand-in for the RAW engine's (JalletorMWare) file operations.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorFileOperation
+	public static partial class DPPMWare
 	{
-		JALLETOR_FILE_OPERATION_COPY = 0,
+		public enum JalletorFileOperation
+		{
+			JALLETOR_FILE_OPERATION_COPY = 0,
+		}
 	}
 }

@@ -1,13 +1,16 @@
 // Stand-in for the RAW engine's (JalletorMWare) hue/saturation/luminance adjustment of one colour.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorHSL
+	public static partial class DPPMWare
 	{
-		public float hue;
-		public float saturation;
-		public float luminance;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorHSL
+		{
+			public float hue;
+			public float saturation;
+			public float luminance;
+		}
 	}
 }

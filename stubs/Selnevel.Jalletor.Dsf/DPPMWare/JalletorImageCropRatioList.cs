@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) crop aspect ratio list IDs.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorImageCropRatioList
+	public static partial class DPPMWare
 	{
-		Infinite = 0,
-		Free = 1,
+		public enum JalletorImageCropRatioList
+		{
+			Infinite = 0,
+			Free = 1,
+		}
 	}
 }

@@ -1,14 +1,17 @@
 // Stand-in for the RAW engine's (JalletorMWare) image description returned by JalletorMWGetImageInfo.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorImageInfo
+	public static partial class DPPMWare
 	{
-		public uint width;
-		public uint height;
-		public uint componentDepth;
-		public uint numOfComponents;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorImageInfo
+		{
+			public uint width;
+			public uint height;
+			public uint componentDepth;
+			public uint numOfComponents;
+		}
 	}
 }

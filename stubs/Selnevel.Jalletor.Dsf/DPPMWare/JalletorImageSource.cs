@@ -1,8 +1,11 @@
 // Stand-in for the RAW engine's (JalletorMWare) choice of source image for JalletorMWProcessImage
 // (only declared by the DPRAW tool, not called).
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorImageSource
+	public static partial class DPPMWare
 	{
+		public enum JalletorImageSource
+		{
+		}
 	}
 }

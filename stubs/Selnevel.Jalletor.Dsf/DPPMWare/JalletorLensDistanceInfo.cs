@@ -1,14 +1,17 @@
 // Stand-in for the RAW engine's (JalletorMWare) shooting distance of a lens.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorLensDistanceInfo
+	public static partial class DPPMWare
 	{
-		public JalletorLensDistanceType type;
-		public bool hasDistance;
-		public float nearDistance;
-		public float farDistance;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorLensDistanceInfo
+		{
+			public JalletorLensDistanceType type;
+			public bool hasDistance;
+			public float nearDistance;
+			public float farDistance;
+		}
 	}
 }

@@ -1,8 +1,11 @@
 // Stand-in for the RAW engine's (JalletorMWare) lens distance types.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorLensDistanceType
+	public static partial class DPPMWare
 	{
-		JALLETOR_DISTANCE_TYPE_INFINITY = 0,
+		public enum JalletorLensDistanceType
+		{
+			JALLETOR_DISTANCE_TYPE_INFINITY = 0,
+		}
 	}
 }

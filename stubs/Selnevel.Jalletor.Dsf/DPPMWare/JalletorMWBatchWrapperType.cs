@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) batch wrapper kinds.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorMWBatchWrapperType
+	public static partial class DPPMWare
 	{
-		RAW_MOVIE_CUTTER = 0,
-		JALLETOR_MW_BATCH_WRAPPER_TYPE_CUT_RAW_MOVIE = 1,
+		public enum JalletorMWBatchWrapperType
+		{
+			RAW_MOVIE_CUTTER = 0,
+			JALLETOR_MW_BATCH_WRAPPER_TYPE_CUT_RAW_MOVIE = 1,
+		}
 	}
 }

@@ -1,15 +1,18 @@
 // Stand-in for the RAW engine's (JalletorMWare) collection kinds.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorMWCollectionType
+	public static partial class DPPMWare
 	{
-		JALLETOR_MW_COLLECTION_TYPE_GENERAL = 0,
-		JALLETOR_MW_COLLECTION_TYPE_CLOUDBOX = 1,
-		CollectionCloud = 2,
-		kJalletorMWCollectionTypeNormal = 3,
-		kJalletorMWCollectionTypeAuto = 4,
-		ScanPrint = 5,
-		LOCAL = 6,
-		ONLINE = 7,
+		public enum JalletorMWCollectionType
+		{
+			JALLETOR_MW_COLLECTION_TYPE_GENERAL = 0,
+			JALLETOR_MW_COLLECTION_TYPE_CLOUDBOX = 1,
+			CollectionCloud = 2,
+			kJalletorMWCollectionTypeNormal = 3,
+			kJalletorMWCollectionTypeAuto = 4,
+			ScanPrint = 5,
+			LOCAL = 6,
+			ONLINE = 7,
+		}
 	}
 }

@@ -4,9 +4,12 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[UnmanagedFunctionPointer(CallingConvention.StdCall)]
-	public delegate uint JalletorObjectEventHandler(uint inEvent, IntPtr inProcessHandle, IntPtr inDataRef, IntPtr inSnapshot,
-		ulong inParam1, ulong inParam2, IntPtr inProcessContext, IntPtr inTaskContext);
+	public static partial class DPPMWare
+	{
+		[UnmanagedFunctionPointer(CallingConvention.StdCall)]
+		public delegate uint JalletorObjectEventHandler(uint inEvent, IntPtr inProcessHandle, IntPtr inDataRef, IntPtr inSnapshot,
+			ulong inParam1, ulong inParam2, IntPtr inProcessContext, IntPtr inTaskContext);
+	}
 }

@@ -1,8 +1,11 @@
 // Stand-in for the RAW engine's (JalletorMWare) attribute of a folder path given to a thumbnail process.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorPathAttribute
+	public static partial class DPPMWare
 	{
-		Tif8 = 1,
+		public enum JalletorPathAttribute
+		{
+			Tif8 = 1,
+		}
 	}
 }

@@ -1,12 +1,15 @@
 // Stand-in for the RAW engine's (JalletorMWare) point structure, in pixels.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorPoint
+	public static partial class DPPMWare
 	{
-		public int x;
-		public int y;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorPoint
+		{
+			public int x;
+			public int y;
+		}
 	}
 }

@@ -1,8 +1,11 @@
 // Stand-in for the RAW engine's (JalletorMWare) preview request actions.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorPreviewProcessAction
+	public static partial class DPPMWare
 	{
-		ReProcess = 0,
+		public enum JalletorPreviewProcessAction
+		{
+			ReProcess = 0,
+		}
 	}
 }

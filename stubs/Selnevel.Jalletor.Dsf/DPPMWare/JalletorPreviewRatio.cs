@@ -15,35 +15,38 @@
 // tool's "set 100 %" on play) and RATIO_10_10 (its image view's first remembered zoom).
 // Zoom150percent has no place in these tables (the movie tool only names it on a path its
 // disabled zoom-in button closes), so it lies past them, at 10.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorPreviewRatio
+	public static partial class DPPMWare
 	{
-		Ratio_1_to_1 = 0,
-		Ratio_Fit = Ratio_1_to_1,
-		FitOnWindow = Ratio_1_to_1,
-		FitToWindow = Ratio_1_to_1,
-		RatioLCD = Ratio_1_to_1,
-		FIT = Ratio_1_to_1,
-		AdjustToWindow = Ratio_1_to_1,
-		Ratio_12_5_Percent = 1,
-		Ratio_25_Percent = 2,
-		Ratio_50_Percent = 3,
-		Ratio_100_Percent = 6,
-		ActualPixels = Ratio_100_Percent,
-		RatioX2 = Ratio_100_Percent,
-		Zoom100percent = Ratio_100_Percent,
-		VD_RATIO_M100 = Ratio_100_Percent,
-		RATIO_10_10 = Ratio_100_Percent,
-		Ratio_200_Percent = 7,
-		RatioX4 = Ratio_200_Percent,
-		Zoom200percent = Ratio_200_Percent,
-		Ratio_300_Percent = 8,
-		RatioX8 = Ratio_300_Percent,
-		Zoom300percent = Ratio_300_Percent,
-		Ratio_400_Percent = 9,
-		RatioRAW = Ratio_400_Percent,
-		Zoom400percent = Ratio_400_Percent,
-		Zoom150percent = 10,
+		public enum JalletorPreviewRatio
+		{
+			Ratio_1_to_1 = 0,
+			Ratio_Fit = Ratio_1_to_1,
+			FitOnWindow = Ratio_1_to_1,
+			FitToWindow = Ratio_1_to_1,
+			RatioLCD = Ratio_1_to_1,
+			FIT = Ratio_1_to_1,
+			AdjustToWindow = Ratio_1_to_1,
+			Ratio_12_5_Percent = 1,
+			Ratio_25_Percent = 2,
+			Ratio_50_Percent = 3,
+			Ratio_100_Percent = 6,
+			ActualPixels = Ratio_100_Percent,
+			RatioX2 = Ratio_100_Percent,
+			Zoom100percent = Ratio_100_Percent,
+			VD_RATIO_M100 = Ratio_100_Percent,
+			RATIO_10_10 = Ratio_100_Percent,
+			Ratio_200_Percent = 7,
+			RatioX4 = Ratio_200_Percent,
+			Zoom200percent = Ratio_200_Percent,
+			Ratio_300_Percent = 8,
+			RatioX8 = Ratio_300_Percent,
+			Zoom300percent = Ratio_300_Percent,
+			Ratio_400_Percent = 9,
+			RatioRAW = Ratio_400_Percent,
+			Zoom400percent = Ratio_400_Percent,
+			Zoom150percent = 10,
+		}
 	}
 }

@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) preference: which click switches fit and zoom.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorPreviewScaleSwitchingType : uint
+	public static partial class DPPMWare
 	{
-		DoubleClick = 0,
-		SingleClick = 1,
+		public enum JalletorPreviewScaleSwitchingType : uint
+		{
+			DoubleClick = 0,
+			SingleClick = 1,
+		}
 	}
 }

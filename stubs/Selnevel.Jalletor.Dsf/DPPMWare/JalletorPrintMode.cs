@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) print modes.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorPrintMode
+	public static partial class DPPMWare
 	{
-		PrintAll = 0,
-		PrintPattern = 1,
+		public enum JalletorPrintMode
+		{
+			PrintAll = 0,
+			PrintPattern = 1,
+		}
 	}
 }

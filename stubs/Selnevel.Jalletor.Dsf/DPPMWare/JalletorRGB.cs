@@ -1,13 +1,16 @@
 // Stand-in for the RAW engine's (JalletorMWare) colour of a pixel.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorRGB
+	public static partial class DPPMWare
 	{
-		public int R;
-		public int G;
-		public int B;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorRGB
+		{
+			public int R;
+			public int G;
+			public int B;
+		}
 	}
 }

@@ -1,12 +1,15 @@
 // Stand-in for the RAW engine's (JalletorMWare) tone curve settings: luminance (Y) or RGB curve, and the line type.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorRGBGammaInfo
+	public static partial class DPPMWare
 	{
-		public bool isY;
-		public JalletorToneCurveLineType lineType;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorRGBGammaInfo
+		{
+			public bool isY;
+			public JalletorToneCurveLineType lineType;
+		}
 	}
 }

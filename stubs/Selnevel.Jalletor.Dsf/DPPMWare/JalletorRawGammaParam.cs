@@ -1,7 +1,10 @@
 // Stand-in for the RAW engine's (JalletorMWare) structure.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public struct JalletorRawGammaParam
+	public static partial class DPPMWare
 	{
+		public struct JalletorRawGammaParam
+		{
+		}
 	}
 }

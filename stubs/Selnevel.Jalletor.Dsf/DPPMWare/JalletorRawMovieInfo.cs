@@ -2,14 +2,17 @@
 // frame and the IN/OUT points (zero-based frame numbers) that the RAW movie tool sets.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorRawMovieInfo
+	public static partial class DPPMWare
 	{
-		public uint frameCount;
-		public uint currentIndex;
-		public uint pointIN;
-		public uint pointOUT;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorRawMovieInfo
+		{
+			public uint frameCount;
+			public uint currentIndex;
+			public uint pointIN;
+			public uint pointOUT;
+		}
 	}
 }

@@ -1,12 +1,15 @@
 // Stand-in for the RAW engine's (JalletorMWare) rectangle: a top-left point and a size, in pixels.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorRect
+	public static partial class DPPMWare
 	{
-		public JalletorPoint point;
-		public JalletorSize size;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorRect
+		{
+			public JalletorPoint point;
+			public JalletorSize size;
+		}
 	}
 }

@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) refresh modes.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorRefreshMode
+	public static partial class DPPMWare
 	{
-		NOT_REFRESH_BANNER_GRID = 0,
-		JALLETOR_REFRESH_INVALID = 1,
+		public enum JalletorRefreshMode
+		{
+			NOT_REFRESH_BANNER_GRID = 0,
+			JALLETOR_REFRESH_INVALID = 1,
+		}
 	}
 }

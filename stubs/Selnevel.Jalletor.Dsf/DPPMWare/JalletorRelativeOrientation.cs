@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) relative orientations.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorRelativeOrientation
+	public static partial class DPPMWare
 	{
-		JALLETOR_RELATIVE_ORIENTATION_90CW = 0,
-		JALLETOR_RELATIVE_ORIENTATION_0CW = 1,
+		public enum JalletorRelativeOrientation
+		{
+			JALLETOR_RELATIVE_ORIENTATION_90CW = 0,
+			JALLETOR_RELATIVE_ORIENTATION_0CW = 1,
+		}
 	}
 }

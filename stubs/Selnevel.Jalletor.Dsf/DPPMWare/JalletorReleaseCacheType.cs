@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) cache kinds to release.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorReleaseCacheType
+	public static partial class DPPMWare
 	{
-		IMAGE_RECEIPE = 0,
-		DualPixelRaw = 1,
+		public enum JalletorReleaseCacheType
+		{
+			IMAGE_RECEIPE = 0,
+			DualPixelRaw = 1,
+		}
 	}
 }

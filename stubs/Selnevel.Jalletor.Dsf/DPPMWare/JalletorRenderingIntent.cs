@@ -1,8 +1,11 @@
 // Stand-in for the RAW engine's (JalletorMWare) colour-matching rendering intents (ICC order).
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorRenderingIntent
+	public static partial class DPPMWare
 	{
-		JalletorRenderingIntentPerceptual = 0,
+		public enum JalletorRenderingIntent
+		{
+			JalletorRenderingIntentPerceptual = 0,
+		}
 	}
 }

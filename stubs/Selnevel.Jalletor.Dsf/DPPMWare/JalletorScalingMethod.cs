@@ -1,8 +1,11 @@
 // Stand-in for the RAW engine's (JalletorMWare) resampling methods of an image resize.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorScalingMethod
+	public static partial class DPPMWare
 	{
-		NearestNeighbor = 0,
+		public enum JalletorScalingMethod
+		{
+			NearestNeighbor = 0,
+		}
 	}
 }

@@ -1,10 +1,13 @@
 // Stand-in for the RAW engine's (JalletorMWare) stream seek origins (C stdio numbering).
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorSeekOrigin
+	public static partial class DPPMWare
 	{
-		SEEK_SET = 0,
-		SEEK_CUR = 1,
-		SEEK_END = 2,
+		public enum JalletorSeekOrigin
+		{
+			SEEK_SET = 0,
+			SEEK_CUR = 1,
+			SEEK_END = 2,
+		}
 	}
 }

@@ -1,10 +1,13 @@
 // Stand-in for the RAW engine's (JalletorMWare) log-gamma setting of a RAW movie.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorSelnevelLogType
+	public static partial class DPPMWare
 	{
-		NONE = 0,
-		LOG = 1,
-		LOG3 = 3,
+		public enum JalletorSelnevelLogType
+		{
+			NONE = 0,
+			LOG = 1,
+			LOG3 = 3,
+		}
 	}
 }

@@ -1,7 +1,10 @@
 // Stand-in for the RAW engine's (JalletorMWare) sharpness modes.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorSharpnessMode
+	public static partial class DPPMWare
 	{
+		public enum JalletorSharpnessMode
+		{
+		}
 	}
 }

@@ -1,12 +1,15 @@
 // Stand-in for the RAW engine's (JalletorMWare) size structure, in pixels.
 using System.Runtime.InteropServices;
 
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	[StructLayout(LayoutKind.Sequential)]
-	public struct JalletorSize
+	public static partial class DPPMWare
 	{
-		public int width;
-		public int height;
+		[StructLayout(LayoutKind.Sequential)]
+		public struct JalletorSize
+		{
+			public int width;
+			public int height;
+		}
 	}
 }

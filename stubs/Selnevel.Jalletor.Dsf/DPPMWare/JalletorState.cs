@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) on/off state of a recipe property.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorState
+	public static partial class DPPMWare
 	{
-		Disable = 0,
-		Enable = 1,
+		public enum JalletorState
+		{
+			Disable = 0,
+			Enable = 1,
+		}
 	}
 }

@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) pixel layouts for writing an image to a stream.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorTargetImageType
+	public static partial class DPPMWare
 	{
-		RawRgb = 2,
-		Bmp24 = 1,
+		public enum JalletorTargetImageType
+		{
+			RawRgb = 2,
+			Bmp24 = 1,
+		}
 	}
 }

@@ -1,9 +1,12 @@
 // Stand-in for the RAW engine's (JalletorMWare) tone curve line types.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorToneCurveLineType
+	public static partial class DPPMWare
 	{
-		JALLETOR_PREVIEWQUALITYTYPE_TONECURVELINE_CURVE = 0,
-		JALLETOR_PREVIEWQUALITYTYPE_TONECURVELINE_STRAIGHT = 1,
+		public enum JalletorToneCurveLineType
+		{
+			JALLETOR_PREVIEWQUALITYTYPE_TONECURVELINE_CURVE = 0,
+			JALLETOR_PREVIEWQUALITYTYPE_TONECURVELINE_STRAIGHT = 1,
+		}
 	}
 }

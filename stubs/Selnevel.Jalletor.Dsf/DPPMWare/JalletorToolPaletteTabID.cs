@@ -1,18 +1,21 @@
 // Stand-in for the RAW engine's (JalletorMWare) tool palette tab IDs.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorToolPaletteTabID
+	public static partial class DPPMWare
 	{
-		SETTINGS = 0,
-		TabID_COLOR = 1,
-		BrushView = 2,
-		CropTab = 3,
-		NOISE = 4,
-		JALLETOR_TOOL_PALETTE_TAB_TYPE_LENS = 5,
-		TabOperateCopyStamp = 6,
-		Basic = 7,
-		RawMovie = 8,
-		TrimRotation = 9,
-		JALLETOR_PICT_TONE = 10,
+		public enum JalletorToolPaletteTabID
+		{
+			SETTINGS = 0,
+			TabID_COLOR = 1,
+			BrushView = 2,
+			CropTab = 3,
+			NOISE = 4,
+			JALLETOR_TOOL_PALETTE_TAB_TYPE_LENS = 5,
+			TabOperateCopyStamp = 6,
+			Basic = 7,
+			RawMovie = 8,
+			TrimRotation = 9,
+			JALLETOR_PICT_TONE = 10,
+		}
 	}
 }

@@ -1,11 +1,14 @@
 // Stand-in for the RAW engine's (JalletorMWare) movie view-assist types recorded with an image.
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorViewAssistType
+	public static partial class DPPMWare
 	{
-		None = 0,
-		Type1 = 1,
-		Type2 = 2,
-		Type3 = 3,
+		public enum JalletorViewAssistType
+		{
+			None = 0,
+			Type1 = 1,
+			Type2 = 2,
+			Type3 = 3,
+		}
 	}
 }

@@ -8,7 +8,7 @@ using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.IO;
 using System.Threading;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.Utility;
 
@@ -350,7 +350,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			get
 			{
 				JalletorRect crop;
-				if (!DPPMWare.DPPMWare.IsError(GetPropertyDataWithID(CropRectPropertyID, out crop)))
+				if (!DPPMWare.IsError(GetPropertyDataWithID(CropRectPropertyID, out crop)))
 				{
 					return new Rectangle(crop.point.x, crop.point.y, crop.size.width, crop.size.height);
 				}

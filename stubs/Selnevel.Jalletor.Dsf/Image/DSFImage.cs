@@ -9,7 +9,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Selnevel.Jalletor.Dcf.Utility.VPP;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.RawBurstMode;
 
 namespace Selnevel.Jalletor.Dsf.Image
@@ -197,10 +197,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 			process = null;
 			if (rawBurstSource == null)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 			}
 			process = new DSFRBMToolProcess(rawBurstSource, isBaseProcess ? 0 : rawBurstFrameIndex, isBaseProcess);
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		/// <summary>

@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 using Selnevel.Jalletor.Dsf.Composite;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.RawBurstMode;
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) image list manager as the RAW movie batch uses
@@ -15,7 +15,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Selnevel.Jalletor.Dsf.Composite;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Image
 {
@@ -51,7 +51,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			originalImageList = new List<DSFImage>();
 			listedImages = new List<DSFImage>();
 			displayOrder = new List<DSFImage>();
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint Terminate()
@@ -60,7 +60,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			listedImages = new List<DSFImage>();
 			displayOrder = new List<DSFImage>();
 			isInitialized = false;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		/// <summary>
@@ -72,13 +72,13 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			if (!isInitialized)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_NOT_INITIALIZED;
+				return DPPMWare.JALLETOR_ERROR_NOT_INITIALIZED;
 			}
 
 			List<DSFImage> list = new List<DSFImage>();
 			DSFRBMToolScript script;
 			uint result = DSFRBMToolScript.Create(scriptPath, out script);
-			if (!DPPMWare.DPPMWare.IsError(result))
+			if (!DPPMWare.IsError(result))
 			{
 				string filePath;
 				script.GetFilePath(out filePath);
@@ -100,7 +100,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				catch (Exception)
 				{
 					// Unreadable or missing burst file: nothing to list.
-					result = DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_READ;
+					result = DPPMWare.JALLETOR_ERROR_FILE_READ;
 				}
 			}
 
@@ -169,8 +169,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 			// A tool script stands for the image it names.
 			DSFRawMovieToolScript script;
 			string filePath;
-			if (DPPMWare.DPPMWare.IsOK(DSFRawMovieToolScript.Create(path, out script))
-				&& DPPMWare.DPPMWare.IsOK(script.GetFilePath(out filePath)) && !string.IsNullOrEmpty(filePath))
+			if (DPPMWare.IsOK(DSFRawMovieToolScript.Create(path, out script))
+				&& DPPMWare.IsOK(script.GetFilePath(out filePath)) && !string.IsNullOrEmpty(filePath))
 			{
 				script.Dispose();
 				return new[] { filePath };

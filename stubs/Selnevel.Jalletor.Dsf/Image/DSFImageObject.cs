@@ -4,7 +4,7 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Stream;
 
 namespace Selnevel.Jalletor.Dsf.Image
@@ -94,7 +94,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			if (imageType != JalletorTargetImageType.RawRgb || stream == null || stream.Pointer == IntPtr.Zero || pitch < this.size.Width * 6)
 			{
-				return (uint)DPPMWare.DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_INTERNAL;
+				return (uint)DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_INTERNAL;
 			}
 			var row = new byte[this.size.Width * 6];
 			for (int y = 0; y < this.size.Height; y++)

@@ -10,7 +10,7 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Threading;
 using Selnevel.Jalletor.Dsf.Common;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.Utility;
 
@@ -115,7 +115,7 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 		{
 			if (isDisposed)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 			}
 			try
 			{
@@ -126,11 +126,11 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 			}
 			catch (Exception)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_READ;
+				return DPPMWare.JALLETOR_ERROR_FILE_READ;
 			}
 			EventPreviewReadyProperty.Raise(ThumbnailID);
 			EventPreviewImageChanged.Raise(ThumbnailID);
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		/// <summary>
@@ -141,14 +141,14 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 			rect = Rectangle.Empty;
 			if (propertyID != PropertyIDImageRect)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 			}
 			if (frame == null)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_NOT_INITIALIZED;
+				return DPPMWare.JALLETOR_ERROR_NOT_INITIALIZED;
 			}
 			rect = new Rectangle(Point.Empty, frame.Size);
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		/// <summary>
@@ -160,13 +160,13 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 			fitRatio = 0.0;
 			if (frame == null || displaySize.Width <= 0 || displaySize.Height <= 0)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 			}
 			fitRatio = Math.Min(1.0, Math.Min((double)displaySize.Width / frame.Width, (double)displaySize.Height / frame.Height));
 			fitRectSize = new Size(
 				Math.Max(1, (int)Math.Round(frame.Width * fitRatio)),
 				Math.Max(1, (int)Math.Round(frame.Height * fitRatio)));
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		/// <summary>
@@ -179,13 +179,13 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 			DSFPreviewDevelopParam param = DevelopmentParameter;
 			if (isDisposed || frame == null || param == null)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 			}
 
 			Rectangle displayRect = param.PreviewDisplayRect;
 			if (displayRect.Width <= 0 || displayRect.Height <= 0)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 			}
 
 			RectangleF source;
@@ -200,7 +200,7 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 				source.Intersect(new RectangleF(PointF.Empty, frame.Size));
 				if (source.Width <= 0f || source.Height <= 0f)
 				{
-					return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+					return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 				}
 				displayRect.Size = new Size(
 					Math.Max(1, Math.Min(displayRect.Width, (int)Math.Round(source.Width * ratio))),
@@ -223,7 +223,7 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 				old.Dispose();
 			}
 			EventPreviewReadyImage.Raise(DSFDevelopQuality.DSF_DP_QUALITY_AUTO, false);
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		/// <summary>
@@ -247,10 +247,10 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 		{
 			if (targetProducts == null || Array.IndexOf(targetProducts, RecipeItemRawBurstModeInfo) < 0)
 			{
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
 			}
 			RawBurstModeInfo = burst.CapturedInfo;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		/// <summary>
@@ -303,7 +303,7 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 		public uint Cancel()
 		{
 			isCancelRequested = true;
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public void Dispose()
@@ -331,14 +331,14 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 			{
 				if (saveThread != null && saveThread.IsAlive)
 				{
-					return DPPMWare.DPPMWare.JALLETOR_ERROR_INTERNAL_BUSY;
+					return DPPMWare.JALLETOR_ERROR_INTERNAL_BUSY;
 				}
 				isCancelRequested = false;
 				saveThread = new Thread(() => Save(outputs));
 				saveThread.IsBackground = true;
 				saveThread.Start();
 			}
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		private void Save(List<KeyValuePair<string, List<int>>> outputs)
@@ -350,14 +350,14 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 			}
 
 			uint done = 0;
-			uint result = DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
+			uint result = DPPMWare.JALLETOR_ERROR_NONE;
 			foreach (KeyValuePair<string, List<int>> output in outputs)
 			{
 				string destination = output.Key;
 				if (File.Exists(destination))
 				{
 					// A file of that name is there already: it is not overwritten.
-					result = DPPMWare.DPPMWare.JALLETOR_ERROR_SAME_FILENAME;
+					result = DPPMWare.JALLETOR_ERROR_SAME_FILENAME;
 					break;
 				}
 
@@ -371,15 +371,15 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 					{
 						if (isCancelRequested)
 						{
-							result = DPPMWare.DPPMWare.JALLETOR_ERROR_CANCELLED;
+							result = DPPMWare.JALLETOR_ERROR_CANCELLED;
 							break;
 						}
-						NotifyBatchCurrentProgress?.Invoke(burst.FrameFilePath(index), destination, DPPMWare.DPPMWare.JALLETOR_ERROR_NONE,
+						NotifyBatchCurrentProgress?.Invoke(burst.FrameFilePath(index), destination, DPPMWare.JALLETOR_ERROR_NONE,
 							done + 1, total, done * 100 / total);
 						frames.Add(burst.LoadFrame(index));
 						done++;
 					}
-					if (result == DPPMWare.DPPMWare.JALLETOR_ERROR_NONE)
+					if (result == DPPMWare.JALLETOR_ERROR_NONE)
 					{
 						stream = new FileStream(destination, FileMode.CreateNew, FileAccess.Write);
 						isCreated = true;
@@ -391,15 +391,15 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 				}
 				catch (IOException e)
 				{
-					result = (e.HResult == HResultDiskFull) ? DPPMWare.DPPMWare.JALLETOR_ERROR_DISK_FULL : DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_WRITE;
+					result = (e.HResult == HResultDiskFull) ? DPPMWare.JALLETOR_ERROR_DISK_FULL : DPPMWare.JALLETOR_ERROR_FILE_WRITE;
 				}
 				catch (UnauthorizedAccessException)
 				{
-					result = DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_WRITE;
+					result = DPPMWare.JALLETOR_ERROR_FILE_WRITE;
 				}
 				catch (Exception)
 				{
-					result = DPPMWare.DPPMWare.JALLETOR_ERROR_FILE_READ;
+					result = DPPMWare.JALLETOR_ERROR_FILE_READ;
 				}
 				finally
 				{

@@ -2,7 +2,7 @@
 // no camera utility or camera is ever connected here, so tethering never starts and every command
 // answers that nothing is connected.
 using System;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Tether.Interface;
 
 namespace Selnevel.Jalletor.Dsf.Tether

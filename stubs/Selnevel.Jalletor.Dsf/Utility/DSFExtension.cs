@@ -1,6 +1,6 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) extension helpers.
 using System.Drawing;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Utility
 {

@@ -2,7 +2,7 @@
 // names that the batch-save connection between the App and SaveBatch is opened with.
 using System;
 using System.IO;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Utility
 {

@@ -7,7 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using DpdCommon;
 using DpdCommon.Entity;
 using DAPStrings.Properties;

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Text;
 
-using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using static System.Text.Encoding;
 
 using System.IO;

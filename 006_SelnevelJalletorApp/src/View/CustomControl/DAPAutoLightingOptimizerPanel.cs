@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Selnevel.Jalletor.Dcf.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using DAPStrings.Properties;
 using Selnevel.Jalletor.App.Utility;

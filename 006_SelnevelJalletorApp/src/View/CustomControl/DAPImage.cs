@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.App.View.View.ImagePreview.Overlay;
 using Selnevel.Jalletor.Dsf.HDR;
 

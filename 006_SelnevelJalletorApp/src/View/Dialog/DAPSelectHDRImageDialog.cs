@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 
 using Selnevel.Jalletor.Dsf.Image;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.App.View.Dialog
 {

@@ -11,7 +11,7 @@ using Selnevel.Jalletor.App.ViewModel.Command;
 using Selnevel.Jalletor.App.View.Controls;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.App.View.Dialog;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Common.Base;
 using Selnevel.Jalletor.Common.Dsf;
 using Selnevel.Jalletor.Common.Session;

@@ -13,7 +13,7 @@ using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using Selnevel.Jalletor.Dsf.Image.Preview;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.App.Properties;
 using DAPStrings.Properties;
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 
 namespace Selnevel.Jalletor.App.View.Dialog

@@ -9,7 +9,7 @@ using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.ParticularControls;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Application.Model.Impl;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Message;
 using Selnevel.Jalletor.Hsp.DPPMWare.Impl;
 using DapCommon.ColorManagement.ColorManagementCommon;

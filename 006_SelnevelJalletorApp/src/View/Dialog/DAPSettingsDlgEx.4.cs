@@ -13,7 +13,7 @@ using Selnevel.Jalletor.App.ToolbarItem;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using DMWareString = Selnevel.Jalletor.Dsf.DPPMWare.JalletorStringResources;
 using DAPString = DAPStrings.Properties.Resources;
 using System.Threading.Tasks;

@@ -1,7 +1,7 @@
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using DAPStrings.Properties;
 using System.Collections.Generic;
 using System.Windows.Forms;

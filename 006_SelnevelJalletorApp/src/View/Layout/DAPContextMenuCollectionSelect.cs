@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.App.View.Layout
 {

@@ -1,6 +1,6 @@
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using DAPStrings.Properties;
 using System;
 using System.Windows.Forms;

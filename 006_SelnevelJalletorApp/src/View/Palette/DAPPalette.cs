@@ -13,7 +13,7 @@ using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.View;
 using Selnevel.Jalletor.App.View.View.ToolPalette;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.App.View.Palette
 {

@@ -9,7 +9,7 @@ using System.IO;
 using System.Linq;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Common;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Utility;
 
 namespace Selnevel.Jalletor.Dsf.Image.Preview
@@ -142,7 +142,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		public uint CreatePreviewImage()
 		{
 			uint ret = LoadSource();
-			if (DPPMWare.DPPMWare.IsError(ret))
+			if (DPPMWare.IsError(ret))
 			{
 				return ret;
 			}
@@ -270,7 +270,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		public uint GetFullviewRGB(Point point, out JalletorRGB rgb)
 		{
 			rgb = new JalletorRGB();
-			if (DPPMWare.DPPMWare.IsError(LoadSource()) || point.X < 0 || point.Y < 0 || point.X >= source.Width || point.Y >= source.Height)
+			if (DPPMWare.IsError(LoadSource()) || point.X < 0 || point.Y < 0 || point.X >= source.Width || point.Y >= source.Height)
 			{
 				return DPPMWareErrorCode.InvalidParameter;
 			}

@@ -1,6 +1,6 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) data that the camera utility sends while tethered.
 using System;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Tether.Interface
 {

@@ -1,4 +1,4 @@
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using System;
 
 namespace Selnevel.Jalletor.App.View.CustomControl.Helper

@@ -5,7 +5,7 @@ using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Image;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.App.View.View.MetaInfo
 {

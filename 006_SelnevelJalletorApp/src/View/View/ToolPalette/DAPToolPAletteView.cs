@@ -5,7 +5,7 @@ using System.Drawing;
 // JALLETOR
 using Selnevel.Jalletor.Dpo;
 using Selnevel.Jalletor.Dpo.Define;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Property;
 using Selnevel.Jalletor.Dsf.Utility;

@@ -8,7 +8,7 @@ using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dcf.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 
 namespace Selnevel.Jalletor.App.View.View.ToolPalette

@@ -16,7 +16,7 @@ using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using Selnevel.Jalletor.Dcf.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using DAPStrings.Properties;
 using Constant = Selnevel.Jalletor.Dsf.Image.Constant;

@@ -6,7 +6,7 @@ using Selnevel.Jalletor.Common.Utility.FileInfoUtils;
 using Selnevel.Jalletor.Dcf.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using Selnevel.Jalletor.Dsf.DPPM;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.PropertyBits;
 using Selnevel.Jalletor.Dsf.Image.Subject;

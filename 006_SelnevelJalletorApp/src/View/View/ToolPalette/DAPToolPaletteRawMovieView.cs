@@ -7,7 +7,7 @@ using Selnevel.Jalletor.Dcf.Collections;
 using Selnevel.Jalletor.Dcf.Recipe;
 using Selnevel.Jalletor.Dcf.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using DAPStrings.Properties;
 using System;

@@ -13,7 +13,7 @@ using Selnevel.Jalletor.App.View.View.MainMenu;
 using Selnevel.Jalletor.App.View.View.ThumbnailView;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 
 namespace Selnevel.Jalletor.App.View.View.ToolPalette

@@ -11,7 +11,7 @@ using Selnevel.Jalletor.App.View.CustomControl.Helper;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl;

@@ -6,7 +6,7 @@ namespace Selnevel.Jalletor.App.View.View.ImagePreview.MouseEvent
     using System.Windows.Forms;
     using Selnevel.Jalletor.App.Controller;
     using Selnevel.Jalletor.Common.Utility;
-    using Selnevel.Jalletor.Dsf.DPPMWare;
+    using static Selnevel.Jalletor.Dsf.DPPMWare;
     using Selnevel.Jalletor.Dsf.Image;
 
     /// <summary>
