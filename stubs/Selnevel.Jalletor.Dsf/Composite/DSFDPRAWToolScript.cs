@@ -1,7 +1,82 @@
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) tool script file.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) Dual Pixel RAW tool script: the selected
+// images and the colour settings the App hands the tool, kept as DSFToolScriptValues text. The tool
+// adds the files it wrote (ResultFile.n) for DSFImageListManager.SetDPRAWToolResult.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Selnevel.Jalletor.Dsf.DPPMWare;
+using Selnevel.Jalletor.Dsf.Image;
+using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
+
 namespace Selnevel.Jalletor.Dsf.Composite
 {
-	public partial class DSFDPRAWToolScript
+	/// <summary>
+	/// デュアルピクセルRAWツールのスクリプト
+	/// </summary>
+	public partial class DSFDPRAWToolScript : IDisposable
 	{
+		internal const string Kind = "DPRAWToolScript";
+
+		private readonly DSFToolScriptValues values;
+
+		private DSFDPRAWToolScript(DSFToolScriptValues values)
+		{
+			this.values = values;
+		}
+
+		/// <summary>
+		/// 選択中の画像から新しいスクリプトを作る
+		/// </summary>
+		public static uint Create(DSFImageListManager imageListManager, out DSFDPRAWToolScript script)
+		{
+			script = null;
+			if (imageListManager == null)
+			{
+				return ERROR_PARAMETER;
+			}
+			var files = imageListManager.SortedOriginalImageList.Where(i => i.Selected).Select(i => i.FullName).ToList();
+			if (files.Count == 0)
+			{
+				return ERROR_PARAMETER;
+			}
+			var result = new DSFDPRAWToolScript(new DSFToolScriptValues(Kind));
+			result.values.SetList("File", files);
+			script = result;
+			return OK;
+		}
+
+		/// <summary>
+		/// スクリプトファイルを読み込む
+		/// </summary>
+		public static uint Create(string scriptPath, out DSFDPRAWToolScript script)
+		{
+			script = null;
+			uint result = DSFToolScriptValues.Load(Kind, scriptPath, out DSFToolScriptValues loaded);
+			if (result == OK)
+			{
+				script = new DSFDPRAWToolScript(loaded);
+			}
+			return result;
+		}
+
+		public uint SaveScriptFile(string scriptPath, JalletorFileCreateDisposition disposition) => values.Save(scriptPath, disposition);
+
+		public uint SetSelectedPrintProfilePath(string path) => values.Set("SelectedPrintProfilePath", path ?? string.Empty);
+		public uint SetRenderingIntentOfPrintPrfile(JalletorRenderingIntent intent) => values.Set("RenderingIntentOfPrintProfile", (int)intent);
+		public uint SetSelectedCMYKProfilePath(string path) => values.Set("SelectedCMYKProfilePath", path ?? string.Empty);
+		public uint SetRenderingIntentOfCMYKPrfile(JalletorRenderingIntent intent) => values.Set("RenderingIntentOfCMYKProfile", (int)intent);
+		public uint SetSelectedMonitorProfilePath(string path) => values.Set("SelectedMonitorProfilePath", path ?? string.Empty);
+		public uint SetPrintProofMode(JalletorPrintProofMode mode) => values.Set("PrintProofMode", (int)mode);
+		/// <summary>プレビュー倍率切替をシングルクリックで行うか</summary>
+		public uint SetPreviewScaleSwitchingType(bool singleClick) => values.Set("PreviewScaleSwitchingType", singleClick);
+		public uint SetIsTooltipEnabled(bool enabled) => values.Set("IsTooltipEnabled", enabled);
+
+		/// <summary>ツールが書き出したファイル</summary>
+		internal List<string> GetResultFiles() => values.GetList("ResultFile");
+
+		public void Dispose()
+		{
+			values.Clear();
+		}
 	}
 }

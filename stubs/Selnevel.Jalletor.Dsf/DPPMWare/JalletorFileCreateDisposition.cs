@@ -11,5 +11,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		DFILE_CREATE_NEW = 1,
 		/// <summary>Create or overwrite.</summary>
 		DFILE_CREATE_ALWAYS = 2,
+		DPPFILE_CREATE_ALWAYS = 2,
+		JalletorCREATE_NEW = 1,
 	}
 }
