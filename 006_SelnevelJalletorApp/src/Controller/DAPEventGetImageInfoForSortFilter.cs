@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Selnevel.Jalletor.App.Model;
+using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.Common.Utility;
 

@@ -23,8 +23,12 @@ namespace Selnevel.Jalletor.Dsf.Collection
 		/// <summary>The collections' names, in the order they were made.</summary>
 		public List<string> CollectionNameList { get; private set; } = new List<string>();
 
+		/// <summary>The collections the engine keeps (the last one initialized), for the image list.</summary>
+		internal static DSFCollectionListManager Current { get; private set; }
+
 		public uint Initialize()
 		{
+			Current = this;
 			collections.Clear();
 			collectionTypes.Clear();
 			CollectionNameList = new List<string>();

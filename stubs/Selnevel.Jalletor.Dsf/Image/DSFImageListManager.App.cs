@@ -43,21 +43,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 			{
 				return DPPMWareErrorCode.InvalidParameter;
 			}
-			NotifyClearThumnbnailList?.Invoke();
-			listedImages = new DSFFolder(folderPath).GetImageFiles().Select(p => new DSFImage(p)).ToList();
-			LinkRawAndJpeg(listedImages);
-			NotifyUpdateThumbnailList?.Invoke(new List<DSFImage>(listedImages));
-			if (!enumThumbnailStopped)
-			{
-				foreach (DSFImage image in listedImages)
-				{
-					if (image.CreateThumbnail())
-					{
-						NotifyReadyImageThumbnail?.Invoke(image);
-					}
-				}
-			}
-			return ApplySort();
+			SetListedImages(new DSFFolder(folderPath).GetImageFiles(), folderPath);
+			return DPPMWareErrorCode.NoError;
 		}
 
 		/// <summary>A RAW file's JPEG of the same name becomes its Child (RAW+JPEG).</summary>
