@@ -34,6 +34,6 @@ namespace Selnevel.Jalletor.Dsf
 		}
 
 		/// <summary>System-wide properties set through SetSystemPropertyData.</summary>
-		private readonly System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int> systemProperties = new System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, int>();
+		private readonly System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, object> systemProperties = new System.Collections.Generic.Dictionary<DPPMWare.JalletorSystemPropertyID, object>();
 	}
 }

@@ -599,5 +599,38 @@ namespace Selnevel.Jalletor.Dsf.Image
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Files removed and added by a file operation: the listed ones leave the list, new ones in the
+		/// listed folder join it.
+		/// </summary>
+		internal void ApplyFileChanges(IEnumerable<string> removedPaths, IEnumerable<string> addedPaths)
+		{
+			var removed = listedImages.Where(i => removedPaths.Contains(i.FullName, StringComparer.OrdinalIgnoreCase)).ToList();
+			if (removed.Count > 0)
+			{
+				listedImages.RemoveAll(removed.Contains);
+				SortedOriginalImageList.RemoveAll(removed.Contains);
+				NotifyDeleteThumbnailList?.Invoke(removed, removed.Any(i => i.Focused), removed.Any(i => i.Selected));
+			}
+			var added = new List<Indexed<DSFImage>>();
+			foreach (string path in addedPaths.Where(File.Exists))
+			{
+				if (listSource != null && string.Equals(Path.GetDirectoryName(path), listSource.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase) &&
+					!listedImages.Any(i => string.Equals(i.FullName, path, StringComparison.OrdinalIgnoreCase)))
+				{
+					var image = new DSFImage(path);
+					listedImages.Add(image);
+					image.CreateThumbnail();
+					added.Add(new Indexed<DSFImage>(listedImages.Count - 1, image));
+				}
+			}
+			if (added.Count > 0)
+			{
+				NotifyAddThumbnailList?.Invoke(added);
+				ApplySort();
+			}
+		}
+
 	}
 }
