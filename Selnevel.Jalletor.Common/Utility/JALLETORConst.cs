@@ -39,6 +39,14 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// </summary>
 		public const string HDRPQCompositeBatchName = "HDRPQCompositeBatch.exe";
 
+		/// <summary>
+		/// The RAW movie tool (009), started by the App with /MAIN n /OWNERWND h /PATH "script".
+		/// </summary>
+		public const string RawMovieToolName = "RawMovieTool.exe";
+
+		/// <summary>DPX 形式で保存するファイルの拡張子</summary>
+		public const string DpxExtension = ".DPX";
+
 		/// <summary>システム設定の小数点区切り文字</summary>
 		public static string NumberDecimalSeparator => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
@@ -56,5 +64,15 @@ namespace Selnevel.Jalletor.Common.Utility
 
 		/// <summary>画面倍率 1.0 の DPI</summary>
 		public const float DefaultDPI = 96.0f;
+
+		/// <summary>
+		/// Margin, in pixels, between the preview's bottom/right edge and the icons and labels drawn over it.
+		/// </summary>
+		public static readonly int PreviewHiDefImageProgressIconMargin = (int)JALLETORUtility.ScaleY(8);
+
+		/// <summary>
+		/// Width, in characters, the first line of a message box text is padded to.
+		/// </summary>
+		public const int MessageBoxTextPaddingSize = 60;
 	}
 }

@@ -13,5 +13,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		DFILE_CREATE_ALWAYS = 2,
 		DPPFILE_CREATE_ALWAYS = 2,
 		JalletorCREATE_NEW = 1,
+		JalletorFileCreateDispositionCreateAlways = 2,
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) image object: one file of the image list.
 // Its movie side is here: a movie is a file with a movie extension (or such a folder) whose content
-// is ordinary image frames (see VPPMovieSource); .CRM is a RAW movie.
+// is ordinary image frames (see VPPMovieSource); .CRM is a RAW movie. For the RAW burst mode tool an
+// image is one frame of a burst read by the stand-in (see DSFRawBurstSource).
 using System;
 using System.Drawing;
 using System.IO;
@@ -9,6 +10,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Selnevel.Jalletor.Dcf.Utility.VPP;
 using Selnevel.Jalletor.Dsf.DPPMWare;
+using Selnevel.Jalletor.Dsf.RawBurstMode;
 
 namespace Selnevel.Jalletor.Dsf.Image
 {
@@ -173,6 +175,32 @@ namespace Selnevel.Jalletor.Dsf.Image
 				}
 				return this.movieSource;
 			}
+		}
+
+		/// <summary>The burst this image is a frame of, and which frame.</summary>
+		private readonly DSFRawBurstSource rawBurstSource;
+		private readonly int rawBurstFrameIndex;
+
+		internal DSFImage(DSFRawBurstSource rawBurstSource, int rawBurstFrameIndex)
+			: this(rawBurstSource.FrameFilePath(rawBurstFrameIndex))
+		{
+			this.rawBurstSource = rawBurstSource;
+			this.rawBurstFrameIndex = rawBurstFrameIndex;
+		}
+
+		/// <summary>
+		/// Makes the RAW burst mode tool's process for this frame; the base process stands for the
+		/// whole burst (its range and representative frame) and previews its first frame.
+		/// </summary>
+		public uint CreateRBMToolProcess(out DSFRBMToolProcess process, bool isBaseProcess)
+		{
+			process = null;
+			if (rawBurstSource == null)
+			{
+				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+			}
+			process = new DSFRBMToolProcess(rawBurstSource, isBaseProcess ? 0 : rawBurstFrameIndex, isBaseProcess);
+			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
 		}
 	}
 }
