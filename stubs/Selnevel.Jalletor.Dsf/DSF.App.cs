@@ -1,6 +1,6 @@
 // Stand-in for the RAW development engine's framework object (Selnevel.Jalletor.Dsf.DSF), the rest of
-// what the App calls: system properties of any type, the tool palette tab settings kept for paste,
-// the colour profiles the previews and thumbnails use, GPU acceleration (none: only its state is
+// what the App calls: system properties read back and as text, the tool palette tab settings kept for
+// paste, the monitor profile the thumbnails use, GPU acceleration (none: only its state is
 // kept), camera info files (CIP) and file operations (copy, move, rename, recycle) that keep the
 // image list in step.
 using System;
@@ -19,21 +19,9 @@ namespace Selnevel.Jalletor.Dsf
 		/// <summary>The recipes copied per tool palette tab (DSFImage.SetupToolPaletteTabSettings).</summary>
 		internal static readonly Dictionary<JalletorToolPaletteTabID, DSFRecipe> ToolPaletteTabSettings = new Dictionary<JalletorToolPaletteTabID, DSFRecipe>();
 
-		private DSFPreviewColorProfileInfo colorProfileInfo = new DSFPreviewColorProfileInfo();
 		private string thumbnailMonitorProfilePath = string.Empty;
 		private int gpuSuspendCount;
 		private string cipFilePath;
-
-		/// <summary>Sets a system-wide property of any type (before Initialize: ERROR_NOT_INITIALIZED).</summary>
-		public uint SetSystemPropertyData<T>(JalletorSystemPropertyID id, T value)
-		{
-			if (!initialized)
-			{
-				return DPPMWare.DPPMWare.ERROR_NOT_INITIALIZED;
-			}
-			systemProperties[id] = value;
-			return DPPMWare.DPPMWare.OK;
-		}
 
 		public uint SetSystemPropertyDataString(JalletorSystemPropertyID id, string value)
 		{
@@ -81,17 +69,6 @@ namespace Selnevel.Jalletor.Dsf
 			{
 				return ToolPaletteTabSettings.ContainsKey(tabID);
 			}
-		}
-
-		/// <summary>The colour profiles of the previews; the thumbnails are made again for the monitor profile.</summary>
-		public uint SetColorProfileInfo(DSFPreviewColorProfileInfo info, DSFImageListManager imageListManager)
-		{
-			if (info == null)
-			{
-				return DPPMWare.DPPMWare.ERROR_PARAMETER;
-			}
-			colorProfileInfo = info;
-			return ChangeThumbnailMonitorProfile(info.MonitorProfileFilePath, imageListManager);
 		}
 
 		/// <summary>A new monitor profile for the thumbnails: they are made again.</summary>

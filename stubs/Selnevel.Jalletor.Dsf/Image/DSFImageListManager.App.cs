@@ -12,7 +12,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 {
 	public partial class DSFImageListManager
 	{
-		private List<DSFImage> listedImages = new List<DSFImage>();
 		private DSFFilterInfo filterInfo = new DSFFilterInfo();
 		private DSFSortInfo sortInfo = new DSFSortInfo { SortOrderAscend = true };
 		private DSFRJFilterInfo rjFilterInfo = new DSFRJFilterInfo();
@@ -60,7 +59,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>The listed images with the given IDs, in the IDs' order.</summary>
 		internal List<DSFImage> FindImages(IEnumerable<ulong> thumbnailIDs)
 		{
-			return (thumbnailIDs ?? new ulong[0]).Select(id => listedImages.FirstOrDefault(i => i.ThumbnailID == id)).Where(i => i != null).ToList();
+			return (thumbnailIDs ?? new ulong[0]).Select(id => originalImageList.FirstOrDefault(i => i.ThumbnailID == id)).Where(i => i != null).ToList();
 		}
 
 		/// <summary>Stops making thumbnails (they are made again after ResumeEnumThumbnai).</summary>
@@ -73,7 +72,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public uint ResumeEnumThumbnai()
 		{
 			enumThumbnailStopped = false;
-			foreach (DSFImage image in listedImages.Where(i => !i.HasThumbnail))
+			foreach (DSFImage image in originalImageList.Where(i => !i.HasThumbnail))
 			{
 				if (image.CreateThumbnail())
 				{
@@ -86,7 +85,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Marks the given images selected and the others not.</summary>
 		public void SetSelectedImageList(List<DSFImage> selected)
 		{
-			foreach (DSFImage image in listedImages)
+			foreach (DSFImage image in originalImageList)
 			{
 				image.Selected = selected != null && selected.Contains(image);
 			}
@@ -146,15 +145,15 @@ namespace Selnevel.Jalletor.Dsf.Image
 			IOrderedEnumerable<DSFImage> sorted;
 			switch (sortInfo.SortKeyIndex)
 			{
-				case 1: sorted = listedImages.OrderBy(i => i.PhotoDate).ThenBy(i => i.SubSecTime); break;
-				case 2: sorted = listedImages.OrderBy(i => i.Rating); break;
-				case 3: sorted = listedImages.OrderBy(i => i.Checkmark); break;
-				case 4: sorted = listedImages.OrderBy(i => Path.GetExtension(i.FullName), StringComparer.OrdinalIgnoreCase); break;
+				case 1: sorted = originalImageList.OrderBy(i => i.PhotoDate).ThenBy(i => i.SubSecTime); break;
+				case 2: sorted = originalImageList.OrderBy(i => i.Rating); break;
+				case 3: sorted = originalImageList.OrderBy(i => i.Checkmark); break;
+				case 4: sorted = originalImageList.OrderBy(i => Path.GetExtension(i.FullName), StringComparer.OrdinalIgnoreCase); break;
 				case 11:
 					var order = sortInfo.FileOrder ?? new List<string>();
-					sorted = listedImages.OrderBy(i => { int n = order.FindIndex(p => string.Equals(p, i.FullName, StringComparison.OrdinalIgnoreCase)); return n < 0 ? int.MaxValue : n; });
+					sorted = originalImageList.OrderBy(i => { int n = order.FindIndex(p => string.Equals(p, i.FullName, StringComparison.OrdinalIgnoreCase)); return n < 0 ? int.MaxValue : n; });
 					break;
-				default: sorted = listedImages.OrderBy(i => i.Name, StringComparer.OrdinalIgnoreCase); break;
+				default: sorted = originalImageList.OrderBy(i => i.Name, StringComparer.OrdinalIgnoreCase); break;
 			}
 			List<DSFImage> list = sorted.ThenBy(i => i.Name, StringComparer.OrdinalIgnoreCase).ToList();
 			if (!sortInfo.SortOrderAscend && sortInfo.SortKeyIndex != 11)

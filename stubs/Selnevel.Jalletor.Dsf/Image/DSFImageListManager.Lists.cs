@@ -35,7 +35,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>(width, height, Y, R, G, B): 256 bins each, scaled to the height.</summary>
 		public event Action<uint, uint, byte[], byte[], byte[], byte[]> NotifyGetHistogram;
 		public event Action<bool> NotifyTooManyThumbnails;
-		public event Action<List<DSFImage>> NotifyCompleteThumbnailListBeforeSortFilter;
 		/// <summary>(list, custom sorted, folder changed)</summary>
 		public event Action<List<DSFImage>, bool, bool> NotifyCompleteThumbnailList;
 		/// <summary>(old and new image, focus, replaced in the selected list)</summary>
@@ -52,33 +51,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public event Action<DSFImage> NotifyReadyRawGamma;
 		public event Action<DSFImage> NotifyReadyRawHistogram;
 
-		/// <summary>The listed images in the order they were listed.</summary>
-		public List<DSFImage> OriginalImageList
-		{
-			get { return listedImages; }
-		}
-
 		/// <summary>The sort/filter view's picked items per filter, kept for the next list.</summary>
 		public List<Tuple<string, List<ulong>>>[] InfoListsTransfer { get; set; }
 
 		public int SelectedFilterIndex { get; set; }
-
-		/// <summary>Index in the list from which thumbnails are made first.</summary>
-		public uint ThumbnailProcessFocusIndex { get; set; }
-
-		public uint Initialize()
-		{
-			listedImages = new List<DSFImage>();
-			SortedOriginalImageList = new List<DSFImage>();
-			listSource = null;
-			return DPPMWareErrorCode.NoError;
-		}
-
-		public uint Terminate()
-		{
-			listedImages.ForEach(i => i.DisposeThumbnail());
-			return Initialize();
-		}
 
 		/// <summary>The keys of the three filters of the sort/filter view.</summary>
 		public void SetFilterKeyInfo(int key0, int key1, int key2)
@@ -94,7 +70,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			parseComplete = isParseComplete;
 			if (parseComplete)
 			{
-				listedImages.ForEach(i => i.RequestParseFile());
+				originalImageList.ForEach(i => i.RequestParseFile());
 			}
 		}
 
@@ -281,13 +257,13 @@ namespace Selnevel.Jalletor.Dsf.Image
 			bool sourceChanged = !string.Equals(listSource, source, StringComparison.OrdinalIgnoreCase);
 			listSource = source;
 			NotifyClearThumnbnailList?.Invoke();
-			listedImages = paths.Select(p => new DSFImage(p)).ToList();
-			LinkRawAndJpeg(listedImages);
-			NotifyUpdateThumbnailList?.Invoke(new List<DSFImage>(listedImages));
+			originalImageList = paths.Select(p => new DSFImage(p)).ToList();
+			LinkRawAndJpeg(originalImageList);
+			NotifyUpdateThumbnailList?.Invoke(new List<DSFImage>(originalImageList));
 			if (!enumThumbnailStopped)
 			{
-				int first = (int)Math.Min(ThumbnailProcessFocusIndex, (uint)listedImages.Count);
-				foreach (DSFImage image in listedImages.Skip(first).Concat(listedImages.Take(first)))
+				int first = (int)Math.Min(ThumbnailProcessFocusIndex, (uint)originalImageList.Count);
+				foreach (DSFImage image in originalImageList.Skip(first).Concat(originalImageList.Take(first)))
 				{
 					if (image.CreateThumbnail())
 					{
@@ -295,7 +271,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 					}
 				}
 			}
-			NotifyCompleteThumbnailListBeforeSortFilter?.Invoke(new List<DSFImage>(listedImages));
+			NotifyCompleteThumbnailListBeforeSortFilter?.Invoke(new List<DSFImage>(originalImageList));
 			ApplySort();
 			NotifyCompleteThumbnailList?.Invoke(SortedOriginalImageList.Where(i => !i.Filtered).ToList(), sortInfo.SortKeyIndex == 11, sourceChanged);
 		}
@@ -303,8 +279,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Ends the list of the previous folder: its images and thumbnails are let go.</summary>
 		public void ReleaseThumbnailProcess()
 		{
-			listedImages.ForEach(i => i.DisposeThumbnail());
-			listedImages = new List<DSFImage>();
+			originalImageList.ForEach(i => i.DisposeThumbnail());
+			originalImageList = new List<DSFImage>();
 			SortedOriginalImageList = new List<DSFImage>();
 			listSource = null;
 			NotifyClearThumnbnailList?.Invoke();
@@ -319,7 +295,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Select edit: the dropped files join the selected images, in the list's order.</summary>
 		public void ChangeSelectedImageListForSelectEdit(List<string> reflectFilePathList)
 		{
-			foreach (DSFImage image in listedImages.Where(i => reflectFilePathList != null && reflectFilePathList.Contains(i.FullName, StringComparer.OrdinalIgnoreCase)))
+			foreach (DSFImage image in originalImageList.Where(i => reflectFilePathList != null && reflectFilePathList.Contains(i.FullName, StringComparer.OrdinalIgnoreCase)))
 			{
 				image.Selected = true;
 			}
@@ -419,14 +395,14 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Size in MB of the thumbnails the list holds.</summary>
 		public uint GetCacheFileSize(out double fileSize)
 		{
-			fileSize = ThumbnailBytes(listedImages) / (1024.0 * 1024.0);
+			fileSize = ThumbnailBytes(originalImageList) / (1024.0 * 1024.0);
 			return DPPMWareErrorCode.NoError;
 		}
 
 		/// <summary>Size in MB of the held thumbnails of one kind (DualPixelRaw: of the Dual Pixel RAW files).</summary>
 		public uint GetCacheFileSizeEx(uint cacheType, out double fileSize)
 		{
-			IEnumerable<DSFImage> images = cacheType == (uint)JalletorReleaseCacheType.DualPixelRaw ? listedImages.Where(i => i.IsDPRAWFile) : listedImages;
+			IEnumerable<DSFImage> images = cacheType == (uint)JalletorReleaseCacheType.DualPixelRaw ? originalImageList.Where(i => i.IsDPRAWFile) : originalImageList;
 			fileSize = ThumbnailBytes(images) / (1024.0 * 1024.0);
 			return DPPMWareErrorCode.NoError;
 		}
@@ -439,7 +415,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Lets go the held thumbnails (they are made again when drawn).</summary>
 		public uint ReleaseCacheEx(uint cacheType)
 		{
-			foreach (DSFImage image in listedImages.Where(i => i.HasThumbnail))
+			foreach (DSFImage image in originalImageList.Where(i => i.HasThumbnail))
 			{
 				image.DisposeThumbnail();
 			}
@@ -545,7 +521,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			}
 			foreach (KeyValuePair<string, string> pair in renamed)
 			{
-				DSFImage image = listedImages.FirstOrDefault(i => string.Equals(i.FullName, pair.Key, StringComparison.OrdinalIgnoreCase));
+				DSFImage image = originalImageList.FirstOrDefault(i => string.Equals(i.FullName, pair.Key, StringComparison.OrdinalIgnoreCase));
 				string newPath = Path.Combine(Path.GetDirectoryName(pair.Key), pair.Value);
 				if (image != null && File.Exists(newPath))
 				{
@@ -575,7 +551,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				var added = new List<Indexed<DSFImage>>();
 				foreach (string file in script.GetResultFiles().Where(File.Exists))
 				{
-					DSFImage image = listedImages.FirstOrDefault(i => string.Equals(i.FullName, file, StringComparison.OrdinalIgnoreCase));
+					DSFImage image = originalImageList.FirstOrDefault(i => string.Equals(i.FullName, file, StringComparison.OrdinalIgnoreCase));
 					if (image != null)
 					{
 						changed.Add(image.ThumbnailID);
@@ -583,9 +559,9 @@ namespace Selnevel.Jalletor.Dsf.Image
 					else if (listSource != null && string.Equals(Path.GetDirectoryName(file), listSource.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
 					{
 						image = new DSFImage(file);
-						listedImages.Add(image);
+						originalImageList.Add(image);
 						image.CreateThumbnail();
-						added.Add(new Indexed<DSFImage>(listedImages.Count - 1, image));
+						added.Add(new Indexed<DSFImage>(originalImageList.Count - 1, image));
 					}
 				}
 				CallImageChanged(changed);
@@ -606,10 +582,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// </summary>
 		internal void ApplyFileChanges(IEnumerable<string> removedPaths, IEnumerable<string> addedPaths)
 		{
-			var removed = listedImages.Where(i => removedPaths.Contains(i.FullName, StringComparer.OrdinalIgnoreCase)).ToList();
+			var removed = originalImageList.Where(i => removedPaths.Contains(i.FullName, StringComparer.OrdinalIgnoreCase)).ToList();
 			if (removed.Count > 0)
 			{
-				listedImages.RemoveAll(removed.Contains);
+				originalImageList.RemoveAll(removed.Contains);
 				SortedOriginalImageList.RemoveAll(removed.Contains);
 				NotifyDeleteThumbnailList?.Invoke(removed, removed.Any(i => i.Focused), removed.Any(i => i.Selected));
 			}
@@ -617,12 +593,12 @@ namespace Selnevel.Jalletor.Dsf.Image
 			foreach (string path in addedPaths.Where(File.Exists))
 			{
 				if (listSource != null && string.Equals(Path.GetDirectoryName(path), listSource.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase) &&
-					!listedImages.Any(i => string.Equals(i.FullName, path, StringComparison.OrdinalIgnoreCase)))
+					!originalImageList.Any(i => string.Equals(i.FullName, path, StringComparison.OrdinalIgnoreCase)))
 				{
 					var image = new DSFImage(path);
-					listedImages.Add(image);
+					originalImageList.Add(image);
 					image.CreateThumbnail();
-					added.Add(new Indexed<DSFImage>(listedImages.Count - 1, image));
+					added.Add(new Indexed<DSFImage>(originalImageList.Count - 1, image));
 				}
 			}
 			if (added.Count > 0)

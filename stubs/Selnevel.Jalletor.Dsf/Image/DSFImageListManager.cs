@@ -39,12 +39,17 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			isInitialized = true;
 			originalImageList = new List<DSFImage>();
+			SortedOriginalImageList = new List<DSFImage>();
+			listSource = null;
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint Terminate()
 		{
+			originalImageList.ForEach(i => i.DisposeThumbnail());
 			originalImageList = new List<DSFImage>();
+			SortedOriginalImageList = new List<DSFImage>();
+			listSource = null;
 			isInitialized = false;
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
 		}
