@@ -12,9 +12,16 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 	/// </summary>
 	public class DSFPreviewDevelopParam
 	{
+		/// <summary>Parameters of an unpadded preview with no display size yet.</summary>
+		public DSFPreviewDevelopParam() : this(JALLETORSplitPaddingType.SPLIT_NONE, 0, Size.Empty)
+		{
+		}
+
 		public DSFPreviewDevelopParam(JALLETORSplitPaddingType splitPaddingType, int splitPadding, Size displaySize)
 		{
 			// The stand-in renders a preview in one piece, so there are no tile seams to pad.
+			PaddingType = splitPaddingType;
+			PaddingSize = splitPadding;
 			PreviewImageFit = true;
 			PreviewImageRatio = JALLETORPreviewRegistryScales.Scale100;
 			PreviewDisplayRect = new Rectangle(Point.Empty, displaySize);
@@ -69,6 +76,12 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			int y = Math.Max(movable.Top, Math.Min(rect.Y, movable.Bottom - rect.Height));
 			return new Rectangle(rect.Width >= movable.Width ? movable.X + (movable.Width - rect.Width) / 2 : x,
 				rect.Height >= movable.Height ? movable.Y + (movable.Height - rect.Height) / 2 : y, rect.Width, rect.Height);
+		}
+
+		/// <summary>Keeps the displayed rectangle inside the movable area.</summary>
+		public void CorrectPreviewRect()
+		{
+			PreviewDisplayRect = CorrectPreviewRect(PreviewDisplayRect);
 		}
 
 		/// <summary>Keeps the displayed rectangle; IsPreviewRectChanged tells whether it moved since.</summary>

@@ -168,6 +168,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 					CopyStampDraw(g, stamp, ratio);
 				}
 			}
+			MarkHighlightShadow(bitmap);
 			preview?.Dispose();
 			preview = bitmap;
 			EventPreviewReadyImage.Raise(DSFDevelopQuality.DSF_DP_QUALITY_AUTO, false);

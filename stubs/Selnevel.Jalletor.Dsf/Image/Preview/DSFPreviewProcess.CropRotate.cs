@@ -1,0 +1,173 @@
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) crop and rotate of a preview: the geometry of
+// the image turned by the arbitrary angle (its bounding view), the default crop (the largest frame of
+// the image's aspect inside the turned image), and the user's crop kept as the image's crop property,
+// in pixels of the turned view. A crop ratio of 1 keeps the aspect given by CropRotateAdjustRatio.
+using System;
+using System.Drawing;
+using Selnevel.Jalletor.Dsf.DPPMWare;
+using Selnevel.Jalletor.Dsf.Utility;
+
+namespace Selnevel.Jalletor.Dsf.Image.Preview
+{
+	public partial class DSFPreviewProcess
+	{
+		/// <summary>The crop ratio list's property ID (JalletorImageCropRatioList).</summary>
+		private const uint CropRatioListPropertyID = 196865u;
+
+		private double cropAngle;
+		private Size cropImageViewSize;
+		/// <summary>Width / height the crop keeps with the ratio list at Free (0: none).</summary>
+		private double cropRatio;
+
+		/// <summary>Size of the view the crop is drawn in.</summary>
+		public void CropRotateNotifyImageViewSize(Size size)
+		{
+			cropImageViewSize = size;
+		}
+
+		/// <summary>The image's bounding size when turned by the angle (degrees).</summary>
+		private Size RotatedViewSize(double angle)
+		{
+			Size size = GetImageFullSize();
+			double rad = angle * Math.PI / 180.0;
+			double c = Math.Abs(Math.Cos(rad)), s = Math.Abs(Math.Sin(rad));
+			return new Size((int)Math.Round(size.Width * c + size.Height * s), (int)Math.Round(size.Width * s + size.Height * c));
+		}
+
+		/// <summary>The largest frame of the image's aspect inside the image turned by the angle, centred in its view.</summary>
+		private Rectangle DefaultCropRect(double angle)
+		{
+			Size size = GetImageFullSize();
+			Size view = RotatedViewSize(angle);
+			if (size.Width <= 0 || size.Height <= 0)
+			{
+				return Rectangle.Empty;
+			}
+			double rad = angle * Math.PI / 180.0;
+			double c = Math.Abs(Math.Cos(rad)), s = Math.Abs(Math.Sin(rad));
+			double scale = Math.Min(size.Width / (size.Width * c + size.Height * s), size.Height / (size.Width * s + size.Height * c));
+			int w = (int)Math.Floor(size.Width * scale), h = (int)Math.Floor(size.Height * scale);
+			return new Rectangle((view.Width - w) / 2, (view.Height - h) / 2, w, h);
+		}
+
+		private bool TryGetUserCrop(out Rectangle rect)
+		{
+			rect = Rectangle.Empty;
+			if (DPPMWare.DPPMWare.IsError(GetPropertyDataWithID(DSFImage.CropRectPropertyID, out JalletorRect crop)))
+			{
+				return false;
+			}
+			rect = new Rectangle(crop.point.x, crop.point.y, crop.size.width, crop.size.height);
+			return true;
+		}
+
+		/// <summary>Turns the image by the angle: the view size, and whether the user's crop (kept inside the view) is set.</summary>
+		public uint CropRotateProcessCropRotateImage(double arbitraryAngle, out Size viewSize, out bool isUserCrop)
+		{
+			cropAngle = arbitraryAngle;
+			viewSize = RotatedViewSize(arbitraryAngle);
+			isUserCrop = TryGetUserCrop(out Rectangle crop);
+			if (isUserCrop)
+			{
+				SetUserCrop(Clamp(crop, viewSize));
+			}
+			return viewSize.IsEmpty ? DPPMWareErrorCode.FileIO : DPPMWareErrorCode.NoError;
+		}
+
+		/// <summary>View size, turned view size, the crop (the user's, else the default) and whether it is the user's.</summary>
+		public uint CropRotateGetCropRotateInfo(double arbitraryAngle, out Size viewSize, out Size rotViewSize, out Rectangle cropRect, out bool isUserCrop)
+		{
+			viewSize = GetImageFullSize();
+			rotViewSize = RotatedViewSize(arbitraryAngle);
+			isUserCrop = TryGetUserCrop(out cropRect);
+			if (!isUserCrop)
+			{
+				cropRect = DefaultCropRect(arbitraryAngle);
+			}
+			return viewSize.IsEmpty ? DPPMWareErrorCode.FileIO : DPPMWareErrorCode.NoError;
+		}
+
+		/// <summary>As above at the angle last turned to: its view size.</summary>
+		public uint CropRotateGetCropRotateInfo(out Size viewSize, out Rectangle cropRect, out bool isUserCrop)
+		{
+			return CropRotateGetCropRotateInfo(cropAngle, out _, out viewSize, out cropRect, out isUserCrop);
+		}
+
+		/// <summary>Moves the crop to the new position (its size kept), inside the view.</summary>
+		public uint CropRotateAdjustXY(Rectangle oldRect, Rectangle newRect, out Rectangle rectOut)
+		{
+			rectOut = Clamp(new Rectangle(newRect.Location, oldRect.Size), RotatedViewSize(cropAngle));
+			return SetUserCrop(rectOut);
+		}
+
+		/// <summary>Resizes the crop to the new rectangle, in the kept aspect when there is one, inside the view.</summary>
+		public uint CropRotateAdjustWH(Rectangle oldRect, Rectangle newRect, out Rectangle rectOut)
+		{
+			rectOut = Clamp(ApplyRatio(newRect), RotatedViewSize(cropAngle));
+			return SetUserCrop(rectOut);
+		}
+
+		/// <summary>Keeps the aspect x:y for the crop (ratio list Free) and fits the crop to it about its centre.</summary>
+		public uint CropRotateAdjustRatio(uint cropRatioList, double x, double y, Rectangle rect, out Rectangle rectOut)
+		{
+			rectOut = rect;
+			if (x <= 0 || y <= 0)
+			{
+				return DPPMWareErrorCode.InvalidParameter;
+			}
+			cropRatio = cropRatioList == (uint)JalletorImageCropRatioList.Free ? x / y : 0;
+			rectOut = Clamp(ApplyRatio(rect), RotatedViewSize(cropAngle));
+			return SetUserCrop(rectOut);
+		}
+
+		/// <summary>The crop spanned by the fixed corner and the mouse, in the kept aspect, inside the view.</summary>
+		public uint CropRotateAdjustPosition(Rectangle cropRect, Point fixedPoint, Point mousePoint, out Rectangle newCropRect)
+		{
+			var spanned = Rectangle.FromLTRB(Math.Min(fixedPoint.X, mousePoint.X), Math.Min(fixedPoint.Y, mousePoint.Y),
+				Math.Max(fixedPoint.X, mousePoint.X), Math.Max(fixedPoint.Y, mousePoint.Y));
+			newCropRect = Clamp(ApplyRatio(spanned), RotatedViewSize(cropAngle));
+			if (newCropRect.Width <= 0 || newCropRect.Height <= 0)
+			{
+				newCropRect = cropRect;
+				return DPPMWareErrorCode.InvalidParameter;
+			}
+			return SetUserCrop(newCropRect);
+		}
+
+		/// <summary>Whether the point is inside the crop.</summary>
+		public bool CropRotateCheckPosition(Point point, Rectangle cropRect)
+		{
+			return cropRect.Contains(point);
+		}
+
+		private Rectangle ApplyRatio(Rectangle rect)
+		{
+			GetPropertyDataWithID(CropRatioListPropertyID, out uint ratioList);
+			if (cropRatio <= 0 || ratioList != (uint)JalletorImageCropRatioList.Free || rect.Width <= 0 || rect.Height <= 0)
+			{
+				return rect;
+			}
+			int height = (int)Math.Round(rect.Width / cropRatio);
+			return new Rectangle(rect.X, rect.Y + (rect.Height - height) / 2, rect.Width, height);
+		}
+
+		private static Rectangle Clamp(Rectangle rect, Size view)
+		{
+			int w = Math.Max(1, Math.Min(rect.Width, view.Width));
+			int h = Math.Max(1, Math.Min(rect.Height, view.Height));
+			int x = Math.Max(0, Math.Min(rect.X, view.Width - w));
+			int y = Math.Max(0, Math.Min(rect.Y, view.Height - h));
+			return new Rectangle(x, y, w, h);
+		}
+
+		private uint SetUserCrop(Rectangle rect)
+		{
+			var crop = new JalletorRect();
+			crop.point.x = rect.X;
+			crop.point.y = rect.Y;
+			crop.size.width = rect.Width;
+			crop.size.height = rect.Height;
+			return SetPropertyDataWithID(DSFImage.CropRectPropertyID, crop, true);
+		}
+	}
+}
