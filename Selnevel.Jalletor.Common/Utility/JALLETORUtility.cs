@@ -147,6 +147,56 @@ namespace Selnevel.Jalletor.Common.Utility
 			return false;
 		}
 
+		/// <summary>
+		/// Deletes a file if it exists. Null, empty or missing paths and failures are ignored.
+		/// </summary>
+		public static void FileDelete(string filePath)
+		{
+			if (string.IsNullOrEmpty(filePath))
+			{
+				return;
+			}
+			try
+			{
+				if (File.Exists(filePath))
+				{
+					File.SetAttributes(filePath, FileAttributes.Normal);
+					File.Delete(filePath);
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		public static bool FileExists(string filePath)
+		{
+			return !string.IsNullOrEmpty(filePath) && File.Exists(filePath);
+		}
+
+		/// <summary>
+		/// Whether a file can be created in the folder: it must exist and take a test file.
+		/// </summary>
+		public static bool CanWriteFile(string folderPath)
+		{
+			if (string.IsNullOrEmpty(folderPath) || !Directory.Exists(folderPath))
+			{
+				return false;
+			}
+			string testPath = Path.Combine(folderPath, Guid.NewGuid().ToString("N") + ".tmp");
+			try
+			{
+				using (new FileStream(testPath, FileMode.CreateNew, FileAccess.Write, FileShare.None, 1, FileOptions.DeleteOnClose))
+				{
+				}
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
+
 		/// <summary>値を min 以上 max 以下に収める</summary>
 		public static T Clamp<T>(T value, T min, T max) where T : IComparable<T>
 		{

@@ -3,6 +3,11 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public static partial class DPPMWare
 	{
+		public static bool IsOK(uint err)
+		{
+			return 0 == err;
+		}
+
 		public static bool IsError(uint err)
 		{
 			return 0 != err;
@@ -30,12 +35,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		public const uint ERROR_FILE_FORMAT = 7;
 		/// <summary>The images cannot be processed (too few, or of different sizes).</summary>
 		public const uint ERROR_IMAGE = 8;
-
-		/// <summary>True for OK (0).</summary>
-		public static bool IsOK(uint err)
-		{
-			return 0 == err;
-		}
 
 		/// <summary>Result codes the RAW burst stand-in returns (the numbers 007's callers test for).</summary>
 		public const uint JALLETOR_ERROR_NONE = 0;

@@ -3,6 +3,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorSystemPropertyID : uint
 	{
+		EDS_SPROP_PROXY_EXCEDIR = 0x00000201,
+		EDS_SPROP_PROXY_THREADNUM = 0x00000202,
 		DoEvent = 0x00000101,
 		ApplyCopyStampOnPreview = 0x00001001,
 		DPPSYSPROP_SAVEHEIF_SETTING_AVAILABLE = 0x00001002,

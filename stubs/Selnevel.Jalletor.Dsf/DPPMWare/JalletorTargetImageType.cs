@@ -3,6 +3,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorTargetImageType
 	{
+		RawRgb = 2,
 		Bmp24 = 1,
 	}
 }
