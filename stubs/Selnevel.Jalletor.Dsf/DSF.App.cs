@@ -28,25 +28,6 @@ namespace Selnevel.Jalletor.Dsf
 			return SetSystemPropertyData(id, value ?? string.Empty);
 		}
 
-		/// <summary>A property set before, converted to T; ERROR_PARAMETER when never set or not convertible.</summary>
-		public uint GetSystemPropertyData<T>(JalletorSystemPropertyID id, out T value)
-		{
-			value = default(T);
-			if (!systemProperties.TryGetValue(id, out object stored))
-			{
-				return DPPMWare.DPPMWare.ERROR_PARAMETER;
-			}
-			try
-			{
-				value = stored is T typed ? typed : (T)Convert.ChangeType(stored, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
-			}
-			catch (Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException)
-			{
-				return DPPMWare.DPPMWare.ERROR_PARAMETER;
-			}
-			return DPPMWare.DPPMWare.OK;
-		}
-
 		public uint GetSystemPropertyDataString(JalletorSystemPropertyID id, out string value)
 		{
 			uint result = GetSystemPropertyData(id, out value);

@@ -35,8 +35,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>(width, height, Y, R, G, B): 256 bins each, scaled to the height.</summary>
 		public event Action<uint, uint, byte[], byte[], byte[], byte[]> NotifyGetHistogram;
 		public event Action<bool> NotifyTooManyThumbnails;
-		/// <summary>(list, custom sorted, folder changed)</summary>
-		public event Action<List<DSFImage>, bool, bool> NotifyCompleteThumbnailList;
 		/// <summary>(old and new image, focus, replaced in the selected list)</summary>
 		public event Action<List<Tuple<DSFImage, DSFImage>>, bool, bool> NotifyReplaceThumbnail;
 		public event Action<List<Indexed<DSFImage>>> NotifyAddThumbnailList;
@@ -46,7 +44,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public event Action<BackgroundWorker> NotifyProgressDialog;
 		public event Action<ulong> NotifyPropertyChangedThumbnail;
 		public event Action<ulong> NotifyImageChangedThumbnail;
-		public event Action<ulong> NotifyReadyPropertyThumbnail;
 		public event Action<DSFImage> NotifyReadyYRGBHistogram;
 		public event Action<DSFImage> NotifyReadyRawGamma;
 		public event Action<DSFImage> NotifyReadyRawHistogram;

@@ -51,7 +51,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 			originalImageList = new List<DSFImage>();
 			SortedOriginalImageList = new List<DSFImage>();
 			listSource = null;
-			listedImages = new List<DSFImage>();
 			displayOrder = new List<DSFImage>();
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
 		}
@@ -62,7 +61,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 			originalImageList = new List<DSFImage>();
 			SortedOriginalImageList = new List<DSFImage>();
 			listSource = null;
-			listedImages = new List<DSFImage>();
 			displayOrder = new List<DSFImage>();
 			isInitialized = false;
 			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
@@ -145,8 +143,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 			{
 				return;
 			}
-			this.listedImages = ListFiles(path).Select(p => new DSFImage(p) { Owner = this }).ToList();
-			this.displayOrder = new List<DSFImage>(this.listedImages);
+			this.originalImageList = ListFiles(path).Select(p => new DSFImage(p) { Owner = this }).ToList();
+			this.displayOrder = new List<DSFImage>(this.originalImageList);
 			this.NotifyUpdateSortFilter?.Invoke();
 			this.ApplySort();
 			this.NotifyCompleteThumbnailList?.Invoke(this.SortedOriginalImageList.Where(i => !i.Filtered).ToList(), false, true);

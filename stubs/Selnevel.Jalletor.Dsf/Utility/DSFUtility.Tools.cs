@@ -1,5 +1,5 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) utility class, the rest of what the App calls:
-// the tools' work folders, output file names and types of a save, the check for destinations a
+// the tools' work folders, file extensions of the image types, the check for destinations a
 // waiting batch will write, print profiles and print plug-ins found on disk, the companion programs
 // (movie utility, camera utility, lens registration tool) looked for under the suite's program folder,
 // and the picture drawn for an image that cannot be shown.
@@ -62,26 +62,6 @@ namespace Selnevel.Jalletor.Dsf.Utility
 				case JalletorImageType.DP_IMAGETYPE_ICC: return ".ICC";
 				default: return string.Empty;
 			}
-		}
-
-		/// <summary>
-		/// The files a save writes for the save dialog's file type (0 JPEG, 1 TIFF 8-bit, 2 TIFF
-		/// 16-bit, 3 TIFF 16-bit and JPEG, 4 TIFF 8-bit and JPEG, 5 HEIF): the path with each type's
-		/// extension.
-		/// </summary>
-		public static void GetFilePathTypeArray(string filePath, int extIndex, out string[] filePathArray, out JalletorImageType[] imageTypeArray)
-		{
-			switch (extIndex)
-			{
-				case 1: imageTypeArray = new[] { JalletorImageType.Tiff }; break;
-				case 2: imageTypeArray = new[] { JalletorImageType.Tiff16 }; break;
-				case 3: imageTypeArray = new[] { JalletorImageType.Tiff16, JalletorImageType.Jpeg }; break;
-				case 4: imageTypeArray = new[] { JalletorImageType.Tiff, JalletorImageType.Jpeg }; break;
-				case 5: imageTypeArray = new[] { JalletorImageType.HEIF }; break;
-				default: imageTypeArray = new[] { JalletorImageType.Jpeg }; break;
-			}
-			string stem = Path.Combine(Path.GetDirectoryName(filePath) ?? string.Empty, Path.GetFileNameWithoutExtension(filePath));
-			filePathArray = imageTypeArray.Select(t => stem + GetFileExtension(t)).ToArray();
 		}
 
 		/// <summary>The list of destinations that batches waiting to run will write (one path a line).</summary>
