@@ -49,15 +49,18 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			isInitialized = true;
 			originalImageList = new List<DSFImage>();
-			listedImages = new List<DSFImage>();
+			SortedOriginalImageList = new List<DSFImage>();
+			listSource = null;
 			displayOrder = new List<DSFImage>();
 			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
 		public uint Terminate()
 		{
+			originalImageList.ForEach(i => i.DisposeThumbnail());
 			originalImageList = new List<DSFImage>();
-			listedImages = new List<DSFImage>();
+			SortedOriginalImageList = new List<DSFImage>();
+			listSource = null;
 			displayOrder = new List<DSFImage>();
 			isInitialized = false;
 			return DPPMWare.JALLETOR_ERROR_NONE;
@@ -140,8 +143,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 			{
 				return;
 			}
-			this.listedImages = ListFiles(path).Select(p => new DSFImage(p) { Owner = this }).ToList();
-			this.displayOrder = new List<DSFImage>(this.listedImages);
+			this.originalImageList = ListFiles(path).Select(p => new DSFImage(p) { Owner = this }).ToList();
+			this.displayOrder = new List<DSFImage>(this.originalImageList);
 			this.NotifyUpdateSortFilter?.Invoke();
 			this.ApplySort();
 			this.NotifyCompleteThumbnailList?.Invoke(this.SortedOriginalImageList.Where(i => !i.Filtered).ToList(), false, true);
