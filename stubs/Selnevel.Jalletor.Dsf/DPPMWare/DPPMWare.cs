@@ -3,6 +3,18 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public static partial class DPPMWare
 	{
+		/// <summary>Result codes the stand-in returns (the numbers the callers test for).</summary>
+		public const uint JALLETOR_ERROR_NONE = 0;
+		public const uint JALLETOR_ERROR_INVALID_PARAMETER = 1;
+		public const uint JALLETOR_ERROR_FILE_NOT_FOUND = 2;
+		public const uint JALLETOR_ERROR_INTERNAL_BUSY = 3;
+		public const uint JALLETOR_ERROR_CANCELLED = 5;
+		public const uint JALLETOR_ERROR_NOT_INITIALIZED = 6;
+		public const uint JALLETOR_ERROR_FILE_READ = 7;
+		public const uint JALLETOR_ERROR_SAME_FILENAME = 13;
+		public const uint JALLETOR_ERROR_FILE_WRITE = 41;
+		public const uint JALLETOR_ERROR_DISK_FULL = 42;
+
 		public static bool IsError(uint err)
 		{
 			return 0 != err;

@@ -5,6 +5,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	{
 		CreateNew = 1,
 		CreateAlways = 2,
+		/// <summary>Create the file, replacing one that exists.</summary>
+		JalletorFileCreateDispositionCreateAlways = 2,
 		OpenExisting = 3,
 		/// <summary>Create; fail if the file exists.</summary>
 		DFILE_CREATE_NEW = 1,

@@ -6,12 +6,15 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	{
 		None = 0,
 		JALLETOR_PRINT_PROOF_NOTUSE = None,
+		JalletorPrintProofModeNone = None,
 		Printer = 1,
 		JALLETOR_PRINT_PROOF_PRINTERPROFILE = Printer,
+		JalletorPrintProofModeSoft = Printer,
 		CMYK = 2,
 		JALLETOR_PRINT_PROOF_CMYKSIMULATIONPROFILE = CMYK,
 		DPRINT_PROOF_MODE_NOPROOF = None,
 		DPRINT_PROOF_MODE_COLOR = Printer,
 		DPRINT_PROOF_MODE_SEPARATE = CMYK,
+		JalletorPrintProofModeCMYKSoft = CMYK,
 	}
 }
