@@ -46,6 +46,8 @@ namespace Selnevel.Jalletor.Common.Utility
 
 		/// <summary>画面倍率 1.0 の DPI</summary>
 		public const float DefaultDPI = 96.0f;
+
+		/// <summary>
 		/// Margin, in pixels, between the preview's bottom/right edge and the icons and labels drawn over it.
 		/// </summary>
 		public static readonly int PreviewHiDefImageProgressIconMargin = (int)JALLETORUtility.ScaleY(8);
