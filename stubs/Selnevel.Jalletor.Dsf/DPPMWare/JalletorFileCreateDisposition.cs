@@ -8,6 +8,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		/// <summary>Create the file, replacing one that exists.</summary>
 		JalletorFileCreateDispositionCreateAlways = 2,
 		OpenExisting = 3,
+		Always = CreateAlways,
 		/// <summary>Create; fail if the file exists.</summary>
 		DFILE_CREATE_NEW = 1,
 		/// <summary>Create or overwrite.</summary>
