@@ -23,3 +23,14 @@ intptr_t SendMessageW(intptr_t hWnd, uint32_t msg, intptr_t wParam, intptr_t lPa
 {
 	return SendMessage(hWnd, msg, wParam, lParam);
 }
+
+/*
+ * LockWindowUpdate: the App stops a window's redrawing while it rebuilds a layout, then unlocks
+ * it with a null handle. Mono's X11 controls repaint on their own, so there is nothing to hold:
+ * answered as a successful call (nonzero).
+ */
+int32_t LockWindowUpdate(intptr_t hWndLock)
+{
+	(void)hWndLock;
+	return 1;
+}
