@@ -1,4 +1,4 @@
-namespace Selnevel.Jalletor.Common.Resource
+namespace Selnevel.Jalletor.Common.Utility
 {
 	/// <summary>
 	/// Direction of a rotate request on an image (none, clockwise, counter-clockwise, roll).
