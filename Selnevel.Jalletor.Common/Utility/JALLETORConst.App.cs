@@ -22,10 +22,6 @@ namespace Selnevel.Jalletor.Common.Utility
 		public const string FocusStackingToolName = "FocusStackingTool.exe";
 		/// <summary>RAW バーストモードツール (007): /MAIN n /OWNERWND h /PATH "script"</summary>
 		public const string RAWBurstModeToolName = "RAWBurstModeTool.exe";
-		/// <summary>RAW 動画ツール (009): /MAIN n /OWNERWND h /PATH "script"</summary>
-		public const string RawMovieToolName = "RawMovieTool.exe";
-		/// <summary>RAW 動画バッチ (008): /MAIN n /PATH "script"</summary>
-		public const string RawMovieBatchName = "RawMovieBatch.exe";
 
 		/// <summary>印刷ツールの実行ファイル名 (本体と同じフォルダー)</summary>
 		public const string PrinterExeName = "JalletorPrint.exe";

@@ -89,38 +89,6 @@ namespace Selnevel.Jalletor.Common.Utility
 			return (dictionary != null && key != null && dictionary.TryGetValue(key, out value)) ? value : default(TValue);
 		}
 
-		/// <summary>start から end (含まない) までがリストの範囲内か</summary>
-		public static bool InRange<T>(this List<T> list, int start, int end)
-		{
-			return list != null && 0 <= start && start <= end && end <= list.Count;
-		}
-
-		/// <summary>index がリストに挿入できる位置 (0 から Count) か</summary>
-		public static bool InInsertRange<T>(this List<T> list, int index)
-		{
-			return list != null && 0 <= index && index <= list.Count;
-		}
-
-		/// <summary>
-		/// リストを ID の並びの順に並べ替えた新しいリスト (並びに無い要素は元の順で後ろに)
-		/// </summary>
-		public static List<T> UpdateListOrder<T, TId>(this List<T> list, IEnumerable<TId> idList, Func<T, TId, bool> match)
-		{
-			List<T> rest = new List<T>(list);
-			List<T> result = new List<T>(list.Count);
-			foreach (TId id in idList)
-			{
-				int index = rest.FindIndex(item => match(item, id));
-				if (index >= 0)
-				{
-					result.Add(rest[index]);
-					rest.RemoveAt(index);
-				}
-			}
-			result.AddRange(rest);
-			return result;
-		}
-
 		#endregion
 
 		#region 座標・矩形
@@ -148,12 +116,6 @@ namespace Selnevel.Jalletor.Common.Utility
 		public static Size Inflate(this Size size, int width, int height)
 		{
 			return new Size(size.Width + width * 2, size.Height + height * 2);
-		}
-
-		/// <summary>矩形の中心点 (幅・高さの半分は切り捨て)</summary>
-		public static Point CenterPoint(this Rectangle rect)
-		{
-			return new Point(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
 		}
 
 		/// <summary>右上の点</summary>

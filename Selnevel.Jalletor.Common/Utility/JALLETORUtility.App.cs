@@ -341,12 +341,6 @@ namespace Selnevel.Jalletor.Common.Utility
 
 		#region ファイル
 
-		/// <summary>ファイルがあるか</summary>
-		public static bool FileExists(string path)
-		{
-			return !string.IsNullOrEmpty(path) && File.Exists(path);
-		}
-
 		/// <summary>フォルダーがあるか</summary>
 		public static bool DirectoryExists(string path)
 		{
@@ -365,44 +359,10 @@ namespace Selnevel.Jalletor.Common.Utility
 			Directory.CreateDirectory(path);
 		}
 
-		/// <summary>ファイルを削除する (無ければ何もしない)。使用中などで消せなければ再試行する</summary>
-		public static void FileDelete(string path)
-		{
-			if (!string.IsNullOrEmpty(path))
-			{
-				FileDeleteRetry(path);
-			}
-		}
-
 		/// <summary>ファイルをコピーする</summary>
 		public static void FileCopy(string source, string destination, bool overwrite)
 		{
 			File.Copy(source, destination, overwrite);
-		}
-
-		/// <summary>フォルダーにファイルを書けるか (一時ファイルを作って消して確かめる)</summary>
-		public static bool CanWriteFile(string folderPath)
-		{
-			if (!DirectoryExists(folderPath))
-			{
-				return false;
-			}
-			string probe = Path.Combine(folderPath, "~jalletor" + Guid.NewGuid().ToString("N") + ".tmp");
-			try
-			{
-				using (new FileStream(probe, FileMode.CreateNew, FileAccess.Write, FileShare.None, 1, FileOptions.DeleteOnClose))
-				{
-				}
-				return true;
-			}
-			catch (IOException)
-			{
-				return false;
-			}
-			catch (UnauthorizedAccessException)
-			{
-				return false;
-			}
 		}
 
 		/// <summary>

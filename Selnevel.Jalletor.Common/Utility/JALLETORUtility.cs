@@ -217,26 +217,6 @@ namespace Selnevel.Jalletor.Common.Utility
 			}
 		}
 
-		/// <summary>値を min 以上 max 以下に収める</summary>
-		public static T Clamp<T>(T value, T min, T max) where T : IComparable<T>
-		{
-			if (value.CompareTo(min) < 0)
-			{
-				return min;
-			}
-			if (value.CompareTo(max) > 0)
-			{
-				return max;
-			}
-			return value;
-		}
-
-		/// <summary>値を min 以上に収める</summary>
-		public static T ClampMin<T>(T value, T min) where T : IComparable<T>
-		{
-			return value.CompareTo(min) < 0 ? min : value;
-		}
-
 		/// <summary>
 		/// DPI of the display the programs draw on; read once from the screen.
 		/// </summary>

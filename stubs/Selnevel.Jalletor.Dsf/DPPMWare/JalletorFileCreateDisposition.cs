@@ -17,15 +17,5 @@ namespace Selnevel.Jalletor.Dsf
 			JalletorCREATE_NEW = 1,
 			JalletorFileCreateDispositionCreateAlways = 2,
 		}
-		CreateNew = 1,
-		CreateAlways = 2,
-		/// <summary>Create the file, replacing one that exists.</summary>
-		JalletorFileCreateDispositionCreateAlways = 2,
-		OpenExisting = 3,
-		Always = CreateAlways,
-		/// <summary>Create; fail if the file exists.</summary>
-		DFILE_CREATE_NEW = 1,
-		/// <summary>Create or overwrite.</summary>
-		DFILE_CREATE_ALWAYS = 2,
 	}
 }

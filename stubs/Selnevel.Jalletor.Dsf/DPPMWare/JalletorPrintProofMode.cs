@@ -22,20 +22,5 @@ namespace Selnevel.Jalletor.Dsf
 			JalletorPrintProofModeSoft = Printer,
 			JalletorPrintProofModeCMYKSoft = CMYK,
 		}
-		None = 0,
-		JALLETOR_PRINT_PROOF_NOTUSE = None,
-		JalletorPrintProofModeNone = None,
-		Printer = 1,
-		JALLETOR_PRINT_PROOF_PRINTERPROFILE = Printer,
-		JalletorPrintProofModeSoft = Printer,
-		CMYK = 2,
-		JALLETOR_PRINT_PROOF_CMYKSIMULATIONPROFILE = CMYK,
-		JALLETOR_SP_NONE = None,
-		JALLETOR_SP_PRINTERCOLORS = Printer,
-		JALLETOR_SP_CMYK = CMYK,
-		DPRINT_PROOF_MODE_NOPROOF = None,
-		DPRINT_PROOF_MODE_COLOR = Printer,
-		DPRINT_PROOF_MODE_SEPARATE = CMYK,
-		JalletorPrintProofModeCMYKSoft = CMYK,
 	}
 }

@@ -2,8 +2,6 @@
 // Its movie side is here: a movie is a file with a movie extension (or such a folder) whose content
 // is ordinary image frames (see VPPMovieSource); .CRM is a RAW movie. For the RAW burst mode tool an
 // image is one frame of a burst read by the stand-in (see DSFRawBurstSource).
-// is ordinary image frames (see VPPMovieSource); .CRM is a RAW movie.
-// Its RAW burst side: one frame of a RAW burst read by the stand-in (see DSFRawBurstSource).
 using System;
 using System.Drawing;
 using System.IO;
@@ -12,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Selnevel.Jalletor.Dcf.Utility.VPP;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
-using Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.RawBurstMode;
 
 namespace Selnevel.Jalletor.Dsf.Image
@@ -186,7 +183,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		internal DSFImage(DSFRawBurstSource rawBurstSource, int rawBurstFrameIndex)
 			: this(rawBurstSource.FrameFilePath(rawBurstFrameIndex))
-			: this(rawBurstSource == null ? null : rawBurstSource.FrameFilePath(rawBurstFrameIndex))
 		{
 			this.rawBurstSource = rawBurstSource;
 			this.rawBurstFrameIndex = rawBurstFrameIndex;
@@ -220,10 +216,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 			this.movieSource = VPPMovieSource.Open(this.fullName);
 			this.movieSourceRead = true;
 			this.Owner?.PropertyReady(this);
-				return DPPMWare.DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
-			}
-			process = new DSFRBMToolProcess(rawBurstSource, isBaseProcess ? 0 : rawBurstFrameIndex, isBaseProcess);
-			return DPPMWare.DPPMWare.JALLETOR_ERROR_NONE;
 		}
 	}
 }

@@ -18,12 +18,6 @@ intptr_t SendMessageW(intptr_t hWnd, uint32_t msg, intptr_t wParam, intptr_t lPa
 	return 0;
 }
 
-/* SendMessageW: the name the Unicode declaration binds to; the same answer. */
-intptr_t SendMessageW(intptr_t hWnd, uint32_t msg, intptr_t wParam, intptr_t lParam)
-{
-	return SendMessage(hWnd, msg, wParam, lParam);
-}
-
 /*
  * LockWindowUpdate: the App stops a window's redrawing while it rebuilds a layout, then unlocks
  * it with a null handle. Mono's X11 controls repaint on their own, so there is nothing to hold:
