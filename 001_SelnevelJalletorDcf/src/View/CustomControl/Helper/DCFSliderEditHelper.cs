@@ -1,0 +1,256 @@
+using System;
+using System.Windows.Forms;
+
+namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
+{
+    /// <summary>
+    /// スライダー(TrackBar)とスピン(NumericUpDown)の組を連動させるヘルパー。
+    /// スライダーの整数値とスピンの表示値は、コンストラクタで渡す変換で相互に変換する。
+    /// どちらかをユーザーが操作すると他方を追従させ、ValueChanged で通知する。
+    /// スライダーのドラッグ中・スピンボタンの押下中の変更は IsChanging = true で、操作の終了時に確定値を
+    /// IsChanging = false で通知する。
+    /// </summary>
+    public class DCFSliderEditHelper
+    {
+        private readonly TrackBar trackBar;
+
+        private readonly NumericUpDown numericUpDown;
+
+        /// <summary>
+        /// スライダーの値 → スピンの値
+        /// </summary>
+        private readonly Converter<int, float> sliderToEdit;
+
+        /// <summary>
+        /// スピンの値 → スライダーの値
+        /// </summary>
+        private readonly Converter<float, int> editToSlider;
+
+        private readonly object sender;
+
+        private readonly float defaultValue;
+
+        /// <summary>
+        /// コードから値を設定中(コントロールのイベントを通知しない)
+        /// </summary>
+        private bool updating;
+
+        /// <summary>
+        /// スライダーのドラッグ中、またはスピンボタンの押下中
+        /// </summary>
+        private bool dragging;
+
+        /// <summary>
+        /// 操作中に値が変わった
+        /// </summary>
+        private bool changedWhileDragging;
+
+        /// <summary>
+        /// 値の変更通知。sender はコンストラクタで渡されたもの。
+        /// </summary>
+        public event EventHandler<DCFSliderEditSpinHelperEventArgs> ValueChanged;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="trackBar">スライダー</param>
+        /// <param name="numericUpDown">スピン</param>
+        /// <param name="sliderToEdit">スライダーの値をスピンの値に変換する</param>
+        /// <param name="editToSlider">スピンの値をスライダーの値に変換する</param>
+        /// <param name="sender">通知の送信元として渡すオブジェクト</param>
+        /// <param name="defaultValue">SetDefaultValue で設定する値(スピンの値)</param>
+        public DCFSliderEditHelper(TrackBar trackBar, NumericUpDown numericUpDown, Converter<int, float> sliderToEdit, Converter<float, int> editToSlider, object sender, float defaultValue = 0f)
+        {
+            this.trackBar = trackBar;
+            this.numericUpDown = numericUpDown;
+            this.sliderToEdit = sliderToEdit;
+            this.editToSlider = editToSlider;
+            this.sender = sender;
+            this.defaultValue = defaultValue;
+
+            this.trackBar.ValueChanged += this.trackBar_ValueChanged;
+            this.trackBar.MouseDown += this.control_MouseDown;
+            this.trackBar.MouseUp += this.control_MouseUp;
+            this.trackBar.MouseCaptureChanged += this.control_MouseUp;
+
+            this.numericUpDown.ValueChanged += this.numericUpDown_ValueChanged;
+            // スピンボタン(子コントロール)の押下中は変更中として扱う
+            foreach (Control child in this.numericUpDown.Controls)
+            {
+                if (!(child is TextBox))
+                {
+                    child.MouseDown += this.control_MouseDown;
+                    child.MouseUp += this.control_MouseUp;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 現在の値(スピンの値)
+        /// </summary>
+        public float GetValue()
+        {
+            return (float)this.numericUpDown.Value;
+        }
+
+        /// <summary>
+        /// 値(スピンの値)を設定し、スライダーを追従させる。
+        /// 値はスピンの範囲に丸め、スピンの小数桁で四捨五入する。null のときはスピンを空欄にし、スライダーを既定値に置く。
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <param name="isNotify">ValueChanged を通知するか</param>
+        public void SetValue(float? value, bool isNotify = false)
+        {
+            this.updating = true;
+            try
+            {
+                if (value.HasValue)
+                {
+                    this.numericUpDown.Value = this.ToEditValue((decimal)value.Value);
+                    // 値が変わらない場合も表示を戻す(空欄から復帰させる)
+                    this.numericUpDown.Text = this.numericUpDown.Value.ToString("F" + this.numericUpDown.DecimalPlaces);
+                    this.SetSliderFromEdit();
+                }
+                else
+                {
+                    this.numericUpDown.Text = string.Empty;
+                    this.trackBar.Value = this.ToSliderValue(this.defaultValue);
+                }
+            }
+            finally
+            {
+                this.updating = false;
+            }
+
+            if (isNotify && value.HasValue)
+            {
+                this.Notify(false);
+            }
+        }
+
+        /// <summary>
+        /// 既定値を設定する(通知しない)
+        /// </summary>
+        public void SetDefaultValue()
+        {
+            this.SetValue(this.defaultValue);
+        }
+
+        /// <summary>
+        /// 範囲(スピンの値)を設定し、スライダーの範囲も合わせる。現在値は新しい範囲に丸める(通知しない)。
+        /// </summary>
+        /// <param name="min">最小値</param>
+        /// <param name="max">最大値</param>
+        public void SetRange(double min, double max)
+        {
+            this.updating = true;
+            try
+            {
+                this.numericUpDown.Minimum = (decimal)min;
+                this.numericUpDown.Maximum = (decimal)max;
+                this.trackBar.SetRange(this.editToSlider((float)min), this.editToSlider((float)max));
+                this.SetSliderFromEdit();
+            }
+            finally
+            {
+                this.updating = false;
+            }
+        }
+
+        private void trackBar_ValueChanged(object s, EventArgs e)
+        {
+            if (this.updating)
+            {
+                return;
+            }
+
+            this.updating = true;
+            try
+            {
+                this.numericUpDown.Value = this.ToEditValue((decimal)this.sliderToEdit(this.trackBar.Value));
+            }
+            finally
+            {
+                this.updating = false;
+            }
+
+            this.OnUserChanged();
+        }
+
+        private void numericUpDown_ValueChanged(object s, EventArgs e)
+        {
+            if (this.updating)
+            {
+                return;
+            }
+
+            this.updating = true;
+            try
+            {
+                this.SetSliderFromEdit();
+            }
+            finally
+            {
+                this.updating = false;
+            }
+
+            this.OnUserChanged();
+        }
+
+        private void control_MouseDown(object s, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                this.dragging = true;
+                this.changedWhileDragging = false;
+            }
+        }
+
+        private void control_MouseUp(object s, EventArgs e)
+        {
+            if (!this.dragging)
+            {
+                return;
+            }
+
+            this.dragging = false;
+            if (this.changedWhileDragging)
+            {
+                this.changedWhileDragging = false;
+                // 操作終了: 確定値を通知する
+                this.Notify(false);
+            }
+        }
+
+        private void OnUserChanged()
+        {
+            if (this.dragging)
+            {
+                this.changedWhileDragging = true;
+            }
+
+            this.Notify(this.dragging);
+        }
+
+        private void SetSliderFromEdit()
+        {
+            this.trackBar.Value = this.ToSliderValue((float)this.numericUpDown.Value);
+        }
+
+        private int ToSliderValue(float value)
+        {
+            return Math.Max(this.trackBar.Minimum, Math.Min(this.trackBar.Maximum, this.editToSlider(value)));
+        }
+
+        private decimal ToEditValue(decimal value)
+        {
+            value = decimal.Round(value, this.numericUpDown.DecimalPlaces, MidpointRounding.AwayFromZero);
+            return Math.Max(this.numericUpDown.Minimum, Math.Min(this.numericUpDown.Maximum, value));
+        }
+
+        private void Notify(bool isChanging)
+        {
+            this.ValueChanged?.Invoke(this.sender, new DCFSliderEditSpinHelperEventArgs((float)this.numericUpDown.Value, isChanging));
+        }
+    }
+}
