@@ -76,7 +76,11 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
                 {
                     decimal newValue = decimal.Round((decimal)value.Value, this.numericUpDown.DecimalPlaces, MidpointRounding.AwayFromZero);
                     this.numericUpDown.Value = Math.Max(this.numericUpDown.Minimum, Math.Min(this.numericUpDown.Maximum, newValue));
-                    this.numericUpDown.Text = this.numericUpDown.Value.ToString("F" + this.numericUpDown.DecimalPlaces);
+                    // 空欄(値なし)から戻すときは表示も戻す(値が変わらないと表示が更新されないため)
+                    if (string.IsNullOrEmpty(this.numericUpDown.Text))
+                    {
+                        this.numericUpDown.Text = this.numericUpDown.Value.ToString("F" + this.numericUpDown.DecimalPlaces);
+                    }
                 }
                 else
                 {

@@ -107,8 +107,11 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
                 if (value.HasValue)
                 {
                     this.numericUpDown.Value = this.ToEditValue((decimal)value.Value);
-                    // 値が変わらない場合も表示を戻す(空欄から復帰させる)
-                    this.numericUpDown.Text = this.numericUpDown.Value.ToString("F" + this.numericUpDown.DecimalPlaces);
+                    // 空欄(値なし)から戻すときは表示も戻す(値が変わらないと表示が更新されないため)
+                    if (string.IsNullOrEmpty(this.numericUpDown.Text))
+                    {
+                        this.numericUpDown.Text = this.numericUpDown.Value.ToString("F" + this.numericUpDown.DecimalPlaces);
+                    }
                     this.SetSliderFromEdit();
                 }
                 else
