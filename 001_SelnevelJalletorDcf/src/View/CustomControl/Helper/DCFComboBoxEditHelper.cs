@@ -43,13 +43,13 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 選択するインデックスを設定する。項目の範囲外(-1 を含む)は未選択にする。
+        /// 選択するインデックスを設定する。null や項目の範囲外(-1 を含む)は未選択にする。
         /// </summary>
         /// <param name="index">インデックス</param>
         /// <param name="isNotify">IndexChanged を通知するか</param>
-        public void SetIndex(int index, bool isNotify = false)
+        public void SetIndex(int? index, bool isNotify = false)
         {
-            int newIndex = (0 <= index && index < this.comboBox.Items.Count) ? index : -1;
+            int newIndex = (index.HasValue && 0 <= index.Value && index.Value < this.comboBox.Items.Count) ? index.Value : -1;
             this.updating = true;
             try
             {
