@@ -4,5 +4,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 	public enum JalletorAccess
 	{
 		ReadAccess = 1,
+		Write = 2,
 	}
 }
