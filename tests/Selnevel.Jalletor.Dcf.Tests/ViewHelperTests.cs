@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using Xunit;
 
-namespace Jalletor.CustomControl.Tests
+namespace Selnevel.Jalletor.Dcf.Tests
 {
-    public class DcfHelperTests
+    public class ViewHelperTests
     {
         /// <summary>TrackBar whose mouse handlers the test can drive like a drag.</summary>
         private class DragTrackBar : TrackBar

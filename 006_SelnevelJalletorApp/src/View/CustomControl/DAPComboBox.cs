@@ -1,3 +1,4 @@
+using Selnevel.Jalletor.App.Utility;
 using System.Windows.Forms;
 
 namespace Selnevel.Jalletor.App.View.CustomControl

@@ -1,17 +1,17 @@
-namespace Selnevel.Jalletor.App.View.CustomControl
+namespace Selnevel.Jalletor.App.Utility
 {
     /// <summary>
-    /// コンボボックスの項目(文字列の値と表示名)
+    /// コンボボックスの項目(数値の ID と表示名)
     /// </summary>
-    public class DAPComboBoxStringItem
+    public class DAPComboBoxUintItem
     {
-        public DAPComboBoxStringItem(string data, string name)
+        public DAPComboBoxUintItem(uint data, string name)
         {
             this.Data = data;
             this.Name = name;
         }
 
-        public string Data { get; private set; }
+        public uint Data { get; private set; }
 
         public string Name { get; private set; }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace Selnevel.Jalletor.App.View.CustomControl
+namespace Selnevel.Jalletor.App.View.Theme
 {
     /// <summary>
     /// 状態ごとの画像の並び(キャプションボタンのアイコンなど)。Draw で指定した番号の画像を描く。
