@@ -6,7 +6,7 @@ namespace Selnevel.Jalletor.App.View.CustomControl
     /// <summary>
     /// ドロップダウンの幅を、一番長い項目が収まる幅に広げるコンボボックス(本体の幅より狭くはしない)。
     /// </summary>
-    public class DAPDropDownAdjustComboBox : ComboBox
+    public class DAPDropDownAdjustComboBox : DAPComboBox
     {
         protected override void OnDropDown(EventArgs e)
         {

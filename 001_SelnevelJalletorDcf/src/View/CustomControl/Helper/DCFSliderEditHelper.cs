@@ -141,17 +141,20 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 
         /// <summary>
         /// 範囲(スピンの値)を設定し、スライダーの範囲も合わせる。現在値は新しい範囲に丸める(通知しない)。
+        /// null の端は変えない。
         /// </summary>
         /// <param name="min">最小値</param>
         /// <param name="max">最大値</param>
-        public void SetRange(double min, double max)
+        public void SetRange(double? min, double? max)
         {
+            decimal newMin = min.HasValue ? (decimal)min.Value : this.numericUpDown.Minimum;
+            decimal newMax = max.HasValue ? (decimal)max.Value : this.numericUpDown.Maximum;
             this.updating = true;
             try
             {
-                this.numericUpDown.Minimum = (decimal)min;
-                this.numericUpDown.Maximum = (decimal)max;
-                this.trackBar.SetRange(this.editToSlider((float)min), this.editToSlider((float)max));
+                this.numericUpDown.Minimum = newMin;
+                this.numericUpDown.Maximum = newMax;
+                this.trackBar.SetRange(this.editToSlider((float)newMin), this.editToSlider((float)newMax));
                 this.SetSliderFromEdit();
             }
             finally
