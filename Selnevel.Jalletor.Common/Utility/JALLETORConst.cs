@@ -23,6 +23,14 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// The dual-pixel RAW tool (003), started by the App with /MAIN n /OWNERWND h /PATH "script".
 		/// </summary>
 		public const string DPRAWToolName = "Jalletor4DPRAWTool.exe";
+		/// <summary>
+		/// The RAW movie batch (008), started by the App with /MAIN n /PATH "script".
+		/// </summary>
+		public const string RawMovieBatchName = "RawMovieBatch.exe";
+		/// <summary>
+		/// Held by the running RAW movie batch, so that only one runs at a time.
+		/// </summary>
+		public const string RawMovieBatchMutexName = "Jalletor4RawMovieBatchMutex";
 
 		/// <summary>
 		/// The batch save tool (002), started by the App with /PORTNAME name /FONTFAMILY family /FONTSIZE points.
@@ -38,6 +46,14 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// The HDR PQ composite batch (005), started by the App with /MAIN n /PATH "script".
 		/// </summary>
 		public const string HDRPQCompositeBatchName = "HDRPQCompositeBatch.exe";
+
+		/// <summary>
+		/// The RAW movie tool (009), started by the App with /MAIN n /OWNERWND h /PATH "script".
+		/// </summary>
+		public const string RawMovieToolName = "RawMovieTool.exe";
+
+		/// <summary>DPX 形式で保存するファイルの拡張子</summary>
+		public const string DpxExtension = ".DPX";
 
 		/// <summary>システム設定の小数点区切り文字</summary>
 		public static string NumberDecimalSeparator => System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
@@ -56,5 +72,15 @@ namespace Selnevel.Jalletor.Common.Utility
 
 		/// <summary>画面倍率 1.0 の DPI</summary>
 		public const float DefaultDPI = 96.0f;
+
+		/// <summary>
+		/// Margin, in pixels, between the preview's bottom/right edge and the icons and labels drawn over it.
+		/// </summary>
+		public static readonly int PreviewHiDefImageProgressIconMargin = (int)JALLETORUtility.ScaleY(8);
+
+		/// <summary>
+		/// Width, in characters, the first line of a message box text is padded to.
+		/// </summary>
+		public const int MessageBoxTextPaddingSize = 60;
 	}
 }

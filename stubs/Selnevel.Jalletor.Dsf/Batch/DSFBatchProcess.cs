@@ -34,6 +34,8 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		private readonly DSFBatchScriptFile script;
 		private readonly List<string> recipeScriptPathList = new List<string>();
 		private volatile bool canceled;
+		private IntPtr vppRgbData = IntPtr.Zero;
+		private IntPtr vppExifData = IntPtr.Zero;
 		private Thread thread;
 		private bool disposed;
 
@@ -76,6 +78,25 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			{
 				Run();
 			}
+			return ErrOK;
+		}
+
+		/// <summary>
+		/// Converts this frame (a movie layer RGB data handle) instead of decoding the source files.
+		/// </summary>
+		public uint SetRgbData(IntPtr vppRgbData)
+		{
+			this.vppRgbData = vppRgbData;
+			return ErrOK;
+		}
+
+		/// <summary>
+		/// The Exif data (a movie layer Exif data handle) of the frame set with SetRgbData; the
+		/// stand-in writes no Exif information.
+		/// </summary>
+		public uint SetExifData(IntPtr vppExifData)
+		{
+			this.vppExifData = vppExifData;
 			return ErrOK;
 		}
 
@@ -148,23 +169,35 @@ namespace Selnevel.Jalletor.Dsf.Batch
 
 		private uint Convert(string source, string destination)
 		{
-			if (!File.Exists(source))
-			{
-				return ErrFileIO;
-			}
 			System.Drawing.Image image;
-			try
+			if (vppRgbData != IntPtr.Zero)
 			{
-				image = System.Drawing.Image.FromFile(source);
+				// A movie frame set with SetRgbData stands for the source file.
+				image = DSFBatchRgbSource.ToBitmap(vppRgbData);
+				if (image == null)
+				{
+					return ErrNotSupported;
+				}
 			}
-			catch (OutOfMemoryException)
-			{
-				// GDI+ reports a file that is not an image it knows as out of memory.
-				return ErrNotSupported;
-			}
-			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+			else if (!File.Exists(source))
 			{
 				return ErrFileIO;
+			}
+			else
+			{
+				try
+				{
+					image = System.Drawing.Image.FromFile(source);
+				}
+				catch (OutOfMemoryException)
+				{
+					// GDI+ reports a file that is not an image it knows as out of memory.
+					return ErrNotSupported;
+				}
+				catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+				{
+					return ErrFileIO;
+				}
 			}
 
 			try
@@ -195,7 +228,12 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		{
 			int width = image.Width;
 			int height = image.Height;
-			if (script.Width > 0 && script.Height > 0)
+			if (script.Width > 0 && script.Height > 0 && !script.FixedAspect)
+			{
+				width = script.Width;
+				height = script.Height;
+			}
+			else if (script.Width > 0 && script.Height > 0)
 			{
 				// The image is fitted into the box, keeping its aspect.
 				double scale = Math.Min((double)script.Width / width, (double)script.Height / height);
@@ -209,6 +247,10 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				g.Clear(Color.White);
 				g.DrawImage(image, new Rectangle(0, 0, width, height));
 			}
+			if (script.Resolution > 0)
+			{
+				output.SetResolution(script.Resolution, script.Resolution);
+			}
 			return output;
 		}
 
@@ -217,8 +259,10 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			switch (script.FileType.ToUpperInvariant())
 			{
 				case "TIFF":
-				case "TIFF16":
 					output.Save(destination, ImageFormat.Tiff);
+					break;
+				case "TIFF16":
+					DSFBatchTiff16Writer.Write(output, destination);
 					break;
 				case "PNG":
 					output.Save(destination, ImageFormat.Png);

@@ -11,5 +11,6 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		DFILE_CREATE_NEW = 1,
 		/// <summary>Create or overwrite.</summary>
 		DFILE_CREATE_ALWAYS = 2,
+		JalletorFileCreateDispositionCreateAlways = 2,
 	}
 }

@@ -16,5 +16,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		DPRINT_PROOF_MODE_NOPROOF = None,
 		DPRINT_PROOF_MODE_COLOR = Printer,
 		DPRINT_PROOF_MODE_SEPARATE = CMYK,
+		JalletorPrintProofModeNone = None,
+		JalletorPrintProofModeSoft = Printer,
+		JalletorPrintProofModeCMYKSoft = CMYK,
 	}
 }

@@ -3,6 +3,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 {
 	public enum JalletorSystemPropertyID : uint
 	{
+		EDS_SPROP_PROXY_EXCEDIR = 0x00000201,
+		EDS_SPROP_PROXY_THREADNUM = 0x00000202,
 		DoEvent = 0x00000101,
 		ApplyCopyStampOnPreview = 0x00001001,
 		DPPSYSPROP_SAVEHEIF_SETTING_AVAILABLE = 0x00001002,
@@ -43,5 +45,7 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		kEdsPropID_SupportedHDRma = 0x00001025,
 		/// <summary>The tool runs the middleware's shell (set by the tools at start).</summary>
 		DPPID_MWARE_INITIALIZE_FLAG = 0x00000001,
+		/// <summary>Whether CR3 (RAW burst) files are handled.</summary>
+		E_JALLETOR_KEY_USE_CRW = 0x00000301,
 	}
 }
