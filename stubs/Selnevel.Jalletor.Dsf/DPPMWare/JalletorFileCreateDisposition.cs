@@ -1,8 +1,20 @@
 // Stand-in for the RAW engine's (JalletorMWare) file-open dispositions (Win32 CreateFile numbering).
-namespace Selnevel.Jalletor.Dsf.DPPMWare
+namespace Selnevel.Jalletor.Dsf
 {
-	public enum JalletorFileCreateDisposition
+	public static partial class DPPMWare
 	{
+		public enum JalletorFileCreateDisposition
+		{
+			CreateNew = 1,
+			CreateAlways = 2,
+			OpenExisting = 3,
+			Always = CreateAlways,
+			/// <summary>Create; fail if the file exists.</summary>
+			DFILE_CREATE_NEW = 1,
+			/// <summary>Create or overwrite.</summary>
+			DFILE_CREATE_ALWAYS = 2,
+			JalletorFileCreateDispositionCreateAlways = 2,
+		}
 		CreateNew = 1,
 		CreateAlways = 2,
 		OpenExisting = 3,
@@ -11,6 +23,8 @@ namespace Selnevel.Jalletor.Dsf.DPPMWare
 		DFILE_CREATE_NEW = 1,
 		/// <summary>Create or overwrite.</summary>
 		DFILE_CREATE_ALWAYS = 2,
+		DPPFILE_CREATE_ALWAYS = 2,
+		JalletorCREATE_NEW = 1,
 		JalletorFileCreateDispositionCreateAlways = 2,
 	}
 }
