@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.Utility;
@@ -40,7 +40,7 @@ namespace Selnevel.Jalletor.Dsf
 		{
 			lock (ToolPaletteTabSettings)
 			{
-				return ToolPaletteTabSettings.TryGetValue(tabID, out recipe) ? DPPMWare.DPPMWare.OK : DPPMWare.DPPMWare.ERROR_PARAMETER;
+				return ToolPaletteTabSettings.TryGetValue(tabID, out recipe) ? DPPMWare.OK : DPPMWare.ERROR_PARAMETER;
 			}
 		}
 
@@ -57,24 +57,24 @@ namespace Selnevel.Jalletor.Dsf
 		{
 			if (string.Equals(thumbnailMonitorProfilePath, monitorProfilePath ?? string.Empty, StringComparison.OrdinalIgnoreCase))
 			{
-				return DPPMWare.DPPMWare.OK;
+				return DPPMWare.OK;
 			}
 			thumbnailMonitorProfilePath = monitorProfilePath ?? string.Empty;
 			imageListManager?.CallImageChanged(imageListManager.OriginalImageList.Where(i => i.HasThumbnail).Select(i => i.ThumbnailID).ToList());
-			return DPPMWare.DPPMWare.OK;
+			return DPPMWare.OK;
 		}
 
 		/// <summary>The machine sleeps: GPU work stops until ResumeGPUAcceleration (the stand-in uses none).</summary>
 		public uint SuspendGPUAcceleration()
 		{
 			gpuSuspendCount++;
-			return DPPMWare.DPPMWare.OK;
+			return DPPMWare.OK;
 		}
 
 		public uint ResumeGPUAcceleration()
 		{
 			gpuSuspendCount = Math.Max(0, gpuSuspendCount - 1);
-			return DPPMWare.DPPMWare.OK;
+			return DPPMWare.OK;
 		}
 
 		/// <summary>
@@ -85,7 +85,7 @@ namespace Selnevel.Jalletor.Dsf
 		{
 			if (!File.Exists(srcFilePath) || !File.Exists(developedFilePath) || string.IsNullOrEmpty(dstFilePath))
 			{
-				return DPPMWare.DPPMWare.ERROR_PARAMETER;
+				return DPPMWare.ERROR_PARAMETER;
 			}
 			try
 			{
@@ -94,9 +94,9 @@ namespace Selnevel.Jalletor.Dsf
 			}
 			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
 			{
-				return DPPMWare.DPPMWare.ERROR_FILE_IO;
+				return DPPMWare.ERROR_FILE_IO;
 			}
-			return DPPMWare.DPPMWare.OK;
+			return DPPMWare.OK;
 		}
 
 		/// <summary>Takes a camera info file (CIP) into use; it must exist.</summary>
@@ -104,10 +104,10 @@ namespace Selnevel.Jalletor.Dsf
 		{
 			if (!File.Exists(filePath))
 			{
-				return DPPMWare.DPPMWare.ERROR_FILE_IO;
+				return DPPMWare.ERROR_FILE_IO;
 			}
 			cipFilePath = filePath;
-			return DPPMWare.DPPMWare.OK;
+			return DPPMWare.OK;
 		}
 
 		#region file operations (result: 0 done, 1 failed)

@@ -3,9 +3,9 @@
 // DSFToolScriptValues text for the focus stacking batch.
 using System;
 using System.Linq;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
-using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Composite
 {

@@ -12,9 +12,9 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
-using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Composite
 {

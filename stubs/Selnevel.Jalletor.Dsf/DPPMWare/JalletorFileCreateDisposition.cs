@@ -13,18 +13,9 @@ namespace Selnevel.Jalletor.Dsf
 			DFILE_CREATE_NEW = 1,
 			/// <summary>Create or overwrite.</summary>
 			DFILE_CREATE_ALWAYS = 2,
+			DPPFILE_CREATE_ALWAYS = 2,
+			JalletorCREATE_NEW = 1,
 			JalletorFileCreateDispositionCreateAlways = 2,
 		}
-		CreateNew = 1,
-		CreateAlways = 2,
-		OpenExisting = 3,
-		Always = CreateAlways,
-		/// <summary>Create; fail if the file exists.</summary>
-		DFILE_CREATE_NEW = 1,
-		/// <summary>Create or overwrite.</summary>
-		DFILE_CREATE_ALWAYS = 2,
-		DPPFILE_CREATE_ALWAYS = 2,
-		JalletorCREATE_NEW = 1,
-		JalletorFileCreateDispositionCreateAlways = 2,
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) tool palette tab copy: the image's recipe is
 // kept for the tab, for DSF.GetToolPaletteTabSettings to paste.
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Image
 {

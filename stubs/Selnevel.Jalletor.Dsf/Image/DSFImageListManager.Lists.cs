@@ -14,7 +14,7 @@ using System.Text;
 using System.Xml.Linq;
 using Selnevel.Jalletor.Dsf.Collection;
 using Selnevel.Jalletor.Dsf.Composite;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Print;
 using Selnevel.Jalletor.Dsf.Rename;
 using Selnevel.Jalletor.Dsf.Utility;

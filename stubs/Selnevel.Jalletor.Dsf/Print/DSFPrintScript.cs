@@ -4,8 +4,8 @@
 using System;
 using System.Collections.Generic;
 using Selnevel.Jalletor.Dsf.Composite;
-using Selnevel.Jalletor.Dsf.DPPMWare;
-using static Selnevel.Jalletor.Dsf.DPPMWare.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Print
 {

@@ -4,7 +4,7 @@
 // in pixels of the turned view. A crop ratio of 1 keeps the aspect given by CropRotateAdjustRatio.
 using System;
 using System.Drawing;
-using Selnevel.Jalletor.Dsf.DPPMWare;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Utility;
 
 namespace Selnevel.Jalletor.Dsf.Image.Preview
@@ -53,7 +53,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		private bool TryGetUserCrop(out Rectangle rect)
 		{
 			rect = Rectangle.Empty;
-			if (DPPMWare.DPPMWare.IsError(GetPropertyDataWithID(DSFImage.CropRectPropertyID, out JalletorRect crop)))
+			if (DPPMWare.IsError(GetPropertyDataWithID(DSFImage.CropRectPropertyID, out JalletorRect crop)))
 			{
 				return false;
 			}
