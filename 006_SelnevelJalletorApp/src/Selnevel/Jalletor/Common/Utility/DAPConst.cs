@@ -4,7 +4,7 @@ using Selnevel.Jalletor.App.Utility;
 
 
 namespace Selnevel.Jalletor.Common.Utility {
-    public static class DAPConst {
+    public static partial class DAPConst {
         public static readonly Color ControlBackColor = Color.FromArgb(64, 64, 64);
         public static readonly Color ControlFocusColor = Color.FromArgb(255 / 4, 255, 136, 0);
         public static readonly int ControlFocusLineWidth = (int)JALLETORUtility.ScaleX(2);
