@@ -3,7 +3,7 @@ using System.Resources;
 
 namespace Selnevel.Jalletor.App
 {
-    public static class DAPResources
+    public static partial class DAPResources
     {
         // リソース画像から５種類の画像を作る
         public static Bitmap[] RatingBitmapList = new Bitmap[5];

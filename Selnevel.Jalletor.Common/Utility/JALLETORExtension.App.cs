@@ -237,7 +237,7 @@ namespace Selnevel.Jalletor.Common.Utility
 		#region 描画
 
 		/// <summary>文字サイズを固定したフォント</summary>
-		public static Font CreateFixedPointFont(this Font font, bool useDefaultUIFont)
+		public static Font CreateFixedPointFont(this Font font, bool useDefaultUIFont = false)
 		{
 			return JALLETORUtility.CreateFixedPointFont(font, useDefaultUIFont);
 		}

@@ -10,5 +10,6 @@ namespace Selnevel.Jalletor.Common.Utility
 		CW = 1,
 		CCW = 2,
 		Roll = 3,
+		Roll180 = Roll,
 	}
 }
