@@ -196,6 +196,20 @@ namespace Selnevel.Jalletor.App.Properties {
         }
         
         /// <summary>
+        /// メタデータフィルターの設定 (未設定は null: 旧版から引き継ぐ設定がない)
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::Selnevel.Jalletor.Dsf.Image.DSFFilterInfo InfoFilterSetting {
+            get {
+                return ((global::Selnevel.Jalletor.Dsf.Image.DSFFilterInfo)(this["InfoFilterSetting"]));
+            }
+            set {
+                this["InfoFilterSetting"] = value;
+            }
+        }
+        
+        /// <summary>
         /// 前回起動時の画面DPI (ウィンドウ位置の換算基準)
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
