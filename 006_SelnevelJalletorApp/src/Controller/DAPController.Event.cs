@@ -15,7 +15,7 @@ using Selnevel.Jalletor.Dsf.Composite;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 
 using DSFDPPMWare = Selnevel.Jalletor.Dsf.DPPMWare;
 using JALLETORToolUtil = Selnevel.Jalletor.Common.Utility.JALLETORUtility;

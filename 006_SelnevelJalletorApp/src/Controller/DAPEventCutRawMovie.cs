@@ -34,7 +34,7 @@ namespace Selnevel.Jalletor.App.Controller
         public void Request(DSFImage[] arg)
         {
             if (arg == null || arg.Length == 0) {
-                DAPMessageBox.Show(Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL0703,
+                DAPMessageBox.Show(DAPStrings.Properties.Resources.LOCAL0703,
                     MessageBoxIcon.Warning);
                 return;
             }
@@ -42,7 +42,7 @@ namespace Selnevel.Jalletor.App.Controller
             // Only the first image is used; any further images in the array are ignored.
             DSFImage image = arg[0];
             if (!image.IsRawMovieFile) {
-                DAPMessageBox.Show(Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL0703,
+                DAPMessageBox.Show(DAPStrings.Properties.Resources.LOCAL0703,
                     MessageBoxIcon.Warning);
                 return;                 
             }
@@ -51,9 +51,9 @@ namespace Selnevel.Jalletor.App.Controller
             // calls.
             if (!Settings.Default.CutRawMovieWarningDisplayed) {
                 DAPMessageDlg dlg = new DAPMessageDlg(
-                Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL1653,
-                Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL0001,
-                Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL1517,
+                DAPStrings.Properties.Resources.LOCAL1653,
+                DAPStrings.Properties.Resources.LOCAL0001,
+                DAPStrings.Properties.Resources.LOCAL1517,
                 MessageBoxButtons.OKCancel,
                 MessageBoxIcon.Warning);
                 dlg.ShowDialog();
@@ -90,8 +90,8 @@ namespace Selnevel.Jalletor.App.Controller
                         initialDirectory = Settings.Default.GetOpenSaveFileDialogInitialDirectoryX(JALLETORUtility.GetParentDirectoryPath(srcPath));
                     }
 
-                    sfd.Title = Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL1657;
-                    sfd.Filter = Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL1525 + " (*.CRM)|*.CRM";
+                    sfd.Title = DAPStrings.Properties.Resources.LOCAL1657;
+                    sfd.Filter = DAPStrings.Properties.Resources.LOCAL1525 + " (*.CRM)|*.CRM";
                     sfd.FilterIndex = 1;
                     sfd.RestoreDirectory = true;
                     sfd.InitialDirectory = initialDirectory;
@@ -102,7 +102,7 @@ namespace Selnevel.Jalletor.App.Controller
                     sfd.FileOk += new System.ComponentModel.CancelEventHandler(delegate(object sender, System.ComponentModel.CancelEventArgs e)
                                                                                 { SaveFileDialog sa = sender as SaveFileDialog; 
                                                                                 if (sa != null && JALLETORUtility.FileExists(sa.FileName)) {
-                                                                                    DAPMessageBox.Show(Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL1512, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                                                                    DAPMessageBox.Show(DAPStrings.Properties.Resources.LOCAL1512, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                                                                     e.Cancel = true;
                                                                                 }});
 
@@ -138,8 +138,8 @@ namespace Selnevel.Jalletor.App.Controller
                     }
 
                     using (DSFRawMovieCutter rmc = DSFRawMovieCutter.Create(JalletorMWBatchWrapperType.JALLETOR_MW_BATCH_WRAPPER_TYPE_CUT_RAW_MOVIE, image, destPath)) {
-                        using (DAPBatchWrapperProgressDlg dlg = new DAPBatchWrapperProgressDlg(_ctrl, rmc, new string[] { Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL0828 },
-                                                                                        new string[] { Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL0018 },
+                        using (DAPBatchWrapperProgressDlg dlg = new DAPBatchWrapperProgressDlg(_ctrl, rmc, new string[] { DAPStrings.Properties.Resources.LOCAL0828 },
+                                                                                        new string[] { DAPStrings.Properties.Resources.LOCAL0018 },
                                                                                         new string[] { string.Empty }, true)) {
 
                             if (rmc == null) {

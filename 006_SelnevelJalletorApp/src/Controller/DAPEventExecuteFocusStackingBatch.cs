@@ -15,7 +15,7 @@ using Selnevel.Jalletor.Dsf;
 using Selnevel.Jalletor.Dsf.Composite;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.App.Controller

@@ -17,7 +17,7 @@ using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Source;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.View.Layout;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 using Microsoft.Win32;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 

@@ -9,7 +9,7 @@ using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 namespace Selnevel.Jalletor.App.Controller
 {
 	/// <summary>

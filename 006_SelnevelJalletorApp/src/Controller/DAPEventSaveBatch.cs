@@ -33,7 +33,7 @@ namespace Selnevel.Jalletor.App.Controller
         {
             // With no target images, a warning is shown and the dialog never opens.
             if (arg == null || arg.Length == 0) {
-                DAPMessageBox.Show(Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL0703,
+                DAPMessageBox.Show(DAPStrings.Properties.Resources.LOCAL0703,
                     MessageBoxIcon.Warning);
                 return;
             }

@@ -16,8 +16,6 @@ using Selnevel.Jalletor.App.View.View.Move;
 using Selnevel.Jalletor.App.View.View.PreviewWindow;
 using Selnevel.Jalletor.App.View.View.ToolPalette;
 using Selnevel.Jalletor.App.View.Widget;
-using Selnevel.Jalletor.Common.Color;
-using Selnevel.Jalletor.Common.Defines;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf;
 using Selnevel.Jalletor.Dsf.Image;

@@ -6,7 +6,6 @@ namespace Selnevel.Jalletor.App.Controller
     using Selnevel.Jalletor.App.Service;
     using Selnevel.Jalletor.App.Utility;
     using Selnevel.Jalletor.App.View.Layout;
-    using Selnevel.Jalletor.Common.Event;
     using Selnevel.Jalletor.Dcf.Utility;
     using static Selnevel.Jalletor.Dsf.DPPMWare;
     using Selnevel.Jalletor.Dsf.Image;
@@ -19,8 +18,6 @@ namespace Selnevel.Jalletor.App.Controller
     using Selnevel.Jalletor.Common.Resource;
     using Selnevel.Jalletor.Common.Utility;
     using Selnevel.Jalletor.Dsf.Image.Thumbnail;
-    using Selnevel.Jalletor.Common.BusinessLogic.Utility;
-    using Selnevel.Jalletor.Common.Log;
     using Selnevel.Jalletor.Dsf.HDR;
     using App.View.View.ImagePreview.Overlay;
     using Selnevel.Jalletor.Common;
@@ -40,7 +37,6 @@ namespace Selnevel.Jalletor.App.Controller
 
     using DSFTIFFTag = Selnevel.Jalletor.Dsf.IO.TIFF.DSFTIFFTag;
     using Dsf.Print;
-    using Common.Utility.Impl;
     using App.Controller.Print;
     using Selnevel.Jalletor.Dsf.IO.TIFF;
     using Selnevel.Jalletor.App.View.Layout.Picker;

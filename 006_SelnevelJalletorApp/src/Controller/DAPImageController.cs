@@ -18,7 +18,7 @@ using Selnevel.Jalletor.Dsf.HDR;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.Utility;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.App.Controller

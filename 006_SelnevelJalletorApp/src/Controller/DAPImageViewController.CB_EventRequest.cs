@@ -7,7 +7,6 @@ using System.Security.Permissions;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.Script.Utility;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Common.Utility.Settings.Image;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Layout;

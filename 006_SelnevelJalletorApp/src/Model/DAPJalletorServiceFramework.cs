@@ -9,7 +9,7 @@ using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.HDR;
 using Selnevel.Jalletor.Dsf.Tether;
 using Selnevel.Jalletor.Common.Utility;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 
 using System;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Common.Storage;
 using Selnevel.Jalletor.Dsf.BizLogic.Color;
 using Selnevel.Jalletor.Dsf.App.Export;
 using Selnevel.Jalletor.Dsf.BizLogic.Movie;

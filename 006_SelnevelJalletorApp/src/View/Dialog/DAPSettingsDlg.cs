@@ -15,7 +15,7 @@ using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.App.Properties;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 
 namespace Selnevel.Jalletor.App.View.Dialog
 {

@@ -9,7 +9,7 @@ using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 
 namespace Selnevel.Jalletor.App.View.Dialog
 {

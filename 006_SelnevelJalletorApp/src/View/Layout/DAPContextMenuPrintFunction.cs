@@ -1,7 +1,7 @@
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,7 +16,6 @@ using Selnevel.Jalletor.App.View.PreviewCustom;
 using Selnevel.Jalletor.App.View.Dialog;
 using Selnevel.Jalletor.Control.Menu;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Common.Exception;
 using Selnevel.Jalletor.Dcf.Utility;
 
 namespace Selnevel.Jalletor.App.View.View.ToolPalette

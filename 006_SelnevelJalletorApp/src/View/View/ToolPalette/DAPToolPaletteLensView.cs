@@ -18,7 +18,7 @@ using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using Selnevel.Jalletor.Dcf.Utility;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 using Constant = Selnevel.Jalletor.Dsf.Image.Constant;
 
 #endregion
@@ -1441,7 +1441,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
 					// The current culture decides the decimal separator.
 					shootingDistanceNearLabel.Text = isInf ? string.Empty : string.Format(Thread.CurrentThread.CurrentCulture, "{0:0.##}x", (lensDistanceInfo.nearDistance / 100.0f));
 					shootingDistanceFarLabel.Text = isInf ? string.Empty : string.Format(Thread.CurrentThread.CurrentCulture, "{0:0.##}x", (lensDistanceInfo.farDistance / 100.0f));
-					shootingDistanceFarLabel.Image = isInf ? Resources.Palette_Tool_Lens_Infinite : null;
+					shootingDistanceFarLabel.Image = isInf ? Properties.Resources.Palette_Tool_Lens_Infinite : null;
 				}
 				else
 				{
@@ -1549,7 +1549,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
 			shootingDistanceLabel.Text = string.Format(Resources.LOCAL0240, string.Empty);
 			shootingDistanceNearLabel.Text = string.Empty;
 			shootingDistanceFarLabel.Text = string.Empty;
-			shootingDistanceFarLabel.Image = Resources.Palette_Tool_Lens_Infinite_D;
+			shootingDistanceFarLabel.Image = Properties.Resources.Palette_Tool_Lens_Infinite_D;
 		}
 
 		/// <summary>

@@ -2,7 +2,6 @@ using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Common.Utility.FileInfoUtils;
 using Selnevel.Jalletor.Dcf.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using Selnevel.Jalletor.Dsf.DPPM;

@@ -1043,7 +1043,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
 				// A rating of -1 draws the localized text string instead of a star bitmap.
 				Rectangle ExcludeMouseDevicdDrawRect = infoRect;
 				ExcludeMouseDevicdDrawRect.Height = DAPMountThumbnailDrawInfo.RatingAreaHeight;
-				g.DrawString(Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL0966, ExcludeFont, image.Selected ? ExcludeSelectedBrush : ExcludeNormalBrush, ExcludeMouseDevicdDrawRect.Scale(), ExcludeStringFormat);
+				g.DrawString(DAPStrings.Properties.Resources.LOCAL0966, ExcludeFont, image.Selected ? ExcludeSelectedBrush : ExcludeNormalBrush, ExcludeMouseDevicdDrawRect.Scale(), ExcludeStringFormat);
 			}
 		}
 
