@@ -40,5 +40,15 @@ namespace Selnevel.Jalletor.Common.Utility
 			int height = Math.Max(control.MinimumSize.Height, Math.Min(size.Height, workingArea.Height));
 			return new Size(width, height);
 		}
+
+		/// <summary>baseDpi で決めた余白を画面の DPI へ拡大する (左右は横、上下は縦の倍率)</summary>
+		public static Padding Scale(this Padding padding, float baseDpi = 96f)
+		{
+			return new Padding(
+				(int)JALLETORUtility.ScaleX(padding.Left, baseDpi),
+				(int)JALLETORUtility.ScaleY(padding.Top, baseDpi),
+				(int)JALLETORUtility.ScaleX(padding.Right, baseDpi),
+				(int)JALLETORUtility.ScaleY(padding.Bottom, baseDpi));
+		}
 	}
 }

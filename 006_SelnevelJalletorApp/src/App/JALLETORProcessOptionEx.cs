@@ -6,9 +6,9 @@ namespace Selnevel.Jalletor.App.App
         {
             switch (e)
             {
-                case JALLETORProcessOption.BlankString:
+                case JALLETORProcessOption.NO_OPTION:
                     return "";
-                case JALLETORProcessOption.Path:
+                case JALLETORProcessOption.PATH:
                     return "/Path";
                 case JALLETORProcessOption.FORCE:
                     return "/FORCE";

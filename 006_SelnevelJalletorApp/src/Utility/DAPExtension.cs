@@ -532,9 +532,9 @@ namespace Selnevel.Jalletor.App.Utility
         {
             // The three built-in print IDs are returned without any check. Any other value is
             // treated as a plug-in ID and must appear in plugInPrintIDNameList.
-            if ((Settings.Default.SelectPrintType == (uint)View.DAPConst.PrintID.ID_PRINT_STAT_NONE) ||
-                (Settings.Default.SelectPrintType == (uint)View.DAPConst.PrintID.ID_PRINT_STAT_ONE) ||
-                (Settings.Default.SelectPrintType == (uint)View.DAPConst.PrintID.ID_PRINT_STAT_FAVORITE))
+            if ((Settings.Default.SelectPrintType == (uint)DAPConst.PrintID.ID_PRINT_STAT_NONE) ||
+                (Settings.Default.SelectPrintType == (uint)DAPConst.PrintID.ID_PRINT_STAT_ONE) ||
+                (Settings.Default.SelectPrintType == (uint)DAPConst.PrintID.ID_PRINT_STAT_FAVORITE))
             {
                 // 印刷実施有無／簡易印刷／お気に入り印刷の場合
             }
@@ -546,7 +546,7 @@ namespace Selnevel.Jalletor.App.Utility
                     idName.Item1 == Settings.Default.SelectPrintType))
                 {
                     // 見つからなかった場合
-                    return (uint)View.DAPConst.PrintID.ID_PRINT_STAT_NONE;
+                    return (uint)DAPConst.PrintID.ID_PRINT_STAT_NONE;
                 }
             }
 
