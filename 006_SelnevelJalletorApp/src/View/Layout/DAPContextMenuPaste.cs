@@ -1,6 +1,7 @@
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf.Framework;
+using Selnevel.Jalletor.Dsf.Utility;
 using System;
 using System.Windows.Forms;
 using DAPStrings.Properties;
