@@ -134,6 +134,32 @@ namespace RawMovieBatch.Tests
 		}
 
 		/// <summary>
+		/// A movie with a frame that can't be decoded: the movie layer hands that frame over without
+		/// an image, the job counts it as an error in the window with the code's message, stops, still
+		/// completes (so the window can be closed) and removes its output folder.
+		/// </summary>
+		[Fact]
+		public void AFrameThatCannotBeDecodedIsReportedInTheWindow()
+		{
+			string folder = TestMovies.NewFolder();
+			string movie = TestMovies.MakeMovie(folder, "torn", 4, withSound: false);
+			File.WriteAllText(Path.Combine(movie, "0002.png"), "not an image");
+			string output = Path.Combine(folder, "out");
+			Directory.CreateDirectory(output);
+			string script = TestMovies.WriteScript(folder, movie, 4, 0, 3, output, (int)JalletorSaveOutputType.Jpeg);
+
+			MainForm window = null;
+			RawMovieConverter converter = Convert(script, form => window = form);
+
+			Assert.Equal((uint)JalletorMWareErr.GENERATE_IMAGE, converter.Error);
+			Assert.Equal("2", window.Controls.Find("labelSuccessCount", true)[0].Text);
+			Assert.Equal("1", window.Controls.Find("labelErrorCount", true)[0].Text);
+			Assert.Contains(DAPStrings.Properties.Resources.LOCAL0707, window.Controls.Find("textBoxErrorDetail", true)[0].Text);
+			Assert.False(Directory.Exists(Path.Combine(output, "torn")));
+			window.Dispose();
+		}
+
+		/// <summary>
 		/// A cancel while the frames are written stops the job, which still completes, and removes
 		/// its output folder.
 		/// </summary>

@@ -1,8 +1,12 @@
 // Stand-in for the VPPKit movie layer: the image sequence generator. On its own thread it reports
 // Ready, then Execute once per frame of the set range with an accessor of that frame (valid during
-// the callback), then Completed. A cancelled run reports Stop, waits for the caller's
-// VPPImageSequenceGenerator_Stop, then reports Completed.
+// the callback), then Completed. A frame that can't be decoded is reported as its Execute with the
+// error and no accessor; the run goes on unless the caller cancels it. A cancelled run reports
+// Stop, waits for the caller's VPPImageSequenceGenerator_Stop, then reports Completed. A run that
+// fails as a whole reports Error, then Completed with that error.
 using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace Selnevel.Jalletor.Dcf.Utility.VPP
@@ -39,7 +43,17 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 					for (ulong frameNo = this.InFrame; frameNo <= this.OutFrame && !this.IsCanceled; ++frameNo)
 					{
 						IntPtr accessor;
-						using (var frame = this.Movie.Source.GetFrame((int)frameNo))
+						Bitmap frame;
+						try
+						{
+							frame = this.Movie.Source.GetFrame((int)frameNo);
+						}
+						catch (Exception ex) when (IsDecodeError(ex))
+						{
+							this.Report(VPPGenerateState.kVPPGenerateState_Execute, VPPError.kVPPError_IOError, IntPtr.Zero, total, ++done);
+							continue;
+						}
+						using (frame)
 						{
 							var rgb = AddHandle(RGBDataObject.FromBitmap(frame, this.FileType, this.Controller.DevelopFrame((uint)frameNo)));
 							accessor = AddHandle(new ImageAccessorObject { RGBData = rgb, FrameNo = frameNo, Source = this.Movie.Source, SoftwareName = this.SoftwareName });
@@ -54,9 +68,10 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 						}
 					}
 				}
-				catch (Exception ex) when (ex is OutOfMemoryException || ex is ArgumentException || ex is System.IO.IOException)
+				catch (Exception ex) when (IsDecodeError(ex))
 				{
 					this.Report(VPPGenerateState.kVPPGenerateState_Error, VPPError.kVPPError_IOError, IntPtr.Zero, total, done);
+					this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_IOError, IntPtr.Zero, total, done);
 					return;
 				}
 				if (this.IsCanceled)
@@ -67,6 +82,14 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 					return;
 				}
 				this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_Ok, IntPtr.Zero, total, done);
+			}
+
+			/// <summary>
+			/// What GDI+ throws for a frame file that is missing, cut short or not an image.
+			/// </summary>
+			private static bool IsDecodeError(Exception ex)
+			{
+				return ex is OutOfMemoryException || ex is ArgumentException || ex is System.IO.IOException || ex is ExternalException;
 			}
 
 			public void Dispose()

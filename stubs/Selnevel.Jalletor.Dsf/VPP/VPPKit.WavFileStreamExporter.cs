@@ -3,6 +3,7 @@
 // callback on its own thread: Ready (no data), FirstCall with the 44-byte header written at the
 // start of the file, Execute chunks of samples appended after it, then Completed. A cancelled
 // run reports Stop, waits for the caller's VPPWavFileStreamExporter_Stop, then reports Completed.
+// A sound track that can't be read reports Error, then Completed with that error.
 // whence: 0 = from the current position, 1 = from the start, 2 = from the end.
 using System;
 using System.IO;
@@ -102,6 +103,7 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 				catch (IOException)
 				{
 					this.Report(VPPGenerateState.kVPPGenerateState_Error, VPPError.kVPPError_IOError, empty, 0, WhenceCurrent, total, done);
+					this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_IOError, empty, 0, WhenceCurrent, total, done);
 					return;
 				}
 				if (this.IsCanceled)
