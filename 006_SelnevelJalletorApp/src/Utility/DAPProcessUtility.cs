@@ -8,6 +8,7 @@ using System.Threading;
 using Selnevel.Jalletor.App.View;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Batch;
+using Selnevel.Jalletor.Dsf;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Utility;
 

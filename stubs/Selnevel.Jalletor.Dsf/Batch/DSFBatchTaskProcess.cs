@@ -1,7 +1,126 @@
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) batch task.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) batch task: one step run over a list of images
+// (the App's progress dialog drives it). A task given by ID reads each image's file (size, date and Exif,
+// the analysis the tools and palettes need next); a task given a recipe pastes it into each image.
+// Each image reports its progress and error; completion is reported once all are done or on cancel.
+using System;
+using System.IO;
+using System.Threading;
+using Selnevel.Jalletor.Dsf.Image;
+using Selnevel.Jalletor.Dsf.Utility;
+
 namespace Selnevel.Jalletor.Dsf.Batch
 {
-	public partial class DSFBatchTaskProcess
+	public partial class DSFBatchTaskProcess : IDisposable
 	{
+		/// <summary>Above this many images the task runs on a worker thread behind a progress window.</summary>
+		private const int MaxImagesWithoutWindow = 1;
+
+		private readonly DSFImage[] images;
+		private readonly DSFRecipe recipe;
+		private volatile bool cancelRequested;
+		private bool runAsynchronously;
+
+		public DSFBatchTaskProcess(DSFImage[] images, uint propertyID)
+		{
+			this.images = images ?? new DSFImage[0];
+			PropertyID = propertyID;
+		}
+
+		public DSFBatchTaskProcess(DSFImage[] images, DSFRecipe recipe)
+		{
+			this.images = images ?? new DSFImage[0];
+			this.recipe = recipe;
+		}
+
+		/// <summary>The task's ID (0 for a recipe paste).</summary>
+		public uint PropertyID { get; private set; }
+
+		/// <summary>(source, destination, error, images done, image count, percent of the current image).</summary>
+		public event Action<string, string, uint, uint, uint, uint> NotifyBatchCurrentProgress;
+
+		public event Action NotifyBatchCompleted;
+
+		/// <summary>The task has run to its end (whatever each image's result).</summary>
+		public bool Succeeded { get; private set; }
+
+		public bool Canceled { get; private set; }
+
+		/// <summary>Whether the task takes long enough to show progress (more than one image).</summary>
+		public bool NeedBatchTaskProgressWindow()
+		{
+			runAsynchronously = images.Length > MaxImagesWithoutWindow;
+			return runAsynchronously;
+		}
+
+		/// <summary>Runs the task: on a worker thread when a progress window is shown, else at once.</summary>
+		public uint Execute()
+		{
+			if (runAsynchronously)
+			{
+				var thread = new Thread(Run) { IsBackground = true, Name = "DSFBatchTaskProcess" };
+				thread.Start();
+			}
+			else
+			{
+				Run();
+			}
+			return DPPMWareErrorCode.NoError;
+		}
+
+		public void Cancel()
+		{
+			cancelRequested = true;
+		}
+
+		private void Run()
+		{
+			uint count = (uint)images.Length;
+			for (uint i = 0; i < count; i++)
+			{
+				if (cancelRequested)
+				{
+					Canceled = true;
+					break;
+				}
+				DSFImage image = images[i];
+				string path = image != null ? image.GetFullName() : string.Empty;
+				NotifyBatchCurrentProgress?.Invoke(path, path, DPPMWareErrorCode.NoError, i, count, 0u);
+				uint error = RunOne(image);
+				NotifyBatchCurrentProgress?.Invoke(path, path, error, i, count, 100u);
+			}
+			Succeeded = true;
+			NotifyBatchCompleted?.Invoke();
+		}
+
+		/// <summary>The task's work on one image.</summary>
+		protected virtual uint RunOne(DSFImage image)
+		{
+			if (image == null)
+			{
+				return DPPMWareErrorCode.InvalidParameter;
+			}
+			if (recipe != null)
+			{
+				return image.SetRecipe(recipe);
+			}
+			string path = image.GetFullName();
+			if (!File.Exists(path) && !Directory.Exists(path))
+			{
+				return DPPMWareErrorCode.FileIO;
+			}
+			image.RequestParseFile();
+			if (image.IsImageFile && image.ImageSize.IsEmpty)
+			{
+				return DPPMWareErrorCode.FileIO;
+			}
+			return DPPMWareErrorCode.NoError;
+		}
+
+		public void Dispose()
+		{
+			cancelRequested = true;
+			NotifyBatchCurrentProgress = null;
+			NotifyBatchCompleted = null;
+		}
 	}
 }

@@ -3,15 +3,11 @@ namespace Selnevel.Jalletor.Dsf
 {
 	public static partial class DPPMWare
 	{
-		public static bool IsOK(uint err)
-		{
-			return 0 == err;
-		}
+		/// <summary>True for the OK code (0). A delegate: callers call it directly and through Invoke.</summary>
+		public static readonly System.Func<uint, bool> IsOK = err => 0 == err;
 
-		public static bool IsError(uint err)
-		{
-			return 0 != err;
-		}
+		/// <summary>True for any code but OK (0). A delegate: callers call it directly and through Invoke.</summary>
+		public static readonly System.Func<uint, bool> IsError = err => 0 != err;
 
 		/// <summary>
 		/// True for a code that needs no error report: OK (0) and a batch item that was cancelled (5).

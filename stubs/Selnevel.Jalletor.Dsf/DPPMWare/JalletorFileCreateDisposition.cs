@@ -16,6 +16,7 @@ namespace Selnevel.Jalletor.Dsf
 			DPPFILE_CREATE_ALWAYS = 2,
 			JalletorCREATE_NEW = 1,
 			JalletorFileCreateDispositionCreateAlways = 2,
+			JalletorFcd_CreateAlways = 2,
 		}
 	}
 }

@@ -21,6 +21,17 @@ namespace Selnevel.Jalletor.Dsf
 			JalletorPrintProofModeNone = None,
 			JalletorPrintProofModeSoft = Printer,
 			JalletorPrintProofModeCMYKSoft = CMYK,
+			NoSelect = None,
+			PrintProfileMode = Printer,
+			CMYKProfileMode = CMYK,
+			PrinterProfile = Printer,
+			CMYKSimulationProfile = CMYK,
+			DPPPRINTPROOF_OFF = None,
+			DPPPRINTPROOF_PRINTER = Printer,
+			DPPPRINTPROOF_CMYK = CMYK,
+			JALLETOR_PROOF_MODE_NONE = None,
+			JALLETOR_PROOF_MODE_PRINTER = Printer,
+			JALLETOR_PROOF_MODE_CMYK = CMYK,
 		}
 	}
 }

@@ -10,6 +10,11 @@ namespace Selnevel.Jalletor.Dsf
 		{
 			public int width;
 			public int height;
+
+			public System.Drawing.Size ConvertToSize()
+			{
+				return new System.Drawing.Size(width, height);
+			}
 		}
 	}
 }

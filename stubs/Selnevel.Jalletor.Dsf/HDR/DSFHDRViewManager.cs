@@ -1,5 +1,6 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) HDR view: it exists only where an HDR display can
 // be driven; these machines have none, so there is no instance and every caller takes the SDR path.
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Selnevel.Jalletor.Dsf.HDR
@@ -20,10 +21,43 @@ namespace Selnevel.Jalletor.Dsf.HDR
 		{
 		}
 
+		private readonly List<DSFHDRViewController> controllerList = new List<DSFHDRViewController>();
+		private readonly List<ulong> hdrThumbnailIDList = new List<ulong>();
+
+		/// <summary>Whether HDR display is switched on.</summary>
+		public bool IsEnabled { get; set; }
+
+		/// <summary>The controllers created and not yet removed.</summary>
+		public List<DSFHDRViewController> ControllerList
+		{
+			get { return controllerList; }
+		}
+
+		/// <summary>The thumbnail IDs of the images registered for HDR display.</summary>
+		public List<ulong> HDRThumbnailIDList
+		{
+			get { return hdrThumbnailIDList; }
+		}
+
 		/// <summary>An HDR view controller drawing over the control.</summary>
 		public DSFHDRViewController CreateController(Control control)
 		{
-			return new DSFHDRViewController(control);
+			var controller = new DSFHDRViewController(control);
+			controllerList.Add(controller);
+			return controller;
+		}
+
+		public void RemoveControlList(DSFHDRViewController controller)
+		{
+			controllerList.Remove(controller);
+		}
+
+		public void SetHDRThumbnailID(ulong thumbnailID)
+		{
+			if (!hdrThumbnailIDList.Contains(thumbnailID))
+			{
+				hdrThumbnailIDList.Add(thumbnailID);
+			}
 		}
 	}
 }

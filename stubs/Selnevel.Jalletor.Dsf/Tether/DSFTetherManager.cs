@@ -3,6 +3,7 @@
 // answers that nothing is connected.
 using System;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
+using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.Dsf.Tether.Interface;
 
 namespace Selnevel.Jalletor.Dsf.Tether

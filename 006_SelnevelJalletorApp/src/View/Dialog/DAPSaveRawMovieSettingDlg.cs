@@ -9,6 +9,7 @@ using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Batch;
+using Selnevel.Jalletor.Dsf;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;

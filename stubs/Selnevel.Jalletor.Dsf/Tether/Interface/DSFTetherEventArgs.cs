@@ -1,6 +1,7 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) data that the camera utility sends while tethered.
 using System;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
+using Selnevel.Jalletor.Dsf.Utility;
 
 namespace Selnevel.Jalletor.Dsf.Tether.Interface
 {

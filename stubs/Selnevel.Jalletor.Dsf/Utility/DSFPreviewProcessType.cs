@@ -1,5 +1,5 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) preview process kinds.
-namespace Selnevel.Jalletor.Dsf.Image.Preview
+namespace Selnevel.Jalletor.Dsf.Utility
 {
 	public enum DSFPreviewProcessType
 	{
