@@ -5,11 +5,12 @@ using System;
 using System.IO;
 using System.Xml.Linq;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
+using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.RawBurstMode;
 
 namespace Selnevel.Jalletor.Dsf.Composite
 {
-	public class DSFRBMToolScript
+	public class DSFRBMToolScript : IDisposable
 	{
 		private const string RootName = "RBMToolScript";
 
@@ -103,6 +104,27 @@ namespace Selnevel.Jalletor.Dsf.Composite
 			made.rawBurstModeInfo = burst.Info;
 			made.isRawBurstModeInfoUpdated = burst.IsUpdated;
 			script = made;
+			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		/// <summary>
+		/// Makes the script that hands the App's selected image (the first selected one of the list) to the tool.
+		/// </summary>
+		public static uint Create(DSFImageListManager imageListManager, out DSFRBMToolScript script)
+		{
+			script = null;
+			DSFImage image = imageListManager?.GetFirstSelectedImage();
+			if (image == null)
+			{
+				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;
+			}
+			script = new DSFRBMToolScript { filePath = image.GetFullName() };
+			JalletorRawBurstModeInfo info;
+			if (DPPMWare.IsOK(image.GetPropertyDataWithID(DSFImageListManager.RawBurstModeInfoPropertyID, out info)))
+			{
+				script.hasRawBurstModeInfo = true;
+				script.rawBurstModeInfo = info;
+			}
 			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
@@ -233,6 +255,58 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		{
 			mode = (JalletorPrintProofMode)printProofMode;
 			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		public uint SetPreviewScaleSwitchingType(bool isSingleClick)
+		{
+			previewScaleSwitchingSingleClick = isSingleClick;
+			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		public uint SetIsTooltipEnabled(bool isEnabled)
+		{
+			isTooltipEnabled = isEnabled;
+			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		public uint SetSelectedPrintProfilePath(string path)
+		{
+			printProfilePath = path ?? string.Empty;
+			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		public uint SetRenderingIntentOfPrintPrfile(JalletorRenderingIntent intent)
+		{
+			printRenderingIntent = (int)intent;
+			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		public uint SetSelectedCMYKProfilePath(string path)
+		{
+			cmykProfilePath = path ?? string.Empty;
+			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		public uint SetRenderingIntentOfCMYKPrfile(JalletorRenderingIntent intent)
+		{
+			cmykRenderingIntent = (int)intent;
+			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		public uint SetSelectedMonitorProfilePath(string path)
+		{
+			monitorProfilePath = path ?? string.Empty;
+			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		public uint SetPrintProofMode(JalletorPrintProofMode mode)
+		{
+			printProofMode = (int)mode;
+			return DPPMWare.JALLETOR_ERROR_NONE;
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 }
