@@ -9,6 +9,8 @@ namespace Selnevel.Jalletor.Dsf.Batch
 	public partial class DSFBatchSaveParameter
 	{
 		public JalletorImageType ImageType { get; set; }
+		/// <summary>Adds a file to the batch script in the caller's way; null: each file as it is.</summary>
+		public DSFAddFileToBatchScriptDelegate AddFileToBatchScriptDelegate { get; set; }
 		public JalletorImageType ImageTypeSub { get; set; }
 		public Tuple<DSFImage, DSFSaveImage>[] SaveImageInfos { get; set; }
 		public string OutputFolderPath { get; set; }

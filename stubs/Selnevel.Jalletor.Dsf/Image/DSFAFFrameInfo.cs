@@ -9,5 +9,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public Point[] Points { get; set; } = new Point[0];
 
 		public Rectangle ThumbnailDisplayArea { get; set; }
+
+		/// <summary>Whether the frame was in focus.</summary>
+		public bool IsFocus { get; set; }
 	}
 }

@@ -24,6 +24,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 		private VPPMovieSource movieSource;
 		private bool movieSourceRead;
 		private int propertySyncDepth;
+		/// <summary>The rotation the user set, over the one read from the file.</summary>
+		private uint? userOrientation;
 
 		internal DSFImage(string fullName) : base(fullName)
 		{
@@ -81,6 +83,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			get
 			{
+				if (this.userOrientation.HasValue)
+				{
+					return this.userOrientation.Value;
+				}
 				var source = this.MovieSource;
 				if (source == null)
 				{
@@ -94,6 +100,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 					default: return 0;
 				}
 			}
+			set { this.userOrientation = value % 360; }
 		}
 
 		/// <summary>

@@ -258,8 +258,12 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			process.RecipeValues = new Dictionary<string, object>(RecipeValues);
 			process.DevelopmentParameter = DevelopmentParameter;
 			process.ProcessType = ProcessType;
+			process.IsBeforeEdit = true;
 			return DPPMWareErrorCode.NoError;
 		}
+
+		/// <summary>Whether this is the "before" copy of a comparison (made by CopyPreviewProcess).</summary>
+		public bool IsBeforeEdit { get; private set; }
 
 		public uint GetRecipe(out DSFRecipe recipe)
 		{
