@@ -64,13 +64,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 			return Math.Log(Math.Max(MinLuminance, luminance) / 0.18, 2.0);
 		}
 
-		/// <summary>Reads the file's size, date and Exif again (after the file was rewritten).</summary>
-		public uint RecreateProperty()
-		{
-			parsed = false;
-			return RequestParseFile();
-		}
-
 		/// <summary>The black, mid and white points of the image in EV (read from the file whatever syncMode).</summary>
 		public uint GetDispRawGammaInfo(bool syncMode, out JalletorDispRawGammaInfo info)
 		{
