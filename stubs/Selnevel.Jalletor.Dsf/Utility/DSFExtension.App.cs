@@ -1,5 +1,5 @@
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) extension helpers that the App calls on
-// folder tree nodes and on preview sizes.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) extension helpers the App calls: the size a split
+// preview takes with its padding, and the folder a tree node stands for.
 using System.Drawing;
 using System.Windows.Forms;
 using Selnevel.Jalletor.Common.Utility;
@@ -9,32 +9,32 @@ namespace Selnevel.Jalletor.Dsf.Utility
 {
 	public static partial class DSFExtension
 	{
-		/// <summary>
-		/// The file system path of a folder tree node (the folder its node stands for);
-		/// an empty string for a node that is not a folder.
-		/// </summary>
-		public static string GetRealPath(this TreeNode node)
-		{
-			return (node?.Tag as DSFFolder)?.Path ?? string.Empty;
-		}
-
-		/// <summary>
-		/// The size left for the image when one side of a split preview is padded:
-		/// a left/right padding takes its width, a top/bottom padding its height.
-		/// </summary>
+		/// <summary>The size grown by the padding on the side the split puts it: width for a side-by-side split, height for one above the other.</summary>
 		public static Size Padded(this Size size, JALLETORSplitPaddingType paddingType, int paddingSize)
 		{
 			switch (paddingType)
 			{
+				case JALLETORSplitPaddingType.SplitPaddingTypeVertical:
 				case JALLETORSplitPaddingType.Left:
 				case JALLETORSplitPaddingType.Right:
-					return new Size(System.Math.Max(0, size.Width - paddingSize), size.Height);
+				case JALLETORSplitPaddingType.WidthFirstControl:
+				case JALLETORSplitPaddingType.WidthSecondControl:
+					return new Size(size.Width + paddingSize, size.Height);
+				case JALLETORSplitPaddingType.SplitPaddingTypeHorizontal:
 				case JALLETORSplitPaddingType.Top:
 				case JALLETORSplitPaddingType.Bottom:
-					return new Size(size.Width, System.Math.Max(0, size.Height - paddingSize));
+				case JALLETORSplitPaddingType.HeightFirstControl:
+				case JALLETORSplitPaddingType.HeightSecondControl:
+					return new Size(size.Width, size.Height + paddingSize);
 				default:
 					return size;
 			}
+		}
+
+		/// <summary>The file-system folder of a folder tree node (empty for a node that is no folder).</summary>
+		public static string GetRealPath(this TreeNode node)
+		{
+			return (node?.Tag as DSFFolder)?.Path ?? string.Empty;
 		}
 	}
 }
