@@ -16,7 +16,6 @@ using Selnevel.Jalletor.Dsf.Composite;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Source;
 using Selnevel.Jalletor.Dsf.Utility;
-using Selnevel.Jalletor.View.Layout;
 using DAPStrings.Properties;
 using Microsoft.Win32;
 using static Selnevel.Jalletor.Dsf.DPPMWare;

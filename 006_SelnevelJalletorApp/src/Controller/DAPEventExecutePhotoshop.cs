@@ -13,7 +13,6 @@ using Selnevel.Jalletor.Dsf.Common;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Source;
 using Selnevel.Jalletor.Dsf.Utility;
-using Selnevel.Jalletor.View.Layout;
 using DAPStrings.Properties;
 using Microsoft.Win32;
 using static Selnevel.Jalletor.Dsf.DPPMWare;

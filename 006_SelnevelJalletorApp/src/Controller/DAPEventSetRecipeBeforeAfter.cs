@@ -1,7 +1,6 @@
 using System;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.App.View.Dialog;
-using Selnevel.Jalletor.TrimmingController.TaskHistory.TaskHistory;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf;
 using static Selnevel.Jalletor.Dsf.DPPMWare;

@@ -4,7 +4,6 @@ using System.Linq;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.App.View;
 using Selnevel.Jalletor.App.View.Dialog;
-using Selnevel.Jalletor.TrimmingController.TaskHistory.TaskHistory;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf;
 using static Selnevel.Jalletor.Dsf.DPPMWare;

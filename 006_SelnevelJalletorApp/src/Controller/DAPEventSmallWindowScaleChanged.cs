@@ -1,5 +1,4 @@
 using System;
-using Selnevel.Jalletor.App.Control;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Timers;
 using System.Windows.Forms;
 
-using Selnevel.Jalletor.App.Model.ImageData;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.View;
@@ -15,8 +14,6 @@ using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.Utility;
-using CUI.Forms.UserControls;
-using Selnevel.Jalletor.App.Strings;
 
 namespace Selnevel.Jalletor.App.Controller
 {

@@ -2,48 +2,32 @@ namespace Selnevel.Jalletor.App.Controller
 {
     #region using
 
-    using Selnevel.Jalletor.App.Event;
-    using Selnevel.Jalletor.App.Service;
     using Selnevel.Jalletor.App.Utility;
     using Selnevel.Jalletor.App.View.Layout;
-    using Selnevel.Jalletor.Common.Event;
     using Selnevel.Jalletor.Dcf.Utility;
     using static Selnevel.Jalletor.Dsf.DPPMWare;
     using Selnevel.Jalletor.Dsf.Image;
     using Selnevel.Jalletor.Dsf.Image.Preview;
     using Selnevel.Jalletor.Dsf.Utility;
-    using Selnevel.Jalletor.Event;
     using System;
     using System.Drawing;
     using System.Windows.Forms;
     using Selnevel.Jalletor.Common.Resource;
     using Selnevel.Jalletor.Common.Utility;
     using Selnevel.Jalletor.Dsf.Image.Thumbnail;
-    using Selnevel.Jalletor.Common.BusinessLogic.Utility;
-    using Selnevel.Jalletor.Common.Log;
     using Selnevel.Jalletor.Dsf.HDR;
-    using App.View.View.ImagePreview.Overlay;
+    using Selnevel.Jalletor.App.View.View.ImagePreview.Overlay;
     using Selnevel.Jalletor.Common;
-    using Selnevel.Jalletor.App.UserPreference;
-    using App.View.View.ImagePreview.MouseEvent.CopyStamp;
-    using App.View.View.ImagePreview.MouseEvent;
+    using Selnevel.Jalletor.App.View.View.ImagePreview.MouseEvent;
     using Selnevel.Jalletor.App.View.View;
-    using App.View.Layout.ToolStrip.Items;
     using System.Drawing.Imaging;
     using Selnevel.Jalletor.App.View;
-    using Selnevel.Jalletor.App.UserPreference.Impl;
     using Selnevel.Jalletor.Dsf.View;
-    using Dcf.Media;
-    using Selnevel.Jalletor.App.View.Layout.Impl;
-    using App.View.Layout;
-    using Selnevel.Jalletor.App.View.Layout.DetailTab;
+    using Selnevel.Jalletor.App.View.Layout;
 
     using DSFTIFFTag = Selnevel.Jalletor.Dsf.IO.TIFF.DSFTIFFTag;
     using Dsf.Print;
-    using Common.Utility.Impl;
-    using App.Controller.Print;
     using Selnevel.Jalletor.Dsf.IO.TIFF;
-    using Selnevel.Jalletor.App.View.Layout.Picker;
 
     #region using entity
     using AFPointAreaType = Dsf.Utility.DSFAreaFrame;

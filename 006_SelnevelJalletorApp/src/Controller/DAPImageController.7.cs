@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Selnevel.Jalletor.App.Option.Data;
 using Selnevel.Jalletor.App.View;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf.Command;
@@ -11,9 +10,6 @@ using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.DsfCommonFramework.Utility;
 using Selnevel.Jalletor.Dsf.Plugin.Data;
-using Selnevel.Jalletor.Option.XmlStructure.Color;
-using Selnevel.Jalletor.Option.XmlStructure.Layout;
-using Selnevel.Jalletor.App.FilterMenu;
 using Layout = Selnevel.Jalletor.App.View.Layout;
 
 namespace Selnevel.Jalletor.App.Controller

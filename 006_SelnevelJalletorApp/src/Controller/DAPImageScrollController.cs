@@ -1,5 +1,4 @@
 using Selnevel.Jalletor.Dsf.Utility;
-using Selnevel.Jalletor.Apl.Utility;
 using Selnevel.Jalletor.App.View;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf.Image;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Selnevel.Jalletor.App.Action.Menu.View;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Layout;

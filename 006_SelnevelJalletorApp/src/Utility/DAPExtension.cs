@@ -1,11 +1,9 @@
 using Selnevel.Jalletor.App.Properties;
-using Selnevel.Jalletor.App.SystemCall.System.Drawing;
 using Selnevel.Jalletor.App.View;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.App.View.Layout.ContextMenu;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Common.View.Layout;
 using Selnevel.Jalletor.Dsf.Batch;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
@@ -16,7 +14,6 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Dsf = Selnevel.Jalletor.Dsf;
 using View = Selnevel.Jalletor.App.View;
-using Selnevel.Jalletor.Common.Utility.File;
 
 namespace Selnevel.Jalletor.App.Utility
 {

@@ -10,9 +10,7 @@ using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.Common.Win32;
 using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.App.StateMachine;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.App.View.Common;
 
 using DAPStrings.Properties;
 

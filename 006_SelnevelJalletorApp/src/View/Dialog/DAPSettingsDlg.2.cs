@@ -8,13 +8,10 @@ using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.ViewModel;
 using Selnevel.Jalletor.App.ViewModel.Command;
-using Selnevel.Jalletor.App.View.Controls;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.App.View.Dialog;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
-using Selnevel.Jalletor.Common.Base;
 using Selnevel.Jalletor.Common.Dsf;
-using Selnevel.Jalletor.Common.Session;
 using Selnevel.Jalletor.Common.Utility;
 
 namespace Selnevel.Jalletor.App.View.Dialog

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
-using Selnevel.Jalletor.App.View.Utility;
 using Selnevel.Jalletor.Common.Resource;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;

@@ -15,8 +15,6 @@ namespace Selnevel.Jalletor.App.View.Dialog
     using Selnevel.Jalletor.App.Controller;
     using Selnevel.Jalletor.App.View.CustomControl;
     using Selnevel.Jalletor.App.View.Layout;
-    using Selnevel.Jalletor.Common.Data;
-    using Selnevel.Jalletor.Common.Model;
     using Selnevel.Jalletor.Common.Utility;
     using Selnevel.Jalletor.Dcf.Utility;
     using Selnevel.Jalletor.Dsf.Image.Preview;

@@ -1,35 +1,13 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Selnevel.Jalletor.App.ColorManagement.View.Dialog;
 using Selnevel.Jalletor.App.Model;
 using Selnevel.Jalletor.App.Properties;
-using Selnevel.Jalletor.App.ResourceDataAccess;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.App.View.ParticularControls;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Application.Model.Impl;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Message;
-using Selnevel.Jalletor.Hsp.DPPMWare.Impl;
-using DapCommon.ColorManagement.ColorManagementCommon;
-using DapCommon.ColorManagement.ColorManagementFramework.Model;
-using DapCommon.ColorManagement.ColorManagementFramework.Utility;
-using DapCommon.ColorManagement.ColorManagementFramework.View;
-using DapCommon.ColorManagement.ColorManagementFramework.View.Parts;
-using DapCommon.Framework.CommunicationFramework;
-using DapCommon.ImageFilterFramework.ImageFilterCommon;
-using DapCommon.ImageFilterFramework.ImageFilterFramework.Model;
-using DapCommon.ImageFilterFramework.ImageFilterFramework.View.Parts;
-using DapCommon.ImageInfo;
-using DapCommon.NativeWrapper;
-using DapCommon.PictureFileInterface;
-using DapCommon.PictureFilePluginInterface;
-using DapCommon.Presenter;
-using DapCommonFramework.Util;
-using DapCommonFramework.Util.WindowUtil;
-using DapServiceFramework.Service;
-using DapServiceFramework.Service.DialogManager;
 
 namespace Selnevel.Jalletor.App.View.Dialog
 {

@@ -1,13 +1,7 @@
 using Selnevel.Jalletor.App.BusinessLogic.Define;
 using Selnevel.Jalletor.App.BusinessLogic.Utility;
-using Selnevel.Jalletor.App.Data.Define;
 using Selnevel.Jalletor.App.View.CustomControl;
-using Selnevel.Jalletor.App.View.CustomControl.Define;
 using Selnevel.Jalletor.App.View.CustomControl.SettingDlgSubPanel;
-using Selnevel.Jalletor.App.View.CustomControl.SettingDlgSubPanel.Presenter;
-using Selnevel.Jalletor.App.View.General.CustomControl.SettingDlgSubPanel.Color;
-using Selnevel.Jalletor.App.View.Util;
-using Selnevel.Eos.App.Di.Base;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.Common.Entity;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Image;
 using DAPStrings.Properties;
@@ -27,7 +26,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニューアイテム</param>
-        private DAPContextMenuSave(App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isPreviewWindow) : base(mainController)
+        private DAPContextMenuSave(Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isPreviewWindow) : base(mainController)
         {
             // isPreviewWindow only changes the disable rule of the batch item.
             InitContextMenu(isPreviewWindow);
@@ -39,7 +38,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニューアイテム</param>
-        public static DAPContextMenuSave Create(App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isPreviewWindow)
+        public static DAPContextMenuSave Create(Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isPreviewWindow)
         {
             return new DAPContextMenuSave(mainController, parentMenuItem, isPreviewWindow);
         }

@@ -25,7 +25,7 @@ namespace Selnevel.Jalletor.App.View.Palette
     {
         #region Field
 
-        private static readonly Bitmap HeaderBackgroundImage  = App.Properties.Resources.Column_Tab_Bg_UpperCenter;
+        private static readonly Bitmap HeaderBackgroundImage  = Properties.Resources.Column_Tab_Bg_UpperCenter;
         private static readonly Color TitleForeColor          = Color.FromArgb(176, 176, 176);
 
         private DAPController mainController;
@@ -189,19 +189,19 @@ namespace Selnevel.Jalletor.App.View.Palette
 
                 if (isDocking)
                 {
-                    titlePanel.BackgroundImage = App.Properties.Resources.Palette_Titlebar_Doc;
-                    nobPanel.NormalDisableImage = App.Properties.Resources.Palette_Float_Doc;
-                    nobPanel.NormalDownImage = App.Properties.Resources.Palette_Float_Doc;
-                    nobPanel.NormalHoverImage = App.Properties.Resources.Palette_Float_Doc;
-                    nobPanel.NormalImage = App.Properties.Resources.Palette_Float_Doc;
+                    titlePanel.BackgroundImage = Properties.Resources.Palette_Titlebar_Doc;
+                    nobPanel.NormalDisableImage = Properties.Resources.Palette_Float_Doc;
+                    nobPanel.NormalDownImage = Properties.Resources.Palette_Float_Doc;
+                    nobPanel.NormalHoverImage = Properties.Resources.Palette_Float_Doc;
+                    nobPanel.NormalImage = Properties.Resources.Palette_Float_Doc;
                 }
                 else
                 {
-                    titlePanel.BackgroundImage = App.Properties.Resources.Palette_Titlebar_Float;
-                    nobPanel.NormalDisableImage = App.Properties.Resources.Palette_Float_Float;
-                    nobPanel.NormalDownImage = App.Properties.Resources.Palette_Float_Float;
-                    nobPanel.NormalHoverImage = App.Properties.Resources.Palette_Float_Float;
-                    nobPanel.NormalImage = App.Properties.Resources.Palette_Float_Float;
+                    titlePanel.BackgroundImage = Properties.Resources.Palette_Titlebar_Float;
+                    nobPanel.NormalDisableImage = Properties.Resources.Palette_Float_Float;
+                    nobPanel.NormalDownImage = Properties.Resources.Palette_Float_Float;
+                    nobPanel.NormalHoverImage = Properties.Resources.Palette_Float_Float;
+                    nobPanel.NormalImage = Properties.Resources.Palette_Float_Float;
                 }
                 this.ChangeExpandButtonImage();
                 // The title bar takes the scaled height of the current background image, so
@@ -331,12 +331,12 @@ namespace Selnevel.Jalletor.App.View.Palette
             }
             else
             {
-                this.tabControl.TabImageCenter = App.Properties.Resources.Column_Tab_Center_N;
-                this.tabControl.TabImageLeft = App.Properties.Resources.Column_Tab_Left_N;
-                this.tabControl.TabImageRight = App.Properties.Resources.Column_Tab_Right_N;
-                this.tabControl.SelectedTabImageCenter = App.Properties.Resources.Column_Tab_Center_S;
-                this.tabControl.SelectedTabImageLeft = App.Properties.Resources.Column_Tab_Left_S;
-                this.tabControl.SelectedTabImageRight = App.Properties.Resources.Column_Tab_Right_S;
+                this.tabControl.TabImageCenter = Properties.Resources.Column_Tab_Center_N;
+                this.tabControl.TabImageLeft = Properties.Resources.Column_Tab_Left_N;
+                this.tabControl.TabImageRight = Properties.Resources.Column_Tab_Right_N;
+                this.tabControl.SelectedTabImageCenter = Properties.Resources.Column_Tab_Center_S;
+                this.tabControl.SelectedTabImageLeft = Properties.Resources.Column_Tab_Left_S;
+                this.tabControl.SelectedTabImageRight = Properties.Resources.Column_Tab_Right_S;
                 this.tabControl.TabSize = new Size(tabWidth, this.tabControl.TabImageCenter.ScaledHeight());
             }
             this.tabControl.ToolPaletteToolTipMessage = toolTipMessage;
@@ -1140,26 +1140,26 @@ namespace Selnevel.Jalletor.App.View.Palette
         {
             if (!isDocking)
             {
-                this.expandButton.NormalDisableImage = App.Properties.Resources.Window_Close_D;
-                this.expandButton.NormalDownImage    = App.Properties.Resources.Window_Close_C;
-                this.expandButton.NormalHoverImage   = App.Properties.Resources.Window_Close_R;
-                this.expandButton.NormalImage        = App.Properties.Resources.Window_Close_N;
+                this.expandButton.NormalDisableImage = Properties.Resources.Window_Close_D;
+                this.expandButton.NormalDownImage    = Properties.Resources.Window_Close_C;
+                this.expandButton.NormalHoverImage   = Properties.Resources.Window_Close_R;
+                this.expandButton.NormalImage        = Properties.Resources.Window_Close_N;
             }
             else
             {
                 if (this.isOpen)
                 {
-                    this.expandButton.NormalDisableImage = App.Properties.Resources.Palette_Arrow_Close_D;
-                    this.expandButton.NormalDownImage = App.Properties.Resources.Palette_Arrow_Close_C;
-                    this.expandButton.NormalHoverImage = App.Properties.Resources.Palette_Arrow_Close_R;
-                    this.expandButton.NormalImage = App.Properties.Resources.Palette_Arrow_Close_N;
+                    this.expandButton.NormalDisableImage = Properties.Resources.Palette_Arrow_Close_D;
+                    this.expandButton.NormalDownImage = Properties.Resources.Palette_Arrow_Close_C;
+                    this.expandButton.NormalHoverImage = Properties.Resources.Palette_Arrow_Close_R;
+                    this.expandButton.NormalImage = Properties.Resources.Palette_Arrow_Close_N;
                 }
                 else
                 {
-                    this.expandButton.NormalDisableImage = App.Properties.Resources.Palette_Arrow_Open_D;
-                    this.expandButton.NormalDownImage = App.Properties.Resources.Palette_Arrow_Open_C;
-                    this.expandButton.NormalHoverImage = App.Properties.Resources.Palette_Arrow_Open_R;
-                    this.expandButton.NormalImage = App.Properties.Resources.Palette_Arrow_Open_N;
+                    this.expandButton.NormalDisableImage = Properties.Resources.Palette_Arrow_Open_D;
+                    this.expandButton.NormalDownImage = Properties.Resources.Palette_Arrow_Open_C;
+                    this.expandButton.NormalHoverImage = Properties.Resources.Palette_Arrow_Open_R;
+                    this.expandButton.NormalImage = Properties.Resources.Palette_Arrow_Open_N;
                 }
             }
             this.expandButton.Refresh();

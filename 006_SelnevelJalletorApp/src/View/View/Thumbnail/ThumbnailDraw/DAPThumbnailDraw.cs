@@ -1,14 +1,10 @@
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
-using Selnevel.Jalletor.App.View.Panel.MovieControlPalette;
-using Selnevel.Jalletor.App.View.View.Thumbnail.Grid;
 using Selnevel.Jalletor.App.View.View.Thumbnail.Info;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;
-using Selnevel.Jalletor.UI.Forms;
-using Selnevel.Jalletor.UI.ThumbnailUI;
 using Settings = Selnevel.Jalletor.App.Properties.Settings;
 using System;
 using System.Collections.Generic;
