@@ -22,20 +22,20 @@ namespace Selnevel.Jalletor.App.Controller
     using Selnevel.Jalletor.Common.BusinessLogic.Utility;
     using Selnevel.Jalletor.Common.Log;
     using Selnevel.Jalletor.Dsf.HDR;
-    using App.View.View.ImagePreview.Overlay;
+    using Selnevel.Jalletor.App.View.View.ImagePreview.Overlay;
     using Selnevel.Jalletor.Common;
     using Selnevel.Jalletor.App.UserPreference;
-    using App.View.View.ImagePreview.MouseEvent.CopyStamp;
-    using App.View.View.ImagePreview.MouseEvent;
+    using Selnevel.Jalletor.App.View.View.ImagePreview.MouseEvent.CopyStamp;
+    using Selnevel.Jalletor.App.View.View.ImagePreview.MouseEvent;
     using Selnevel.Jalletor.App.View.View;
-    using App.View.Layout.ToolStrip.Items;
+    using Selnevel.Jalletor.App.View.Layout.ToolStrip.Items;
     using System.Drawing.Imaging;
     using Selnevel.Jalletor.App.View;
     using Selnevel.Jalletor.App.UserPreference.Impl;
     using Selnevel.Jalletor.Dsf.View;
     using Dcf.Media;
     using Selnevel.Jalletor.App.View.Layout.Impl;
-    using App.View.Layout;
+    using Selnevel.Jalletor.App.View.Layout;
     using Selnevel.Jalletor.App.View.Layout.DetailTab;
 
     using DSFTIFFTag = Selnevel.Jalletor.Dsf.IO.TIFF.DSFTIFFTag;

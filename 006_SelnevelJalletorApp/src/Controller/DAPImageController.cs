@@ -77,7 +77,7 @@ namespace Selnevel.Jalletor.App.Controller
         private JalletorCircularInfo circularInfo;
 
         /// <summary>コピースタンプモード</summary>
-        private DAPCopyStampMode copyStampMode = DAPCopyStampMode.NONE;
+        private DAPCopyStampMode copyStampMode = DAPCopyStampMode.None;
 
         #region コンテキストメニュー関連 Start.
 

@@ -8,5 +8,6 @@ namespace Selnevel.Jalletor.App.Utility {
         SelectCopyDestination,
         DustReductionDark,
         DustReductionLight,
+        None,
     }
 }

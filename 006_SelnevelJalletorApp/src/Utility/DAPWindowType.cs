@@ -7,5 +7,9 @@ namespace Selnevel.Jalletor.App.Utility {
         PreviewMulti, 
         PreviewSingle, 
         SecondWindow,
+        // The layout manager and the menus name the main window also Main, Thumbnail and Undecided.
+        Main = MainWindow,
+        Thumbnail = MainWindow,
+        Undecided = MainWindow,
     }
 }

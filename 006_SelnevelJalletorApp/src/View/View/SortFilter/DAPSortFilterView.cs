@@ -3161,7 +3161,7 @@ namespace Selnevel.Jalletor.App.View.View.SortFilter
         {
             if (layout != null)
             {
-                layout.IsSettingCopyStamp = mode != DAPCopyStampMode.CopyStampModeDisabled;
+                layout.IsSettingCopyStamp = mode != DAPCopyStampMode.None;
             }
         }
 

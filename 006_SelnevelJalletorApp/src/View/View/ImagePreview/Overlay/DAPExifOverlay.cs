@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using Selnevel.Jalletor.App.View.CustomControl;
-using Selnevel.Lib.Common;
 using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.App;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.App.Model.Preview;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.UI.Notification;
 
 namespace Selnevel.Jalletor.App.View.View.ImagePreview.Overlay
 {

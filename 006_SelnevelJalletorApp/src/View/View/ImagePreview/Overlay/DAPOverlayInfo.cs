@@ -1,5 +1,4 @@
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.ViewModel.ImagePreview;
 using System.Drawing;
 
 namespace Selnevel.Jalletor.App.View.View.ImagePreview.Overlay
