@@ -629,7 +629,7 @@ namespace Selnevel.Jalletor.App.View.CustomControl
                 return;
             }
 
-            using (View.Dialog.DAPRecipeDetailDlg recipeDetailDlg = new View.Dialog.DAPRecipeDetailDlg(this.recipeFilePathTextBox.Text))
+            using (Dialog.DAPRecipeDetailDlg recipeDetailDlg = new Dialog.DAPRecipeDetailDlg(this.recipeFilePathTextBox.Text))
             {
                 recipeDetailDlg.ShowDialog();
             }
