@@ -7,7 +7,6 @@ using Selnevel.Jalletor.Dsf.Image.Preview;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.App;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.App.Model.Preview;
 using Selnevel.Jalletor.Common.Utility;
 
 namespace Selnevel.Jalletor.App.View.View.ImagePreview.Overlay
