@@ -12,5 +12,11 @@ namespace Selnevel.Jalletor.App.Utility {
         MoveTo = 6,
         FileTo = 7,
         Current = 8,
+        FocusFirst = First,
+        FocusPrev = Prev,
+        FocusNext = Next,
+        FocusLast = Last,
+        Left = Prev,
+        Right = Next,
     }
 }

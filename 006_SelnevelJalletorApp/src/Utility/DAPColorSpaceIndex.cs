@@ -9,5 +9,6 @@ namespace Selnevel.Jalletor.App.Utility {
         AppleRGB = 3,
         ColorMatchRGB = 4,
         Unknown = -1,
+        SRgb = sRGB,
     }
 }

@@ -5,5 +5,6 @@ namespace Selnevel.Jalletor.App.Utility {
     public enum DAPControlPanelType {
         Thumbnail,
         Preview,
+        ThumbnailBar,
     }
 }

@@ -16,5 +16,17 @@ namespace Selnevel.Jalletor.App.Utility {
         TetherThumbnailSingle,
         TetherMultiBottom,
         TetherMultiLeft,
+        MainSingle,
+        TetherSingle,
+        SingleLayout,
+        EachDevelopmentSingleLayout,
+        ExtractSingleLayout,
+        EachExtractSingleLayout,
+        MainThumbnail = MainThumbnailMulti,
+        MainSingleMount = MainThumbnailSingle,
+        MainBottom = MainMultiBottom,
+        TetherThumbnail = TetherThumbnailMulti,
+        TetherSingleMount = TetherThumbnailSingle,
+        TetherBottom = TetherMultiBottom,
     }
 }

@@ -9,6 +9,10 @@ namespace Selnevel.Jalletor.App.Utility {
         SecondWindow = 3,
         ToolPalette = 4,
         NavigatorPalette = 5,
-        Unknown = -1
+        Unknown = -1,
+        Multi = 6,
+        Single = 7,
+        None = 8,
+        All = 9,
     }
 }

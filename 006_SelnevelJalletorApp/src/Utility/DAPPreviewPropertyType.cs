@@ -6,5 +6,6 @@ namespace Selnevel.Jalletor.App.Utility {
         Off,
         Recipe,
         Exif,
+        None = Off,
     }
 }

@@ -21,5 +21,6 @@ namespace Selnevel.Jalletor.App.Utility {
         /// Follows CopyStamp with the next implicit value, 4.
         /// </summary>
         Brush,
+        None = Normal,
     }
 }

@@ -7,5 +7,12 @@ namespace Selnevel.Jalletor.App.Utility {
         FolderTreeSelect,
         BookmarkTreeSelect,
         SynchronizedBookmarkTree = 3,
+        FOLDER_NODE_KEYDOWN,
+        BOOKMARK_NODE_KEYDOWN,
+        BookmarkFolderOrFolderMove,
+        ChangeCollectionDisplayNode,
+        FOLDER_NODE_CLICK = FolderTreeSelect,
+        BOOKMARK_NODE_CLICK = BookmarkTreeSelect,
+        NormalTreeSelect = FolderTreeSelect,
     }
 }

@@ -5,5 +5,6 @@ namespace Selnevel.Jalletor.App.Utility {
     public enum DAPSelectPreviewMode {
         SelectPreviewMulti,
         SelectPreviewSingle,
+        Multi = SelectPreviewMulti,
     }
 }

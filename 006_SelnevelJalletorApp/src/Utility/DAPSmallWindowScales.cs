@@ -7,5 +7,7 @@ namespace Selnevel.Jalletor.App.Utility {
         Scale200 = 2,
         Scale300 = 3,
         Scale400 = 4,
+        Scale50 = 5,
+        Scale150 = 6,
     }
 }
