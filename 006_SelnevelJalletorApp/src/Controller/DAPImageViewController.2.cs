@@ -151,7 +151,7 @@ namespace Selnevel.Jalletor.App.Controller
                 });
 
             // フォーカス選択オーバーレイ、その他オーバーレイをクリアにして再描画する
-            this.UpdatePinCandidatePreviewFocusSelectOverlay(null);
+            this.UpdatePinCandidatePreviewFocusSelectOverlay((DSFImage)null);
             // ピン/比較候補オーバーレイを描画する
             this.UpdatePreviewPinCandidateOverlay(processes.Item1.Item2, processes.Item2.Item2);
             // Clearing the saved "before" process makes the next compare layout build a fresh one
@@ -197,7 +197,7 @@ namespace Selnevel.Jalletor.App.Controller
                 });
 
             // フォーカス選択オーバーレイ、その他オーバーレイをクリアにして再描画する
-            this.UpdatePinCandidatePreviewFocusSelectOverlay(null);
+            this.UpdatePinCandidatePreviewFocusSelectOverlay((DSFImage)null);
             // ピン/比較候補オーバーレイを描画する
             this.UpdatePreviewPinCandidateOverlay(processes.Item1.Item2, processes.Item2.Item2);
             this.UpdateSavedBeforePreviewProcess(null);
@@ -256,7 +256,7 @@ namespace Selnevel.Jalletor.App.Controller
                 p => { this.SetImageViewController(processes.Item1); });
 
             // フォーカス枠オーバーレイだけをクリアにしてフォーカス枠以外のオーバーレイを描画する
-            this.UpdateSelectPreviewFocusSelectOverlay(null);
+            this.UpdateSelectPreviewFocusSelectOverlay((DSFImage)null);
             this.UpdateSavedBeforePreviewProcess(null);
 #pragma warning disable 612
             // 縮小してから幅あわせ指定してまわったときにscaleが100になっているためfitなのに比を無視してしまっている。BeginInvokeして非同期化して幅あわせになってから描画する

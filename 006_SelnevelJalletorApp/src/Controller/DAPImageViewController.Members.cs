@@ -49,5 +49,22 @@ namespace Selnevel.Jalletor.App.Controller
 		{
 			this.imageControllerList.ForEach(ic => ic.SetImageSeparaterState(DockStyle.None));
 		}
+
+		/// <summary>
+		/// 選択プレビューのフォーカス枠・選択枠を更新する
+		/// (画像内の枠は消し、フォーカス画像を表示している画像にフォーカス枠、選択画像に選択枠を出す)
+		/// </summary>
+		/// <param name="thumbnailID">フォーカス画像のサムネイルID</param>
+		private void UpdateSelectPreviewFocusSelectOverlay(ulong thumbnailID)
+		{
+			this.imageControllerList.ForEach(ic =>
+			{
+				ulong ictid = ic.GetThumbnailID();
+				ic.SetFocusState(false, true);
+				ic.SetSelectState(false, true);
+				ic.SetFocusState(ictid == thumbnailID && EventIsFocusImage.Request(ictid), false);
+				ic.SetSelectState(EventIsSelectImage.Request(ictid), false);
+			});
+		}
 	}
 }
