@@ -68,7 +68,7 @@ namespace Selnevel.Jalletor.App.Controller
 
 
             // レシピ保存確認し、「はい」もしくは「いいえ」の場合
-            if (_ctrl.EventShowRecipeSaveDialog.Request(arg))
+            if (_ctrl.EventShowRecipeSaveDialog.Request(arg, false))
             {
                 List<DSFImage> filteredList = thumbnailList.FindAll(i => i != null); // コレクションからの削除を優先させるためここでフィルタ
 

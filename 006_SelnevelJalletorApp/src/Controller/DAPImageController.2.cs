@@ -970,7 +970,7 @@ namespace Selnevel.Jalletor.App.Controller
                                 }
                                 Rectangle brushDrawRect = new Rectangle(this.drawImagePoint, this.PreviewProcess.PreviewSize);
                                 this.Image.UpdateBackBuffer(this.PreviewProcess, brushDrawRect);
-                                this.SetPreviewProcessBrush();
+                                this.SetPreviewProcessBrush(false);
                                 this.Image.Invalidate();
                             });
                         }

@@ -881,7 +881,7 @@ namespace Selnevel.Jalletor.App.Model
                     writer.WriteAttributeString("Format", "", "0001");
                     writer.WriteStartElement("AppInfo");
                     writer.WriteAttributeString("Name", "", System.Windows.Forms.Application.ProductName);
-                    writer.WriteAttributeString("Version", "", App.App.DAPProgram.XmlSettings.ApplicationVersion);
+                    writer.WriteAttributeString("Version", "", App.DAPProgram.XmlSettings.ApplicationVersion);
 
                     foreach (var (name, value) in elements)
                     {
