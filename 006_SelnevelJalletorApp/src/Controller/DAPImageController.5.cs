@@ -2,8 +2,6 @@ namespace Selnevel.Jalletor.App.Controller
 {
     #region using
 
-    using Selnevel.Jalletor.App.Event;
-    using Selnevel.Jalletor.App.Service;
     using Selnevel.Jalletor.App.Utility;
     using Selnevel.Jalletor.App.View.Layout;
     using Selnevel.Jalletor.Dcf.Utility;
@@ -11,7 +9,6 @@ namespace Selnevel.Jalletor.App.Controller
     using Selnevel.Jalletor.Dsf.Image;
     using Selnevel.Jalletor.Dsf.Image.Preview;
     using Selnevel.Jalletor.Dsf.Utility;
-    using Selnevel.Jalletor.Event;
     using System;
     using System.Drawing;
     using System.Windows.Forms;
@@ -19,27 +16,18 @@ namespace Selnevel.Jalletor.App.Controller
     using Selnevel.Jalletor.Common.Utility;
     using Selnevel.Jalletor.Dsf.Image.Thumbnail;
     using Selnevel.Jalletor.Dsf.HDR;
-    using App.View.View.ImagePreview.Overlay;
+    using Selnevel.Jalletor.App.View.View.ImagePreview.Overlay;
     using Selnevel.Jalletor.Common;
-    using Selnevel.Jalletor.App.UserPreference;
-    using App.View.View.ImagePreview.MouseEvent.CopyStamp;
-    using App.View.View.ImagePreview.MouseEvent;
+    using Selnevel.Jalletor.App.View.View.ImagePreview.MouseEvent;
     using Selnevel.Jalletor.App.View.View;
-    using App.View.Layout.ToolStrip.Items;
     using System.Drawing.Imaging;
     using Selnevel.Jalletor.App.View;
-    using Selnevel.Jalletor.App.UserPreference.Impl;
     using Selnevel.Jalletor.Dsf.View;
-    using Dcf.Media;
-    using Selnevel.Jalletor.App.View.Layout.Impl;
-    using App.View.Layout;
-    using Selnevel.Jalletor.App.View.Layout.DetailTab;
+    using Selnevel.Jalletor.App.View.Layout;
 
     using DSFTIFFTag = Selnevel.Jalletor.Dsf.IO.TIFF.DSFTIFFTag;
     using Dsf.Print;
-    using App.Controller.Print;
     using Selnevel.Jalletor.Dsf.IO.TIFF;
-    using Selnevel.Jalletor.App.View.Layout.Picker;
 
     #region using entity
     using AFPointAreaType = Dsf.Utility.DSFAreaFrame;

@@ -1,5 +1,4 @@
 using Selnevel.Jalletor.App.Properties;
-using Selnevel.Jalletor.App.SystemCall.System.Drawing;
 using Selnevel.Jalletor.App.View;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Layout;

@@ -9,8 +9,6 @@ using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.PropertyBits;
 using Selnevel.Jalletor.Dsf.Image.Subject;
-using Selnevel.Jalletor.EventAggregator;
-using Selnevel.Jalletor.EventAggregator.EventArgs;
 using DAPStrings.Properties;
 using System;
 using System.Drawing;
