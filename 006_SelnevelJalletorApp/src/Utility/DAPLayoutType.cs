@@ -16,5 +16,17 @@ namespace Selnevel.Jalletor.App.Utility {
         TetherThumbnailSingle,
         TetherMultiBottom,
         TetherMultiLeft,
+        MainThumbnail,
+        MainSingleMount,
+        MainBottom,
+        MainSingle,
+        TetherThumbnail,
+        TetherSingleMount,
+        TetherBottom,
+        TetherSingle,
+        SingleLayout,
+        EachDevelopmentSingleLayout,
+        ExtractSingleLayout,
+        EachExtractSingleLayout,
     }
 }

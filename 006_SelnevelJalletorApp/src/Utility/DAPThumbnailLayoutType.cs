@@ -6,5 +6,6 @@ namespace Selnevel.Jalletor.App.Utility {
         Standard,
         Vertical,
         Horizontal,
+        Manual,
     }
 }

@@ -12,7 +12,7 @@ namespace Selnevel.Jalletor.App.View.Layout
     /// <summary>
     /// サムネイル/プレビューウィンドウの共通コンテキストメニュー項目の基底クラス
     /// </summary>
-    public class DAPContextMenu : IBindableComponent, IDisposable
+    public partial class DAPContextMenu : IBindableComponent, IDisposable
     {
         // 該当メニュー項目一覧
         private Dictionary<ToolStripMenuItem, EventHandler> clickEventDic = new Dictionary<ToolStripMenuItem, EventHandler>();

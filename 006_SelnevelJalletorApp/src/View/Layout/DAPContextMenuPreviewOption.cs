@@ -2,6 +2,7 @@ using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout.ContextMenu;
 using System.Windows.Forms;
+using Selnevel.Jalletor.Common.Utility;
 
 namespace Selnevel.Jalletor.App.View.Layout
 {

@@ -19,7 +19,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニュー</param>
-        private DAPContextMenuRestore(App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem) : base(mainController)
+        private DAPContextMenuRestore(Selnevel.Jalletor.App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem) : base(mainController)
         {
             // Items get their text, shortcuts and handlers before they are added to the parent.
             // Passing true means Ctrl+Alt+Z and Ctrl+Shift+Z are always assigned.
@@ -32,7 +32,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニュー</param>
-        public static DAPContextMenuRestore Create(App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem)
+        public static DAPContextMenuRestore Create(Selnevel.Jalletor.App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem)
         {
             return new DAPContextMenuRestore(mainController, parentMenuItem);
         }

@@ -52,7 +52,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニュー</param>
-        private DAPContextMenuRotate(App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isTrimmingContextMenu) : base(mainController)
+        private DAPContextMenuRotate(Selnevel.Jalletor.App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isTrimmingContextMenu) : base(mainController)
         {
             // This constructor adds the items to a drop-down item's submenu. The ContextMenuStrip
             // constructor below adds them to the strip's top level instead.
@@ -65,7 +65,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニュー</param>
-        private DAPContextMenuRotate(App.Controller.DAPController mainController, ContextMenuStrip parentMenuItem, bool isTrimmingContextMenu) : base(mainController)
+        private DAPContextMenuRotate(Selnevel.Jalletor.App.Controller.DAPController mainController, ContextMenuStrip parentMenuItem, bool isTrimmingContextMenu) : base(mainController)
         {
             InitContextMenu(true, isTrimmingContextMenu);
             parentMenuItem.Items.AddRange(CreateToolStripItems());
@@ -76,7 +76,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニュー</param>
-        public static DAPContextMenuRotate Create(App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isTrimmingContextMenu = false)
+        public static DAPContextMenuRotate Create(Selnevel.Jalletor.App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isTrimmingContextMenu = false)
         {
             return new DAPContextMenuRotate(mainController, parentMenuItem, isTrimmingContextMenu);
         }
@@ -86,7 +86,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニュー</param>
-        public static DAPContextMenuRotate Create(App.Controller.DAPController mainController, ContextMenuStrip parentMenuItem,  bool isTrimmingContextMenu = false)
+        public static DAPContextMenuRotate Create(Selnevel.Jalletor.App.Controller.DAPController mainController, ContextMenuStrip parentMenuItem,  bool isTrimmingContextMenu = false)
         {
             return new DAPContextMenuRotate(mainController, parentMenuItem, isTrimmingContextMenu);
         }

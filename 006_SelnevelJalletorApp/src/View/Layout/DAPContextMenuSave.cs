@@ -27,7 +27,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニューアイテム</param>
-        private DAPContextMenuSave(App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isPreviewWindow) : base(mainController)
+        private DAPContextMenuSave(Selnevel.Jalletor.App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isPreviewWindow) : base(mainController)
         {
             // isPreviewWindow only changes the disable rule of the batch item.
             InitContextMenu(isPreviewWindow);
@@ -39,7 +39,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         /// <param name="mainController">mainController</param>
         /// <param name="parentMenuItem">親メニューアイテム</param>
-        public static DAPContextMenuSave Create(App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isPreviewWindow)
+        public static DAPContextMenuSave Create(Selnevel.Jalletor.App.Controller.DAPController mainController, ToolStripDropDownItem parentMenuItem, bool isPreviewWindow)
         {
             return new DAPContextMenuSave(mainController, parentMenuItem, isPreviewWindow);
         }

@@ -4,10 +4,10 @@ using System.Windows.Forms;
 
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.Common.Utility;
-using DAPStrings = DAPStrings.Properties;
 
 namespace Selnevel.Jalletor.App.View.Layout
 {
+    using DAPStrings = DAPStrings.Properties;
     /// <summary>
     /// DAPコンテキストメニュー───プレビュースケール
     /// </summary>

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Dialog;
-using DAPStrings = DAPStrings.Properties;
 using JALLETORCommon = Selnevel.Jalletor.Common;
 
 namespace Selnevel.Jalletor.App.View.Layout
 {
+    using DAPStrings = DAPStrings.Properties;
     /// <summary>
     /// DAPコンテキストメニュー───選択状態
     /// </summary>

@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Dialog;
-using DAPStrings = DAPStrings.Properties;
 
 namespace Selnevel.Jalletor.App.View.Layout
 {
+    using DAPStrings = DAPStrings.Properties;
     /// <summary>
     /// DAPコンテキストメニュー───設定
     /// </summary>

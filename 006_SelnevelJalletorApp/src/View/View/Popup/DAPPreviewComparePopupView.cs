@@ -3,8 +3,8 @@ namespace Selnevel.Jalletor.App.View.View.Popup
     using System;
     using System.Windows.Forms;
     using Dsf = Dsf.Utility;
-    using Controller = App.Controller;
-    using Utility = App.Utility;
+    using Controller = Selnevel.Jalletor.App.Controller;
+    using Utility = Selnevel.Jalletor.App.Utility;
 
     /// <summary>
     /// Preview Image Comparison Popup View class.<br/>

@@ -2,8 +2,8 @@ namespace Selnevel.Jalletor.App.View.View.Popup
 {
     using System;
     using System.Windows.Forms;
-    using View = App.View;
-    using Controller = App.Controller;
+    using View = Selnevel.Jalletor.App.View;
+    using Controller = Selnevel.Jalletor.App.Controller;
     using Common = Common.Utility;
 
     /// <summary>

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Model.ViewControl;
-using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Dialog;
 using Selnevel.Jalletor.App.View.Layout;
@@ -1441,7 +1440,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
 					// The current culture decides the decimal separator.
 					shootingDistanceNearLabel.Text = isInf ? string.Empty : string.Format(Thread.CurrentThread.CurrentCulture, "{0:0.##}x", (lensDistanceInfo.nearDistance / 100.0f));
 					shootingDistanceFarLabel.Text = isInf ? string.Empty : string.Format(Thread.CurrentThread.CurrentCulture, "{0:0.##}x", (lensDistanceInfo.farDistance / 100.0f));
-					shootingDistanceFarLabel.Image = isInf ? Resources.Palette_Tool_Lens_Infinite : null;
+					shootingDistanceFarLabel.Image = isInf ? Properties.Resources.Palette_Tool_Lens_Infinite : null;
 				}
 				else
 				{
@@ -1549,7 +1548,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
 			shootingDistanceLabel.Text = string.Format(Resources.LOCAL0240, string.Empty);
 			shootingDistanceNearLabel.Text = string.Empty;
 			shootingDistanceFarLabel.Text = string.Empty;
-			shootingDistanceFarLabel.Image = Resources.Palette_Tool_Lens_Infinite_D;
+			shootingDistanceFarLabel.Image = Properties.Resources.Palette_Tool_Lens_Infinite_D;
 		}
 
 		/// <summary>

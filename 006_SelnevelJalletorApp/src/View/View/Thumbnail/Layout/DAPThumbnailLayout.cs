@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw;
 using Selnevel.Jalletor.App.View.View.Thumbnail.Info;
-using DAPStrings = DAPStrings.Properties;
 using System.ComponentModel;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Dsf;
@@ -21,6 +20,7 @@ using Selnevel.Jalletor.Dsf.Utility;
 
 namespace Selnevel.Jalletor.App.View.View.Thumbnail.Layout
 {
+    using DAPStrings = DAPStrings.Properties;
     /// <summary>
     /// サムネイルViewレイアウト基底クラス
     /// </summary>
