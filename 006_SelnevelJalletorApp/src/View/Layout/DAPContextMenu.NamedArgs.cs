@@ -15,9 +15,10 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         protected void SetMenuItemInfo(
             ToolStripMenuItem menuItem, string name = null, string text = null,
-            EventHandler eventHandler = null, Keys? shortcutKeys = null, string toolTip = null)
+            Keys? shortcutKeys = null, string toolTip = null, EventHandler eventHandler = null,
+            string shortcutKeyDisplayString = null)
         {
-            this.SetMenuItemInfo(menuItem, name ?? menuItem.Name, text ?? menuItem.Text, shortcutKeys, null, eventHandler);
+            this.SetMenuItemInfo(menuItem, name ?? menuItem.Name, text ?? menuItem.Text, shortcutKeys, shortcutKeyDisplayString, eventHandler);
             if (toolTip != null)
             {
                 menuItem.ToolTipText = toolTip;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.Common.Models;
 using Selnevel.Jalletor.App.Utility;
 
 using DAPStrings;

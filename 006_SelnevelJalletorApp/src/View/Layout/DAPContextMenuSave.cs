@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.Common.Entity;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Image;
 using DAPStrings.Properties;

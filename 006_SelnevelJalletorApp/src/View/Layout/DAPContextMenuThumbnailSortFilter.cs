@@ -2,7 +2,6 @@ using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout.ContextMenu;
-using Selnevel.EOS.DSDK.IMAGETOOLS_WIN32;
 using Selnevel.Jalletor.Dsf.Image;
 using System;
 using System.Windows.Forms;

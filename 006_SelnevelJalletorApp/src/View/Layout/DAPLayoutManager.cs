@@ -15,7 +15,6 @@ using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.App.View.Pane;
 using Selnevel.Jalletor.App.View.Palette;
 using Selnevel.Jalletor.App.View.View;
-using Selnevel.Jalletor.App.View.View.DigitalLens;
 using Selnevel.Jalletor.App.View.View.Qct;
 using Selnevel.Jalletor.App.View.View.Thumbnail;
 using Selnevel.Jalletor.App.View.View.Thumbnail.Info;

@@ -2,7 +2,6 @@ namespace Selnevel.Jalletor.App.View.Layout.ContextMenu
 {
     using Selnevel.Jalletor.App.Controller;
     using Selnevel.Jalletor.App.Utility;
-    using Selnevel.Jalletor.App.View.Layout.LayoutManager;
     using Selnevel.Jalletor.App.View.Window;
     using DAPStrings.Properties;
     using System;

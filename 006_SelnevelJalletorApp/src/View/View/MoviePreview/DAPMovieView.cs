@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Selnevel.Jalletor.App.AppUtil;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;

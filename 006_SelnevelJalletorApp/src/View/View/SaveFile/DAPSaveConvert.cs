@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DAP = Selnevel.Jalletor.App;
-using DSO = Selnevel.Jalletor.Dso;
 using Selnevel.Jalletor.App.Utility;
 using DSFDef = Selnevel.Jalletor.Dsf.Defaults;
 

@@ -19,9 +19,7 @@ using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.Dcf.Utility;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.App.Properties;
-using Selnevel.Jalletor.App.Utility.Resource;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
-using Selnevel.Jalletor.App.Logger;
 
 namespace Selnevel.Jalletor.App.View.View.Thumbnail
 {

@@ -3,20 +3,14 @@ using System.Windows.Forms;
 using System.Drawing;
 
 // JALLETOR
-using Selnevel.Jalletor.Dpo;
-using Selnevel.Jalletor.Dpo.Define;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Property;
 using Selnevel.Jalletor.Dsf.Utility;
-using Selnevel.Jalletor.App.Setting;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.App.View.PreviewCustom;
 using Selnevel.Jalletor.App.View.Dialog;
-using Selnevel.Jalletor.Control.Menu;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Common.Exception;
 using Selnevel.Jalletor.Dcf.Utility;
 
 namespace Selnevel.Jalletor.App.View.View.ToolPalette

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.App.Model.ViewControl;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Dialog;
 using Selnevel.Jalletor.App.View.Layout;

@@ -3,8 +3,6 @@ using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dcf.Collections;
-using Selnevel.Jalletor.Dcf.Recipe;
 using Selnevel.Jalletor.Dcf.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using static Selnevel.Jalletor.Dsf.DPPMWare;

@@ -9,8 +9,6 @@ using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Dialog;
 using Selnevel.Jalletor.App.View.Layout;
-using Selnevel.Jalletor.App.View.View.MainMenu;
-using Selnevel.Jalletor.App.View.View.ThumbnailView;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using static Selnevel.Jalletor.Dsf.DPPMWare;

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.App.Model.ObjectManagement;
-using Selnevel.Jalletor.App.Model.ObjectManagement.Adjustment;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Utility;

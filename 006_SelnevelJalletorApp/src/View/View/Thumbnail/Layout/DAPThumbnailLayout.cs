@@ -4,7 +4,6 @@ using System.Linq;
 using System.Drawing;
 using System.Threading;
 using Selnevel.Jalletor.Dsf.Image;
-using Selnevel.Jalletor.Common.Image;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.App.Controller;
 using System.Drawing.Drawing2D;

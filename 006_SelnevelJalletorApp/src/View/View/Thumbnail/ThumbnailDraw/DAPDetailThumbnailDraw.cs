@@ -1,5 +1,4 @@
 using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.App.Model.Entity;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.App.View.View.Thumbnail.Info;

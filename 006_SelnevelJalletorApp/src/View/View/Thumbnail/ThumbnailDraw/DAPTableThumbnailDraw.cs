@@ -1,8 +1,6 @@
 using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.App.Model.Utility;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.View.Layout;
-using Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailBar;
 using Selnevel.Jalletor.App.View.View.Thumbnail.Info;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Image;

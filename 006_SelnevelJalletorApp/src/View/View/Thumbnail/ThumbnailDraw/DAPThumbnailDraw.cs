@@ -1,14 +1,10 @@
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
-using Selnevel.Jalletor.App.View.Panel.MovieControlPalette;
-using Selnevel.Jalletor.App.View.View.Thumbnail.Grid;
 using Selnevel.Jalletor.App.View.View.Thumbnail.Info;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Utility;
-using Selnevel.Jalletor.UI.Forms;
-using Selnevel.Jalletor.UI.ThumbnailUI;
 using Settings = Selnevel.Jalletor.App.Properties.Settings;
 using System;
 using System.Collections.Generic;
@@ -1043,7 +1039,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
 				// A rating of -1 draws the localized text string instead of a star bitmap.
 				Rectangle ExcludeMouseDevicdDrawRect = infoRect;
 				ExcludeMouseDevicdDrawRect.Height = DAPMountThumbnailDrawInfo.RatingAreaHeight;
-				g.DrawString(Selnevel.Jalletor.DAPStrings.Properties.Resources.LOCAL0966, ExcludeFont, image.Selected ? ExcludeSelectedBrush : ExcludeNormalBrush, ExcludeMouseDevicdDrawRect.Scale(), ExcludeStringFormat);
+				g.DrawString(DAPStrings.Properties.Resources.LOCAL0966, ExcludeFont, image.Selected ? ExcludeSelectedBrush : ExcludeNormalBrush, ExcludeMouseDevicdDrawRect.Scale(), ExcludeStringFormat);
 			}
 		}
 
