@@ -947,7 +947,7 @@ namespace Selnevel.Jalletor.Dcf.Controller {
             return ret;
         }
 
-        public bool IsSelnevelSupportMovie(DSFImage image, bool isParse) {
+        public bool IsSelnevelSupportMovie(DSFImage image, bool isParse = false) {
             var ret = false;
             if (null != image && image.IsMovieFile) {
                 // When isParse is true, property reads are wrapped in the image's synchronous

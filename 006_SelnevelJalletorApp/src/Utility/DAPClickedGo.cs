@@ -12,11 +12,11 @@ namespace Selnevel.Jalletor.App.Utility {
         MoveTo = 6,
         FileTo = 7,
         Current = 8,
-        Left = 9,
-        Right = 10,
-        FocusFirst = 11,
-        FocusPrev = 12,
-        FocusNext = 13,
-        FocusLast = 14,
+        Left = Prev,
+        Right = Next,
+        FocusFirst = First,
+        FocusPrev = Prev,
+        FocusNext = Next,
+        FocusLast = Last,
     }
 }

@@ -565,7 +565,7 @@ namespace Selnevel.Jalletor.App.Utility
 
         #region Initialise Extender
 
-        public static void InitialiseExtenderComboBoxData(ref DAPComboBox comboBox, JalletorExtenderMagnification magnification)
+        public static void InitialiseExtenderComboBoxData(ref DAPComboBox comboBox, JalletorExtenderMagnification magnification = JalletorExtenderMagnification.ExtenderX1_4)
         {
             var data = new List<DAPComboBoxUintItem>();
 

@@ -5,5 +5,7 @@ namespace Selnevel.Jalletor.App.Utility {
     public enum DAPPreviewPinCandidateType {
         LeftRight,
         TopBottom,
+        Horizontal = LeftRight,
+        Vertical = TopBottom,
     }
 }

@@ -14,7 +14,11 @@ namespace Selnevel.Jalletor.App.View.CustomControl
             Top,
             Buttom,
             Left,
-            Right
+            Right,
+            InputMin = Left,
+            InputMax = Right,
+            OutputMin = Buttom,
+            OutputMax = Top
         }
 
         /// <summary>選択されてマウスオーバーしている対象</summary>

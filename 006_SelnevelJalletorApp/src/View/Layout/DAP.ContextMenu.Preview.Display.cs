@@ -648,7 +648,7 @@ namespace Selnevel.Jalletor.App.View.Layout {
             // The && chain short-circuits, so movieController is known to be non-null before
             // IsSelnevelSupportMovie and CanPlay are called. If any test fails, all three playback
             // items are disabled together.
-            if (mainController.moviePreview == MoviePreviewType.Valid &&
+            if (mainController.moviePreview == (int)DAPMoviePreviewMode.JALLETOR &&
                movieController != null &&
                movieController.IsSelnevelSupportMovie(dSFImage, false) &&
                movieController.CanPlay) {

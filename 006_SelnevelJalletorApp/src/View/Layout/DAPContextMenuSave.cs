@@ -96,7 +96,7 @@ namespace Selnevel.Jalletor.App.View.Layout
             // Enabled is only recomputed when the item paints, so the Ctrl+Shift+D shortcut can
             // act on a stale state. The full test from saveEnableChanged is repeated here, and the
             // two must stay identical.
-            if (mainController.moviePreview == DAPRecordingMode.MovieCut && movieCtrl.IsSelnevelSupportMovie(image, false) && !movieCtrl.IsPlaying &&
+            if (mainController.moviePreview == (int)DAPMoviePreviewMode.JALLETOR && movieCtrl.IsSelnevelSupportMovie(image, false) && !movieCtrl.IsPlaying &&
                 (DAPLayoutManager.Instance.IsThumbnailLayout == false || DAPLayoutManager.Instance.ActiveWindowType != DAPWindowType.Thumbnail))
             {
                 mainController.EventSaveConvertFromMovie.Request();
@@ -212,7 +212,7 @@ namespace Selnevel.Jalletor.App.View.Layout
             DAPMovieController movieCtrl = mainController.movieController;
             // Every part of this test must hold. For example, a supported movie in MovieCut mode
             // still stays disabled while it is playing.
-            menuItemSaveMovie.Enabled = ( mainController.moviePreview == DAPRecordingMode.MovieCut && movieCtrl.IsSelnevelSupportMovie(image, false) && !movieCtrl.IsPlaying && 
+            menuItemSaveMovie.Enabled = ( mainController.moviePreview == (int)DAPMoviePreviewMode.JALLETOR && movieCtrl.IsSelnevelSupportMovie(image, false) && !movieCtrl.IsPlaying && 
                                         (DAPLayoutManager.Instance.IsThumbnailLayout == false || DAPLayoutManager.Instance.ActiveWindowType != DAPWindowType.Thumbnail));
         }
     }

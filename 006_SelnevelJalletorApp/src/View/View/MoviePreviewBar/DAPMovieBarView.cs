@@ -4,7 +4,7 @@ using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dcf.Utility.VPP.VPPKit;
+using static Selnevel.Jalletor.Dcf.Utility.VPP.VPPKit;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -96,7 +96,7 @@ namespace Selnevel.Jalletor.App.View.View.StatusBar {
 		/// other notifications are ignored.
 		/// </summary>
 		private void NotifyContextMenuPaneChecked(string paneName, bool check) {
-			if (DAPLayoutManager.Instance.ActiveWindowType == DAPActiveWindow.MainWindow) {
+			if (DAPLayoutManager.Instance.ActiveWindowType == DAPWindowType.MainWindow) {
 				if (paneName == "RightPane") {
 					var names = paletteButtonList.Keys.ToList();
 					names.ForEach(item => {

@@ -375,7 +375,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail
                         // it.
                         if (e.Clicks == 2)
                         {
-                            if (mainController.moviePreview == (int)DAPMoviePreviewItem.MovieDisplay
+                            if (mainController.moviePreview == (int)DAPMoviePreviewMode.JALLETOR
                                 && mainController.movieController.IsSelnevelSupportMovie(image,true))
                             {
                                 // メインビュー
@@ -798,7 +798,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail
                             mainController.EventThumbnailSelectChanged.Request(target, 0, imageList);
                             if (target.IsMovieFile)
                             {
-                                if (mainController.moviePreview == (int)DAPMoviePreviewItem.MovieDisplay)
+                                if (mainController.moviePreview == (int)DAPMoviePreviewMode.JALLETOR)
                                 {
                                     if(mainController.movieController.IsSelnevelSupportMovie(target,true))
                                     {
