@@ -558,7 +558,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		}
 
 		/// <summary>Puts the given properties back to their captured value (unset).</summary>
-		public uint RevertRecipeItemsToCaptured(List<uint> propertyIDs)
+		public uint RevertRecipeItemsToCaptured(IEnumerable<uint> propertyIDs)
 		{
 			PushUndo();
 			foreach (uint id in propertyIDs)

@@ -122,9 +122,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// Property reads between Enter and Leave are answered at once from the file (nested calls
 		/// pair up).
 		/// </summary>
-		public void EnterGetPropertySyncMode()
+		public uint EnterGetPropertySyncMode()
 		{
 			Interlocked.Increment(ref this.propertySyncDepth);
+			return Selnevel.Jalletor.Dsf.Utility.DPPMWareErrorCode.NoError;
 		}
 
 		public void LeaveGetPropertySyncMode()
