@@ -134,20 +134,6 @@ namespace Selnevel.Jalletor.App
 		}
 
 		/// <summary>
-		/// コントロールの表示/非表示をまとめて設定する
-		/// </summary>
-		public static void SetControlVisible(bool visible, params Control[] targets)
-		{
-			foreach (Control control in targets)
-			{
-				if (control != null)
-				{
-					control.Visible = visible;
-				}
-			}
-		}
-
-		/// <summary>
 		/// コントロールを対象にした状態管理。今のモードを反映する入口を持つ
 		/// </summary>
 		private class ControlTargetDisableManager : DAPTargetDisableManager<Control>

@@ -79,5 +79,19 @@ namespace Selnevel.Jalletor.Common.Utility
 				}
 			}
 		}
+
+		/// <summary>
+		/// コントロールの表示/非表示をまとめて設定する
+		/// </summary>
+		public static void SetControlVisible(bool visible, params Control[] targets)
+		{
+			foreach (Control control in targets)
+			{
+				if (control != null)
+				{
+					control.Visible = visible;
+				}
+			}
+		}
 	}
 }
