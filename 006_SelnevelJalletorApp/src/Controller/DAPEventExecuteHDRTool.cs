@@ -16,7 +16,7 @@ using Selnevel.Jalletor.Dsf.Composite;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.Dsf.Image.Source;
 using Selnevel.Jalletor.Dsf.Utility;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 using Microsoft.Win32;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 
