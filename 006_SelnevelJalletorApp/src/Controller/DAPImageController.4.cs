@@ -77,7 +77,7 @@ namespace Selnevel.Jalletor.App.Controller
             // While the angle is being dragged, the image is reprocessed keeping its info and
             // moving it relatively. The final value skips this step.
             if (isChanging)
-                CropRotateProcessCropRotateImageEx(holdInfo: true, relativeMove: true);
+                CropRotateProcessCropRotateImageEx(true, true);
 
             UpdateOriginImageOffset();
             UpdateDrawImagePoint();

@@ -6,6 +6,9 @@ namespace Selnevel.Jalletor.Dsf
 		public enum JalletorFileOperation
 		{
 			JALLETOR_FILE_OPERATION_COPY = 0,
+			JALLETOR_FILE_OPERATION_MOVE = 1,
+			JALLETOR_FILE_OPERATION_DELETE = 2,
+			JALLETOR_FILE_OPERATION_RENAME = 3,
 		}
 	}
 }

@@ -1,0 +1,33 @@
+using System;
+using Selnevel.Jalletor.App.Model;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
+
+namespace Selnevel.Jalletor.App.Controller
+{
+	/// <summary>
+	/// ファイルをフォルダにコピーするイベント
+	/// </summary>
+	public class DAPEventCopyFiles : IDAPRequest<IntPtr, string[], string, bool>
+	{
+		private DAPController _ctrl;
+
+		private DAPJalletorServiceFramework _dsf;
+
+		public DAPEventCopyFiles(DAPController ctrl, DAPJalletorServiceFramework dsf)
+		{
+			_ctrl = ctrl;
+			_dsf = dsf;
+		}
+
+		/// <param name="hWnd">親ウィンドウ</param>
+		/// <param name="srcPaths">コピーするファイル</param>
+		/// <param name="dstFolderPath">コピー先フォルダ</param>
+		/// <param name="isPaste">貼り付けによる操作か（ドラッグ＆ドロップならfalse）</param>
+		public void Request(IntPtr hWnd, string[] srcPaths, string dstFolderPath, bool isPaste)
+		{
+			_dsf.ImageListManager.StartFileOperation(JalletorFileOperation.JALLETOR_FILE_OPERATION_COPY, 0, 0);
+			int result = _dsf.Dsf.CopyFiles(hWnd, srcPaths, dstFolderPath, _dsf.ImageListManager);
+			_dsf.ImageListManager.EndFileOperation(JalletorFileOperation.JALLETOR_FILE_OPERATION_COPY, result != 0);
+		}
+	}
+}

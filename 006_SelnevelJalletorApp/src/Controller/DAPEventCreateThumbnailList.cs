@@ -1,0 +1,29 @@
+using Selnevel.Jalletor.App.Model;
+
+namespace Selnevel.Jalletor.App.Controller
+{
+	/// <summary>
+	/// フォルダのサムネイル一覧を作成するイベント
+	/// </summary>
+	public class DAPEventCreateThumbnailList : IDAPRequest<string, bool>
+	{
+		private DAPJalletorServiceFramework _dsf;
+
+		public DAPEventCreateThumbnailList(DAPJalletorServiceFramework dsf)
+		{
+			_dsf = dsf;
+		}
+
+		/// <param name="folderPath">対象フォルダパス</param>
+		/// <param name="forceCreate">表示中のフォルダでも作り直すか</param>
+		public void Request(string folderPath, bool forceCreate)
+		{
+			// The list of the folder already shown is kept unless a rebuild is forced.
+			if (!forceCreate && string.Equals(_dsf.ImageListManager.ThumbnailFolderPath, folderPath, System.StringComparison.OrdinalIgnoreCase))
+			{
+				return;
+			}
+			_dsf.ImageListManager.CreateThumbnailList(folderPath);
+		}
+	}
+}

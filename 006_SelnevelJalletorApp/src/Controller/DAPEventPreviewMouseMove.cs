@@ -1,0 +1,29 @@
+using System;
+using System.Drawing;
+
+namespace Selnevel.Jalletor.App.Controller
+{
+	/// <summary>
+	/// プレビュー上のマウス位置の移動を通知するイベント
+	/// </summary>
+	public class DAPEventPreviewMouseMove : IDAPRequest<Point>, IDAPNotify<Point>
+	{
+		public event Action<Point> Notify;
+
+		private DAPController _ctrl;
+
+		public DAPEventPreviewMouseMove(DAPController ctrl)
+		{
+			_ctrl = ctrl;
+		}
+
+		/// <param name="arg">プレビュー画像上のマウス位置</param>
+		public void Request(Point arg)
+		{
+			if (Notify != null)
+			{
+				Notify(arg);
+			}
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace Selnevel.Jalletor.App.Controller
+{
+	/// <summary>
+	/// プレビューの表示位置同期を切り替えるイベント
+	/// </summary>
+	public class DAPEventPreviewSyncPosition : IDAPRequest<bool>, IDAPNotify<bool>
+	{
+		public event Action<bool> Notify;
+
+		private DAPController _ctrl;
+
+		public DAPEventPreviewSyncPosition(DAPController ctrl)
+		{
+			_ctrl = ctrl;
+		}
+
+		public void Request(bool arg)
+		{
+			// The controller keeps the state the views read back before they are told.
+			_ctrl.PreviewSyncPosition = arg;
+			if (Notify != null)
+			{
+				Notify(arg);
+			}
+		}
+	}
+}
