@@ -10,7 +10,6 @@ using Selnevel.Jalletor.Dsf.Imaging;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.App;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.App.Model.Preview;
 using Selnevel.Jalletor.App.View.View.ImagePreview;
 using Selnevel.Jalletor.Common.Utility;
 using DAPStrings.Properties;
