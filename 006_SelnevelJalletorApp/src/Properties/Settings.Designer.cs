@@ -2564,5 +2564,19 @@ namespace Selnevel.Jalletor.App.Properties {
                 this["WindowRectangleSecondWindow"] = value;
             }
         }
+        
+        /// <summary>
+        /// 保存したサムネイルのフィルタ設定 (null: 未保存)
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::Selnevel.Jalletor.Dsf.Image.DSFFilterInfo InfoFilterSetting {
+            get {
+                return ((global::Selnevel.Jalletor.Dsf.Image.DSFFilterInfo)(this["InfoFilterSetting"]));
+            }
+            set {
+                this["InfoFilterSetting"] = value;
+            }
+        }
     }
 }
