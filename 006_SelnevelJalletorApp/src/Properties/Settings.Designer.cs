@@ -2578,5 +2578,6 @@ namespace Selnevel.Jalletor.App.Properties {
                 this["WindowRectangleSecondWindow"] = value;
             }
         }
+
     }
 }
