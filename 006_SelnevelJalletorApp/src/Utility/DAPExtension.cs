@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Dsf = Selnevel.Jalletor.Dsf;
 using View = Selnevel.Jalletor.App.View;
-using Selnevel.Jalletor.Common.Utility.File;
 
 namespace Selnevel.Jalletor.App.Utility
 {

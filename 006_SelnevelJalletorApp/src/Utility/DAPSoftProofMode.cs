@@ -5,5 +5,7 @@ namespace Selnevel.Jalletor.App.Utility {
     public enum DAPSoftProofMode {
         PrinterProfile,
         CMYKSimulationProfile,
+        PrintSimulationProfile = PrinterProfile,
+        RGBSimulationProfile = PrinterProfile,
     }
 }

@@ -27,7 +27,7 @@ namespace Selnevel.Jalletor.Dsf
 			TiffFile = Tiff,
 			kJalletorTiff = Tiff,
 			JalletorImageType_EXIFTIFF = Tiff,
-			JalletorImageType_TIFF = Tiff,
+			JalletorImageType_TIFF = Tiff16,
 			kImageType_TIFF8 = Tiff,
 			DPPIMAGETYPE_TIFF8BIT = Tiff,
 			TIFF_16BIT = Tiff16,

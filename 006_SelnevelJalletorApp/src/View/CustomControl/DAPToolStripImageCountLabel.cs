@@ -10,7 +10,7 @@ using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.App.View.Dialog;
 using Selnevel.Jalletor.Common.Win32;
 using Selnevel.Jalletor.Dsf;
-using Selnevel.Jalletor.Common.Win32.NativeDefinitions;
+using static Selnevel.Jalletor.Common.Win32.NativeDefinitions;
 
 namespace Selnevel.Jalletor.App.View.CustomControl
 {

@@ -175,7 +175,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             // Niցɏȑsꍇɔł͏オ̘AŃIo܂Ă鎖
             this.progressBar.Value = val.Clamp(this.progressBar.Minimum, this.progressBar.Maximum);
 
-            this.currentProgressLabel.Text = String.Format(this.PercentLabelFormat, this.progressBar.Value);
+            this.currentProgressLabel.Text = String.Format(PercentLabelFormat, this.progressBar.Value);
             
             if ((this.titleList != null) && (this.titleList.Length > 0))
             {

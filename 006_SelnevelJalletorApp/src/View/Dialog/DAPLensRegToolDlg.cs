@@ -12,7 +12,6 @@ using Selnevel.Jalletor.Common.Win32;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.StateMachine;
 using Selnevel.Jalletor.App.Utility;
-using Selnevel.Jalletor.App.View.Common;
 
 using DAPStrings.Properties;
 

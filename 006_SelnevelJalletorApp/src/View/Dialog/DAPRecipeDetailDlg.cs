@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.Dsf.Image;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
-using DAPStrings = DAPStrings.Properties.Resources;
 
 namespace Selnevel.Jalletor.App.View.Dialog
 {
+    using DAPStrings = DAPStrings.Properties.Resources;
     /// <summary>
     /// Lists each setting of the recipe file as a name/value row. The title is the file name
     /// without its directory.

@@ -589,7 +589,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             {
                 // The monitor profile dialog starts in the print profile folder, and only .icc and
                 // .icm files are offered.
-                dialog.InitialDirectory = this.printProfileFolder;
+                dialog.InitialDirectory = printProfileFolder;
                 dialog.Filter = DAPStrings.LOCAL1044 + " (*.icc,*.icm)" + "|*.icc;*.icm";
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
-using Selnevel.Jalletor.App.View.Utility;
 using Selnevel.Jalletor.Common.Resource;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
@@ -16,6 +15,7 @@ using Selnevel.Jalletor.Dsf.Image.Preview;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.App.Properties;
 using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 
 namespace Selnevel.Jalletor.App.View.Dialog
 {

@@ -330,8 +330,8 @@ namespace Selnevel.Jalletor.App.View.Dialog
             // The lists must be filled before ReadUserSetting runs below, so that the stored
             // profile choices can be found among the items.
             DAPComboBoxUtility.InitializeSharpnessComboBoxData(ref sharpnessComboBox, 0);
-            DAPComboBoxUtility.InitializePrintProfileComboBoxData(ref printProfileCB, this.printProfileFolder);
-            DAPComboBoxUtility.InitializeCMYKProfileComboBoxData(ref cmykProfileCB, this.cmykProfileFolder);
+            DAPComboBoxUtility.InitializePrintProfileComboBoxData(ref printProfileCB, printProfileFolder);
+            DAPComboBoxUtility.InitializeCMYKProfileComboBoxData(ref cmykProfileCB, cmykProfileFolder);
 
             //元設定を保持しておく（OKしないときはもとへもどす）
             previewPropatyFontName = Properties.Settings.Default.PreviewPropatyFontName;
@@ -415,7 +415,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             if (this.DialogResult == DialogResult.OK)
             {
                 // The selected tab is remembered only on OK.
-                this.initialTabIndex = this.settingTabControl.SelectedIndex;
+                initialTabIndex = this.settingTabControl.SelectedIndex;
                 this.UpdateRecipeSelectedItem();
                 // The thumbnail refresh comes after UpdateRecipeSelectedItem, so the thumbnails
                 // are redrawn with the updated recipe selection.

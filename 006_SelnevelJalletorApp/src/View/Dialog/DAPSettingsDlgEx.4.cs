@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.IO;
 using System.Windows.Forms;
-using Selnevel.Jalletor.App.Layout;
 using Selnevel.Jalletor.App.Model;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.ToolbarItem;

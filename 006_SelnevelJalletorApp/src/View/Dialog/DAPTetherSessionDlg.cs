@@ -10,6 +10,7 @@ using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
 using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 
 namespace Selnevel.Jalletor.App.View.Dialog
 {

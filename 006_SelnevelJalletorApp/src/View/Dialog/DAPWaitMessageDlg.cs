@@ -3,10 +3,10 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
-using DAPStrings = DAPStrings.Properties.Resources;
 
 namespace Selnevel.Jalletor.App.View.Dialog
 {
+    using DAPStrings = DAPStrings.Properties.Resources;
     /// <summary>
     /// Modal wait dialog. It runs a pre-step, starts a process and closes when the process exits.
     /// It closes at once if a step returns false, throws or yields no process.

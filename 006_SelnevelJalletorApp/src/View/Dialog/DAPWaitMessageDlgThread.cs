@@ -2,11 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
-using DAPStrings = DAPStrings.Properties.Resources;
 using System.Threading;
 
 namespace Selnevel.Jalletor.App.View.Dialog
 {
+    using DAPStrings = DAPStrings.Properties.Resources;
     /// <summary>
     /// Modal dialog that runs processAction on a separate thread and hands it closeAction. It stays
     /// transparent for the first interval so short jobs don't flash. An OutOfMemoryException from

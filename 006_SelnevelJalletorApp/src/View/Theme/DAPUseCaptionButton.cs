@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
-using Selnevel.Jalletor.Common.Win32.NativeDefinitions;
+using static Selnevel.Jalletor.Common.Win32.NativeDefinitions;
 
 namespace Selnevel.Jalletor.App.View.Theme
 {
