@@ -634,7 +634,7 @@ namespace Selnevel.Jalletor.App.Utility
 
         #region Sharpness
 
-        public static void InitializeSharpnessComboBoxData(ref DAPComboBox comboBox, int selectIndex)
+        public static void InitializeSharpnessComboBoxData(ref DAPComboBox comboBox, int selectIndex = 0)
         {
             try
             {

@@ -9,6 +9,7 @@ namespace Selnevel.Jalletor.App.Utility {
         SecondWindow = 3,
         ToolPalette = 4,
         NavigatorPalette = 5,
+        All = 6,
         Unknown = -1
     }
 }

@@ -27,7 +27,7 @@ namespace Selnevel.Jalletor.App.Utility
         /// </summary>
         /// <param name="control">開始対象のコントロール</param>
         /// <param name="needRefresh">コントロールをリフレッシュする必要があれば、true。不要であれば、false</param>
-        public static void EndStopControlUpdate(Control control, bool needRefresh)
+        public static void EndStopControlUpdate(Control control, bool needRefresh = true)
         {
             // Turning redraw back on does not repaint what changed while it was off, so callers
             // pass needRefresh when the control has to be repainted.

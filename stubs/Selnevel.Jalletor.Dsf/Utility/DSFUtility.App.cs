@@ -60,6 +60,27 @@ namespace Selnevel.Jalletor.Dsf.Utility
 			return path;
 		}
 
+		/// <summary>
+		/// A histogram already scaled to the graph as a closed path: one value per column, each the bar's
+		/// height in pixels from the bottom of a graph the given height (a taller bar is cut at the top).
+		/// </summary>
+		public static GraphicsPath CreateHistogramPath(float height, byte[] histogram)
+		{
+			var path = new GraphicsPath();
+			if (histogram == null || histogram.Length == 0)
+			{
+				return path;
+			}
+			var points = new List<PointF> { new PointF(0, height) };
+			for (int i = 0; i < histogram.Length; i++)
+			{
+				points.Add(new PointF(i, height - Math.Min(height, histogram[i])));
+			}
+			points.Add(new PointF(histogram.Length - 1, height));
+			path.AddPolygon(points.ToArray());
+			return path;
+		}
+
 		/// <summary>A luminance histogram drawn in white on black, 256 wide and the given height.</summary>
 		public static Bitmap CreateYHistogram(uint[] histogram, int height)
 		{

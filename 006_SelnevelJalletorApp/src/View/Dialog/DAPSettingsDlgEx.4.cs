@@ -121,7 +121,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             Settings.Default.SettingDlgSpeedFirstMode = useSpeedFirstRadioButton.Checked;
 
             // カラースペース
-            Settings.Default.SettingDlgDefaultColorSpace = sRgbRadioButton.Checked ? DAPColorSpaceIndex.SRgb :
+            Settings.Default.SettingDlgDefaultColorSpace = sRgbRadioButton.Checked ? DAPColorSpaceIndex.sRGB :
                 adobeRgbRadioButton.Checked ? DAPColorSpaceIndex.AdobeRGB : wideGamutRgbRadioButton.Checked ?
                 DAPColorSpaceIndex.WideGamutRGB : appleRgbRadioButton.Checked ? DAPColorSpaceIndex.AppleRGB :
                 DAPColorSpaceIndex.ColorMatchRGB;
