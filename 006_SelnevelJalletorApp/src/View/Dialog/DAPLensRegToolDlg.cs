@@ -10,7 +10,6 @@ using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Utility;
 using Selnevel.Jalletor.Common.Win32;
 using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.App.StateMachine;
 using Selnevel.Jalletor.App.Utility;
 
 using DAPStrings.Properties;

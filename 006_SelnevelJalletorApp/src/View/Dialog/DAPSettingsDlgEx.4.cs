@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Model;
 using Selnevel.Jalletor.App.Properties;
-using Selnevel.Jalletor.App.ToolbarItem;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
