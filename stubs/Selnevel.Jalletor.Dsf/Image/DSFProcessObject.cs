@@ -353,9 +353,9 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public bool? AutoLightingOptimizerState { get { return GetRecipeValue<bool>("AutoLightingOptimizerState"); } set { SetRecipeValue("AutoLightingOptimizerState", value); } }
 		public bool? FaceReLighting { get { return GetRecipeValue<bool>("FaceReLighting"); } set { SetRecipeValue("FaceReLighting", value); } }
 		public bool? ColorMoireReductionState { get { return GetRecipeValue<bool>("ColorMoireReductionState"); } set { SetRecipeValue("ColorMoireReductionState", value); } }
-		public bool? DustDeleteData { get { return GetRecipeValue<bool>("DustDeleteData"); } set { SetRecipeValue("DustDeleteData", value); } }
-		public bool? CopyStampData { get { return GetRecipeValue<bool>("CopyStampData"); } set { SetRecipeValue("CopyStampData", value); } }
-		public bool? GetPartAdjustmentData { get { return GetRecipeValue<bool>("GetPartAdjustmentData"); } set { SetRecipeValue("GetPartAdjustmentData", value); } }
+		public int? DustDeleteData { get { return GetRecipeValue<int>("DustDeleteData"); } set { SetRecipeValue("DustDeleteData", value); } }
+		public int? CopyStampData { get { return GetRecipeValue<int>("CopyStampData"); } set { SetRecipeValue("CopyStampData", value); } }
+		public int? GetPartAdjustmentData { get { return GetRecipeValue<int>("GetPartAdjustmentData"); } set { SetRecipeValue("GetPartAdjustmentData", value); } }
 		public bool? ColorAdjustment { get { return GetRecipeValue<bool>("ColorAdjustment"); } set { SetRecipeValue("ColorAdjustment", value); } }
 		public bool? DLLensAdjustment { get { return GetRecipeValue<bool>("DLLensAdjustment"); } set { SetRecipeValue("DLLensAdjustment", value); } }
 		public bool? LensAdjustment { get { return GetRecipeValue<bool>("LensAdjustment"); } set { SetRecipeValue("LensAdjustment", value); } }

@@ -356,7 +356,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		/// <summary>Keeps the stamps in the image's recipe.</summary>
 		public uint CopyStampCommit()
 		{
-			SetRecipeValue("CopyStampData", copyStamps.Count > 0 ? (object)true : null);
+			SetRecipeValue("CopyStampData", copyStamps.Count > 0 ? (object)1 : null);
 			return DPPMWareErrorCode.NoError;
 		}
 
