@@ -2,6 +2,7 @@
 // RGB image in memory, 16 bits a channel (three channels, in the order the source gave), made from a
 // raw RGB buffer, resized and written back to a stream as a raw RGB buffer.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
@@ -19,10 +20,50 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 		}
 
-		/// <summary>The engine's native handle: the stand-in has none.</summary>
+		/// <summary>The objects handed out by handle (JalletorImage), held weakly.</summary>
+		private static readonly Dictionary<IntPtr, WeakReference<DSFImageObject>> handles = new Dictionary<IntPtr, WeakReference<DSFImageObject>>();
+		private static long lastHandle;
+		private IntPtr handle;
+
+		/// <summary>The engine's handle of the image: a number that FromHandle turns back into this object.</summary>
 		public IntPtr JalletorImage
 		{
-			get { return IntPtr.Zero; }
+			get
+			{
+				lock (handles)
+				{
+					if (handle == IntPtr.Zero)
+					{
+						handle = new IntPtr(++lastHandle);
+						handles[handle] = new WeakReference<DSFImageObject>(this);
+					}
+					return handle;
+				}
+			}
+		}
+
+		/// <summary>A disposed object's handle no longer names it.</summary>
+		public override void Dispose()
+		{
+			lock (handles)
+			{
+				if (handle != IntPtr.Zero)
+				{
+					handles.Remove(handle);
+				}
+			}
+			base.Dispose();
+		}
+
+		/// <summary>The object of a handle from JalletorImage; null for an unknown or collected one.</summary>
+		internal static DSFImageObject FromHandle(IntPtr jalletorImage)
+		{
+			lock (handles)
+			{
+				WeakReference<DSFImageObject> reference;
+				DSFImageObject image;
+				return handles.TryGetValue(jalletorImage, out reference) && reference.TryGetTarget(out image) ? image : null;
+			}
 		}
 
 		private ushort[] samples;

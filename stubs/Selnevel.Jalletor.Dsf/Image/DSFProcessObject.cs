@@ -162,6 +162,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		/// <summary>Image size in pixels as read from the file (empty when unreadable).</summary>
 		internal Size ImageSize { get; private set; }
+		/// <summary>Pixel format of the file as read (Undefined when unreadable).</summary>
+		internal PixelFormat FilePixelFormat { get; private set; }
 		/// <summary>Shooting date (Exif DateTimeOriginal, else the file's write time).</summary>
 		internal DateTime ShootDate { get; private set; }
 		/// <summary>The Exif properties of the file by tag ID.</summary>
@@ -192,6 +194,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			ExifItems = new Dictionary<int, PropertyItem>();
 			ImageSize = Size.Empty;
+			FilePixelFormat = PixelFormat.Undefined;
 			ShootDate = File.Exists(fullName) ? File.GetLastWriteTime(fullName) : DateTime.MinValue;
 			if (!HasExtension(fullName, ImageExtensions) || !File.Exists(fullName))
 			{
@@ -203,6 +206,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				using (var image = System.Drawing.Image.FromStream(stream, false, false))
 				{
 					ImageSize = image.Size;
+					FilePixelFormat = image.PixelFormat;
 					foreach (PropertyItem item in image.PropertyItems)
 					{
 						ExifItems[item.Id] = item;

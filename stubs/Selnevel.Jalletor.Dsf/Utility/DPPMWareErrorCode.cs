@@ -10,5 +10,7 @@ namespace Selnevel.Jalletor.Dsf.Utility
 		internal const uint PropertyUnavailable = 4u;
 		/// <summary>A file could not be read or written.</summary>
 		internal const uint FileIO = 7u;
+		/// <summary>The work was cancelled before it ended.</summary>
+		internal const uint Canceled = 8u;
 	}
 }

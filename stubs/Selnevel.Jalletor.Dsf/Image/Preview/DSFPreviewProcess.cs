@@ -141,6 +141,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		/// </summary>
 		public uint CreatePreviewImage()
 		{
+			previewCancelRequested = false;
 			uint ret = LoadSource();
 			if (DPPMWare.IsError(ret))
 			{
@@ -158,6 +159,10 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 				ratio = param.PreviewImageRatio > 0 ? param.PreviewImageRatio : 1.0;
 				size = new Size(Math.Max(1, (int)Math.Round(source.Width * ratio)), Math.Max(1, (int)Math.Round(source.Height * ratio)));
 			}
+			if (previewCancelRequested)
+			{
+				return DPPMWareErrorCode.Canceled;
+			}
 			var bitmap = new Bitmap(size.Width, size.Height);
 			using (Graphics g = Graphics.FromImage(bitmap))
 			{
@@ -169,6 +174,11 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 				}
 			}
 			MarkHighlightShadow(bitmap);
+			if (previewCancelRequested)
+			{
+				bitmap.Dispose();
+				return DPPMWareErrorCode.Canceled;
+			}
 			preview?.Dispose();
 			preview = bitmap;
 			EventPreviewReadyImage.Raise(DSFDevelopQuality.DSF_DP_QUALITY_AUTO, false);
