@@ -296,6 +296,17 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			return DPPMWareErrorCode.NoError;
 		}
 
+		/// <summary>A click on the developed preview (isPreview) in the file's pixels: scaled by the preview's ratio.</summary>
+		internal override Point ClickPointToImage(Point clickPoint, bool isPreview)
+		{
+			Size full = GetImageFullSize();
+			if (!isPreview || preview == null || preview.Width <= 0 || preview.Height <= 0 || full.IsEmpty)
+			{
+				return clickPoint;
+			}
+			return new Point((int)((long)clickPoint.X * full.Width / preview.Width), (int)((long)clickPoint.Y * full.Height / preview.Height));
+		}
+
 		// ---- copy stamp: copies a circle of the image from a source point to a destination point ----
 
 		private int copyStampRadius = 20;
