@@ -18,7 +18,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// The label and value of each info item asked for, in the order asked (one pair an ID).
 		/// image: the image whose check mark and rating are shown (this object's own image when null).
 		/// </summary>
-		public uint GetExifInfoEx(List<uint> idList, out List<KeyValuePair<string, string>> props, DSFImage image)
+		public uint GetExifInfoEx(List<uint> idList, out List<KeyValuePair<string, string>> props, DSFImage image = null)
 		{
 			props = new List<KeyValuePair<string, string>>();
 			if (idList == null)
