@@ -23,6 +23,12 @@ namespace Selnevel.Jalletor.Common.Utility
 			return (int)(value / divisor);
 		}
 
+		/// <summary>x, y とも value だけずらした点</summary>
+		public static Point Addition(this Point point, int value)
+		{
+			return new Point(point.X + value, point.Y + value);
+		}
+
 		/// <summary>x, y だけずらした点</summary>
 		public static Point Addition(this Point point, int x, int y)
 		{

@@ -185,9 +185,9 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// 画像の向き (0: そのまま, 1: 90 度, 2: 180 度, 3: 270 度) に合わせて、
 		/// 原寸の矩形 size を表示中の矩形 current の位置へ回す
 		/// </summary>
-		public static Rectangle RotateRectangle(Rectangle current, Rectangle size, int rotateDirection)
+		public static Rectangle RotateRectangle(Rectangle current, Rectangle size, JALLETORRotateDirection rotateDirection)
 		{
-			bool swap = rotateDirection == 1 || rotateDirection == 3 || rotateDirection == 90 || rotateDirection == 270;
+			bool swap = rotateDirection == JALLETORRotateDirection.CW || rotateDirection == JALLETORRotateDirection.CCW;
 			return swap ? new Rectangle(current.X, current.Y, size.Height, size.Width) : new Rectangle(current.X, current.Y, size.Width, size.Height);
 		}
 

@@ -123,7 +123,7 @@ namespace Selnevel.Jalletor.App.Controller
 							}
 						}
 					}
-					_ctrl.EventEndFileOperation.Request(requestAltDialogClose: false);
+					_ctrl.EventEndFileOperation.Request(/*requestAltDialogClose:*/ false);
 					_ctrl.EventSaveOverwriteComplete.Request(_ctrl.FocusThumbnail);
 				}
 				catch

@@ -154,7 +154,7 @@ namespace Selnevel.Jalletor.App.Controller
             // the new offset.
             var panelCenter = Image.Bounds.CenterPoint();
             var diff = panelCenter.Subtraction(CropCenterPoint);
-            centerPointOffset = new Point(centerPointOffset.X + diff.X, centerPointOffset.Y + diff.Y);
+            centerPointOffset = new PointF(centerPointOffset.X + diff.X, centerPointOffset.Y + diff.Y);
             UpdateCropCenterPoint();
             UpdateDrawImagePoint();
 

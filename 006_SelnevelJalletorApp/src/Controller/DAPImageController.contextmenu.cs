@@ -146,7 +146,7 @@ namespace Selnevel.Jalletor.App.Controller
         }
 
         /// <summary>オーバーレイ作成</summary>
-        private void CreateOverlay<T>(Action<T> postCreateAction) where T : IDAPImageOverlay, new()
+        private void CreateOverlay<T>(Action<T> postCreateAction = null) where T : IDAPImageOverlay, new()
         {
             // An overlay of a given type is added at most once; a later call reuses it and only
             // runs the post action again, which lets callers use this as both create and update.
@@ -164,7 +164,7 @@ namespace Selnevel.Jalletor.App.Controller
         }
 
         /// <summary>オーバーレイ削除</summary>
-        private void RemoveOverlay<T>(Action<T> preRemoveAction) where T : IDAPImageOverlay
+        private void RemoveOverlay<T>(Action<T> preRemoveAction = null) where T : IDAPImageOverlay
         {
             // Removing an overlay type that is not present does nothing, and the pre-remove action
             // then does not run.

@@ -8,9 +8,9 @@ namespace Selnevel.Jalletor.Dsf
 		[StructLayout(LayoutKind.Sequential)]
 		public struct JalletorRGB
 		{
-			public int R;
-			public int G;
-			public int B;
+			public uint R;
+			public uint G;
+			public uint B;
 		}
 	}
 }

@@ -53,7 +53,21 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Whether the property holds a value (its on/off state).</summary>
 		public uint GetPropertyStateWithID(uint propertyID, out bool state)
 		{
-			state = PropertyData.ContainsKey(propertyID);
+			state = PropertyData.ContainsKey(propertyID) && !propertyStatesOff.Contains(propertyID);
+			return DPPMWareErrorCode.NoError;
+		}
+
+		/// <summary>The properties turned off (their values are kept for when they are turned on again).</summary>
+		private readonly HashSet<uint> propertyStatesOff = new HashSet<uint>();
+
+		/// <summary>Turns a property's state on or off.</summary>
+		public uint SetPropertyStateWithID(uint propertyID, bool state)
+		{
+			bool changed = state ? propertyStatesOff.Remove(propertyID) : propertyStatesOff.Add(propertyID);
+			if (changed)
+			{
+				OnPropertyDataChanged(propertyID);
+			}
 			return DPPMWareErrorCode.NoError;
 		}
 

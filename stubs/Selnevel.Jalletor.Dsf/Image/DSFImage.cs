@@ -69,7 +69,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>
 		/// 1 when the image is developed as HDR (PQ), 0 otherwise.
 		/// </summary>
-		public uint HDRProcessMode { get; internal set; }
+		public uint? HDRProcessMode { get; internal set; }
 
 		/// <summary>
 		/// Brightness adjustment of the recipe in 1/100 stop, used to develop RAW movie frames.

@@ -26,6 +26,17 @@ namespace Selnevel.Jalletor.Dsf.Image
 			return DPPMWareErrorCode.NoError;
 		}
 
+		/// <summary>A recipe read from bytes written by GetSerializedData; null when they can't be read.</summary>
+		public static uint Create(byte[] data, out DSFRecipe recipe)
+		{
+			uint err = FromSerializedData(data, out recipe);
+			if (err != DPPMWareErrorCode.NoError)
+			{
+				recipe = null;
+			}
+			return err;
+		}
+
 		internal static DSFRecipe FromValues(Dictionary<string, object> named, Dictionary<uint, object> properties)
 		{
 			var recipe = new DSFRecipe();

@@ -58,7 +58,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		public PointF LastPreviewPositionRatio { get; set; }
 
 		/// <summary>Rotation of the image in 90 degree steps (0 none).</summary>
-		public int RotateDirection { get; set; }
+		public JALLETORRotateDirection RotateDirection { get; set; }
 
 		public bool IsPreviewRectChanged { get; private set; }
 
@@ -125,13 +125,20 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 
 		public void ResetOrientation()
 		{
-			RotateDirection = 0;
+			RotateDirection = JALLETORRotateDirection.RotateNone;
 		}
 
-		private static int OrientationOf(DSFPreviewProcess process)
+		private static JALLETORRotateDirection OrientationOf(DSFPreviewProcess process)
 		{
 			double? orientation = process?.Orientation;
-			return orientation.HasValue ? ((int)Math.Round(orientation.Value / 90.0) % 4 + 4) % 4 : 0;
+			int quarterTurns = orientation.HasValue ? ((int)Math.Round(orientation.Value / 90.0) % 4 + 4) % 4 : 0;
+			switch (quarterTurns)
+			{
+				case 1: return JALLETORRotateDirection.CW;
+				case 2: return JALLETORRotateDirection.Roll180;
+				case 3: return JALLETORRotateDirection.CCW;
+				default: return JALLETORRotateDirection.RotateNone;
+			}
 		}
 
 		public object Clone()

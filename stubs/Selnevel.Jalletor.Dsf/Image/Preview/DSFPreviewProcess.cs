@@ -412,15 +412,15 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		}
 
 		/// <summary>Layers: an ordinary image file has one.</summary>
-		public uint GetLayerCount(out int count)
+		public uint GetLayerCount(out IntPtr count)
 		{
-			count = 1;
+			count = new IntPtr(1);
 			return DPPMWareErrorCode.NoError;
 		}
 
-		public uint SelectLayer(int index)
+		public uint SelectLayer(uint index)
 		{
-			return index == 0 ? DPPMWareErrorCode.NoError : DPPMWareErrorCode.InvalidParameter;
+			return index == 0u ? DPPMWareErrorCode.NoError : DPPMWareErrorCode.InvalidParameter;
 		}
 
 		public override void Dispose()
