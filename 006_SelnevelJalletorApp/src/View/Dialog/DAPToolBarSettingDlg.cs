@@ -35,7 +35,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             this.originalButtons = addButtons ?? new DAPToolBarAddButtonXmlData();
             AddButtons = this.originalButtons;
 
-            Text = Resources.LOCAL0179.Replace("...", string.Empty);
+            Text = Resources.LOCAL0179_E.Replace("...", string.Empty);
             ClientSize = new Size(340, 280);
 
             buttonListBox = new CheckedListBox() { Location = new Point(12, 12), Size = new Size(230, 256), CheckOnClick = true };
