@@ -1,4 +1,4 @@
-// Stand-in for the RAW engine's (JalletorMWare) tone curve settings: luminance (Y) or RGB curve, and the line type.
+// Stand-in for the RAW engine's (JalletorMWare) tone curve settings: luminance (Y) or RGB curve, the line type, the levels and the curve points.
 using System.Runtime.InteropServices;
 
 namespace Selnevel.Jalletor.Dsf
@@ -10,6 +10,13 @@ namespace Selnevel.Jalletor.Dsf
 		{
 			public bool isY;
 			public JalletorToneCurveLineType lineType;
+			/// <summary>Input level range and output level range (0..255).</summary>
+			public int inputMin;
+			public int inputMax;
+			public int outputMin;
+			public int outputMax;
+			/// <summary>Curve points as (input, output) pairs, 0..255, ascending input.</summary>
+			public System.Drawing.Point[] points;
 		}
 	}
 }
