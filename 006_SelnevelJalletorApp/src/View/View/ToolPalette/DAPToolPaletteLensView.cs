@@ -16,7 +16,7 @@ using Selnevel.Jalletor.Dcf.View.CustomControl.Helper;
 using Selnevel.Jalletor.Dcf.Utility;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
-using DAPStrings.Properties;
+using Resources = DAPStrings.Properties.Resources;
 using Constant = Selnevel.Jalletor.Dsf.Image.Constant;
 
 #endregion
