@@ -78,6 +78,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 			info.inputRangeMinEV = ToEV(percentile(0.01));
 			info.midPointEV = ToEV(percentile(0.5));
 			info.inputRangeMaxEV = ToEV(percentile(0.99));
+			// Points the user set (SetRawGammaValue) win over the ones read from the pixels.
+			info.inputRangeMinEV = GetRecipeValue<double>(RawGammaInputRangeMinName) ?? info.inputRangeMinEV;
+			info.midPointEV = GetRecipeValue<double>(RawGammaMidPointName) ?? info.midPointEV;
+			info.inputRangeMaxEV = GetRecipeValue<double>(RawGammaInputRangeMaxName) ?? info.inputRangeMaxEV;
 			return DPPMWareErrorCode.NoError;
 		}
 	}
