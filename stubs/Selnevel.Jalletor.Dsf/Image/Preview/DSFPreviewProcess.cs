@@ -141,6 +141,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		/// </summary>
 		public uint CreatePreviewImage()
 		{
+			previewCancelRequested = false;
 			uint ret = LoadSource();
 			if (DPPMWare.IsError(ret))
 			{
@@ -158,6 +159,10 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 				ratio = param.PreviewImageRatio > 0 ? param.PreviewImageRatio : 1.0;
 				size = new Size(Math.Max(1, (int)Math.Round(source.Width * ratio)), Math.Max(1, (int)Math.Round(source.Height * ratio)));
 			}
+			if (previewCancelRequested)
+			{
+				return DPPMWareErrorCode.Canceled;
+			}
 			var bitmap = new Bitmap(size.Width, size.Height);
 			using (Graphics g = Graphics.FromImage(bitmap))
 			{
@@ -169,6 +174,11 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 				}
 			}
 			MarkHighlightShadow(bitmap);
+			if (previewCancelRequested)
+			{
+				bitmap.Dispose();
+				return DPPMWareErrorCode.Canceled;
+			}
 			preview?.Dispose();
 			preview = bitmap;
 			EventPreviewReadyImage.Raise(DSFDevelopQuality.DSF_DP_QUALITY_AUTO, false);
@@ -286,6 +296,17 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			return DPPMWareErrorCode.NoError;
 		}
 
+		/// <summary>A click on the developed preview (isPreview) in the file's pixels: scaled by the preview's ratio.</summary>
+		internal override Point ClickPointToImage(Point clickPoint, bool isPreview)
+		{
+			Size full = GetImageFullSize();
+			if (!isPreview || preview == null || preview.Width <= 0 || preview.Height <= 0 || full.IsEmpty)
+			{
+				return clickPoint;
+			}
+			return new Point((int)((long)clickPoint.X * full.Width / preview.Width), (int)((long)clickPoint.Y * full.Height / preview.Height));
+		}
+
 		// ---- copy stamp: copies a circle of the image from a source point to a destination point ----
 
 		private int copyStampRadius = 20;
@@ -356,7 +377,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		/// <summary>Keeps the stamps in the image's recipe.</summary>
 		public uint CopyStampCommit()
 		{
-			SetRecipeValue("CopyStampData", copyStamps.Count > 0 ? (object)true : null);
+			SetRecipeValue("CopyStampData", copyStamps.Count > 0 ? (object)1 : null);
 			return DPPMWareErrorCode.NoError;
 		}
 
