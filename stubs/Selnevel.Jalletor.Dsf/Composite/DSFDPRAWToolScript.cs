@@ -13,15 +13,12 @@ namespace Selnevel.Jalletor.Dsf.Composite
 	/// <summary>
 	/// デュアルピクセルRAWツールのスクリプト
 	/// </summary>
-	public partial class DSFDPRAWToolScript : IDisposable
+	public partial class DSFDPRAWToolScript : DSFToolScript
 	{
 		internal const string Kind = "DPRAWToolScript";
 
-		private readonly DSFToolScriptValues values;
-
-		private DSFDPRAWToolScript(DSFToolScriptValues values)
+		private DSFDPRAWToolScript(DSFToolScriptValues values) : base(values)
 		{
-			this.values = values;
 		}
 
 		/// <summary>
@@ -59,24 +56,9 @@ namespace Selnevel.Jalletor.Dsf.Composite
 			return result;
 		}
 
-		public uint SaveScriptFile(string scriptPath, JalletorFileCreateDisposition disposition) => values.Save(scriptPath, disposition);
-
-		public uint SetSelectedPrintProfilePath(string path) => values.Set("SelectedPrintProfilePath", path ?? string.Empty);
-		public uint SetRenderingIntentOfPrintPrfile(JalletorRenderingIntent intent) => values.Set("RenderingIntentOfPrintProfile", (int)intent);
-		public uint SetSelectedCMYKProfilePath(string path) => values.Set("SelectedCMYKProfilePath", path ?? string.Empty);
-		public uint SetRenderingIntentOfCMYKPrfile(JalletorRenderingIntent intent) => values.Set("RenderingIntentOfCMYKProfile", (int)intent);
-		public uint SetSelectedMonitorProfilePath(string path) => values.Set("SelectedMonitorProfilePath", path ?? string.Empty);
-		public uint SetPrintProofMode(JalletorPrintProofMode mode) => values.Set("PrintProofMode", (int)mode);
-		/// <summary>プレビュー倍率切替をシングルクリックで行うか</summary>
-		public uint SetPreviewScaleSwitchingType(bool singleClick) => values.Set("PreviewScaleSwitchingType", singleClick);
 		public uint SetIsTooltipEnabled(bool enabled) => values.Set("IsTooltipEnabled", enabled);
 
 		/// <summary>ツールが書き出したファイル</summary>
 		internal List<string> GetResultFiles() => values.GetList("ResultFile");
-
-		public void Dispose()
-		{
-			values.Clear();
-		}
 	}
 }

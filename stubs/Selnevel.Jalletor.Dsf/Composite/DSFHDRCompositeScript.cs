@@ -12,15 +12,12 @@ namespace Selnevel.Jalletor.Dsf.Composite
 	/// <summary>
 	/// HDR合成ツールのスクリプト
 	/// </summary>
-	public partial class DSFHDRCompositeScript : IDisposable
+	public partial class DSFHDRCompositeScript : DSFCompositeToolScript
 	{
 		internal const string Kind = "HDRCompositeScript";
 
-		private readonly DSFToolScriptValues values;
-
-		private DSFHDRCompositeScript(DSFToolScriptValues values)
+		private DSFHDRCompositeScript(DSFToolScriptValues values) : base(values)
 		{
-			this.values = values;
 		}
 
 		/// <summary>
@@ -51,45 +48,6 @@ namespace Selnevel.Jalletor.Dsf.Composite
 				script = new DSFHDRCompositeScript(loaded);
 			}
 			return result;
-		}
-
-		public uint SaveScriptFile(string scriptPath, JalletorFileCreateDisposition disposition) => values.Save(scriptPath, disposition);
-
-		/// <summary>JPEG 画質 (1-10)</summary>
-		public uint SetSaveJpegQuality(int quality) => (quality < 1 || 10 < quality) ? ERROR_PARAMETER : values.Set("SaveJpegQuality", quality);
-		public uint GetSaveJpegQuality(out int quality) => values.Get("SaveJpegQuality", out quality);
-		/// <summary>出力解像度 (dpi)</summary>
-		public uint SetSaveImageResolution(int resolution) => resolution <= 0 ? ERROR_PARAMETER : values.Set("SaveImageResolution", resolution);
-		public uint GetSaveImageResolution(out int resolution) => values.Get("SaveImageResolution", out resolution);
-		public uint SetSaveWithICCProfile(bool withICCProfile) => values.Set("SaveWithICCProfile", withICCProfile);
-		public uint GetSaveWithICCProfile(out bool withICCProfile) => values.Get("SaveWithICCProfile", out withICCProfile);
-		public uint SetSaveWithFixedAspect(bool fixedAspect) => values.Set("SaveWithFixedAspect", fixedAspect);
-		public uint GetSaveWithFixedAspect(out bool fixedAspect) => values.Get("SaveWithFixedAspect", out fixedAspect);
-		public uint SetSaveOutputFolder(string folder) => values.Set("SaveOutputFolder", folder ?? string.Empty);
-		public uint SetSaveOutputType(JalletorSaveOutputType outputType) => values.Set("SaveOutputType", (int)outputType);
-		public uint GetSaveOutputType(out JalletorSaveOutputType outputType)
-		{
-			uint result = values.Get("SaveOutputType", out int number);
-			outputType = (JalletorSaveOutputType)number;
-			return result;
-		}
-		public uint SetSaveImageSizeUnit(JalletorSaveImageSizeUnit unit) => values.Set("SaveImageSizeUnit", (int)unit);
-		public uint GetSaveImageSizeUnit(out JalletorSaveImageSizeUnit unit)
-		{
-			uint result = values.Get("SaveImageSizeUnit", out int number);
-			unit = (JalletorSaveImageSizeUnit)number;
-			return result;
-		}
-		public uint SetSelectedPrintProfilePath(string path) => values.Set("SelectedPrintProfilePath", path ?? string.Empty);
-		public uint SetRenderingIntentOfPrintPrfile(JalletorRenderingIntent intent) => values.Set("RenderingIntentOfPrintProfile", (int)intent);
-		public uint SetSelectedCMYKProfilePath(string path) => values.Set("SelectedCMYKProfilePath", path ?? string.Empty);
-		public uint SetRenderingIntentOfCMYKPrfile(JalletorRenderingIntent intent) => values.Set("RenderingIntentOfCMYKProfile", (int)intent);
-		public uint SetSelectedMonitorProfilePath(string path) => values.Set("SelectedMonitorProfilePath", path ?? string.Empty);
-		public uint SetPrintProofMode(JalletorPrintProofMode mode) => values.Set("PrintProofMode", (int)mode);
-
-		public void Dispose()
-		{
-			values.Clear();
 		}
 	}
 }
