@@ -7,25 +7,20 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using System.Threading;
 
 namespace Selnevel.Jalletor.Dcf.Utility.VPP
 {
 	public partial class VPPKit
 	{
-		private class ImageSequenceGeneratorObject : IDisposable
+		private class ImageSequenceGeneratorObject : WorkerObject
 		{
 			public ControllerObject Controller;
 			public MovieObject Movie;
 			public VPPUseFileType FileType;
 			public ulong InFrame;
 			public ulong OutFrame;
-			public bool IsSetUp;
 			public VPP_IMAGE_SEQUENCE_GENERATOR_CALLBACK Callback;
 			public IntPtr CallbackParam;
-			public volatile bool IsCanceled;
-			public Thread Worker;
-			public readonly ManualResetEvent StopCalled = new ManualResetEvent(false);
 			public string SoftwareName = string.Empty;
 
 			public void Report(VPPGenerateState state, VPPError error, IntPtr accessor, ulong total, long current)
@@ -33,56 +28,48 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 				this.Callback?.Invoke(state, error, accessor, total, current, this.CallbackParam);
 			}
 
-			public void Run()
+			protected override void Report(VPPGenerateState state, VPPError error, ulong total, long done)
 			{
-				ulong total = this.OutFrame - this.InFrame + 1;
-				long done = 0;
-				this.Report(VPPGenerateState.kVPPGenerateState_Ready, VPPError.kVPPError_Ok, IntPtr.Zero, total, 0);
-				try
+				this.Report(state, error, IntPtr.Zero, total, done);
+			}
+
+			protected override ulong Total => this.OutFrame - this.InFrame + 1;
+
+			/// <summary>
+			/// Execute once per frame; a frame that can't be decoded is reported with the error and no accessor.
+			/// </summary>
+			protected override void Work(ulong total, ref long done)
+			{
+				for (ulong frameNo = this.InFrame; frameNo <= this.OutFrame && !this.IsCanceled; ++frameNo)
 				{
-					for (ulong frameNo = this.InFrame; frameNo <= this.OutFrame && !this.IsCanceled; ++frameNo)
+					IntPtr accessor;
+					Bitmap frame;
+					try
 					{
-						IntPtr accessor;
-						Bitmap frame;
-						try
-						{
-							frame = this.Movie.Source.GetFrame((int)frameNo);
-						}
-						catch (Exception ex) when (IsDecodeError(ex))
-						{
-							this.Report(VPPGenerateState.kVPPGenerateState_Execute, VPPError.kVPPError_IOError, IntPtr.Zero, total, ++done);
-							continue;
-						}
-						using (frame)
-						{
-							var rgb = AddHandle(RGBDataObject.FromBitmap(frame, this.FileType, this.Controller.DevelopFrame((uint)frameNo)));
-							accessor = AddHandle(new ImageAccessorObject { RGBData = rgb, FrameNo = frameNo, Source = this.Movie.Source, SoftwareName = this.SoftwareName });
-						}
-						try
-						{
-							this.Report(VPPGenerateState.kVPPGenerateState_Execute, VPPError.kVPPError_Ok, accessor, total, ++done);
-						}
-						finally
-						{
-							RemoveHandle(accessor);
-						}
+						frame = this.Movie.Source.GetFrame((int)frameNo);
+					}
+					catch (Exception ex) when (IsDecodeError(ex))
+					{
+						this.Report(VPPGenerateState.kVPPGenerateState_Execute, VPPError.kVPPError_IOError, IntPtr.Zero, total, ++done);
+						continue;
+					}
+					using (frame)
+					{
+						var rgb = AddHandle(RGBDataObject.FromBitmap(frame, this.FileType, this.Controller.DevelopFrame((uint)frameNo)));
+						accessor = AddHandle(new ImageAccessorObject { RGBData = rgb, FrameNo = frameNo, Source = this.Movie.Source, SoftwareName = this.SoftwareName });
+					}
+					try
+					{
+						this.Report(VPPGenerateState.kVPPGenerateState_Execute, VPPError.kVPPError_Ok, accessor, total, ++done);
+					}
+					finally
+					{
+						RemoveHandle(accessor);
 					}
 				}
-				catch (Exception ex) when (IsDecodeError(ex))
-				{
-					this.Report(VPPGenerateState.kVPPGenerateState_Error, VPPError.kVPPError_IOError, IntPtr.Zero, total, done);
-					this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_IOError, IntPtr.Zero, total, done);
-					return;
-				}
-				if (this.IsCanceled)
-				{
-					this.Report(VPPGenerateState.kVPPGenerateState_Stop, VPPError.kVPPError_Canceled, IntPtr.Zero, total, done);
-					this.StopCalled.WaitOne(10000);
-					this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_Canceled, IntPtr.Zero, total, done);
-					return;
-				}
-				this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_Ok, IntPtr.Zero, total, done);
 			}
+
+			protected override bool IsRunError(Exception ex) => IsDecodeError(ex);
 
 			/// <summary>
 			/// What GDI+ throws for a frame file that is missing, cut short or not an image.
@@ -90,17 +77,6 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 			private static bool IsDecodeError(Exception ex)
 			{
 				return ex is OutOfMemoryException || ex is ArgumentException || ex is System.IO.IOException || ex is ExternalException;
-			}
-
-			public void Dispose()
-			{
-				this.IsCanceled = true;
-				this.StopCalled.Set();
-				var worker = this.Worker;
-				if (worker != null && worker != Thread.CurrentThread)
-				{
-					worker.Join(5000);
-				}
 			}
 		}
 
@@ -169,18 +145,7 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 
 		public static VPPError VPPImageSequenceGenerator_Start(IntPtr generator)
 		{
-			var target = GetHandle<ImageSequenceGeneratorObject>(generator);
-			if (target == null)
-			{
-				return VPPError.kVPPError_NullArgument;
-			}
-			if (!target.IsSetUp || target.Worker != null)
-			{
-				return VPPError.kVPPError_InvalidState;
-			}
-			target.Worker = new Thread(target.Run) { IsBackground = true, Name = "VPPImageSequenceGenerator" };
-			target.Worker.Start();
-			return VPPError.kVPPError_Ok;
+			return StartWorker<ImageSequenceGeneratorObject>(generator, "VPPImageSequenceGenerator");
 		}
 
 		/// <summary>
@@ -188,24 +153,12 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 		/// </summary>
 		public static VPPError VPPImageSequenceGenerator_Cancel(IntPtr generator)
 		{
-			var target = GetHandle<ImageSequenceGeneratorObject>(generator);
-			if (target == null)
-			{
-				return VPPError.kVPPError_NullArgument;
-			}
-			target.IsCanceled = true;
-			return VPPError.kVPPError_Ok;
+			return CancelWorker<ImageSequenceGeneratorObject>(generator);
 		}
 
 		public static VPPError VPPImageSequenceGenerator_Stop(IntPtr generator)
 		{
-			var target = GetHandle<ImageSequenceGeneratorObject>(generator);
-			if (target == null)
-			{
-				return VPPError.kVPPError_NullArgument;
-			}
-			target.StopCalled.Set();
-			return VPPError.kVPPError_Ok;
+			return StopWorker<ImageSequenceGeneratorObject>(generator);
 		}
 
 		public static VPPError VPPImageSequenceGenerator_Release(IntPtr generator)

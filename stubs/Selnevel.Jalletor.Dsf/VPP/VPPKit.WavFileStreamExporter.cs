@@ -8,7 +8,6 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Threading;
 
 namespace Selnevel.Jalletor.Dcf.Utility.VPP
 {
@@ -44,19 +43,15 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 			}
 		}
 
-		private class WavFileStreamExporterObject : IDisposable
+		private class WavFileStreamExporterObject : WorkerObject
 		{
 			public ControllerObject Controller;
 			public VPPMovieSource Source;
 			public VPPWaveSource Track;
 			public long StartByte;
 			public long DataLength;
-			public bool IsSetUp;
 			public VPP_FILE_STREAM_EXPORTER_CALLBACK Callback;
 			public IntPtr CallbackParam;
-			public volatile bool IsCanceled;
-			public Thread Worker;
-			public readonly ManualResetEvent StopCalled = new ManualResetEvent(false);
 
 			private void Report(VPPGenerateState state, VPPError error, byte[] bytes, int count, int whence, ulong total, long done)
 			{
@@ -71,61 +66,41 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 				}
 			}
 
-			public void Run()
+			protected override void Report(VPPGenerateState state, VPPError error, ulong total, long done)
 			{
-				ulong total = (ulong)(44 + this.DataLength);
-				long done = 0;
-				var empty = new byte[0];
-				this.Report(VPPGenerateState.kVPPGenerateState_Ready, VPPError.kVPPError_Ok, empty, 0, WhenceCurrent, total, 0);
-				try
-				{
-					var header = this.Track.CreateHeader((uint)this.DataLength);
-					done += header.Length;
-					this.Report(VPPGenerateState.kVPPGenerateState_FirstCall, VPPError.kVPPError_Ok, header, header.Length, WhenceBegin, total, done);
-					using (var stream = File.OpenRead(this.Track.Path))
-					{
-						stream.Position = this.Track.DataOffset + this.StartByte;
-						var chunk = new byte[ChunkSize];
-						long left = this.DataLength;
-						while (left > 0 && !this.IsCanceled)
-						{
-							int count = stream.Read(chunk, 0, (int)Math.Min(left, chunk.Length));
-							if (count <= 0)
-							{
-								throw new IOException("The sound track ended early.");
-							}
-							left -= count;
-							done += count;
-							this.Report(VPPGenerateState.kVPPGenerateState_Execute, VPPError.kVPPError_Ok, chunk, count, WhenceCurrent, total, done);
-						}
-					}
-				}
-				catch (IOException)
-				{
-					this.Report(VPPGenerateState.kVPPGenerateState_Error, VPPError.kVPPError_IOError, empty, 0, WhenceCurrent, total, done);
-					this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_IOError, empty, 0, WhenceCurrent, total, done);
-					return;
-				}
-				if (this.IsCanceled)
-				{
-					this.Report(VPPGenerateState.kVPPGenerateState_Stop, VPPError.kVPPError_Canceled, empty, 0, WhenceCurrent, total, done);
-					this.StopCalled.WaitOne(10000);
-					this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_Canceled, empty, 0, WhenceCurrent, total, done);
-					return;
-				}
-				this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_Ok, empty, 0, WhenceCurrent, total, done);
+				this.Report(state, error, new byte[0], 0, WhenceCurrent, total, done);
 			}
 
-			public void Dispose()
+			protected override ulong Total => (ulong)(44 + this.DataLength);
+
+			/// <summary>
+			/// FirstCall with the WAV header, then Execute chunks of samples.
+			/// </summary>
+			protected override void Work(ulong total, ref long done)
 			{
-				this.IsCanceled = true;
-				this.StopCalled.Set();
-				var worker = this.Worker;
-				if (worker != null && worker != Thread.CurrentThread)
+				var header = this.Track.CreateHeader((uint)this.DataLength);
+				done += header.Length;
+				this.Report(VPPGenerateState.kVPPGenerateState_FirstCall, VPPError.kVPPError_Ok, header, header.Length, WhenceBegin, total, done);
+				using (var stream = File.OpenRead(this.Track.Path))
 				{
-					worker.Join(5000);
+					stream.Position = this.Track.DataOffset + this.StartByte;
+					var chunk = new byte[ChunkSize];
+					long left = this.DataLength;
+					while (left > 0 && !this.IsCanceled)
+					{
+						int count = stream.Read(chunk, 0, (int)Math.Min(left, chunk.Length));
+						if (count <= 0)
+						{
+							throw new IOException("The sound track ended early.");
+						}
+						left -= count;
+						done += count;
+						this.Report(VPPGenerateState.kVPPGenerateState_Execute, VPPError.kVPPError_Ok, chunk, count, WhenceCurrent, total, done);
+					}
 				}
 			}
+
+			protected override bool IsRunError(Exception ex) => ex is IOException;
 		}
 
 		public static VPPError VPPController_CreateWavFileStreamExporterSpecifyTrack(IntPtr controller, out IntPtr exporter, uint audioTrackIndex)
@@ -199,40 +174,17 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 
 		public static VPPError VPPWavFileStreamExporter_Start(IntPtr exporter)
 		{
-			var target = GetHandle<WavFileStreamExporterObject>(exporter);
-			if (target == null)
-			{
-				return VPPError.kVPPError_NullArgument;
-			}
-			if (!target.IsSetUp || target.Worker != null)
-			{
-				return VPPError.kVPPError_InvalidState;
-			}
-			target.Worker = new Thread(target.Run) { IsBackground = true, Name = "VPPWavFileStreamExporter" };
-			target.Worker.Start();
-			return VPPError.kVPPError_Ok;
+			return StartWorker<WavFileStreamExporterObject>(exporter, "VPPWavFileStreamExporter");
 		}
 
 		public static VPPError VPPWavFileStreamExporter_Cancel(IntPtr exporter)
 		{
-			var target = GetHandle<WavFileStreamExporterObject>(exporter);
-			if (target == null)
-			{
-				return VPPError.kVPPError_NullArgument;
-			}
-			target.IsCanceled = true;
-			return VPPError.kVPPError_Ok;
+			return CancelWorker<WavFileStreamExporterObject>(exporter);
 		}
 
 		public static VPPError VPPWavFileStreamExporter_Stop(IntPtr exporter)
 		{
-			var target = GetHandle<WavFileStreamExporterObject>(exporter);
-			if (target == null)
-			{
-				return VPPError.kVPPError_NullArgument;
-			}
-			target.StopCalled.Set();
-			return VPPError.kVPPError_Ok;
+			return StopWorker<WavFileStreamExporterObject>(exporter);
 		}
 
 		public static VPPError VPPWavFileStreamExporter_Release(IntPtr exporter)
