@@ -28,5 +28,11 @@ namespace Selnevel.Jalletor.Common.Utility
 		{
 			return new Point(point.X + x, point.Y + y);
 		}
+
+		/// <summary>x, y とも offset だけずらした点</summary>
+		public static Point Addition(this Point point, int offset)
+		{
+			return new Point(point.X + offset, point.Y + offset);
+		}
 	}
 }

@@ -115,6 +115,15 @@ namespace Selnevel.Jalletor.Common.Utility
 			TextRenderer.DrawText(g, text, font, new Point(x, y), color, TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
 		}
 
+		/// <summary>文字列を矩形の中へ StringFormat の配置で描く</summary>
+		public static void DrawString(Graphics g, string text, Font font, Color color, Rectangle rect, StringFormat format)
+		{
+			using (SolidBrush brush = new SolidBrush(color))
+			{
+				g.DrawString(text ?? string.Empty, font, brush, rect, format);
+			}
+		}
+
 		/// <summary>DrawString で描く文字列の大きさ</summary>
 		public static SizeF MeasureString(Graphics g, string text, Font font)
 		{

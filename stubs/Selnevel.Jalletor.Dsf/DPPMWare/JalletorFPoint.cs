@@ -1,4 +1,4 @@
-// Stand-in for the RAW engine's (JalletorMWare) point with float coordinates.
+// Stand-in for the RAW engine's (JalletorMWare) point with real-number coordinates.
 using System.Runtime.InteropServices;
 
 namespace Selnevel.Jalletor.Dsf
@@ -8,8 +8,8 @@ namespace Selnevel.Jalletor.Dsf
 		[StructLayout(LayoutKind.Sequential)]
 		public struct JalletorFPoint
 		{
-			public float x;
-			public float y;
+			public double x;
+			public double y;
 		}
 	}
 }

@@ -475,7 +475,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			return redoStack.Count > 0;
 		}
 
-		internal uint Undo()
+		public uint Undo()
 		{
 			if (undoStack.Count == 0)
 			{
@@ -487,7 +487,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			return DPPMWareErrorCode.NoError;
 		}
 
-		internal uint Redo()
+		public uint Redo()
 		{
 			if (redoStack.Count == 0)
 			{

@@ -45,12 +45,12 @@ namespace Selnevel.Jalletor.App.View.CustomControl
         }
 
         /// <summary>
-        /// 値を表示する(通知しない)。範囲の外は端に寄せる。
+        /// 値を表示する(通知しない)。範囲の外は端に寄せる。値の無い軸は中央(0)にする。
         /// </summary>
-        public void SetWBValue(double baValue, double mgValue)
+        public void SetWBValue(double? baValue, double? mgValue)
         {
-            this.baValue = Clamp(baValue);
-            this.mgValue = Clamp(mgValue);
+            this.baValue = Clamp(baValue ?? 0);
+            this.mgValue = Clamp(mgValue ?? 0);
             this.Invalidate();
         }
 

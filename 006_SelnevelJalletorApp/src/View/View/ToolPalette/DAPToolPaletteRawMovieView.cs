@@ -718,7 +718,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
                 this.selnevelLogStateHelper.SetValue(this.selnevelLogStateChecker.Value, false);
 
                 //Selnevel_Log指定
-                int selnevelLogIndex = DAPComboBoxUtility.GetComboBoxItemIDIndex(this.selnevelLogComboBox, this.selnevelLogValueChecker.Value);
+                int? selnevelLogIndex = DAPComboBoxUtility.GetComboBoxItemIDIndex(this.selnevelLogComboBox, this.selnevelLogValueChecker.Value);
                 this.selnevelLogComboHelper.SetIndex(selnevelLogIndex, false);
 
                 // シャープネス強さ
@@ -731,7 +731,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
                 this.saturationHelper.SetValue((float?)this.saturationChecker.Value, false);
 
                 // 作業用色空間
-                int colorSpaceIndex = DAPComboBoxUtility.GetComboBoxItemIDIndex(this.colorSpaceComboBox, this.colorSpaceChecker.Value);
+                int? colorSpaceIndex = DAPComboBoxUtility.GetComboBoxItemIDIndex(this.colorSpaceComboBox, this.colorSpaceChecker.Value);
                 this.colorSpaceHelper.SetIndex(colorSpaceIndex, false);
                 this.OnColorSpacePropertyChanged();
 
