@@ -1,10 +1,9 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) image edits called from the App's menus and palettes:
-// revert to the shot's settings, the files that belong to an image, the RAW gamma and a picture style file
-// kept as recipe values (undoable).
+// revert to the shot's settings, the files that belong to an image and a picture style file kept as recipe
+// values (undoable).
 using System.Collections.Generic;
 using System.IO;
 using Selnevel.Jalletor.Dsf.Utility;
-using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Image
 {
@@ -41,21 +40,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 				paths.Add(ThmFullName);
 			}
 			return paths.FindAll(File.Exists).ToArray();
-		}
-
-		/// <summary>Keeps the display RAW gamma as set on the palette (the changed point's new value in EV).</summary>
-		public uint SetRawGammaValue(JalletorDispRawGammaInfo info, JalletorRawGammaParam param, double value, bool isLinkMid, bool isChanging)
-		{
-			if (!isChanging)
-			{
-				PushUndo();
-			}
-			SetRecipeValue("RawGammaInfo", info);
-			SetRecipeValue("RawGammaParam", param);
-			SetRecipeValue("RawGammaValue", value);
-			SetRecipeValue("RawGammaLinkMid", isLinkMid);
-			RequestCallPropertyChangedCallback();
-			return DPPMWareErrorCode.NoError;
 		}
 
 		/// <summary>Uses the picture style in the file (named after the file).</summary>

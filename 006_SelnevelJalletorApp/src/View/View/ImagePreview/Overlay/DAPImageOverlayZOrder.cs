@@ -1,12 +1,11 @@
 namespace Selnevel.Jalletor.App.View.View.ImagePreview.Overlay
 {
-	/// <summary>
-	/// プレビューに重ねるオーバーレイの重なり順 (大きいほど手前)。
-	/// 区切り線は 1、高精細プログレスアイコンは 2 を使う。
-	/// </summary>
-	public enum DAPImageOverlayZOrder
-	{
-		/// <summary>レシピ/Exif 情報の表示 (一番手前)</summary>
-		Recipe = 3,
-	}
+    /// <summary>
+    /// 画像オーバーレイの重なり順（大きいほど手前に描画される）
+    /// </summary>
+    public enum DAPImageOverlayZOrder
+    {
+        /// <summary>レシピ・撮影情報の文字（ファイル名(6)より手前）</summary>
+        Recipe = 7,
+    }
 }
