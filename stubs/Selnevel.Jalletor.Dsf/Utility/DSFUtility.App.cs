@@ -27,7 +27,7 @@ namespace Selnevel.Jalletor.Dsf.Utility
 		}
 
 		/// <summary>The Exif IDs of a setting written as comma-separated numbers.</summary>
-		public static List<uint> GetSettingsExifIdList(string setting)
+		public static List<uint> GetSettingsExifIdList(this string setting)
 		{
 			var list = new List<uint>();
 			foreach (string item in (setting ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
