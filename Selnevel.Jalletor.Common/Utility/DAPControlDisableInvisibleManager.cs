@@ -71,6 +71,11 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// </summary>
 		public static void SetControlEnable(bool enable, params Control[] targets)
 		{
+			// まだ作られていないコントロール群 (null の配列) は何もしない
+			if (targets == null)
+			{
+				return;
+			}
 			foreach (Control control in targets)
 			{
 				if (control != null)
@@ -85,6 +90,11 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// </summary>
 		public static void SetControlVisible(bool visible, params Control[] targets)
 		{
+			// まだ作られていないコントロール群 (null の配列) は何もしない
+			if (targets == null)
+			{
+				return;
+			}
 			foreach (Control control in targets)
 			{
 				if (control != null)

@@ -135,6 +135,7 @@ namespace Selnevel.Jalletor.App.View
 			this.canChangeFocusImage = true;
 
 			this.Load += this.DAPMainWindow_Load;
+			this.Shown += this.DAPMainWindow_Shown;
 			this.FormClosing += this.DAPMainWindow_FormClosing;
 			this.FormClosed += this.DAPMainWindow_FormClosed;
 		}
@@ -211,6 +212,14 @@ namespace Selnevel.Jalletor.App.View
 			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, new DAPContextMenu[0]);
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
+		}
+
+		/// <summary>
+		/// 表示できたことを各ビューへ知らせる (フォルダビューはここで起動時のフォルダを選ぶ)
+		/// </summary>
+		private void DAPMainWindow_Shown(object sender, EventArgs e)
+		{
+			this.mainController.EventMainWindowShown.Request();
 		}
 
 		/// <summary>

@@ -23,6 +23,9 @@ namespace Selnevel.Jalletor.App.View.View.Collection
         /// <param name="viewName">ビュー名</param>
         public DAPCollectionView(DAPController mainController, string viewName) : base(mainController, viewName)
         {
+            // タブの表示名 (パレットはタブを Tag の文字列で作る)
+            Tag = DAPStrings.Properties.Resources.LOCAL0228; // コレクション
+
             collectionListView = new ListView();
             collectionListView.Dock = DockStyle.Fill;
             collectionListView.View = System.Windows.Forms.View.List;

@@ -19,6 +19,9 @@ namespace Selnevel.Jalletor.App.View.View.Folder
         /// <param name="viewName">ビュー名</param>
         public DAPBookmarkView(DAPController mainController, string viewName) : base(mainController, viewName)
         {
+            // タブの表示名 (パレットはタブを Tag の文字列で作る)
+            Tag = DAPStrings.Properties.Resources.LOCAL1786;
+
             bookmarkListBox = new ListBox();
             bookmarkListBox.Dock = DockStyle.Fill;
             bookmarkListBox.IntegralHeight = false;

@@ -1899,7 +1899,7 @@ namespace Selnevel.Jalletor.App.View.View.SortFilter
             {
                 // Column 1 keeps a fixed width for the count, and column 0 gets the rest. A client
                 // width of 192 with ColumNumWidth at 51 gives 141 and 51.
-                filterItemListBoxes[i].Columns[0].Width = filterItemListBoxes[i].ClientSize.Width - ColumNumWidth;
+                filterItemListBoxes[i].Columns[0].Width = Math.Max(filterItemListBoxes[i].ClientSize.Width - ColumNumWidth, filterItemListBoxes[i].Columns[0].MinimumWidth); // Mono throws below MinimumWidth where .NET clamps
                 filterItemListBoxes[i].Columns[1].Width = ColumNumWidth;
                 SetItemNumMargin(filterItemListBoxes[i], vScrollBar[i]);
             }
