@@ -219,7 +219,8 @@ namespace Selnevel.Jalletor.App.View
 		/// </summary>
 		private void DAPMainWindow_Shown(object sender, EventArgs e)
 		{
-			this.mainController.EventMainWindowShown.Request();
+			// Mono は子ビューの Load を Shown より後に出すので、Windows と同じく Load が済んでから知らせる
+			this.BeginInvoke(new Action(() => this.mainController.EventMainWindowShown.Request()));
 		}
 
 		/// <summary>

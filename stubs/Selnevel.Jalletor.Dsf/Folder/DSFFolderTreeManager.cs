@@ -15,6 +15,9 @@ namespace Selnevel.Jalletor.Dsf.Folder
 		private const string PlaceholderName = "\0";
 
 		private readonly List<string> bookmarks = new List<string>();
+
+		/// <summary>RefreshTreeNode is reading an expanded node's sub-folders again.</summary>
+		private bool refreshing;
 		private readonly Dictionary<string, TreeNode> bookmarkNodes = new Dictionary<string, TreeNode>(StringComparer.OrdinalIgnoreCase);
 
 		/// <summary>The root: the desktop, with the drives under it.</summary>
@@ -87,6 +90,11 @@ namespace Selnevel.Jalletor.Dsf.Folder
 			{
 				return false;
 			}
+			// Already filled (no placeholder child): keep the nodes, so a node the tree holds selected stays in the tree.
+			if (!(node.Nodes.Count == 1 && node.Nodes[0].Name == PlaceholderName) && !refreshing)
+			{
+				return true;
+			}
 			node.Nodes.Clear();
 			foreach (string sub in folder.GetSubFolders())
 			{
@@ -104,7 +112,15 @@ namespace Selnevel.Jalletor.Dsf.Folder
 		{
 			if (node != null && node.IsExpanded)
 			{
-				ExpandTreeNode(node, false);
+				refreshing = true;
+				try
+				{
+					ExpandTreeNode(node, false);
+				}
+				finally
+				{
+					refreshing = false;
+				}
 			}
 		}
 

@@ -77,7 +77,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 			var ids = new HashSet<ulong>(thumbnailIDList ?? new ulong[0]);
 			foreach (DSFImage image in SortedOriginalImageList)
 			{
-				image.Filtered = !ids.Contains(image.ThumbnailID);
+				// null: no filter result (filter off, or only "all items" picked), so every image passes
+				image.Filtered = thumbnailIDList != null && !ids.Contains(image.ThumbnailID);
 			}
 			NotifySortFilterThumbnailList?.Invoke(SortedOriginalImageList.Where(i => !i.Filtered).ToList());
 		}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Selnevel.Jalletor.App.View.View;
 
 namespace Selnevel.Jalletor.App.View.CustomControl
 {
@@ -198,6 +199,13 @@ namespace Selnevel.Jalletor.App.View.CustomControl
         {
             base.OnSelectedIndexChanged(e);
             var page = this.SelectedTab;
+            // 表示中になったビューにタブの切り替えを知らせる (IsSelectedTab を見てから動くビューがある)
+            this.UpdateSelectedTabViews();
+            var selectedView = (page != null && page.Controls.Count > 0) ? page.Controls[0] as DAPView : null;
+            if (selectedView != null)
+            {
+                selectedView.ChangeTab();
+            }
             this.OnTabChanged?.Invoke(this, new DAPTabChangedEventArgs(page != null && page.Controls.Count > 0 ? page.Controls[0] : null));
         }
 
@@ -284,6 +292,22 @@ namespace Selnevel.Jalletor.App.View.CustomControl
             TextRenderer.DrawText(e.Graphics, page.Text, this.Font, bounds, color, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
         }
 
+        /// <summary>
+        /// 各ビューの IsSelectedTab を、そのページが選択中かどうかに合わせる
+        /// </summary>
+        private void UpdateSelectedTabViews()
+        {
+            var selectedPage = this.SelectedTab;
+            foreach (var entry in this.AllEntries)
+            {
+                var view = entry.Page.Controls.Count > 0 ? entry.Page.Controls[0] as DAPView : null;
+                if (view != null)
+                {
+                    view.IsSelectedTab = (entry.Page == selectedPage);
+                }
+            }
+        }
+
         private IEnumerable<TabEntry> AllEntries
         {
             get { return this.modeButtons.Concat(this.tabButtons); }
@@ -319,6 +343,8 @@ namespace Selnevel.Jalletor.App.View.CustomControl
             {
                 this.SelectedTab = selectedPage;
             }
+
+            this.UpdateSelectedTabViews();
 
             this.ResumeLayout();
         }

@@ -4096,6 +4096,8 @@ namespace Selnevel.Jalletor.App.View.View.SortFilter
         /// </summary>
         private void ShowVerticalScrollBar(DataGridView view, VScrollBar vScrlBar)
         {
+            // Mono: the grid hides its own bar in every paint and repaints at once; showing it again here never ends
+            if (Type.GetType("Mono.Runtime") != null) return;
             if (vScrlBar.Visible == false)
             {
                 vScrlBar.Location = new Point(view.ClientRectangle.Width - vScrlBar.Width - ScrollBarMargin, ScrollBarMargin);
