@@ -1,4 +1,5 @@
 using Selnevel.Jalletor.App.Model;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.App.Controller
 {
@@ -24,6 +25,13 @@ namespace Selnevel.Jalletor.App.Controller
 				return;
 			}
 			_dsf.ImageListManager.CreateThumbnailList(folderPath);
+		}
+
+		/// <param name="path">対象パス (VIRTUAL: ツールのスクリプト、その示す画像を一覧にする)</param>
+		/// <param name="attribute">パスの属性</param>
+		public void Request(string path, JalletorPathAttribute attribute)
+		{
+			_dsf.ImageListManager.CreateThumbnailListWithPathAttribute(path, attribute);
 		}
 	}
 }

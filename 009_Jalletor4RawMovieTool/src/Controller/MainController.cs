@@ -17,6 +17,7 @@ using Selnevel.Jalletor.App.View.View.ToolBar;
 using Selnevel.Jalletor.App.View.View.ToolPalette;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dcf.Controller;
+using Selnevel.Jalletor.Dcf.Model;
 using Selnevel.Jalletor.Dcf.Model.DCC;
 using Selnevel.Jalletor.Dcf.Utility.SubAppSettings;
 using Selnevel.Jalletor.Dcf.View.CustomControl;

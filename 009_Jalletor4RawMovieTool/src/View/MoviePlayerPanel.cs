@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dcf.Controller;
-using Selnevel.Jalletor.Dcf.Image;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
 using WinFormsResources = Jalletor4RawMovieTool.Properties.Resources;

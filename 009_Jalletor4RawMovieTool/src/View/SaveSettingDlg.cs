@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.App.Process;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Dialog;
@@ -41,7 +40,7 @@ namespace Jalletor4RawMovieTool.View
         /// </summary>
 		public JalletorSaveImageSizeUnit SaveImageSizeUnit
 		{
-            get { return this.outputSettingsControl.SelectedUnitType; }
+            get { return (JalletorSaveImageSizeUnit)this.outputSettingsControl.SelectedUnitType; }
             set { DAPLayoutManager.Instance.SaveDlgSettings.UnitSelectedIndex = (int)value; }
 		}
 
@@ -68,7 +67,7 @@ namespace Jalletor4RawMovieTool.View
         /// </summary>
 		public JalletorSaveOutputType SaveOutputType
 		{
-            get { return this.outputSettingsControl.FileType; }
+            get { return (JalletorSaveOutputType)this.outputSettingsControl.FileType; }
             set { DAPLayoutManager.Instance.SaveDlgSettings.FileTypeSelectedIndex = (int)value; }
 		}
 
@@ -95,7 +94,7 @@ namespace Jalletor4RawMovieTool.View
         /// </summary>
         public JalletorSaveExifInfoLevel SaveExifInfoLevel
 		{
-            get { return this.outputSettingsControl.SaveExifInfoLevel; }
+            get { return (JalletorSaveExifInfoLevel)this.outputSettingsControl.SaveExifInfoLevel; }
             set { DAPLayoutManager.Instance.SaveDlgSettings.SaveExifInfoLevelIndex = (int)value; }
 		}
 
@@ -342,7 +341,7 @@ namespace Jalletor4RawMovieTool.View
             param.RecipeName = this.outputSettingsControl.CheckRecipe ? this.outputSettingsControl.RecipeFilePath : string.Empty;
 
             //  Exif情報出力レベル
-            param.SaveExifInfoLevel = this.outputSettingsControl.SaveExifInfoLevel;
+            param.SaveExifInfoLevel = (JalletorSaveExifInfoLevel)this.outputSettingsControl.SaveExifInfoLevel;
 
             //--- 出力ファイル名設定
             //  連番番号情報

@@ -8,6 +8,8 @@ namespace Selnevel.Jalletor.Dsf
 			CreateNew = 1,
 			CreateAlways = 2,
 			OpenExisting = 3,
+			/// <summary>Open, or create when missing.</summary>
+			OPEN_ALWAYS = 4,
 			Always = CreateAlways,
 			/// <summary>Create; fail if the file exists.</summary>
 			DFILE_CREATE_NEW = 1,

@@ -6,6 +6,8 @@ namespace Selnevel.Jalletor.Dsf
 		public enum JalletorPathAttribute
 		{
 			Tif8 = 1,
+			/// <summary>The path is a tool script standing for the image it names.</summary>
+			VIRTUAL = 2,
 		}
 	}
 }

@@ -6,6 +6,7 @@ namespace Selnevel.Jalletor.Dsf
 		public enum JalletorSelnevelLogType
 		{
 			NONE = 0,
+			LOG_DISABLE = NONE,
 			LOG = 1,
 			LOG3 = 3,
 		}

@@ -45,6 +45,10 @@ namespace Selnevel.Jalletor.Dsf
 			kEdsPropID_SupportedDLTool = 0x00001023,
 			kEdsPropID_SupportedFDOS = 0x00001024,
 			kEdsPropID_SupportedHDRma = 0x00001025,
+			/// <summary>The engine's debug log mask (uint; unset: no log).</summary>
+			DBG_GLOBAL_LOG_FLG = 0x00001026,
+			/// <summary>The module handle the engine draws its icons from (IntPtr; unset: none).</summary>
+			APP_MODULE_HANDLE = 0x00001027,
 			/// <summary>The tool runs the middleware's shell (set by the tools at start).</summary>
 			DPPID_MWARE_INITIALIZE_FLAG = 0x00000001,
 			/// <summary>Whether CR3 (RAW burst) files are handled.</summary>

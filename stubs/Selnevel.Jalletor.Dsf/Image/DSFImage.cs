@@ -62,7 +62,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		public JalletorViewAssistType ViewAssistType { get; internal set; } = JalletorViewAssistType.None;
 
-		public JalletorSelnevelLogType RawMovieSelnevelLog { get; internal set; } = JalletorSelnevelLogType.NONE;
+		public JalletorSelnevelLogType? RawMovieSelnevelLog { get; internal set; } = JalletorSelnevelLogType.NONE;
 
 		public JalletorColorSpace SelnevelLogColorSpace { get; internal set; } = JalletorColorSpace.BT_709;
 

@@ -87,19 +87,27 @@ namespace Selnevel.Jalletor.Dsf.Image
 			return clickPoint;
 		}
 
-		/// <summary>The linear RGB (0..1) of the file around the clicked point (3x3 average).</summary>
+		/// <summary>A movie's current frame as the movie layer handed it over (DSFImage.SetVppRgbData); null for a still.</summary>
+		internal Bitmap VppFrame { get; set; }
+
+		/// <summary>The linear RGB (0..1) of the file (a movie: its current frame) around the clicked point (3x3 average).</summary>
 		private uint ReadClickColor(Point clickPoint, bool isPreview, out double r, out double g, out double b)
 		{
 			r = g = b = 0;
-			if (!IsSupportedFile || !File.Exists(FullName))
+			Bitmap frame;
+			lock (this)
+			{
+				frame = VppFrame == null ? null : new Bitmap(VppFrame);
+			}
+			if (frame == null && (!IsSupportedFile || !File.Exists(FullName)))
 			{
 				return DPPMWareErrorCode.InvalidParameter;
 			}
 			Point point = ClickPointToImage(clickPoint, isPreview);
 			try
 			{
-				using (var stream = new FileStream(FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-				using (var image = new Bitmap(stream))
+				using (var stream = frame == null ? new FileStream(FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite) : null)
+				using (var image = frame ?? new Bitmap(stream))
 				{
 					if (point.X < 0 || point.Y < 0 || point.X >= image.Width || point.Y >= image.Height)
 					{

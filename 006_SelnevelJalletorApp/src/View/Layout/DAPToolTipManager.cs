@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace Selnevel.Jalletor.App.View
+namespace Selnevel.Jalletor.App.View.Layout
 {
 	/// <summary>
 	/// アプリ全体のツールチップを 1 つの ToolTip で管理する。
