@@ -71,6 +71,11 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// </summary>
 		public static void SetControlEnable(bool enable, params Control[] targets)
 		{
+			// A group that a view declares but never fills (null) is passed over.
+			if (targets == null)
+			{
+				return;
+			}
 			foreach (Control control in targets)
 			{
 				if (control != null)
