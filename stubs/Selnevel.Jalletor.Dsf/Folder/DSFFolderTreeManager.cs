@@ -53,6 +53,8 @@ namespace Selnevel.Jalletor.Dsf.Folder
 
 		public uint Terminate()
 		{
+			notifyWindow = null;
+			WatchSelectedFolder();
 			DesktopNode = null;
 			SelectedFolderNode = null;
 			return DPPMWareErrorCode.NoError;
@@ -176,6 +178,7 @@ namespace Selnevel.Jalletor.Dsf.Folder
 		public void SetCurrentTreeNode(TreeNode node)
 		{
 			SelectedFolderNode = node;
+			WatchSelectedFolder();
 		}
 
 		/// <summary>The selected folder's path (the given node's, or the current one's when null).</summary>
@@ -264,18 +267,7 @@ namespace Selnevel.Jalletor.Dsf.Folder
 
 		// ---- shell ----
 
-		/// <summary>Shell change notification: the stand-in registers none (the tree is refreshed on demand).</summary>
-		public void RegisterChangeNotify(IntPtr windowHandle)
-		{
-		}
-
-		/// <summary>No shell notifications arrive, so no node changed.</summary>
-		public TreeNode ReceiveChangeNotify(IntPtr wParam, IntPtr lParam)
-		{
-			return null;
-		}
-
-		/// <summary>The shell's context menu of a folder: the stand-in has none.</summary>
+		/// <summary>The shell's context menu of a folder: the stand-in has none (no view asks for it).</summary>
 		public IntPtr GetFolderContextMenu(TreeNode node)
 		{
 			return IntPtr.Zero;
