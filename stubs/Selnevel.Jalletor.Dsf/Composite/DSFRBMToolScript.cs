@@ -190,120 +190,33 @@ namespace Selnevel.Jalletor.Dsf.Composite
 			return hasRawBurstModeInfo;
 		}
 
-		public uint GetFilePath(out string path)
+		/// <summary>Hands a value from one side to the other: what each getter and setter does.</summary>
+		private static uint Copy<T>(T from, out T to)
 		{
-			path = filePath;
+			to = from;
 			return DPPMWare.JALLETOR_ERROR_NONE;
 		}
 
-		public uint GetSaveOutputFolder(out string folder)
-		{
-			folder = saveOutputFolder;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint SetSaveOutputFolder(string folder)
-		{
-			saveOutputFolder = folder ?? string.Empty;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
+		public uint GetFilePath(out string path) => Copy(filePath, out path);
+		public uint GetSaveOutputFolder(out string folder) => Copy(saveOutputFolder, out folder);
+		public uint SetSaveOutputFolder(string folder) => Copy(folder ?? string.Empty, out saveOutputFolder);
 		/// <summary>True when a single click on the preview switches its scale (false: a double click).</summary>
-		public uint GetPreviewScaleSwitchingType(out bool isSingleClick)
-		{
-			isSingleClick = previewScaleSwitchingSingleClick;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint GetIsTooltipEnabled(out bool isEnabled)
-		{
-			isEnabled = isTooltipEnabled;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint GetSelectedPrintProfilePath(out string path)
-		{
-			path = printProfilePath;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint GetRenderingIntentOfPrintPrfile(out JalletorRenderingIntent intent)
-		{
-			intent = (JalletorRenderingIntent)printRenderingIntent;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint GetSelectedCMYKProfilePath(out string path)
-		{
-			path = cmykProfilePath;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint GetRenderingIntentOfCMYKPrfile(out JalletorRenderingIntent intent)
-		{
-			intent = (JalletorRenderingIntent)cmykRenderingIntent;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint GetSelectedMonitorProfilePath(out string path)
-		{
-			path = monitorProfilePath;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint GetPrintProofMode(out JalletorPrintProofMode mode)
-		{
-			mode = (JalletorPrintProofMode)printProofMode;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint SetPreviewScaleSwitchingType(bool isSingleClick)
-		{
-			previewScaleSwitchingSingleClick = isSingleClick;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint SetIsTooltipEnabled(bool isEnabled)
-		{
-			isTooltipEnabled = isEnabled;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint SetSelectedPrintProfilePath(string path)
-		{
-			printProfilePath = path ?? string.Empty;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint SetRenderingIntentOfPrintPrfile(JalletorRenderingIntent intent)
-		{
-			printRenderingIntent = (int)intent;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint SetSelectedCMYKProfilePath(string path)
-		{
-			cmykProfilePath = path ?? string.Empty;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint SetRenderingIntentOfCMYKPrfile(JalletorRenderingIntent intent)
-		{
-			cmykRenderingIntent = (int)intent;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint SetSelectedMonitorProfilePath(string path)
-		{
-			monitorProfilePath = path ?? string.Empty;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
-
-		public uint SetPrintProofMode(JalletorPrintProofMode mode)
-		{
-			printProofMode = (int)mode;
-			return DPPMWare.JALLETOR_ERROR_NONE;
-		}
+		public uint GetPreviewScaleSwitchingType(out bool isSingleClick) => Copy(previewScaleSwitchingSingleClick, out isSingleClick);
+		public uint GetIsTooltipEnabled(out bool isEnabled) => Copy(isTooltipEnabled, out isEnabled);
+		public uint GetSelectedPrintProfilePath(out string path) => Copy(printProfilePath, out path);
+		public uint GetRenderingIntentOfPrintPrfile(out JalletorRenderingIntent intent) => Copy((JalletorRenderingIntent)printRenderingIntent, out intent);
+		public uint GetSelectedCMYKProfilePath(out string path) => Copy(cmykProfilePath, out path);
+		public uint GetRenderingIntentOfCMYKPrfile(out JalletorRenderingIntent intent) => Copy((JalletorRenderingIntent)cmykRenderingIntent, out intent);
+		public uint GetSelectedMonitorProfilePath(out string path) => Copy(monitorProfilePath, out path);
+		public uint GetPrintProofMode(out JalletorPrintProofMode mode) => Copy((JalletorPrintProofMode)printProofMode, out mode);
+		public uint SetPreviewScaleSwitchingType(bool isSingleClick) => Copy(isSingleClick, out previewScaleSwitchingSingleClick);
+		public uint SetIsTooltipEnabled(bool isEnabled) => Copy(isEnabled, out isTooltipEnabled);
+		public uint SetSelectedPrintProfilePath(string path) => Copy(path ?? string.Empty, out printProfilePath);
+		public uint SetRenderingIntentOfPrintPrfile(JalletorRenderingIntent intent) => Copy((int)intent, out printRenderingIntent);
+		public uint SetSelectedCMYKProfilePath(string path) => Copy(path ?? string.Empty, out cmykProfilePath);
+		public uint SetRenderingIntentOfCMYKPrfile(JalletorRenderingIntent intent) => Copy((int)intent, out cmykRenderingIntent);
+		public uint SetSelectedMonitorProfilePath(string path) => Copy(path ?? string.Empty, out monitorProfilePath);
+		public uint SetPrintProofMode(JalletorPrintProofMode mode) => Copy((int)mode, out printProofMode);
 
 		public void Dispose()
 		{
