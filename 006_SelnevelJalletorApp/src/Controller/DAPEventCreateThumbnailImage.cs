@@ -25,6 +25,11 @@ namespace Selnevel.Jalletor.App.Controller
 				return;
 			}
 			image.RequestSize = new Size(size, size);
+			// A thumbnail made smaller than the size now asked is made again at that size.
+			if (image.HasThumbnail && System.Math.Max(image.ThumbnailSize.Width, image.ThumbnailSize.Height) < size)
+			{
+				image.DisposeThumbnail();
+			}
 			if (!image.HasThumbnail)
 			{
 				// Making the copy makes the image's own thumbnail; the copy itself is not kept.

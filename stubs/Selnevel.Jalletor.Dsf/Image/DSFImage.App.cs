@@ -234,7 +234,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			get { return thumbnail != null; }
 		}
 
-		/// <summary>Size of the thumbnail (the image's aspect, fitted into ThumbnailMaxSide).</summary>
+		/// <summary>Size of the thumbnail (the image's aspect, fitted into the longest side of RequestSize).</summary>
 		public Size ThumbnailSize
 		{
 			get
@@ -244,8 +244,14 @@ namespace Selnevel.Jalletor.Dsf.Image
 					return thumbnail.Size;
 				}
 				RequestParseFile();
-				return FitSize(ImageSize, ThumbnailMaxSide);
+				return FitSize(ImageSize, RequestSide);
 			}
+		}
+
+		/// <summary>The longest side the thumbnail is made at (RequestSize's).</summary>
+		private int RequestSide
+		{
+			get { return Math.Max(1, Math.Max(RequestSize.Width, RequestSize.Height)); }
 		}
 
 		internal static Size FitSize(Size size, int maxSide)
@@ -275,7 +281,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				using (var stream = new FileStream(FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				using (var image = System.Drawing.Image.FromStream(stream))
 				{
-					Size size = FitSize(image.Size, ThumbnailMaxSide);
+					Size size = FitSize(image.Size, RequestSide);
 					var bitmap = new Bitmap(size.Width, size.Height);
 					using (Graphics g = Graphics.FromImage(bitmap))
 					{
