@@ -10,7 +10,9 @@ using Selnevel.Jalletor.App.Model;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Dialog;
+using Selnevel.Jalletor.Dsf.Batch;
 using Selnevel.Jalletor.Dsf.Image;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Xunit;
 
 namespace Jalletor.Tests
@@ -191,6 +193,104 @@ namespace Jalletor.Tests
 			{
 				Settings.Default.Reset();
 			}
+		}
+
+		/// <summary>The batch save settings as the save dialog makes them: JPEG into one folder, numbered names.</summary>
+		private DSFBatchSaveParameter BatchParameter(DSFImage[] images, string outputFolder)
+		{
+			return new DSFBatchSaveParameter
+			{
+				SaveImageInfos = Array.ConvertAll(images, i => Tuple.Create(i, new DSFSaveImage(i.FullName, i.FileType))),
+				SelectOutputFolder = true,
+				OutputFolderPath = outputFolder,
+				ImageType = JalletorImageType.DPPIMAGETYPE_JPEG,
+				JPEGQuality = 80,
+				ImageResolution = 300,
+				IsChangeImageSize = true,
+				OutputImageSize = new Size(40, 40),
+				FixedAspect = true,
+				PrefixString = "out_",
+				SequenceNumberString = "01",
+				AddtionalString = string.Empty,
+			};
+		}
+
+		/// <summary>Runs the save dialog's two steps, the script then the batch tool that converts it, and waits for the outputs.</summary>
+		private static void SaveBatch(DSFBatchSaveParameter param, params string[] outputs)
+		{
+			string scriptPath;
+			bool containSameName;
+			Assert.Equal(0u, DAPProcessUtility.CreateBatchScriptSaveBatch(param, out scriptPath, out containSameName));
+			Assert.False(containSameName);
+			// Starting the tool takes the main window's font; the App's start sets the background colour it reads.
+			Settings.Default.SettingDlgImageBGColor = 2;
+			try
+			{
+				Assert.True(DAPProcessUtility.ExecuteBatchSave(param, scriptPath));
+			}
+			finally
+			{
+				Settings.Default.Reset();
+			}
+			DateTime end = DateTime.Now.AddSeconds(60);
+			while (DateTime.Now < end && (!outputs.All(File.Exists) || DAPProcessUtility.IsBatchProcessRunning()))
+			{
+				System.Threading.Thread.Sleep(200);
+			}
+		}
+
+		[Fact]
+		public void BatchSaveIsConvertedBySaveBatchAtTheSizeAsked()
+		{
+			MakeImage("a.png", 80, 60, Color.Red, ImageFormat.Png);
+			MakeImage("b.png", 60, 80, Color.Blue, ImageFormat.Png);
+			string outputFolder = Path.Combine(dir, "out");
+			string[] outputs = { Path.Combine(outputFolder, "out_01.JPG"), Path.Combine(outputFolder, "out_02.JPG") };
+
+			SaveBatch(BatchParameter(ListFolder(dir), outputFolder), outputs);
+
+			using (var a = new Bitmap(outputs[0]))
+			using (var b = new Bitmap(outputs[1]))
+			{
+				// JPEG, numbered, fitted into 40x40 with each image's aspect.
+				Assert.Equal(ImageFormat.Jpeg.Guid, a.RawFormat.Guid);
+				Assert.Equal(new Size(40, 30), a.Size);
+				Assert.Equal(new Size(30, 40), b.Size);
+				Color c = a.GetPixel(20, 15);
+				Assert.True(c.R > 200 && c.B < 60, c.ToString());
+			}
+		}
+
+		[Fact]
+		public void BatchSaveCarriesResolutionAndUnfixedAspectAndFlagsClashingNames()
+		{
+			MakeImage("a.png", 80, 60, Color.Red, ImageFormat.Png);
+			MakeImage(Path.Combine("sub", "a.png"), 80, 60, Color.Red, ImageFormat.Png);
+			DSFImage[] first = ListFolder(dir);
+			string outputFolder = Path.Combine(dir, "out");
+
+			// 16-bit TIFF, width and height set apart: stretched to the box, at the resolution asked.
+			DSFBatchSaveParameter param = BatchParameter(first, outputFolder);
+			param.ImageType = JalletorImageType.DPPIMAGETYPE_TIFF16BIT;
+			param.FixedAspect = false;
+			param.SequenceNumberString = string.Empty;
+			string output = Path.Combine(outputFolder, "out_a.TIF");
+			SaveBatch(param, output);
+			using (var tiff = new Bitmap(output))
+			{
+				Assert.Equal(new Size(40, 40), tiff.Size);
+				Assert.Equal(300, (int)Math.Round(tiff.HorizontalResolution));
+			}
+
+			// Two images of one name saved by their names into one folder would overwrite each other.
+			DSFImage other = ListFolder(Path.Combine(dir, "sub")).Single();
+			param = BatchParameter(new[] { first[0], other }, outputFolder);
+			param.SequenceNumberString = string.Empty;
+			string scriptPath;
+			bool containSameName;
+			Assert.Equal(0u, DAPProcessUtility.CreateBatchScriptSaveBatch(param, out scriptPath, out containSameName));
+			Assert.True(containSameName);
+			File.Delete(scriptPath);
 		}
 	}
 }

@@ -453,6 +453,8 @@ namespace Selnevel.Jalletor.App.Utility
 				OutputFolder = param.OutputFolderPath ?? string.Empty,
 				FileType = fileType,
 				JpegQuality = (int)param.JPEGQuality,
+				Resolution = (int)param.ImageResolution,
+				FixedAspect = param.FixedAspect,
 			};
 			if (param.IsChangeImageSize)
 			{
