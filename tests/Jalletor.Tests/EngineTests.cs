@@ -104,6 +104,100 @@ namespace Jalletor.Tests
 			Assert.Equal(new Size(120, 60), image.ThumbnailSize);
 		}
 
+		[Fact]
+		public void SortAndFilterFollowTheKeysTheViewsSet()
+		{
+			MakeImage("a.jpg", 8, 8, Color.Gray, ImageFormat.Jpeg);
+			MakeImage("b.png", 8, 8, Color.Gray, ImageFormat.Png);
+			MakeImage("c.jpg", 8, 8, Color.Gray, ImageFormat.Jpeg);
+			DSFImage[] images = ListFolder(dir);
+			images[0].SetRating(5, false);
+			images[1].SetRating(1, false);
+			images[2].SetRating(3, false);
+			string[] shown = null;
+			dsf.ImageListManager.NotifySortFilterThumbnailList += list => shown = list.Select(i => i.Name).ToArray();
+			var ctrl = new DAPController();
+			var sort = new DAPEventSort(ctrl, dsf);
+
+			// The sort bar sets the key (the App's SortKeyType) and the order into the sort info, then sorts.
+			DSFSortInfo info = new DAPEventGetSortInfo(dsf).Request();
+			info.SortKeyIndex = (int)SortKeyType.Rating;
+			info.SortOrderAscend = false;
+			new DAPEventSetSortInfo(dsf).Request(info);
+			sort.Request();
+			Assert.Equal(new[] { "a.jpg", "c.jpg", "b.png" }, shown);
+
+			info.SortKeyIndex = (int)SortKeyType.Extension;
+			new DAPEventSetSortInfo(dsf).Request(info);
+			sort.Request();
+			Assert.Equal(new[] { "b.png", "c.jpg", "a.jpg" }, shown);
+
+			// The filter view's "rating 3 and over" sets the bits of ratings 3 to 5.
+			new DAPEventSetFilterInfo(dsf).Request(new DSFFilterInfo { Enable = true, FilterRating3 = true, FilterRating4 = true, FilterRating5 = true, FilterRatingOver = true });
+			new DAPEventFilter(ctrl, dsf).Request();
+			Assert.Equal(new[] { "c.jpg", "a.jpg" }, shown);
+		}
+
+		[Fact]
+		public void FilesAreCopiedRenamedAndDeletedAndTheListFollows()
+		{
+			string a = MakeImage("a.jpg", 8, 8, Color.Gray, ImageFormat.Jpeg);
+			string b = MakeImage("b.jpg", 8, 8, Color.Gray, ImageFormat.Jpeg);
+			string sub = Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName;
+			DSFImage[] listed = ListFolder(dir);
+			Func<string[]> names = () => dsf.ImageListManager.SortedOriginalImageList.Select(i => i.Name).ToArray();
+
+			// Pasted into another folder: a copy there, the original kept.
+			new DAPEventCopyFiles(null, dsf).Request(IntPtr.Zero, new[] { a }, sub, true);
+			Assert.True(File.Exists(Path.Combine(sub, "a.jpg")));
+			Assert.True(File.Exists(a));
+
+			// Renamed from the thumbnail's context menu.
+			string c = Path.Combine(dir, "c.jpg");
+			new DAPEventRenameFiles(null, dsf).Request(IntPtr.Zero, listed[1], c, null);
+			Assert.False(File.Exists(b));
+			Assert.True(File.Exists(c));
+			Assert.Equal(new[] { "a.jpg", "c.jpg" }, names());
+
+			// A name already taken is refused: both files stay.
+			new DAPEventRenameFiles(null, dsf).Request(IntPtr.Zero, dsf.ImageListManager.SortedOriginalImageList[0], c, null);
+			Assert.True(File.Exists(a));
+			Assert.Equal(new[] { "a.jpg", "c.jpg" }, names());
+
+			// Deleted: gone from the folder and from the list.
+			new DAPEventRecycleFiles(null, dsf).Request(IntPtr.Zero, new[] { a }, false);
+			Assert.False(File.Exists(a));
+			Assert.Equal(new[] { "c.jpg" }, names());
+		}
+
+		[Fact]
+		public void CollectionGathersImagesFromAnyFolderAndListsThem()
+		{
+			string a = MakeImage("a.jpg", 8, 8, Color.Gray, ImageFormat.Jpeg);
+			string c = MakeImage(Path.Combine("sub", "c.png"), 8, 8, Color.Gray, ImageFormat.Png);
+			MakeImage(Path.Combine("more", "d.jpg"), 8, 8, Color.Gray, ImageFormat.Jpeg);
+			string notes = Path.Combine(dir, "notes.txt");
+			File.WriteAllText(notes, "not an image");
+			File.WriteAllText(Path.Combine(dir, "more", "e.txt"), "not an image");
+			var ctrl = new DAPController();
+
+			Assert.True(new DAPEventAddCollection(ctrl, dsf).Request("Picks"));
+			Assert.False(new DAPEventAddCollection(ctrl, dsf).Request("Picks"));
+
+			// Images picked from the thumbnails, a file dropped on the collection, a whole folder.
+			Assert.True(new DAPEventAddFilesCollection(dsf).Request("Picks", new[] { a }));
+			Assert.True(new DAPEventAddFileCollection(dsf).Request("Picks", c));
+			Assert.False(new DAPEventAddFileCollection(dsf).Request("Picks", notes));
+			TreeNode more = new DAPEventGetFolderNode(dsf).Request(Path.Combine(dir, "more"));
+			Assert.True(new DAPEventAddFolderCollection(dsf).Request("Picks", more));
+
+			uint count;
+			Assert.Equal(0u, new DAPEventGetCollectionFileCount(dsf).Request("Picks", out count));
+			Assert.Equal(3u, count);
+			Assert.Equal(0u, new DAPEventCollectionSelected(ctrl, dsf).Request("Picks"));
+			Assert.Equal(new[] { "a.jpg", "c.png", "d.jpg" }, dsf.ImageListManager.SortedOriginalImageList.Select(i => i.Name).ToArray());
+		}
+
 		/// <summary>Writes the recipe to a file as the App's "save recipe to file" does once the file is chosen.</summary>
 		private static bool CopyRecipeToFile(DSFRecipe recipe, string path, int selectedIndex)
 		{

@@ -122,7 +122,13 @@ namespace Selnevel.Jalletor.Dsf.Collection
 			{
 				return DPPMWareErrorCode.InvalidParameter;
 			}
-			foreach (string path in paths.Where(File.Exists))
+			// Only images and movies join a collection; nothing to add is an error.
+			string[] valid = paths.Where(p => File.Exists(p) && DSFUtility.IsValidFile(p)).ToArray();
+			if (paths.Length > 0 && valid.Length == 0)
+			{
+				return DPPMWareErrorCode.InvalidParameter;
+			}
+			foreach (string path in valid)
 			{
 				if (!files.Contains(path, StringComparer.OrdinalIgnoreCase))
 				{

@@ -3,6 +3,7 @@
 // rating, checkmark and file type.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using Selnevel.Jalletor.Dsf.Folder;
@@ -137,18 +138,29 @@ namespace Selnevel.Jalletor.Dsf.Image
 		}
 
 		/// <summary>
-		/// Sorts the listed images: 0 file name, 1 shooting date, 2 rating, 3 checkmark, 4 file type,
-		/// 11 the custom order that the sort info's FileOrder holds; then filters them.
+		/// Sorts the listed images by the App's sort key (its SortKeyType): 0 file name, 1 extension,
+		/// 2 shooting date, 3 checkmark, 4 rating, 5 model, 6 lens, 7 ISO, 8 shutter speed, 9 aperture,
+		/// 10 focal length, 11 the custom order that the sort info's FileOrder holds, 12 image size,
+		/// 13 file type, 14 recipe modified; then filters them.
 		/// </summary>
 		public uint ApplySort()
 		{
 			IOrderedEnumerable<DSFImage> sorted;
 			switch (sortInfo.SortKeyIndex)
 			{
-				case 1: sorted = originalImageList.OrderBy(i => i.PhotoDate).ThenBy(i => i.SubSecTime); break;
-				case 2: sorted = originalImageList.OrderBy(i => i.Rating); break;
+				case 1: sorted = originalImageList.OrderBy(i => Path.GetExtension(i.FullName), StringComparer.OrdinalIgnoreCase); break;
+				case 2: sorted = originalImageList.OrderBy(i => i.PhotoDate).ThenBy(i => i.SubSecTime); break;
 				case 3: sorted = originalImageList.OrderBy(i => i.Checkmark); break;
-				case 4: sorted = originalImageList.OrderBy(i => Path.GetExtension(i.FullName), StringComparer.OrdinalIgnoreCase); break;
+				case 4: sorted = originalImageList.OrderBy(i => i.Rating); break;
+				case 5: sorted = originalImageList.OrderBy(i => i.ModelName, StringComparer.OrdinalIgnoreCase); break;
+				case 6: sorted = originalImageList.OrderBy(i => i.LensName, StringComparer.OrdinalIgnoreCase); break;
+				case 7: sorted = originalImageList.OrderBy(i => i.GetExifNumber(0x8827)); break;
+				case 8: sorted = originalImageList.OrderBy(i => i.GetExifRational(0x829A)); break;
+				case 9: sorted = originalImageList.OrderBy(i => i.GetExifRational(0x829D)); break;
+				case 10: sorted = originalImageList.OrderBy(i => i.GetExifRational(0x920A)); break;
+				case 12: sorted = originalImageList.OrderBy(i => { Size s = i.GetImageFullSize(); return (long)s.Width * s.Height; }); break;
+				case 13: sorted = originalImageList.OrderBy(i => i.GetFileTypeString(), StringComparer.OrdinalIgnoreCase); break;
+				case 14: sorted = originalImageList.OrderBy(i => i.RecipeModified); break;
 				case 11:
 					var order = sortInfo.FileOrder ?? new List<string>();
 					sorted = originalImageList.OrderBy(i => { int n = order.FindIndex(p => string.Equals(p, i.FullName, StringComparison.OrdinalIgnoreCase)); return n < 0 ? int.MaxValue : n; });
