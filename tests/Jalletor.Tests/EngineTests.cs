@@ -252,6 +252,23 @@ namespace Jalletor.Tests
 		}
 
 		[Fact]
+		public void RecipeCopiedAndPastedThroughTheClipboard()
+		{
+			MakeImage("a.jpg", 16, 12, Color.Gray, ImageFormat.Jpeg);
+			MakeImage("b.jpg", 16, 12, Color.Gray, ImageFormat.Jpeg);
+			DSFImage[] images = ListFolder(dir);
+			images[0].SetPropertyDataWithID(PropertyIDConstants.YNoiseReduction, 9, false);
+			var ctrl = new DAPController();
+
+			new DAPEventCopyRecipe(ctrl).Request(images[0], false, false);
+			new DAPEventPasteRecipe(ctrl).Request(images[1]);
+
+			int value;
+			Assert.Equal(0u, images[1].GetPropertyDataWithID(PropertyIDConstants.YNoiseReduction, out value));
+			Assert.Equal(9, value);
+		}
+
+		[Fact]
 		public void RecipeFileKeepsOnlyTheCheckedItemsAndOnlyRecipeFilesAreValid()
 		{
 			MakeImage("a.jpg", 16, 12, Color.Gray, ImageFormat.Jpeg);
