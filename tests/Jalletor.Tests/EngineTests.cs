@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Model;
@@ -136,6 +138,71 @@ namespace Jalletor.Tests
 			new DAPEventSetFilterInfo(dsf).Request(new DSFFilterInfo { Enable = true, FilterRating3 = true, FilterRating4 = true, FilterRating5 = true, FilterRatingOver = true });
 			new DAPEventFilter(ctrl, dsf).Request();
 			Assert.Equal(new[] { "c.jpg", "a.jpg" }, shown);
+		}
+
+		/// <summary>A JPEG carrying, as a camera writes them, the model and date in Exif and the rating in XMP.</summary>
+		private string MakeShotImage(string name, string model, string date, int rating)
+		{
+			string path = MakeImage(name, 16, 12, Color.Gray, ImageFormat.Jpeg);
+			byte[] jpeg = File.ReadAllBytes(path);
+			byte[] m = Encoding.ASCII.GetBytes(model + "\0");
+			byte[] d = Encoding.ASCII.GetBytes(date + "\0");
+			var tiff = new MemoryStream();
+			using (var w = new BinaryWriter(tiff))
+			{
+				// A little-endian TIFF header and one IFD: Model (0x0110) and DateTime (0x0132), both ASCII.
+				w.Write(new byte[] { 0x49, 0x49, 42, 0 });
+				w.Write(8);
+				w.Write((short)2);
+				int data = 8 + 2 + 2 * 12 + 4;
+				w.Write((short)0x0110); w.Write((short)2); w.Write(m.Length); w.Write(data);
+				w.Write((short)0x0132); w.Write((short)2); w.Write(d.Length); w.Write(data + m.Length);
+				w.Write(0);
+				w.Write(m);
+				w.Write(d);
+			}
+			byte[] exif = Encoding.ASCII.GetBytes("Exif\0\0").Concat(tiff.ToArray()).ToArray();
+			byte[] xmp = Encoding.UTF8.GetBytes("http://ns.adobe.com/xap/1.0/\0<x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">" +
+				"<rdf:Description xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\" xmp:Rating=\"" + rating + "\"/></rdf:RDF></x:xmpmeta>");
+			using (var output = new FileStream(path, FileMode.Create))
+			{
+				output.Write(jpeg, 0, 2);
+				foreach (byte[] segment in new[] { exif, xmp })
+				{
+					output.Write(new byte[] { 0xFF, 0xE1, (byte)((segment.Length + 2) >> 8), (byte)(segment.Length + 2) }, 0, 4);
+					output.Write(segment, 0, segment.Length);
+				}
+				output.Write(jpeg, 2, jpeg.Length - 2);
+			}
+			return path;
+		}
+
+		[Fact]
+		public void ShootingDateModelAndRatingAreReadFromTheFile()
+		{
+			MakeShotImage("z.jpg", "TestCam", "2020:05:06 07:08:09", 4);
+			MakeImage("b.jpg", 16, 12, Color.Gray, ImageFormat.Jpeg);
+			DSFImage[] images = ListFolder(dir);
+			string[] shown = null;
+			dsf.ImageListManager.NotifySortFilterThumbnailList += list => shown = list.Select(i => i.Name).ToArray();
+			var ctrl = new DAPController();
+
+			// The sort/filter view lists each model with its images.
+			List<Tuple<string, List<ulong>>> models = new DAPEventGetImageInfoForSortFilter(dsf).Request((DSFSortKey)SortKeyType.ModelName, new List<ulong>());
+			Assert.Contains(models, m => m.Item1 == "TestCam" && m.Item2.SequenceEqual(new[] { images[1].ThumbnailID }));
+
+			// By shooting date the 2020 shot comes before the file written now.
+			DSFSortInfo info = new DAPEventGetSortInfo(dsf).Request();
+			info.SortKeyIndex = (int)SortKeyType.ShootingDate;
+			info.SortOrderAscend = true;
+			new DAPEventSetSortInfo(dsf).Request(info);
+			new DAPEventSort(ctrl, dsf).Request();
+			Assert.Equal(new[] { "z.jpg", "b.jpg" }, shown);
+
+			// The rating filter finds the rating the file carries.
+			new DAPEventSetFilterInfo(dsf).Request(new DSFFilterInfo { Enable = true, FilterRating4 = true, FilterRatingEqual = true });
+			new DAPEventFilter(ctrl, dsf).Request();
+			Assert.Equal(new[] { "z.jpg" }, shown);
 		}
 
 		[Fact]

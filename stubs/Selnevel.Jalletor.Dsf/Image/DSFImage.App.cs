@@ -102,7 +102,14 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			RequestParseFile();
 			uint? rating = GetExifNumber(0x4746);
-			return rating.HasValue && rating.Value <= 5 ? (int)rating.Value : 0;
+			if (rating.HasValue)
+			{
+				return rating.Value <= 5 ? (int)rating.Value : 0;
+			}
+			// Else the rating in the file's XMP (-1: rejected).
+			int xmpRating;
+			return int.TryParse(XmpValue(ReadXmpPacket(), Xmp + "Rating"), NumberStyles.Integer, CultureInfo.InvariantCulture, out xmpRating) &&
+				xmpRating >= -1 && xmpRating <= 5 ? xmpRating : 0;
 		}
 
 		/// <summary>Raised when the image's properties changed (rating, recipe...).</summary>

@@ -202,8 +202,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 			}
 			try
 			{
-				using (var stream = new FileStream(fullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-				using (var image = System.Drawing.Image.FromStream(stream, false, false))
+				// From the file, not a stream: libgdiplus gives no Exif items for a JPEG read from a stream.
+				using (var image = System.Drawing.Image.FromFile(fullName))
 				{
 					ImageSize = image.Size;
 					FilePixelFormat = image.PixelFormat;
