@@ -20,8 +20,9 @@ using Xunit;
 namespace Jalletor.Tests
 {
 	/// <summary>
-	/// The engine's jobs as the App's own events and utilities ask for them: a folder listed, a
-	/// thumbnail made, a recipe written to a file and pasted from it.
+	/// The engine's jobs as the App's own events and utilities ask for them, on tiny images made here:
+	/// a folder listed, thumbnails, a file's date/Exif/rating, sort and filter, file operations,
+	/// collections, recipes through a file and the clipboard, and a batch save run by SaveBatch.exe.
 	/// </summary>
 	[Collection("Settings")]
 	public class EngineTests : IDisposable
