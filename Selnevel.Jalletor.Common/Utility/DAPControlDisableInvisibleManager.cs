@@ -71,7 +71,7 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// </summary>
 		public static void SetControlEnable(bool enable, params Control[] targets)
 		{
-			// まだ作られていないコントロール群 (null の配列) は何もしない
+			// A group that a view declares but never fills (null) is passed over.
 			if (targets == null)
 			{
 				return;
@@ -90,11 +90,6 @@ namespace Selnevel.Jalletor.Common.Utility
 		/// </summary>
 		public static void SetControlVisible(bool visible, params Control[] targets)
 		{
-			// まだ作られていないコントロール群 (null の配列) は何もしない
-			if (targets == null)
-			{
-				return;
-			}
 			foreach (Control control in targets)
 			{
 				if (control != null)
