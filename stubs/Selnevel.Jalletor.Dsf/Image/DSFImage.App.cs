@@ -442,10 +442,17 @@ namespace Selnevel.Jalletor.Dsf.Image
 			get { return RecipeModified; }
 		}
 
-		/// <summary>Whether the recipe differs from the one last saved (values compared).</summary>
+		/// <summary>Whether the recipe differs from the one last saved (values compared; a RAW movie's frame position and IN/OUT points are no edit).</summary>
 		public bool IsRecipeModifiedEx
 		{
-			get { return !SameValues(RecipeValues, lastSavedRecipe.Item1) || !SameValues(PropertyData, lastSavedRecipe.Item2); }
+			get { return !SameValues(RecipeValues, lastSavedRecipe.Item1) || !SameValues(WithoutMovieInfo(PropertyData), WithoutMovieInfo(lastSavedRecipe.Item2)); }
+		}
+
+		private static Dictionary<uint, object> WithoutMovieInfo(Dictionary<uint, object> values)
+		{
+			var copy = new Dictionary<uint, object>(values);
+			copy.Remove((uint)JalletorPropertyID.JALLETOR_MWPROP_RAWMOVIE_INFO);
+			return copy;
 		}
 
 		private static bool SameValues<TKey>(Dictionary<TKey, object> a, Dictionary<TKey, object> b)

@@ -144,6 +144,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				return;
 			}
 			this.originalImageList = ListFiles(path).Select(p => new DSFImage(p) { Owner = this }).ToList();
+			ApplyToolScript(path, attribute, this.originalImageList);
 			this.displayOrder = new List<DSFImage>(this.originalImageList);
 			this.NotifyUpdateSortFilter?.Invoke();
 			this.ApplySort();

@@ -1,0 +1,210 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Jalletor4RawMovieTool.View;
+using Selnevel.Jalletor.Common.Utility;
+using Selnevel.Jalletor.Dsf.Composite;
+using Selnevel.Jalletor.Dsf.Utility;
+using Xunit;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
+using Res = DAPStrings.Properties.Resources;
+
+namespace RawMovieTool.Tests
+{
+	/// <summary>
+	/// The tool's jobs on a movie the App hands over: play and step, click white balance, the
+	/// range handed back for saving as stills, the range cut to a new movie, and the names it refuses.
+	/// </summary>
+	public class MovieJobTests
+	{
+		private static void StepForward(ToolWindow tool, ulong expectedFrame)
+		{
+			tool.Call("moviePlayerPanel_RequestStepForward", null, EventArgs.Empty);
+			Assert.True(ToolWindow.PumpUntil(() => tool.Info.currentIndex == expectedFrame), "step to frame " + expectedFrame);
+		}
+
+		/// <summary>Marks the current frame as IN (head) or OUT (tail) with the player's buttons.</summary>
+		private static void Mark(ToolWindow tool, string button)
+		{
+			MoviePlayerPanel panel = tool.Get<MoviePlayerPanel>("moviePlayerPanel");
+			typeof(MoviePlayerPanel).GetMethod(button + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, EventArgs.Empty });
+		}
+
+		private static Button Field(Form form, string name)
+		{
+			return (Button)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+		}
+
+		[Fact]
+		public void OpensTheScriptsMovie_StepsAndPlaysToItsLastFrame()
+		{
+			using (var tool = new ToolWindow())
+			{
+				Assert.Equal(6u, tool.Info.frameCount);
+				Assert.EndsWith("clip.CRM", tool.Image.FullName);
+
+				StepForward(tool, 1);
+				StepForward(tool, 2);
+				Assert.Equal(2ul, tool.Movie.CurrentFrame);
+
+				tool.Call("moviePlayerPanel_RequestPlayMovie", null, EventArgs.Empty);
+				Assert.True(ToolWindow.PumpUntil(() => !tool.Movie.IsPlaying && tool.Info.currentIndex == 5), "play to the end");
+			}
+		}
+
+		[Fact]
+		public void ClickWhiteBalance_OnTheFrameSetsTheRecipe_OffTheImageDoesNothing()
+		{
+			using (var tool = new ToolWindow())
+			{
+				StepForward(tool, 1);
+				var clickWB = tool.Get<Jalletor4RawMovieTool.Controller.ClickWBController>("clickWBController");
+				clickWB.ClickType = DSFClickType.ClickWhiteBalance;
+				var view = tool.Get<Jalletor4RawMovieTool.Controller.ImageViewController>("imageViewController");
+				view.SetPreviewRatio(JalletorPreviewRatio.VD_RATIO_M100, false);
+				Rectangle shown = view.DisplayRect;
+
+				// Off the image (left of it at 100 %): nothing is picked.
+				tool.Call("ClickWBController_Clicked", null, new JALLETOREventArgs<(Point, bool, bool)>((new Point(-shown.X - 5, -shown.Y + 5), true, false)));
+				Assert.False(HasClickTemperature(tool));
+
+				tool.Call("ClickWBController_Clicked", null, new JALLETOREventArgs<(Point, bool, bool)>((new Point(-shown.X + 5, -shown.Y + 5), true, false)));
+				Assert.True(HasClickTemperature(tool));
+				double kelvin;
+				Assert.True(IsOK(tool.Image.GetPropertyDataWithID(DSFConst.kEdsPropID_ColorTemperature, out kelvin)));
+				Assert.InRange(kelvin, 2000, 10000);
+			}
+		}
+
+		private static bool HasClickTemperature(ToolWindow tool)
+		{
+			uint whiteBalance;
+			return IsOK(tool.Image.GetPropertyDataWithID(DSFConst.kEdsPropID_WhiteBalance, out whiteBalance)) && whiteBalance == uint.MaxValue;
+		}
+
+		[Fact]
+		public void Save_ClosesTheToolAndHandsTheRangeAndSettingsBackInTheScript()
+		{
+			using (var tool = new ToolWindow())
+			{
+				StepForward(tool, 1);
+				Mark(tool, "setAsHeadFrameButton");
+				StepForward(tool, 2);
+				StepForward(tool, 3);
+				Mark(tool, "setAsTailFrameButton");
+
+				bool executed = false;
+				using (ToolWindow.WhenShown(f => ToolWindow.MessageText(f) != null ? ToolWindow.Press(f, "OK")
+					: f is SaveSettingDlg && !executed && (executed = ToolWindow.Click(Field(f, "executeButton")))))
+				{
+					tool.Click("saveButton");
+				}
+				Assert.True(tool.Window.IsDisposed);
+
+				DSFRawMovieToolScript script;
+				Assert.True(IsOK(DSFRawMovieToolScript.Create(tool.ScriptPath, out script)));
+				Assert.Equal((1u, 3u, 6u), (script.RawMovieInfo.Value.pointIN, script.RawMovieInfo.Value.pointOUT, script.RawMovieInfo.Value.frameCount));
+				string folder, movie;
+				script.GetSaveOutputFolder(out folder);
+				script.GetFilePath(out movie);
+				Assert.Equal(tool.Folder, folder);
+				Assert.Equal(tool.Image.FullName, movie);
+			}
+		}
+
+		[Fact]
+		public void Cut_WritesTheFramesFromInToOutAsANewMovie_AndRefusesAnExistingName()
+		{
+			using (var tool = new ToolWindow())
+			{
+				StepForward(tool, 1);
+				Mark(tool, "setAsHeadFrameButton");
+				StepForward(tool, 2);
+				Mark(tool, "setAsTailFrameButton");
+				string taken = Path.Combine(tool.Folder, "taken.CRM");
+				File.WriteAllText(taken, "");
+				string cut = Path.Combine(tool.Folder, "cut.CRM");
+
+				var refused = new System.Collections.Generic.List<string>();
+				string proposed = null;
+				using (ToolWindow.WhenShown(f =>
+				{
+					string text = ToolWindow.MessageText(f);
+					if (text != null)
+					{
+						refused.Add(text);
+						return ToolWindow.Press(f, "OK");
+					}
+					return f.GetType().Name == "DialogForm" && SaveAs(f, refused.Count == 1 ? taken : cut, ref proposed);
+				}))
+				{
+					tool.Click("cutButton");
+				}
+
+				// The confirmation, then the taken name refused while the file dialog stays open.
+				Assert.Equal(new[] { Res.LOCAL1651, Res.LOCAL1512 }, refused);
+				Assert.Equal("clip_1_2.CRM", proposed);
+				Assert.Equal(2, Directory.GetFiles(cut).Length);
+				Assert.False(tool.Window.IsDisposed);
+			}
+		}
+
+		/// <summary>Types a path into Mono's file dialog and presses Save (once per showing).</summary>
+		private static bool SaveAs(Form dialog, string path, ref string proposed)
+		{
+			ComboBox name = null;
+			foreach (Control control in dialog.Controls)
+			{
+				if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
+				{
+					name = (ComboBox)control;
+				}
+			}
+			if (name == null || name.Text == Path.GetFileName(path) || name.Text == path)
+			{
+				return false;
+			}
+			proposed = proposed ?? name.Text;
+			name.Text = path;
+			return ToolWindow.Press(dialog, "Save");
+		}
+
+		[Fact]
+		public void Save_RefusesStillsNamedFromAMovieNameStartingWithAPeriod()
+		{
+			using (var tool = new ToolWindow(".clip"))
+			{
+				string message = null;
+				bool cancelled = false;
+				using (ToolWindow.WhenShown(f =>
+				{
+					if (ToolWindow.MessageText(f) != null)
+					{
+						message = ToolWindow.MessageText(f);
+						return ToolWindow.Press(f, "OK");
+					}
+					if (f is SaveSettingDlg && message == null)
+					{
+						return ToolWindow.Click(Field(f, "executeButton"));
+					}
+					if (f is SaveSettingDlg && !cancelled)
+					{
+						// Still open after the refusal.
+						cancelled = true;
+						return ToolWindow.Click(Field(f, "cancelButton"));
+					}
+					return false;
+				}))
+				{
+					tool.Click("saveButton");
+				}
+
+				Assert.Equal(Res.LOCAL1048, message);
+				Assert.True(cancelled);
+				Assert.False(tool.Window.IsDisposed);
+			}
+		}
+	}
+}
