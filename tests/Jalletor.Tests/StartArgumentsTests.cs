@@ -78,6 +78,7 @@ namespace Jalletor.Tests
 			File.WriteAllText(Path.Combine(dir, "notes.txt"), "not an image");
 
 			// As DAPProgram.Main prepares the settings and hands over an existing folder, then runs the window.
+			typeof(DAPProgram).GetProperty("XmlSettings").GetSetMethod(true).Invoke(null, new object[] { DAPXmlSettings.Load() });
 			if (Settings.Default.SettingDlgImageBGColor == -1)
 			{
 				Settings.Default.SettingDlgImageBGColor = 2;
