@@ -102,7 +102,14 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			RequestParseFile();
 			uint? rating = GetExifNumber(0x4746);
-			return rating.HasValue && rating.Value <= 5 ? (int)rating.Value : 0;
+			if (rating.HasValue)
+			{
+				return rating.Value <= 5 ? (int)rating.Value : 0;
+			}
+			// Else the rating in the file's XMP (-1: rejected).
+			int xmpRating;
+			return int.TryParse(XmpValue(ReadXmpPacket(), Xmp + "Rating"), NumberStyles.Integer, CultureInfo.InvariantCulture, out xmpRating) &&
+				xmpRating >= -1 && xmpRating <= 5 ? xmpRating : 0;
 		}
 
 		/// <summary>Raised when the image's properties changed (rating, recipe...).</summary>
@@ -234,7 +241,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			get { return thumbnail != null; }
 		}
 
-		/// <summary>Size of the thumbnail (the image's aspect, fitted into ThumbnailMaxSide).</summary>
+		/// <summary>Size of the thumbnail (the image's aspect, fitted into the longest side of RequestSize).</summary>
 		public Size ThumbnailSize
 		{
 			get
@@ -244,8 +251,14 @@ namespace Selnevel.Jalletor.Dsf.Image
 					return thumbnail.Size;
 				}
 				RequestParseFile();
-				return FitSize(ImageSize, ThumbnailMaxSide);
+				return FitSize(ImageSize, RequestSide);
 			}
+		}
+
+		/// <summary>The longest side the thumbnail is made at (RequestSize's).</summary>
+		private int RequestSide
+		{
+			get { return Math.Max(1, Math.Max(RequestSize.Width, RequestSize.Height)); }
 		}
 
 		internal static Size FitSize(Size size, int maxSide)
@@ -275,7 +288,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				using (var stream = new FileStream(FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				using (var image = System.Drawing.Image.FromStream(stream))
 				{
-					Size size = FitSize(image.Size, ThumbnailMaxSide);
+					Size size = FitSize(image.Size, RequestSide);
 					var bitmap = new Bitmap(size.Width, size.Height);
 					using (Graphics g = Graphics.FromImage(bitmap))
 					{
