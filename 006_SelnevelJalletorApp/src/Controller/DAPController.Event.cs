@@ -415,7 +415,7 @@ namespace Selnevel.Jalletor.App.Controller
                 ProcessStartInfo info = new ProcessStartInfo();
                 info.UseShellExecute = false;
                 info.Arguments = string.Format(BatchArgFormat, DAPMainWindow.Instance.Handle, scriptPath);
-                info.FileName = JALLETORConst.HDRPQCompositeBatchName;
+                info.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, JALLETORConst.HDRPQCompositeBatchName);
 
                 launchBatch.StartInfo = info;
 

@@ -414,7 +414,7 @@ namespace Selnevel.Jalletor.App.Controller
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.UseShellExecute = false;
                 startInfo.Arguments = string.Format(BatchArgFormat, DAPMainWindow.Instance.Handle, scriptPath);
-                startInfo.FileName = JALLETORConst.RawMovieBatchName;
+                startInfo.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, JALLETORConst.RawMovieBatchName);
                 proc.StartInfo = startInfo;
                 try {
                     proc.Start();

@@ -464,7 +464,7 @@ namespace Selnevel.Jalletor.App.Model
         public void SurveyExcecute(DAPCameraSurveyProgramKey key, IEnumerable<DSFImage> images)
         {
             this.IncrementCounter(key);
-            if (images.Count() != 0)
+            if (images != null && images.Count() != 0)
             {
                 this.AppendValueToList(key, images.Count());
             }

@@ -15,7 +15,7 @@ namespace Selnevel.Jalletor.Dsf.Utility
 		MOV = 9,
 		MP4 = 10,
 		TIFF = 11,
-		CR3 = 12,
+		CR3 = DSTILL_IMAGE_CR3,
 		DSFFILE_TYPE_JPEG = 13,
 		DSFFILE_TYPE_TIF = 14,
 		DSFFILE_TYPE_MP4 = 15,

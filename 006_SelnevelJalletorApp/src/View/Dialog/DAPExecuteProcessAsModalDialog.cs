@@ -67,6 +67,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
 						// The start info is built only here because it needs this form's window
 						// handle, which exists once the form is shown.
 						monitorProcess.StartInfo = CreateProcessStartInfo(this.Handle);
+						monitorProcess.StartInfo.FileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, monitorProcess.StartInfo.FileName); // the tools sit beside the App (Windows looks there first; Mono only in the current folder)
 						monitorProcess.EnableRaisingEvents = true;
 						monitorProcess.Exited += new EventHandler(monitorProcess_Exited);
 
