@@ -155,6 +155,32 @@ namespace Jalletor.Tests
 			return launch;
 		}
 
+		/// <summary>The argument lists of this test process's children running the exe (as their Main sees them), by process id.</summary>
+		private static System.Collections.Generic.Dictionary<int, string[]> Children(string exeName)
+		{
+			var found = new System.Collections.Generic.Dictionary<int, string[]>();
+			int self = Process.GetCurrentProcess().Id;
+			foreach (string proc in Directory.GetDirectories("/proc"))
+			{
+				try
+				{
+					string stat = File.ReadAllText(Path.Combine(proc, "stat"));
+					int parent = int.Parse(stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1]);
+					string[] argv = File.ReadAllText(Path.Combine(proc, "cmdline")).TrimEnd('\0').Split('\0');
+					int exe = Array.FindIndex(argv, a => a.EndsWith(exeName, StringComparison.OrdinalIgnoreCase));
+					if (parent == self && exe >= 0)
+					{
+						found[int.Parse(Path.GetFileName(proc))] = argv.Skip(exe + 1).ToArray();
+					}
+				}
+				catch (Exception)
+				{
+					// not a process, or gone
+				}
+			}
+			return found;
+		}
+
 		/// <summary>The exe beside the App, and /MAIN (the main window), /OWNERWND (the App's wait window), /PATH, as the tool's Program reads them.</summary>
 		private static void AssertStartedWithOwner(Launch launch, string exeName)
 		{
@@ -242,6 +268,44 @@ namespace Jalletor.Tests
 			string scriptText = File.ReadAllText(launch.Script);
 			Assert.Contains(Path.Combine(dir, "shot1.png"), scriptText);
 			Assert.Contains("<SaveOutputFolder>" + dir + "</SaveOutputFolder>", scriptText);
+		}
+
+		[Fact]
+		public void HdrPqCompositeBatchRendersWhatTheToolSetFromTheSelectedImages()
+		{
+			MakeImage("a.jpg", Color.FromArgb(40, 40, 40), ImageFormat.Jpeg);
+			MakeImage("b.jpg", Color.FromArgb(120, 120, 120), ImageFormat.Jpeg);
+			MakeImage("c.jpg", Color.FromArgb(220, 220, 220), ImageFormat.Jpeg);
+			string output = Path.Combine(dir, "a_HDRPQ.jpg");
+
+			RunApp(dir, controller =>
+			{
+				controller.ThumbnailList.ForEach(i => i.Selected = true);
+				DAPLayoutManager.Instance.SaveDlgSettings.FileTypeSelectedIndex = 0;
+				// The tool (a stand-in here) sets the destination and ends; the App then starts the batch.
+				controller.EventExecuteHDRPQTool.Request();
+			});
+
+			Stopwatch wait = Stopwatch.StartNew();
+			while (!File.Exists(output) && wait.Elapsed < TimeSpan.FromSeconds(15))
+			{
+				Thread.Sleep(200);
+			}
+			var batches = Children("HDRPQCompositeBatch.exe");
+			foreach (int id in batches.Keys)
+			{
+				Process.GetProcessById(id).Kill();
+			}
+			// Started once, beside the App, with /MAIN and /PATH as its Program reads them.
+			string[] args = batches.Values.Single();
+			Assert.Equal(4, args.Length);
+			Assert.Equal(new[] { "/MAIN", "/PATH" }, new[] { args[0], args[2] });
+			Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HDRPQCompositeBatch.exe")));
+			using (var merged = new Bitmap(output))
+			{
+				Assert.Equal(ImageFormat.Jpeg.Guid, merged.RawFormat.Guid);
+				Assert.Equal(new Size(48, 32), merged.Size);
+			}
 		}
 	}
 }
