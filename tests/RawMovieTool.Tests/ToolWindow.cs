@@ -48,7 +48,7 @@ namespace RawMovieTool.Tests
 
 			Controller = new MainController(null, ScriptPath);
 			Window.Show();
-			Assert(PumpUntil(() => Image != null && Movie.CanPlay, 60000), "the movie was not loaded");
+			Assert(PumpUntil(() => Image != null && Movie.CanPlay, 60000), "the movie was not loaded: " + (Image == null ? "not listed" : Movie.FocusedImage == null ? "no property ready" : "not playable"));
 		}
 
 		public Form Window => Get<Form>("mainWindow");
