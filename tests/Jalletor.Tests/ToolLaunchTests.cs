@@ -197,6 +197,8 @@ namespace Jalletor.Tests
 		{
 			// The focused RAW, and beside it the tool's earlier result folder: its material info (the
 			// RAW's name) and result images.
+			// (Without MONO_IOMAP the App finds no result folder and asks for one: a modal box that waits.)
+			Assert.Equal("all", Environment.GetEnvironmentVariable("MONO_IOMAP"));
 			MakeImage("IMG_0001.CR3", Color.Gray, ImageFormat.Jpeg);
 			string results = Path.Combine(dir, "JALLETOR_DC_1");
 			MakeImage(Path.Combine("JALLETOR_DC_1", "IMG_0001.png"), Color.Red, ImageFormat.Png);
