@@ -117,7 +117,7 @@ namespace Jalletor.Tests
 		/// DAPExecuteProcessAsModalDialog starts; takes its command line and a copy of its script, and,
 		/// unless it is left to end by itself, ends it. The App then goes on as when the tool is closed.
 		/// </summary>
-		private Launch CatchTool(bool end)
+		private Launch CatchTool(bool end, Action<string> beforeEnd = null)
 		{
 			var launch = new Launch();
 			var poll = new System.Windows.Forms.Timer { Interval = 50 };
@@ -146,6 +146,7 @@ namespace Jalletor.Tests
 				string script = launch.Args[Array.IndexOf(launch.Args, "/PATH") + 1];
 				launch.Script = Path.Combine(dir, "script-" + Path.GetFileName(script));
 				File.Copy(script, launch.Script);
+				beforeEnd?.Invoke(script);
 				if (end)
 				{
 					process.Kill();
@@ -308,6 +309,52 @@ namespace Jalletor.Tests
 				Assert.Equal(ImageFormat.Jpeg.Guid, merged.RawFormat.Guid);
 				Assert.Equal(new Size(48, 32), merged.Size);
 			}
+		}
+
+		[Fact]
+		public void RawMovieBatchWritesTheRangeTheToolHandsBack()
+		{
+			// A RAW movie as the movie stand-in reads one and the App lists it: a ".CRM" file of image frames (one here).
+			MakeImage("clip.CRM", Color.FromArgb(60, 100, 200), ImageFormat.Tiff);
+			Launch launch = null;
+			string[] frames = new string[0];
+			System.Collections.Generic.Dictionary<int, string[]> batches = null;
+
+			RunApp(dir, controller =>
+			{
+				DSFImage movie = controller.ThumbnailList.Single();
+				movie.Selected = true;
+				controller.FocusThumbnailID = movie.ThumbnailID;
+				// The tool's user saves its frame: the tool hands the range back in the script (done here for it).
+				launch = CatchTool(true, script =>
+				{
+					Assert.Equal(0u, Selnevel.Jalletor.Dsf.Composite.DSFRawMovieToolScript.Create(script, out var result));
+					result.RawMovieInfo = new DPPMWare.JalletorRawMovieInfo { frameCount = 1, pointIN = 0, pointOUT = 0 };
+					Assert.Equal(0u, result.SaveScriptFile(script, DPPMWare.JalletorFileCreateDisposition.CreateAlways));
+				});
+				controller.EventExecuteRawMovieTool.Request();
+				// The batch works on its own; it is ended (once it wrote the frame) before the App closes, which would ask about a running batch.
+				Stopwatch wait = Stopwatch.StartNew();
+				while (frames.Length < 1 && wait.Elapsed < TimeSpan.FromSeconds(15))
+				{
+					Application.DoEvents();
+					Thread.Sleep(100);
+					frames = Directory.GetFiles(dir, "*.JPG", SearchOption.AllDirectories);
+				}
+				Thread.Sleep(500);
+				batches = Children("RawMovieBatch.exe");
+				foreach (int id in batches.Keys)
+				{
+					Process.GetProcessById(id).Kill();
+				}
+			});
+
+			AssertStartedWithOwner(launch, "RawMovieTool.exe");
+			// Started once, beside the App, with /MAIN and /PATH as its Program reads them.
+			string[] args = batches.Values.Single();
+			Assert.Equal(new[] { "/MAIN", "/PATH" }, new[] { args[0], args[2] });
+			Assert.Single(frames);
+			Assert.Equal("clip", Path.GetFileName(Path.GetDirectoryName(frames[0])));
 		}
 	}
 }

@@ -55,6 +55,11 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		/// <summary>Runs the task: on a worker thread when a progress window is shown, else at once.</summary>
 		public uint Execute()
 		{
+			// A task runs once (Mono still raises the progress window's Shown after it closed itself in Load, having run the task there).
+			if (Succeeded || Canceled)
+			{
+				return DPPMWareErrorCode.NoError;
+			}
 			if (runAsynchronously)
 			{
 				var thread = new Thread(Run) { IsBackground = true, Name = "DSFBatchTaskProcess" };
