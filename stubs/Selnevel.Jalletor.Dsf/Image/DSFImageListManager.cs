@@ -48,6 +48,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public uint Initialize()
 		{
 			isInitialized = true;
+			CaptureEngineThread();
 			originalImageList = new List<DSFImage>();
 			SortedOriginalImageList = new List<DSFImage>();
 			listSource = null;
@@ -139,20 +140,32 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// </summary>
 		public void CreateThumbnailListWithPathAttribute(string path, JalletorPathAttribute attribute)
 		{
-			if (!isInitialized)
+			if (!isInitialized || PostToEngineThread(attribute, () => CreateThumbnailListWithPathAttribute(path, attribute)))
 			{
 				return;
 			}
-			this.originalImageList = ListFiles(path).Select(p => new DSFImage(p) { Owner = this }).ToList();
-			ApplyToolScript(path, attribute, this.originalImageList);
-			this.displayOrder = new List<DSFImage>(this.originalImageList);
-			this.NotifyUpdateSortFilter?.Invoke();
-			this.ApplySort();
-			this.NotifyCompleteThumbnailList?.Invoke(this.SortedOriginalImageList.Where(i => !i.Filtered).ToList(), false, true);
+			HoldPropertyReady(true);
+			try
+			{
+				this.originalImageList = ListFiles(path).Select(p => new DSFImage(p) { Owner = this }).ToList();
+				ApplyToolScript(path, attribute, this.originalImageList);
+				this.displayOrder = new List<DSFImage>(this.originalImageList);
+				this.NotifyUpdateSortFilter?.Invoke();
+				this.ApplySort();
+				this.NotifyCompleteThumbnailList?.Invoke(this.SortedOriginalImageList.Where(i => !i.Filtered).ToList(), false, true);
+			}
+			finally
+			{
+				HoldPropertyReady(false);
+			}
 		}
 
 		internal void PropertyReady(DSFImage image)
 		{
+			if (HeldPropertyReady(image))
+			{
+				return;
+			}
 			this.NotifyReadyPropertyThumbnail?.Invoke(image.ThumbnailID);
 		}
 
