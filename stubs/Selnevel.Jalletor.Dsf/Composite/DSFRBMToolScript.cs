@@ -113,7 +113,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		public static uint Create(DSFImageListManager imageListManager, out DSFRBMToolScript script)
 		{
 			script = null;
-			DSFImage image = imageListManager?.GetFirstSelectedImage();
+			DSFImage image = imageListManager?.GetScriptImage();
 			if (image == null)
 			{
 				return DPPMWare.JALLETOR_ERROR_INVALID_PARAMETER;

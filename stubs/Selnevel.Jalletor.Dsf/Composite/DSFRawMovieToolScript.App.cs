@@ -11,7 +11,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		public static uint Create(DSFImageListManager imageListManager, out DSFRawMovieToolScript script)
 		{
 			script = null;
-			DSFImage image = imageListManager?.GetFirstSelectedImage();
+			DSFImage image = imageListManager?.GetScriptImage();
 			if (image == null)
 			{
 				return (uint)JalletorMWareErr.OPEN_FILE;

@@ -13,10 +13,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>The property holding a RAW burst's range and representative frame (JalletorRawBurstModeInfo).</summary>
 		internal const uint RawBurstModeInfoPropertyID = 0x000F0002u;
 
-		/// <summary>The first selected image of the list, or null.</summary>
-		internal DSFImage GetFirstSelectedImage()
+		/// <summary>The image a tool script is made for: the focused image (the one the App checks), else the first selected one, or null.</summary>
+		internal DSFImage GetScriptImage()
 		{
-			return originalImageList.FirstOrDefault(image => image.Selected);
+			return originalImageList.FirstOrDefault(image => image.Focused) ?? originalImageList.FirstOrDefault(image => image.Selected);
 		}
 
 		private DSFImage FindImage(string filePath)
