@@ -17,6 +17,16 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly NumericUpDown numericUpDown;
 
         /// <summary>
+        /// スライダー単独の扱い(ドラッグ中の変更中通知)
+        /// </summary>
+        private readonly DCFSliderHelper sliderHelper;
+
+        /// <summary>
+        /// スピン単独の扱い(丸め、空欄、スピンボタン押下中の変更中通知)
+        /// </summary>
+        private readonly DCFEditHelper editHelper;
+
+        /// <summary>
         /// スライダーの値 → スピンの値
         /// </summary>
         private readonly Converter<int, float> sliderToEdit;
@@ -31,19 +41,9 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly float defaultValue;
 
         /// <summary>
-        /// コードから値を設定中(コントロールのイベントを通知しない)
+        /// 範囲を設定中(コントロールのイベントを通知しない)
         /// </summary>
         private bool updating;
-
-        /// <summary>
-        /// スライダーのドラッグ中、またはスピンボタンの押下中
-        /// </summary>
-        private bool dragging;
-
-        /// <summary>
-        /// 操作中に値が変わった
-        /// </summary>
-        private bool changedWhileDragging;
 
         /// <summary>
         /// 値の変更通知。sender はコンストラクタで渡されたもの。
@@ -68,21 +68,10 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
             this.sender = sender;
             this.defaultValue = defaultValue;
 
-            this.trackBar.ValueChanged += this.trackBar_ValueChanged;
-            this.trackBar.MouseDown += this.control_MouseDown;
-            this.trackBar.MouseUp += this.control_MouseUp;
-            this.trackBar.MouseCaptureChanged += this.control_MouseUp;
-
-            this.numericUpDown.ValueChanged += this.numericUpDown_ValueChanged;
-            // スピンボタン(子コントロール)の押下中は変更中として扱う
-            foreach (Control child in this.numericUpDown.Controls)
-            {
-                if (!(child is TextBox))
-                {
-                    child.MouseDown += this.control_MouseDown;
-                    child.MouseUp += this.control_MouseUp;
-                }
-            }
+            this.sliderHelper = new DCFSliderHelper(trackBar, sender);
+            this.sliderHelper.ValueChanged += this.sliderHelper_ValueChanged;
+            this.editHelper = new DCFEditHelper(numericUpDown, defaultValue);
+            this.editHelper.ValueChanged += this.editHelper_ValueChanged;
         }
 
         /// <summary>
@@ -101,28 +90,14 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         /// <param name="isNotify">ValueChanged を通知するか</param>
         public void SetValue(float? value, bool isNotify = false)
         {
-            this.updating = true;
-            try
+            this.editHelper.SetValue(value);
+            if (value.HasValue)
             {
-                if (value.HasValue)
-                {
-                    this.numericUpDown.Value = this.ToEditValue((decimal)value.Value);
-                    // 空欄(値なし)から戻すときは表示も戻す(値が変わらないと表示が更新されないため)
-                    if (string.IsNullOrEmpty(this.numericUpDown.Text))
-                    {
-                        this.numericUpDown.Text = this.numericUpDown.Value.ToString("F" + this.numericUpDown.DecimalPlaces);
-                    }
-                    this.SetSliderFromEdit();
-                }
-                else
-                {
-                    this.numericUpDown.Text = string.Empty;
-                    this.trackBar.Value = this.ToSliderValue(this.defaultValue);
-                }
+                this.SetSliderFromEdit();
             }
-            finally
+            else
             {
-                this.updating = false;
+                this.sliderHelper.SetValue(this.ToSliderValue(this.defaultValue));
             }
 
             if (isNotify && value.HasValue)
@@ -163,95 +138,36 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
             }
         }
 
-        private void trackBar_ValueChanged(object s, EventArgs e)
+        private void sliderHelper_ValueChanged(object s, DCFSliderHelperEventArgs e)
         {
             if (this.updating)
             {
                 return;
             }
 
-            this.updating = true;
-            try
-            {
-                this.numericUpDown.Value = this.ToEditValue((decimal)this.sliderToEdit(this.trackBar.Value));
-            }
-            finally
-            {
-                this.updating = false;
-            }
-
-            this.OnUserChanged();
+            this.editHelper.SetValue(this.sliderToEdit(e.ChangedValue));
+            this.Notify(e.IsChanging);
         }
 
-        private void numericUpDown_ValueChanged(object s, EventArgs e)
+        private void editHelper_ValueChanged(object s, DCFEditHelperEventArgs e)
         {
             if (this.updating)
             {
                 return;
             }
 
-            this.updating = true;
-            try
-            {
-                this.SetSliderFromEdit();
-            }
-            finally
-            {
-                this.updating = false;
-            }
-
-            this.OnUserChanged();
-        }
-
-        private void control_MouseDown(object s, MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left)
-            {
-                this.dragging = true;
-                this.changedWhileDragging = false;
-            }
-        }
-
-        private void control_MouseUp(object s, EventArgs e)
-        {
-            if (!this.dragging)
-            {
-                return;
-            }
-
-            this.dragging = false;
-            if (this.changedWhileDragging)
-            {
-                this.changedWhileDragging = false;
-                // 操作終了: 確定値を通知する
-                this.Notify(false);
-            }
-        }
-
-        private void OnUserChanged()
-        {
-            if (this.dragging)
-            {
-                this.changedWhileDragging = true;
-            }
-
-            this.Notify(this.dragging);
+            this.SetSliderFromEdit();
+            this.Notify(e.IsChanging);
         }
 
         private void SetSliderFromEdit()
         {
-            this.trackBar.Value = this.ToSliderValue((float)this.numericUpDown.Value);
+            this.sliderHelper.SetValue(this.ToSliderValue((float)this.numericUpDown.Value));
         }
 
         private int ToSliderValue(float value)
         {
             return Math.Max(this.trackBar.Minimum, Math.Min(this.trackBar.Maximum, this.editToSlider(value)));
-        }
-
-        private decimal ToEditValue(decimal value)
-        {
-            value = decimal.Round(value, this.numericUpDown.DecimalPlaces, MidpointRounding.AwayFromZero);
-            return Math.Max(this.numericUpDown.Minimum, Math.Min(this.numericUpDown.Maximum, value));
         }
 
         private void Notify(bool isChanging)
