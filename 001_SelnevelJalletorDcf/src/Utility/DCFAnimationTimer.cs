@@ -4,8 +4,8 @@ using System.Threading;
 namespace Selnevel.Jalletor.Dcf.Utility
 {
     /// <summary>
-    /// アニメーションのコマ送り用タイマー。FrameInterval ミリ秒ごとに、0 から FrameCount - 1 を繰り返すコマ番号を
-    /// Tick で通知する。Tick はタイマースレッドで発生するので、受け手が UI スレッドに戻すこと。
+    /// Timer that steps an animation. Every FrameInterval milliseconds Tick reports the frame number, cycling from 0 to
+    /// FrameCount - 1. Tick is raised on a timer thread, so the receiver must marshal back to the UI thread.
     /// </summary>
     public class DCFAnimationTimer : IDisposable
     {
@@ -18,17 +18,17 @@ namespace Selnevel.Jalletor.Dcf.Utility
         private bool disposed;
 
         /// <summary>
-        /// コマの間隔(ミリ秒)
+        /// Interval between frames (milliseconds)
         /// </summary>
         public int FrameInterval { get; set; } = 100;
 
         /// <summary>
-        /// コマ数
+        /// Number of frames
         /// </summary>
         public int FrameCount { get; set; } = 1;
 
         /// <summary>
-        /// 動作中か
+        /// Whether the timer is running
         /// </summary>
         public bool Enable
         {
@@ -42,12 +42,12 @@ namespace Selnevel.Jalletor.Dcf.Utility
         }
 
         /// <summary>
-        /// コマ送りの通知
+        /// Reports a frame step
         /// </summary>
         public event EventHandler<DCFAnimationTimerEventArgs> Tick;
 
         /// <summary>
-        /// 開始する。動作中なら何もしない(コマ番号を戻さない)。
+        /// Starts the timer. Does nothing while it is running (the frame number is not reset).
         /// </summary>
         public void Start()
         {
@@ -65,7 +65,7 @@ namespace Selnevel.Jalletor.Dcf.Utility
         }
 
         /// <summary>
-        /// 停止する
+        /// Stops the timer
         /// </summary>
         public void Stop()
         {

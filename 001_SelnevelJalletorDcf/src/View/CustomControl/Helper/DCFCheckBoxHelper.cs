@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// チェックボックスの状態を扱うヘルパー。ユーザー操作による変更を CheckChanged で通知する(sender はチェックボックス)。
+    /// Helper for a check box's state. Changes made by the user are reported by CheckChanged (the sender is the check box).
     /// </summary>
     public class DCFCheckBoxHelper
     {
@@ -13,20 +13,20 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly bool defaultValue;
 
         /// <summary>
-        /// コードから値を設定中(コントロールのイベントを通知しない)
+        /// A value is being set from code (the control's events are not reported)
         /// </summary>
         private bool updating;
 
         /// <summary>
-        /// 状態の変更通知
+        /// Reports a change of the state
         /// </summary>
         public event EventHandler<DCFCheckBoxHelperEventArgs> CheckChanged;
 
         /// <summary>
-        /// コンストラクタ
+        /// Constructor
         /// </summary>
-        /// <param name="checkBox">チェックボックス</param>
-        /// <param name="defaultValue">SetDefaultValue で設定する状態</param>
+        /// <param name="checkBox">Check box</param>
+        /// <param name="defaultValue">State set by SetDefaultValue</param>
         public DCFCheckBoxHelper(CheckBox checkBox, bool defaultValue = false)
         {
             this.checkBox = checkBox;
@@ -35,7 +35,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 現在の状態
+        /// Current state
         /// </summary>
         public bool GetValue()
         {
@@ -43,10 +43,10 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 状態を設定する。null のときはチェックを外す。
+        /// Sets the state. Null clears the check.
         /// </summary>
-        /// <param name="value">状態</param>
-        /// <param name="isNotify">CheckChanged を通知するか</param>
+        /// <param name="value">State</param>
+        /// <param name="isNotify">Whether CheckChanged is reported</param>
         public void SetValue(bool? value, bool isNotify = false)
         {
             this.updating = true;
@@ -66,7 +66,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 既定の状態を設定する(通知しない)
+        /// Sets the default state (not reported)
         /// </summary>
         public void SetDefaultValue()
         {

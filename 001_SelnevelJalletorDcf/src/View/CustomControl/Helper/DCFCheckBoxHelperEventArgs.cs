@@ -3,7 +3,7 @@ using System;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// チェックボックスの状態変更通知
+    /// Reports a change of a check box's state
     /// </summary>
     public class DCFCheckBoxHelperEventArgs : EventArgs
     {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// コンボボックスの選択を扱うヘルパー。ユーザー操作による選択の変更を IndexChanged で通知する(sender はコンボボックス)。
+    /// Helper for a combo box's selection. Selection changes made by the user are reported by IndexChanged (the sender is the combo box).
     /// </summary>
     public class DCFComboBoxEditHelper
     {
@@ -13,20 +13,20 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly int defaultIndex;
 
         /// <summary>
-        /// コードから選択を設定中(コントロールのイベントを通知しない)
+        /// A selection is being set from code (the control's events are not reported)
         /// </summary>
         private bool updating;
 
         /// <summary>
-        /// 選択の変更通知
+        /// Reports a change of the selection
         /// </summary>
         public event EventHandler<DCFComboBoxEditHelperEventArgs> IndexChanged;
 
         /// <summary>
-        /// コンストラクタ
+        /// Constructor
         /// </summary>
-        /// <param name="comboBox">コンボボックス</param>
-        /// <param name="defaultIndex">SetDefaultIndex で選択するインデックス</param>
+        /// <param name="comboBox">Combo box</param>
+        /// <param name="defaultIndex">Index selected by SetDefaultIndex</param>
         public DCFComboBoxEditHelper(ComboBox comboBox, int defaultIndex = 0)
         {
             this.comboBox = comboBox;
@@ -35,7 +35,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 選択中のインデックス(未選択は -1)
+        /// Selected index (-1 when nothing is selected)
         /// </summary>
         public int GetIndex()
         {
@@ -43,10 +43,10 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 選択するインデックスを設定する。null や項目の範囲外(-1 を含む)は未選択にする。
+        /// Sets the index to select. Null or an index outside the items (-1 included) selects nothing.
         /// </summary>
-        /// <param name="index">インデックス</param>
-        /// <param name="isNotify">IndexChanged を通知するか</param>
+        /// <param name="index">Index</param>
+        /// <param name="isNotify">Whether IndexChanged is reported</param>
         public void SetIndex(int? index, bool isNotify = false)
         {
             int newIndex = (index.HasValue && 0 <= index.Value && index.Value < this.comboBox.Items.Count) ? index.Value : -1;
@@ -67,7 +67,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 既定のインデックスを選択する(通知しない)
+        /// Selects the default index (not reported)
         /// </summary>
         public void SetDefaultIndex()
         {

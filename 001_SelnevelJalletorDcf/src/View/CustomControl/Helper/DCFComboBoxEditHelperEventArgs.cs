@@ -3,7 +3,7 @@ using System;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// コンボボックスの選択変更通知(変更後のインデックス)
+    /// Reports a change of a combo box's selection (the new index)
     /// </summary>
     public class DCFComboBoxEditHelperEventArgs : EventArgs
     {

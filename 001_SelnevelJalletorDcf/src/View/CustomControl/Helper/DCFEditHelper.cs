@@ -4,9 +4,9 @@ using System.Windows.Forms;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// スピン(NumericUpDown)単独の値を扱うヘルパー。
-    /// ユーザー操作による値の変更を ValueChanged で通知する(sender はスピン)。スピンボタンの押下中の変更は
-    /// IsChanging = true で、ボタンを離したときに IsChanging = false で通知する。
+    /// Helper for the value of a single spin (NumericUpDown).
+    /// Value changes made by the user are reported by ValueChanged (the sender is the spin). Changes while a spin button
+    /// is held down are reported with IsChanging = true, and the release with IsChanging = false.
     /// </summary>
     public class DCFEditHelper
     {
@@ -15,30 +15,30 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly float defaultValue;
 
         /// <summary>
-        /// コードから値を設定中(コントロールのイベントを通知しない)
+        /// A value is being set from code (the control's events are not reported)
         /// </summary>
         private bool updating;
 
         /// <summary>
-        /// スピンボタンの押下中
+        /// A spin button is held down
         /// </summary>
         private bool spinning;
 
         /// <summary>
-        /// 押下中に値が変わった
+        /// The value changed while the button was held down
         /// </summary>
         private bool changedWhileSpinning;
 
         /// <summary>
-        /// 値の変更通知
+        /// Reports a change of the value
         /// </summary>
         public event EventHandler<DCFEditHelperEventArgs> ValueChanged;
 
         /// <summary>
-        /// コンストラクタ
+        /// Constructor
         /// </summary>
-        /// <param name="numericUpDown">スピン</param>
-        /// <param name="defaultValue">SetDefaultValue で設定する値</param>
+        /// <param name="numericUpDown">Spin</param>
+        /// <param name="defaultValue">Value set by SetDefaultValue</param>
         public DCFEditHelper(NumericUpDown numericUpDown, float defaultValue = 0f)
         {
             this.numericUpDown = numericUpDown;
@@ -56,7 +56,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 現在の値
+        /// Current value
         /// </summary>
         public float GetValue()
         {
@@ -64,9 +64,9 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 値を設定する(通知しない)。値はスピンの範囲に丸め、小数桁で四捨五入する。null のときは空欄にする。
+        /// Sets the value (not reported). The value is clamped to the spin's range and rounded to its decimal places. Null blanks the spin.
         /// </summary>
-        /// <param name="value">値</param>
+        /// <param name="value">Value</param>
         public void SetValue(float? value)
         {
             this.updating = true;
@@ -76,7 +76,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
                 {
                     decimal newValue = decimal.Round((decimal)value.Value, this.numericUpDown.DecimalPlaces, MidpointRounding.AwayFromZero);
                     this.numericUpDown.Value = Math.Max(this.numericUpDown.Minimum, Math.Min(this.numericUpDown.Maximum, newValue));
-                    // 空欄(値なし)から戻すときは表示も戻す(値が変わらないと表示が更新されないため)
+                    // Coming back from blank (no value), restore the text too (it is not redrawn when the value does not change)
                     if (string.IsNullOrEmpty(this.numericUpDown.Text))
                     {
                         this.numericUpDown.Text = this.numericUpDown.Value.ToString("F" + this.numericUpDown.DecimalPlaces);
@@ -94,7 +94,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 既定値を設定する(通知しない)
+        /// Sets the default value (not reported)
         /// </summary>
         public void SetDefaultValue()
         {
@@ -136,7 +136,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
             if (this.changedWhileSpinning)
             {
                 this.changedWhileSpinning = false;
-                // ボタンを離した: 確定値を通知する
+                // Button released: report the final value
                 this.ValueChanged?.Invoke(this.numericUpDown, new DCFEditHelperEventArgs(false));
             }
         }

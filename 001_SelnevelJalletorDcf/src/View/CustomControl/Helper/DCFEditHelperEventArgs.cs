@@ -3,7 +3,7 @@ using System;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// スピンの値変更通知(ボタン押下中の変更か、確定した変更か)
+    /// Reports a change of a spin's value (while a button is held down, or final)
     /// </summary>
     public class DCFEditHelperEventArgs : EventArgs
     {

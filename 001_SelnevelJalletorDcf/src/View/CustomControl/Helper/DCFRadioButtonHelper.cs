@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// ラジオボタン群の選択を、群の中のインデックスとして扱うヘルパー。
-    /// ユーザー操作で選択が変わると ValueChanged で通知する(sender はコンストラクタで渡されたもの)。
+    /// Helper for the selection of a group of radio buttons, as an index within the group.
+    /// Selection changes made by the user are reported by ValueChanged (the sender is the one given to the constructor).
     /// </summary>
     public class DCFRadioButtonHelper
     {
@@ -17,21 +17,21 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly int defaultIndex;
 
         /// <summary>
-        /// コードから選択を設定中(コントロールのイベントを通知しない)
+        /// A selection is being set from code (the control's events are not reported)
         /// </summary>
         private bool updating;
 
         /// <summary>
-        /// 選択の変更通知
+        /// Reports a change of the selection
         /// </summary>
         public event EventHandler<DCFRadioButtonHelperEventArgs> ValueChanged;
 
         /// <summary>
-        /// コンストラクタ
+        /// Constructor
         /// </summary>
-        /// <param name="radioButtons">ラジオボタン群(並び順がインデックス)</param>
-        /// <param name="sender">通知の送信元として渡すオブジェクト</param>
-        /// <param name="defaultIndex">SetDefaultValue で選択するインデックス</param>
+        /// <param name="radioButtons">Radio buttons (their order gives the index)</param>
+        /// <param name="sender">Object passed as the sender of the reports</param>
+        /// <param name="defaultIndex">Index selected by SetDefaultValue</param>
         public DCFRadioButtonHelper(List<RadioButton> radioButtons, object sender, int defaultIndex = 0)
         {
             this.radioButtons = new List<RadioButton>(radioButtons);
@@ -44,7 +44,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 選択中のボタンのインデックス(未選択は -1)
+        /// Index of the selected button (-1 when none is selected)
         /// </summary>
         public int GetValue()
         {
@@ -52,10 +52,10 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 選択するボタンのインデックスを設定する。null や範囲外のときは全て未選択にする。
+        /// Sets the index of the button to select. Null or an index out of range clears them all.
         /// </summary>
-        /// <param name="index">インデックス</param>
-        /// <param name="isNotify">ValueChanged を通知するか</param>
+        /// <param name="index">Index</param>
+        /// <param name="isNotify">Whether ValueChanged is reported</param>
         public void SetValue(int? index, bool isNotify = false)
         {
             this.updating = true;
@@ -78,7 +78,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 既定のボタンを選択する(通知しない)
+        /// Selects the default button (not reported)
         /// </summary>
         public void SetDefaultValue()
         {
@@ -87,7 +87,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 
         private void radioButton_CheckedChanged(object s, EventArgs e)
         {
-            // 選択が移ると外れたボタンと選ばれたボタンの両方で発生するので、選ばれた側でだけ通知する
+            // A move of the selection raises this on both the cleared and the chosen button, so only the chosen one reports
             if (this.updating || !((RadioButton)s).Checked)
             {
                 return;

@@ -3,7 +3,7 @@ using System;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// ラジオボタン群の選択変更通知(選択されたボタンのインデックス)
+    /// Reports a change of a radio button group's selection (the index of the selected button)
     /// </summary>
     public class DCFRadioButtonHelperEventArgs : EventArgs
     {

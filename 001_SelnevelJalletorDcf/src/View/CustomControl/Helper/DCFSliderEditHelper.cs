@@ -4,11 +4,11 @@ using System.Windows.Forms;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// スライダー(TrackBar)とスピン(NumericUpDown)の組を連動させるヘルパー。
-    /// スライダーの整数値とスピンの表示値は、コンストラクタで渡す変換で相互に変換する。
-    /// どちらかをユーザーが操作すると他方を追従させ、ValueChanged で通知する。
-    /// スライダーのドラッグ中・スピンボタンの押下中の変更は IsChanging = true で、操作の終了時に確定値を
-    /// IsChanging = false で通知する。
+    /// Helper that keeps a slider (TrackBar) and a spin (NumericUpDown) in step.
+    /// The slider's integer value and the spin's value are converted into each other by the converters given to the constructor.
+    /// When the user moves either one, the other follows and ValueChanged reports it.
+    /// Changes while the slider is dragged or a spin button is held down are reported with IsChanging = true, and the final value
+    /// with IsChanging = false when the operation ends.
     /// </summary>
     public class DCFSliderEditHelper
     {
@@ -17,22 +17,22 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly NumericUpDown numericUpDown;
 
         /// <summary>
-        /// スライダー単独の扱い(ドラッグ中の変更中通知)
+        /// The slider on its own (reports changes during a drag as changing)
         /// </summary>
         private readonly DCFSliderHelper sliderHelper;
 
         /// <summary>
-        /// スピン単独の扱い(丸め、空欄、スピンボタン押下中の変更中通知)
+        /// The spin on its own (rounding, blank entry, reports changes while a spin button is held down as changing)
         /// </summary>
         private readonly DCFEditHelper editHelper;
 
         /// <summary>
-        /// スライダーの値 → スピンの値
+        /// Slider value -> spin value
         /// </summary>
         private readonly Converter<int, float> sliderToEdit;
 
         /// <summary>
-        /// スピンの値 → スライダーの値
+        /// Spin value -> slider value
         /// </summary>
         private readonly Converter<float, int> editToSlider;
 
@@ -41,24 +41,24 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly float defaultValue;
 
         /// <summary>
-        /// 範囲を設定中(コントロールのイベントを通知しない)
+        /// The range is being set (the control's events are not reported)
         /// </summary>
         private bool updating;
 
         /// <summary>
-        /// 値の変更通知。sender はコンストラクタで渡されたもの。
+        /// Reports a change of the value. The sender is the one given to the constructor.
         /// </summary>
         public event EventHandler<DCFSliderEditSpinHelperEventArgs> ValueChanged;
 
         /// <summary>
-        /// コンストラクタ
+        /// Constructor
         /// </summary>
-        /// <param name="trackBar">スライダー</param>
-        /// <param name="numericUpDown">スピン</param>
-        /// <param name="sliderToEdit">スライダーの値をスピンの値に変換する</param>
-        /// <param name="editToSlider">スピンの値をスライダーの値に変換する</param>
-        /// <param name="sender">通知の送信元として渡すオブジェクト</param>
-        /// <param name="defaultValue">SetDefaultValue で設定する値(スピンの値)</param>
+        /// <param name="trackBar">Slider</param>
+        /// <param name="numericUpDown">Spin</param>
+        /// <param name="sliderToEdit">Converts a slider value to a spin value</param>
+        /// <param name="editToSlider">Converts a spin value to a slider value</param>
+        /// <param name="sender">Object passed as the sender of the reports</param>
+        /// <param name="defaultValue">Value set by SetDefaultValue (a spin value)</param>
         public DCFSliderEditHelper(TrackBar trackBar, NumericUpDown numericUpDown, Converter<int, float> sliderToEdit, Converter<float, int> editToSlider, object sender, float defaultValue = 0f)
         {
             this.trackBar = trackBar;
@@ -75,7 +75,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 現在の値(スピンの値)
+        /// Current value (the spin's value)
         /// </summary>
         public float GetValue()
         {
@@ -83,11 +83,11 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 値(スピンの値)を設定し、スライダーを追従させる。
-        /// 値はスピンの範囲に丸め、スピンの小数桁で四捨五入する。null のときはスピンを空欄にし、スライダーを既定値に置く。
+        /// Sets the value (a spin value) and moves the slider with it.
+        /// The value is clamped to the spin's range and rounded to its decimal places. Null blanks the spin and puts the slider at the default value.
         /// </summary>
-        /// <param name="value">値</param>
-        /// <param name="isNotify">ValueChanged を通知するか</param>
+        /// <param name="value">Value</param>
+        /// <param name="isNotify">Whether ValueChanged is reported</param>
         public void SetValue(float? value, bool isNotify = false)
         {
             this.editHelper.SetValue(value);
@@ -107,7 +107,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 既定値を設定する(通知しない)
+        /// Sets the default value (not reported)
         /// </summary>
         public void SetDefaultValue()
         {
@@ -115,11 +115,11 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 範囲(スピンの値)を設定し、スライダーの範囲も合わせる。現在値は新しい範囲に丸める(通知しない)。
-        /// null の端は変えない。
+        /// Sets the range (in spin values) and matches the slider's range. The current value is clamped to the new range (not reported).
+        /// A null end is left as it is.
         /// </summary>
-        /// <param name="min">最小値</param>
-        /// <param name="max">最大値</param>
+        /// <param name="min">Minimum</param>
+        /// <param name="max">Maximum</param>
         public void SetRange(double? min, double? max)
         {
             decimal newMin = min.HasValue ? (decimal)min.Value : this.numericUpDown.Minimum;

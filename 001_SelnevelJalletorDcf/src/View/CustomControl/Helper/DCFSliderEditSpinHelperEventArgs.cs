@@ -3,7 +3,7 @@ using System;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// スライダーとスピンの組の値変更通知(変更後の値と変更中かどうか)
+    /// Reports a change of a slider/spin pair's value (the new value and whether it is still changing)
     /// </summary>
     public class DCFSliderEditSpinHelperEventArgs : EventArgs
     {

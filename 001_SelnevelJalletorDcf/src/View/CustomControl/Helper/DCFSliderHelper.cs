@@ -4,9 +4,9 @@ using System.Windows.Forms;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// スライダー(TrackBar)単独の値を扱うヘルパー。
-    /// ユーザー操作による値の変更を ValueChanged で通知する。ドラッグ中の変更は IsChanging = true で、
-    /// ドラッグ終了時に確定値を IsChanging = false で通知する。
+    /// Helper for the value of a single slider (TrackBar).
+    /// Value changes made by the user are reported by ValueChanged. Changes during a drag are reported with IsChanging = true,
+    /// and the final value with IsChanging = false when the drag ends.
     /// </summary>
     public class DCFSliderHelper
     {
@@ -17,31 +17,31 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly int defaultValue;
 
         /// <summary>
-        /// コードから値を設定中(コントロールのイベントを通知しない)
+        /// A value is being set from code (the control's events are not reported)
         /// </summary>
         private bool updating;
 
         /// <summary>
-        /// マウスでドラッグ中
+        /// Being dragged with the mouse
         /// </summary>
         private bool dragging;
 
         /// <summary>
-        /// ドラッグ中に値が変わった
+        /// The value changed during the drag
         /// </summary>
         private bool changedWhileDragging;
 
         /// <summary>
-        /// 値の変更通知。sender はコンストラクタで渡されたもの。
+        /// Reports a change of the value. The sender is the one given to the constructor.
         /// </summary>
         public event EventHandler<DCFSliderHelperEventArgs> ValueChanged;
 
         /// <summary>
-        /// コンストラクタ
+        /// Constructor
         /// </summary>
-        /// <param name="trackBar">スライダー</param>
-        /// <param name="sender">通知の送信元として渡すオブジェクト</param>
-        /// <param name="defaultValue">SetDefaultValue で設定する値</param>
+        /// <param name="trackBar">Slider</param>
+        /// <param name="sender">Object passed as the sender of the reports</param>
+        /// <param name="defaultValue">Value set by SetDefaultValue</param>
         public DCFSliderHelper(TrackBar trackBar, object sender, int defaultValue = 0)
         {
             this.trackBar = trackBar;
@@ -55,10 +55,10 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 値を設定する。範囲外の値はスライダーの範囲に丸める。null のときはスライダーを最小値に置く。
+        /// Sets the value. A value out of range is clamped to the slider's range. Null puts the slider at its minimum.
         /// </summary>
-        /// <param name="value">値</param>
-        /// <param name="isNotify">ValueChanged を通知するか</param>
+        /// <param name="value">Value</param>
+        /// <param name="isNotify">Whether ValueChanged is reported</param>
         public void SetValue(int? value, bool isNotify = false)
         {
             int newValue = value.HasValue ? Clamp(value.Value, this.trackBar.Minimum, this.trackBar.Maximum) : this.trackBar.Minimum;
@@ -79,7 +79,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 既定値を設定する(通知しない)
+        /// Sets the default value (not reported)
         /// </summary>
         public void SetDefaultValue()
         {
@@ -121,7 +121,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
             if (this.changedWhileDragging)
             {
                 this.changedWhileDragging = false;
-                // ドラッグ終了: 確定値を通知する
+                // Drag ended: report the final value
                 this.Notify(false);
             }
         }
