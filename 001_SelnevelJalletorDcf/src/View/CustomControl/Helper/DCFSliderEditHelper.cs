@@ -4,11 +4,11 @@ using System.Windows.Forms;
 namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
 {
     /// <summary>
-    /// スライダー(TrackBar)とスピン(NumericUpDown)の組を連動させるヘルパー。
-    /// スライダーの整数値とスピンの表示値は、コンストラクタで渡す変換で相互に変換する。
-    /// どちらかをユーザーが操作すると他方を追従させ、ValueChanged で通知する。
-    /// スライダーのドラッグ中・スピンボタンの押下中の変更は IsChanging = true で、操作の終了時に確定値を
-    /// IsChanging = false で通知する。
+    /// Helper that keeps a slider (TrackBar) and a spin (NumericUpDown) in step.
+    /// The slider's integer value and the spin's value are converted into each other by the converters given to the constructor.
+    /// When the user moves either one, the other follows and ValueChanged reports it.
+    /// Changes while the slider is dragged or a spin button is held down are reported with IsChanging = true, and the final value
+    /// with IsChanging = false when the operation ends.
     /// </summary>
     public class DCFSliderEditHelper
     {
@@ -17,12 +17,22 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly NumericUpDown numericUpDown;
 
         /// <summary>
-        /// スライダーの値 → スピンの値
+        /// The slider on its own (reports changes during a drag as changing)
+        /// </summary>
+        private readonly DCFSliderHelper sliderHelper;
+
+        /// <summary>
+        /// The spin on its own (rounding, blank entry, reports changes while a spin button is held down as changing)
+        /// </summary>
+        private readonly DCFEditHelper editHelper;
+
+        /// <summary>
+        /// Slider value -> spin value
         /// </summary>
         private readonly Converter<int, float> sliderToEdit;
 
         /// <summary>
-        /// スピンの値 → スライダーの値
+        /// Spin value -> slider value
         /// </summary>
         private readonly Converter<float, int> editToSlider;
 
@@ -31,34 +41,24 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         private readonly float defaultValue;
 
         /// <summary>
-        /// コードから値を設定中(コントロールのイベントを通知しない)
+        /// The range is being set (the control's events are not reported)
         /// </summary>
         private bool updating;
 
         /// <summary>
-        /// スライダーのドラッグ中、またはスピンボタンの押下中
-        /// </summary>
-        private bool dragging;
-
-        /// <summary>
-        /// 操作中に値が変わった
-        /// </summary>
-        private bool changedWhileDragging;
-
-        /// <summary>
-        /// 値の変更通知。sender はコンストラクタで渡されたもの。
+        /// Reports a change of the value. The sender is the one given to the constructor.
         /// </summary>
         public event EventHandler<DCFSliderEditSpinHelperEventArgs> ValueChanged;
 
         /// <summary>
-        /// コンストラクタ
+        /// Constructor
         /// </summary>
-        /// <param name="trackBar">スライダー</param>
-        /// <param name="numericUpDown">スピン</param>
-        /// <param name="sliderToEdit">スライダーの値をスピンの値に変換する</param>
-        /// <param name="editToSlider">スピンの値をスライダーの値に変換する</param>
-        /// <param name="sender">通知の送信元として渡すオブジェクト</param>
-        /// <param name="defaultValue">SetDefaultValue で設定する値(スピンの値)</param>
+        /// <param name="trackBar">Slider</param>
+        /// <param name="numericUpDown">Spin</param>
+        /// <param name="sliderToEdit">Converts a slider value to a spin value</param>
+        /// <param name="editToSlider">Converts a spin value to a slider value</param>
+        /// <param name="sender">Object passed as the sender of the reports</param>
+        /// <param name="defaultValue">Value set by SetDefaultValue (a spin value)</param>
         public DCFSliderEditHelper(TrackBar trackBar, NumericUpDown numericUpDown, Converter<int, float> sliderToEdit, Converter<float, int> editToSlider, object sender, float defaultValue = 0f)
         {
             this.trackBar = trackBar;
@@ -68,25 +68,14 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
             this.sender = sender;
             this.defaultValue = defaultValue;
 
-            this.trackBar.ValueChanged += this.trackBar_ValueChanged;
-            this.trackBar.MouseDown += this.control_MouseDown;
-            this.trackBar.MouseUp += this.control_MouseUp;
-            this.trackBar.MouseCaptureChanged += this.control_MouseUp;
-
-            this.numericUpDown.ValueChanged += this.numericUpDown_ValueChanged;
-            // スピンボタン(子コントロール)の押下中は変更中として扱う
-            foreach (Control child in this.numericUpDown.Controls)
-            {
-                if (!(child is TextBox))
-                {
-                    child.MouseDown += this.control_MouseDown;
-                    child.MouseUp += this.control_MouseUp;
-                }
-            }
+            this.sliderHelper = new DCFSliderHelper(trackBar, sender);
+            this.sliderHelper.ValueChanged += this.sliderHelper_ValueChanged;
+            this.editHelper = new DCFEditHelper(numericUpDown, defaultValue);
+            this.editHelper.ValueChanged += this.editHelper_ValueChanged;
         }
 
         /// <summary>
-        /// 現在の値(スピンの値)
+        /// Current value (the spin's value)
         /// </summary>
         public float GetValue()
         {
@@ -94,35 +83,21 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 値(スピンの値)を設定し、スライダーを追従させる。
-        /// 値はスピンの範囲に丸め、スピンの小数桁で四捨五入する。null のときはスピンを空欄にし、スライダーを既定値に置く。
+        /// Sets the value (a spin value) and moves the slider with it.
+        /// The value is clamped to the spin's range and rounded to its decimal places. Null blanks the spin and puts the slider at the default value.
         /// </summary>
-        /// <param name="value">値</param>
-        /// <param name="isNotify">ValueChanged を通知するか</param>
+        /// <param name="value">Value</param>
+        /// <param name="isNotify">Whether ValueChanged is reported</param>
         public void SetValue(float? value, bool isNotify = false)
         {
-            this.updating = true;
-            try
+            this.editHelper.SetValue(value);
+            if (value.HasValue)
             {
-                if (value.HasValue)
-                {
-                    this.numericUpDown.Value = this.ToEditValue((decimal)value.Value);
-                    // 空欄(値なし)から戻すときは表示も戻す(値が変わらないと表示が更新されないため)
-                    if (string.IsNullOrEmpty(this.numericUpDown.Text))
-                    {
-                        this.numericUpDown.Text = this.numericUpDown.Value.ToString("F" + this.numericUpDown.DecimalPlaces);
-                    }
-                    this.SetSliderFromEdit();
-                }
-                else
-                {
-                    this.numericUpDown.Text = string.Empty;
-                    this.trackBar.Value = this.ToSliderValue(this.defaultValue);
-                }
+                this.SetSliderFromEdit();
             }
-            finally
+            else
             {
-                this.updating = false;
+                this.sliderHelper.SetValue(this.ToSliderValue(this.defaultValue));
             }
 
             if (isNotify && value.HasValue)
@@ -132,7 +107,7 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 既定値を設定する(通知しない)
+        /// Sets the default value (not reported)
         /// </summary>
         public void SetDefaultValue()
         {
@@ -140,11 +115,11 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
         }
 
         /// <summary>
-        /// 範囲(スピンの値)を設定し、スライダーの範囲も合わせる。現在値は新しい範囲に丸める(通知しない)。
-        /// null の端は変えない。
+        /// Sets the range (in spin values) and matches the slider's range. The current value is clamped to the new range (not reported).
+        /// A null end is left as it is.
         /// </summary>
-        /// <param name="min">最小値</param>
-        /// <param name="max">最大値</param>
+        /// <param name="min">Minimum</param>
+        /// <param name="max">Maximum</param>
         public void SetRange(double? min, double? max)
         {
             decimal newMin = min.HasValue ? (decimal)min.Value : this.numericUpDown.Minimum;
@@ -163,95 +138,36 @@ namespace Selnevel.Jalletor.Dcf.View.CustomControl.Helper
             }
         }
 
-        private void trackBar_ValueChanged(object s, EventArgs e)
+        private void sliderHelper_ValueChanged(object s, DCFSliderHelperEventArgs e)
         {
             if (this.updating)
             {
                 return;
             }
 
-            this.updating = true;
-            try
-            {
-                this.numericUpDown.Value = this.ToEditValue((decimal)this.sliderToEdit(this.trackBar.Value));
-            }
-            finally
-            {
-                this.updating = false;
-            }
-
-            this.OnUserChanged();
+            this.editHelper.SetValue(this.sliderToEdit(e.ChangedValue));
+            this.Notify(e.IsChanging);
         }
 
-        private void numericUpDown_ValueChanged(object s, EventArgs e)
+        private void editHelper_ValueChanged(object s, DCFEditHelperEventArgs e)
         {
             if (this.updating)
             {
                 return;
             }
 
-            this.updating = true;
-            try
-            {
-                this.SetSliderFromEdit();
-            }
-            finally
-            {
-                this.updating = false;
-            }
-
-            this.OnUserChanged();
-        }
-
-        private void control_MouseDown(object s, MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left)
-            {
-                this.dragging = true;
-                this.changedWhileDragging = false;
-            }
-        }
-
-        private void control_MouseUp(object s, EventArgs e)
-        {
-            if (!this.dragging)
-            {
-                return;
-            }
-
-            this.dragging = false;
-            if (this.changedWhileDragging)
-            {
-                this.changedWhileDragging = false;
-                // 操作終了: 確定値を通知する
-                this.Notify(false);
-            }
-        }
-
-        private void OnUserChanged()
-        {
-            if (this.dragging)
-            {
-                this.changedWhileDragging = true;
-            }
-
-            this.Notify(this.dragging);
+            this.SetSliderFromEdit();
+            this.Notify(e.IsChanging);
         }
 
         private void SetSliderFromEdit()
         {
-            this.trackBar.Value = this.ToSliderValue((float)this.numericUpDown.Value);
+            this.sliderHelper.SetValue(this.ToSliderValue((float)this.numericUpDown.Value));
         }
 
         private int ToSliderValue(float value)
         {
             return Math.Max(this.trackBar.Minimum, Math.Min(this.trackBar.Maximum, this.editToSlider(value)));
-        }
-
-        private decimal ToEditValue(decimal value)
-        {
-            value = decimal.Round(value, this.numericUpDown.DecimalPlaces, MidpointRounding.AwayFromZero);
-            return Math.Max(this.numericUpDown.Minimum, Math.Min(this.numericUpDown.Maximum, value));
         }
 
         private void Notify(bool isChanging)
