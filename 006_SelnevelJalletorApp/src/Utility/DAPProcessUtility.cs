@@ -144,10 +144,10 @@ namespace Selnevel.Jalletor.App.Utility
 				return new string[0];
 			}
 
-			var names = new List<string> { baseName + GetExtension(param.ImageType) };
+			var names = new List<string> { baseName + DSFUtility.GetFileExtension(param.ImageType) };
 			if (HasSubImageType(param))
 			{
-				names.Add(baseName + GetExtension(param.ImageTypeSub));
+				names.Add(baseName + DSFUtility.GetFileExtension(param.ImageTypeSub));
 			}
 			return names.ToArray();
 		}
@@ -406,23 +406,6 @@ namespace Selnevel.Jalletor.App.Utility
 		{
 			return param.ImageType == JalletorImageType.kJalletorDImageJPG &&
 				(param.ImageTypeSub == JalletorImageType.kJalletorTiff || param.ImageTypeSub == JalletorImageType.kJalletorTiff16bit);
-		}
-
-		/// <summary>
-		/// 画像の種類の拡張子
-		/// </summary>
-		private static string GetExtension(JalletorImageType imageType)
-		{
-			switch (imageType)
-			{
-				case JalletorImageType.kJalletorTiff:
-				case JalletorImageType.kJalletorTiff16bit:
-					return ".TIF";
-				case JalletorImageType.kJalletorHEIF:
-					return ".HIF";
-				default:
-					return ".JPG";
-			}
 		}
 
 		/// <summary>
