@@ -17,11 +17,8 @@ namespace Selnevel.Jalletor.App.Controller
 		/// </summary>
 		public event Action<float> NotifyQct;
 
-		private DAPController _ctrl;
-
 		public DAPEventChangePreviewImageScale(DAPController ctrl)
 		{
-			_ctrl = ctrl;
 		}
 
 		/// <summary>

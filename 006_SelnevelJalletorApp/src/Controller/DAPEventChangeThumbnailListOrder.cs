@@ -16,13 +16,10 @@ namespace Selnevel.Jalletor.App.Controller
 		/// </summary>
 		public event Action<ulong[]> Notify;
 
-		private DAPController _ctrl;
-
 		private DAPJalletorServiceFramework _dsf;
 
 		public DAPEventChangeThumbnailListOrder(DAPController ctrl, DAPJalletorServiceFramework dsf)
 		{
-			_ctrl = ctrl;
 			_dsf = dsf;
 		}
 

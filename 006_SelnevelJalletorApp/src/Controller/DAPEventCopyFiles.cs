@@ -9,13 +9,10 @@ namespace Selnevel.Jalletor.App.Controller
 	/// </summary>
 	public class DAPEventCopyFiles : IDAPRequest<IntPtr, string[], string, bool>
 	{
-		private DAPController _ctrl;
-
 		private DAPJalletorServiceFramework _dsf;
 
 		public DAPEventCopyFiles(DAPController ctrl, DAPJalletorServiceFramework dsf)
 		{
-			_ctrl = ctrl;
 			_dsf = dsf;
 		}
 

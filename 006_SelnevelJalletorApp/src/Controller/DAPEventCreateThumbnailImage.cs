@@ -9,11 +9,8 @@ namespace Selnevel.Jalletor.App.Controller
 	/// </summary>
 	public class DAPEventCreateThumbnailImage : IDAPRequest<DSFImage, int>
 	{
-		private DAPJalletorServiceFramework _dsf;
-
 		public DAPEventCreateThumbnailImage(DAPJalletorServiceFramework dsf)
 		{
-			_dsf = dsf;
 		}
 
 		/// <param name="image">対象画像</param>

@@ -10,11 +10,8 @@ namespace Selnevel.Jalletor.App.Controller
 	{
 		public event Action<Point> Notify;
 
-		private DAPController _ctrl;
-
 		public DAPEventPreviewMouseMove(DAPController ctrl)
 		{
-			_ctrl = ctrl;
 		}
 
 		/// <param name="arg">プレビュー画像上のマウス位置</param>

@@ -9,13 +9,10 @@ namespace Selnevel.Jalletor.App.Controller
 	/// </summary>
 	public class DAPEventRecycleFiles : IDAPRequest<IntPtr, string[], bool>
 	{
-		private DAPController _ctrl;
-
 		private DAPJalletorServiceFramework _dsf;
 
 		public DAPEventRecycleFiles(DAPController ctrl, DAPJalletorServiceFramework dsf)
 		{
-			_ctrl = ctrl;
 			_dsf = dsf;
 		}
 

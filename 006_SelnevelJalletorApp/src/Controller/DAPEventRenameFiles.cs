@@ -10,13 +10,10 @@ namespace Selnevel.Jalletor.App.Controller
 	/// </summary>
 	public class DAPEventRenameFiles : IDAPRequest<IntPtr, DSFImage, string, string>
 	{
-		private DAPController _ctrl;
-
 		private DAPJalletorServiceFramework _dsf;
 
 		public DAPEventRenameFiles(DAPController ctrl, DAPJalletorServiceFramework dsf)
 		{
-			_ctrl = ctrl;
 			_dsf = dsf;
 		}
 

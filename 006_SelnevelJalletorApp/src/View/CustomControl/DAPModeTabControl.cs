@@ -47,8 +47,6 @@ namespace Selnevel.Jalletor.App.View.CustomControl
 
         private readonly List<TabEntry> tabButtons = new List<TabEntry>();
 
-        private readonly ToolTip toolTip = new ToolTip();
-
         private int hoverIndex = -1;
 
         private Size tabSize;

@@ -10,11 +10,6 @@ namespace Selnevel.Jalletor.App.View.Dialog
 	public class DAPSaveFileDialog : Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog.DAPSaveFileDialog
 	{
 		/// <summary>
-		/// メインコントローラ
-		/// </summary>
-		private readonly DAPController mainController;
-
-		/// <summary>
 		/// コンストラクタ
 		/// </summary>
 		/// <param name="mainController">メインコントローラ</param>
@@ -34,7 +29,6 @@ namespace Selnevel.Jalletor.App.View.Dialog
 			Control userControl)
 			: base(null, dialogTitle, initialDir, defaultExtension, defaultFileName, useMovieCutName, filter, initialFilterIndex, userControl)
 		{
-			this.mainController = mainController;
 		}
 	}
 }
