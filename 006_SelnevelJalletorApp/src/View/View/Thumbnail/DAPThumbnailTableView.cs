@@ -24,9 +24,6 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail
         /// <summary>並べている画像</summary>
         private readonly List<DSFImage> thumbnailList = new List<DSFImage>();
 
-        /// <summary>サムネイルの並べ方</summary>
-        private DAPThumbnailLayoutType layoutType = DAPThumbnailLayoutType.Standard;
-
         /// <summary>
         /// コンストラクタ
         /// </summary>
@@ -41,11 +38,10 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail
         }
 
         /// <summary>
-        /// サムネイルの並べ方を決める
+        /// サムネイルの並べ方を決める (この一覧は標準の並べ方だけで呼ばれ、並べ方で変わるものはない)
         /// </summary>
         public void SetThumbnailLayout(DAPThumbnailLayoutType type)
         {
-            layoutType = type;
             UpdateScrollSize();
         }
 
