@@ -26,12 +26,7 @@ namespace Selnevel.Jalletor.App.Utility
                 return null;
             }
 
-            var lines = new List<string>();
-            lines.Add(image.Name);
-            if (needDateTime)
-            {
-                lines.Add(FormatDateTime(image));
-            }
+            List<string> lines = NameAndDateLines(image, needDateTime);
             if (needZoom && previewProcess != null && previewProcess.DevelopmentParameter != null)
             {
                 // 倍率は百分率で表示する（例：0.5 → 50%）
@@ -54,12 +49,7 @@ namespace Selnevel.Jalletor.App.Utility
                 return null;
             }
 
-            var lines = new List<string>();
-            lines.Add(image.Name);
-            if (needDateTime)
-            {
-                lines.Add(FormatDateTime(image));
-            }
+            List<string> lines = NameAndDateLines(image, needDateTime);
             if (isTooManyWarning)
             {
                 lines.Add(DAPStrings.Properties.Resources.LOCAL1083);
@@ -67,10 +57,16 @@ namespace Selnevel.Jalletor.App.Utility
             return string.Join(Environment.NewLine, lines);
         }
 
-        /// <summary>撮影日時を表示用の文字列にする</summary>
-        private static string FormatDateTime(DSFImage image)
+        /// <summary>ファイル名と (要るときは) 撮影日時の行</summary>
+        private static List<string> NameAndDateLines(DSFImage image, bool needDateTime)
         {
-            return image.PhotoDate.ToString("G", CultureInfo.CurrentCulture);
+            var lines = new List<string>();
+            lines.Add(image.Name);
+            if (needDateTime)
+            {
+                lines.Add(image.PhotoDate.ToString("G", CultureInfo.CurrentCulture));
+            }
+            return lines;
         }
     }
 }
