@@ -9,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
-using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Composite
 {

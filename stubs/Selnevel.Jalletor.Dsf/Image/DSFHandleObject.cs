@@ -10,9 +10,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>The property values by property ID.</summary>
 		internal Dictionary<uint, object> PropertyData { get; set; } = new Dictionary<uint, object>();
 
-		/// <summary>Raised after a property value changed, with its ID.</summary>
-		internal event System.Action<uint> PropertyDataChanged;
-
 		/// <summary>
 		/// Reads a property. Fails (PropertyUnavailable) when it was never set or holds another type.
 		/// </summary>
@@ -33,7 +30,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			return SetPropertyDataWithID(propertyID, value, true);
 		}
 
-		/// <summary>Sets a property; notify raises PropertyDataChanged when the value differs.</summary>
+		/// <summary>Sets a property; a changed value is passed on to OnPropertyDataChanged (nothing listens for notify here).</summary>
 		public uint SetPropertyDataWithID<T>(uint propertyID, T value, bool notify)
 		{
 			object old;
@@ -42,10 +39,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 			if (changed)
 			{
 				OnPropertyDataChanged(propertyID);
-				if (notify)
-				{
-					PropertyDataChanged?.Invoke(propertyID);
-				}
 			}
 			return DPPMWareErrorCode.NoError;
 		}

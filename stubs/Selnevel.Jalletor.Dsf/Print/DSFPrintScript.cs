@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using Selnevel.Jalletor.Dsf.Composite;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
-using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Print
 {

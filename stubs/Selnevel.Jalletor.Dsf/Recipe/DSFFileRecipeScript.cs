@@ -6,7 +6,6 @@ using System.IO;
 using Selnevel.Jalletor.Dsf.Batch;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
-using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Selnevel.Jalletor.Dsf.Recipe
 {
