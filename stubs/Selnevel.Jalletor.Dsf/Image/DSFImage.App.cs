@@ -170,9 +170,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 			return IsSupportedFile && !IsInvalidImage ? DPPMWareErrorCode.NoError : DPPMWareErrorCode.InvalidParameter;
 		}
 
+		/// <summary>A multi-page image file is read as a RAW burst (see DSFRawBurstSource); a frame of one is not.</summary>
 		public bool IsRAWBurstModeFile
 		{
-			get { return false; }
+			get { RequestParseFile(); return rawBurstSource == null && FilePageCount > 1; }
 		}
 
 		public bool IsProcessedCR3

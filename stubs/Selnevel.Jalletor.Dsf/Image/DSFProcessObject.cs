@@ -164,6 +164,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 		internal Size ImageSize { get; private set; }
 		/// <summary>Pixel format of the file as read (Undefined when unreadable).</summary>
 		internal PixelFormat FilePixelFormat { get; private set; }
+		/// <summary>Pages in the file as read (a multi-page file is read as a RAW burst; 0 when unreadable).</summary>
+		internal int FilePageCount { get; private set; }
 		/// <summary>Shooting date (Exif DateTimeOriginal, else the file's write time).</summary>
 		internal DateTime ShootDate { get; private set; }
 		/// <summary>The Exif properties of the file by tag ID.</summary>
@@ -195,6 +197,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			ExifItems = new Dictionary<int, PropertyItem>();
 			ImageSize = Size.Empty;
 			FilePixelFormat = PixelFormat.Undefined;
+			FilePageCount = 0;
 			ShootDate = File.Exists(fullName) ? File.GetLastWriteTime(fullName) : DateTime.MinValue;
 			if (!HasExtension(fullName, ImageExtensions) || !File.Exists(fullName))
 			{
@@ -207,6 +210,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				{
 					ImageSize = image.Size;
 					FilePixelFormat = image.PixelFormat;
+					FilePageCount = RawBurstMode.DSFRawBurstSource.PageCount(image);
 					foreach (PropertyItem item in image.PropertyItems)
 					{
 						ExifItems[item.Id] = item;

@@ -106,7 +106,8 @@ namespace Selnevel.Jalletor.Dsf.RawBurstMode
 			return frames[index].Key;
 		}
 
-		private static int PageCount(System.Drawing.Image image)
+		/// <summary>The pages of an image (a multi-page TIFF has more than one).</summary>
+		internal static int PageCount(System.Drawing.Image image)
 		{
 			foreach (Guid dimension in image.FrameDimensionsList)
 			{
