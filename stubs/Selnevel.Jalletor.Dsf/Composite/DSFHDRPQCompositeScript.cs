@@ -124,6 +124,13 @@ namespace Selnevel.Jalletor.Dsf.Composite
 			return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? OK : ERROR_FILE_FORMAT;
 		}
 
+		private uint Get(string name, out bool value)
+		{
+			uint result = Get(name, out int number);
+			value = number != 0;
+			return result;
+		}
+
 		/// <summary>JPEG 画質 (1-10)</summary>
 		public uint SetSaveJpegQuality(int quality) => (quality < 1 || 10 < quality) ? ERROR_PARAMETER : Set("SaveJpegQuality", quality * 10);
 		public uint GetSaveJpegQuality(out int quality)
@@ -136,19 +143,9 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		public uint SetSaveImageResolution(int resolution) => resolution <= 0 ? ERROR_PARAMETER : Set("SaveImageResolution", resolution);
 		public uint GetSaveImageResolution(out int resolution) => Get("SaveImageResolution", out resolution);
 		public uint SetSaveWithICCProfile(bool withICCProfile) => Set("SaveWithICCProfile", withICCProfile ? 1 : 0);
-		public uint GetSaveWithICCProfile(out bool withICCProfile)
-		{
-			uint result = Get("SaveWithICCProfile", out int number);
-			withICCProfile = number != 0;
-			return result;
-		}
+		public uint GetSaveWithICCProfile(out bool withICCProfile) => Get("SaveWithICCProfile", out withICCProfile);
 		public uint SetSaveWithFixedAspect(bool fixedAspect) => Set("SaveWithFixedAspect", fixedAspect ? 1 : 0);
-		public uint GetSaveWithFixedAspect(out bool fixedAspect)
-		{
-			uint result = Get("SaveWithFixedAspect", out int number);
-			fixedAspect = number != 0;
-			return result;
-		}
+		public uint GetSaveWithFixedAspect(out bool fixedAspect) => Get("SaveWithFixedAspect", out fixedAspect);
 		public uint SetSaveOutputFolder(string folder) => Set("SaveOutputFolder", folder ?? string.Empty);
 		public uint SetSaveOutputType(JalletorSaveOutputType outputType) => Set("SaveOutputType", (int)outputType);
 		public uint GetSaveOutputType(out JalletorSaveOutputType outputType)

@@ -64,23 +64,20 @@ namespace Selnevel.Jalletor.Dsf.Print
 		public uint SetSelectedPrintProfilePath(string path) => values.Set("SelectedPrintProfilePath", path ?? string.Empty);
 		public uint GetSelectedPrintProfilePath(out string path) => values.Get("SelectedPrintProfilePath", out path);
 		public uint SetRenderingIntentOfPrintProfile(JalletorRenderingIntent intent) => values.Set("RenderingIntentOfPrintProfile", (int)intent);
-		public uint GetSelectedRenderingIntentOfPrintProfile(out JalletorRenderingIntent intent)
-		{
-			uint result = values.Get("RenderingIntentOfPrintProfile", out int number);
-			intent = (JalletorRenderingIntent)number;
-			return result;
-		}
+		public uint GetSelectedRenderingIntentOfPrintProfile(out JalletorRenderingIntent intent) => GetRenderingIntent("RenderingIntentOfPrintProfile", out intent);
 		public uint SetSelectedCMYKProfilePath(string path) => values.Set("SelectedCMYKProfilePath", path ?? string.Empty);
 		public uint GetSelectedCMYKProfilePath(out string path) => values.Get("SelectedCMYKProfilePath", out path);
 		public uint SetRenderingIntentOfCMYKProfile(JalletorRenderingIntent intent) => values.Set("RenderingIntentOfCMYKProfile", (int)intent);
-		public uint GetSelectedRenderingIntentOfCMYKProfile(out JalletorRenderingIntent intent)
+		public uint GetSelectedRenderingIntentOfCMYKProfile(out JalletorRenderingIntent intent) => GetRenderingIntent("RenderingIntentOfCMYKProfile", out intent);
+		public uint SetSelectedMonitorProfilePath(string path) => values.Set("SelectedMonitorProfilePath", path ?? string.Empty);
+		public uint SetPrintProofMode(JalletorPrintProofMode mode) => values.Set("PrintProofMode", (int)mode);
+
+		private uint GetRenderingIntent(string key, out JalletorRenderingIntent intent)
 		{
-			uint result = values.Get("RenderingIntentOfCMYKProfile", out int number);
+			uint result = values.Get(key, out int number);
 			intent = (JalletorRenderingIntent)number;
 			return result;
 		}
-		public uint SetSelectedMonitorProfilePath(string path) => values.Set("SelectedMonitorProfilePath", path ?? string.Empty);
-		public uint SetPrintProofMode(JalletorPrintProofMode mode) => values.Set("PrintProofMode", (int)mode);
 
 		public void Dispose()
 		{
