@@ -46,6 +46,15 @@ namespace RAWBurstModeTool.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>Closes the tool after a change, answering No to writing it back to the script.</summary>
+		private static void CloseWithoutKeeping(MainController form)
+		{
+			using (Ui.Answer("No"))
+			{
+				form.Close();
+			}
+		}
+
 		/// <summary>The colour of what the preview box shows at dx pixels right of its centre.</summary>
 		private static Color PreviewCentre(MainController form, int dx = 0)
 		{
@@ -172,10 +181,7 @@ namespace RAWBurstModeTool.Tests
 					Assert.Equal(Strings.LOCAL0707, answers.Texts[1]);
 				}
 				Assert.Equal(written, File.GetLastWriteTimeUtc(second));
-				using (Ui.Answer("No"))
-				{
-					form.Close();
-				}
+				CloseWithoutKeeping(form);
 			}
 		}
 
@@ -218,10 +224,7 @@ namespace RAWBurstModeTool.Tests
 				Assert.True(Ui.PumpUntil(() => form.Enabled && File.Exists(range)));
 				Assert.Equal(new[] { Burst.Colors[1].ToArgb(), Burst.Colors[2].ToArgb() }, Burst.PageColors(range).Select(c => c.ToArgb()));
 				Assert.Equal(new[] { "range.CR3", "single.CR3" }, Directory.GetFiles(burst.Folder, "*.CR3").Select(Path.GetFileName).OrderBy(n => n));
-				using (Ui.Answer("No"))
-				{
-					form.Close();
-				}
+				CloseWithoutKeeping(form);
 			}
 		}
 
