@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
+using Selnevel.Jalletor.Dsf.Image;
 using Xunit;
 
 namespace Jalletor.Tests
@@ -23,6 +24,7 @@ namespace Jalletor.Tests
 				settings.SettingDlgSharpnessLevel = 4.5m;
 				settings.DefaultCultureInfo = new CultureInfo("en-US");
 				settings.ThumbnailSizeIndices[1] = "5";
+				settings.InfoFilterSetting = new DSFFilterInfo { Enable = true, FilterRating3 = true, FilterCheckNone = true };
 				settings.Save();
 
 				// A fresh instance reads only what the user file holds.
@@ -31,6 +33,11 @@ namespace Jalletor.Tests
 				Assert.Equal(DAPLayoutType.MainMultiLeft, reread.LayoutTypeMain);
 				Assert.Equal(4.5m, reread.SettingDlgSharpnessLevel);
 				Assert.Equal("en-US", reread.DefaultCultureInfo.Name);
+				// The filter carried over from the last run.
+				Assert.True(reread.InfoFilterSetting.Enable);
+				Assert.True(reread.InfoFilterSetting.FilterRating3);
+				Assert.True(reread.InfoFilterSetting.FilterCheckNone);
+				Assert.False(reread.InfoFilterSetting.FilterRating5);
 				Assert.Equal("5", reread.ThumbnailSizeIndices[1]);
 				Assert.Equal(string.Empty, reread.LastSelectedFolderNodePath);
 			}

@@ -1,14 +1,12 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Common.Utility;
-using Selnevel.Jalletor.Dsf.Image;
 using Xunit;
 
 namespace Jalletor.Tests
 {
-	/// <summary>What the App reads at start: the screen check and the filter carried over from the last run.</summary>
+	/// <summary>What the App reads at start: the screen check.</summary>
 	[Collection("Settings")]
 	public class StartChecksTests
 	{
@@ -20,29 +18,6 @@ namespace Jalletor.Tests
 			Rectangle bounds = Screen.PrimaryScreen.Bounds;
 			bool tooSmall = bounds.Width < JALLETORConst.MinimumScreenWidth || bounds.Height < JALLETORConst.MinimumScreenHeight;
 			Assert.Equal(tooSmall, DAPScreenUtility.InvalidScreenResolutionDPI());
-		}
-
-		[Fact]
-		public void FilterSettingRoundTripsThroughTheUserFile()
-		{
-			Settings settings = Settings.Default;
-			settings.Reset();
-			try
-			{
-				Assert.Null(new Settings().InfoFilterSetting);
-				settings.InfoFilterSetting = new DSFFilterInfo { Enable = true, FilterRating3 = true, FilterCheckNone = true };
-				settings.Save();
-
-				DSFFilterInfo reread = new Settings().InfoFilterSetting;
-				Assert.True(reread.Enable);
-				Assert.True(reread.FilterRating3);
-				Assert.True(reread.FilterCheckNone);
-				Assert.False(reread.FilterRating5);
-			}
-			finally
-			{
-				settings.Reset();
-			}
 		}
 	}
 }
