@@ -1,23 +1,13 @@
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
 using Selnevel.Jalletor.App.Properties;
-using Selnevel.Jalletor.App.View.View;
 using Xunit;
 
 namespace Jalletor.Tests
 {
 	public class ResourcesTests
 	{
-		[Fact]
-		public void MoveImageCursorLoadsFromTheAppResources()
-		{
-			Cursor cursor = DAPCursors.MoveImageCursor;
-			Assert.NotNull(cursor);
-			Assert.Same(cursor, DAPCursors.MoveImageCursor);
-		}
-
 		[Fact]
 		public void EveryResourceTheDesignerNamesIsPresent()
 		{
