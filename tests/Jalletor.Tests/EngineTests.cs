@@ -286,14 +286,16 @@ namespace Jalletor.Tests
 		}
 
 		[Fact]
-		public void RecipeFileCarriesTheValuesFromOneImageToAnother()
+		public void RecipeFileCarriesAllOrOnlyTheCheckedValuesToAnotherImageAndOnlyRecipeFilesAreValid()
 		{
 			MakeImage("a.jpg", 16, 12, Color.Gray, ImageFormat.Jpeg);
 			MakeImage("b.jpg", 16, 12, Color.Gray, ImageFormat.Jpeg);
+			MakeImage("c.jpg", 16, 12, Color.Gray, ImageFormat.Jpeg);
 			DSFImage[] images = ListFolder(dir);
 			images[0].SetPropertyDataWithID(PropertyIDConstants.YNoiseReduction, 7, false);
 			images[0].SetPropertyDataWithID(PropertyIDConstants.CNoiseReduction, 3, false);
 			string recipePath = Path.Combine(dir, "look.rcp");
+			string partialPath = Path.Combine(dir, "partial.rcp");
 			try
 			{
 				DSFRecipe recipe;
@@ -312,6 +314,25 @@ namespace Jalletor.Tests
 				// The paste is undone as one step.
 				Assert.Equal(0u, images[1].Undo());
 				Assert.NotEqual(0u, images[1].GetPropertyDataWithID(PropertyIDConstants.YNoiseReduction, out value));
+
+				// "Save the checked items": the items checked in the copy dialog.
+				Settings.Default.CopyRecipeCheckedItem = PropertyIDConstants.CNoiseReduction.ToString();
+				images[0].GetRecipe(out recipe);
+				Assert.True(CopyRecipeToFile(recipe, partialPath, 1));
+				recipe.Dispose();
+				Assert.Equal(1, Settings.Default.CopyRecipeSelectedIndex);
+
+				PasteRecipeFromFile(partialPath, images[2]);
+				Assert.Equal(0u, images[2].GetPropertyDataWithID(PropertyIDConstants.CNoiseReduction, out value));
+				Assert.Equal(3, value);
+				Assert.NotEqual(0u, images[2].GetPropertyDataWithID(PropertyIDConstants.YNoiseReduction, out value));
+
+				// The save dialog's recipe field takes recipe files only.
+				Assert.True(DAPRecipeUtility.IsValidRecipeFile(partialPath));
+				Assert.False(DAPRecipeUtility.IsValidRecipeFile(images[0].FullName));
+				Assert.False(DAPRecipeUtility.IsValidRecipeFile(Path.Combine(dir, "missing.rcp")));
+				File.WriteAllText(Path.Combine(dir, "empty.rcp"), string.Empty);
+				Assert.False(DAPRecipeUtility.IsValidRecipeFile(Path.Combine(dir, "empty.rcp")));
 			}
 			finally
 			{
@@ -334,44 +355,6 @@ namespace Jalletor.Tests
 			int value;
 			Assert.Equal(0u, images[1].GetPropertyDataWithID(PropertyIDConstants.YNoiseReduction, out value));
 			Assert.Equal(9, value);
-		}
-
-		[Fact]
-		public void RecipeFileKeepsOnlyTheCheckedItemsAndOnlyRecipeFilesAreValid()
-		{
-			MakeImage("a.jpg", 16, 12, Color.Gray, ImageFormat.Jpeg);
-			MakeImage("b.jpg", 16, 12, Color.Gray, ImageFormat.Jpeg);
-			DSFImage[] images = ListFolder(dir);
-			images[0].SetPropertyDataWithID(PropertyIDConstants.YNoiseReduction, 7, false);
-			images[0].SetPropertyDataWithID(PropertyIDConstants.CNoiseReduction, 3, false);
-			string recipePath = Path.Combine(dir, "partial.rcp");
-			try
-			{
-				// "Save the checked items": the items checked in the copy dialog.
-				Settings.Default.CopyRecipeCheckedItem = PropertyIDConstants.CNoiseReduction.ToString();
-				DSFRecipe recipe;
-				images[0].GetRecipe(out recipe);
-				Assert.True(CopyRecipeToFile(recipe, recipePath, 1));
-				recipe.Dispose();
-				Assert.Equal(1, Settings.Default.CopyRecipeSelectedIndex);
-
-				PasteRecipeFromFile(recipePath, images[1]);
-				int value;
-				Assert.Equal(0u, images[1].GetPropertyDataWithID(PropertyIDConstants.CNoiseReduction, out value));
-				Assert.Equal(3, value);
-				Assert.NotEqual(0u, images[1].GetPropertyDataWithID(PropertyIDConstants.YNoiseReduction, out value));
-
-				// The save dialog's recipe field takes recipe files only.
-				Assert.True(DAPRecipeUtility.IsValidRecipeFile(recipePath));
-				Assert.False(DAPRecipeUtility.IsValidRecipeFile(images[0].FullName));
-				Assert.False(DAPRecipeUtility.IsValidRecipeFile(Path.Combine(dir, "missing.rcp")));
-				File.WriteAllText(Path.Combine(dir, "empty.rcp"), string.Empty);
-				Assert.False(DAPRecipeUtility.IsValidRecipeFile(Path.Combine(dir, "empty.rcp")));
-			}
-			finally
-			{
-				Settings.Default.Reset();
-			}
 		}
 
 		/// <summary>The batch save settings as the save dialog makes them: JPEG into one folder, numbered names.</summary>
