@@ -57,33 +57,21 @@ namespace UpdaterDownloader.Tests
 			Publish("jalletor",
 				Component("auid_component_jalletor_win_0_1", "9.0.0", "http://127.0.0.1/other-os.zip") +
 				Component("auid_component_jalletor_win32_" + ThisOs(), "9.0.0", "http://127.0.0.1/win32.zip") +
-				Component("auid_component_jalletor_win_" + ThisOs(), "2.1.0", "http://127.0.0.1/win64.zip"));
+				Component("auid_component_jalletor_win_" + ThisOs(), "2.1.0", "\n    http://127.0.0.1/win64.zip \n  "));
+			byte[] published = File.ReadAllBytes(Path.Combine(root, "tls_jalletor_updater_url.xml"));
 
 			// the App passes the installed name and version; the checker reads the OS version itself
 			UpdaterChecker chk = Checker("Jalletor", "2.0.5");
+			byte[] data = chk.getXmlData();
 			string ver;
-			string url = chk.getUpdaterUrl(chk.getXmlData(), out ver);
+			string url = chk.getUpdaterUrl(data, out ver);
 
+			Assert.Equal(published, data);
 			Assert.Equal("http://127.0.0.1/win64.zip", url);
 			Assert.Equal("2.1.0", ver);
 
 			UpdaterChecker chk32 = Checker("Jalletor", "2.0.5", null, true);
 			Assert.Equal("http://127.0.0.1/win32.zip", chk32.getUpdaterUrl(chk32.getXmlData(), out ver));
-		}
-
-		[Fact]
-		public void FetchesTheUpdateInformationFromTheServer()
-		{
-			Publish("jalletor", Component("auid_component_jalletor_win_10_0", "3.0.0", "\n    http://127.0.0.1/Jalletor300.zip \n  "));
-			byte[] published = File.ReadAllBytes(Path.Combine(root, "tls_jalletor_updater_url.xml"));
-
-			UpdaterChecker chk = Checker("Jalletor", "2.9.9", "10_0");
-			byte[] data = chk.getXmlData();
-			string ver;
-
-			Assert.Equal(published, data);
-			Assert.Equal("http://127.0.0.1/Jalletor300.zip", chk.getUpdaterUrl(data, out ver));
-			Assert.Equal("3.0.0", ver);
 		}
 
 		[Fact]
