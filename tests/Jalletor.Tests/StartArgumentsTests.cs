@@ -1,17 +1,11 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
-using System.Windows.Forms;
 using Selnevel.Jalletor.App.App;
-using Selnevel.Jalletor.App.Controller;
-using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.View;
-using Selnevel.Jalletor.App.View.Layout;
 using Xunit;
 
 namespace Jalletor.Tests
@@ -77,48 +71,14 @@ namespace Jalletor.Tests
 			MakeFile("c.jpg");
 			File.WriteAllText(Path.Combine(dir, "notes.txt"), "not an image");
 
-			// As DAPProgram.Main prepares the settings and hands over an existing folder, then runs the window.
-			typeof(DAPProgram).GetProperty("XmlSettings").GetSetMethod(true).Invoke(null, new object[] { DAPXmlSettings.Load() });
-			if (Settings.Default.SettingDlgImageBGColor == -1)
-			{
-				Settings.Default.SettingDlgImageBGColor = 2;
-			}
-			DAPMainWindow window = DAPMainWindow.Instance;
-			window.ReceivePath = dir;
-			var controller = (DAPController)typeof(DAPMainWindow).BaseType.GetField("mainController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
-			// The list is final once the sort/filter panel has applied its filter (it then lets the
-			// thumbnails draw); the window is then closed without the end-of-run save.
+			// The main window run on the folder as DAPProgram.Main hands it over (the tool launches' own run).
 			string selected = null;
 			string[] listed = null;
-			Stopwatch wait = Stopwatch.StartNew();
-			var poll = new System.Windows.Forms.Timer { Interval = 200 };
-			poll.Tick += (sender, e) =>
+			ToolLaunchTests.RunApp(dir, controller =>
 			{
-				if (listed == null && DAPLayoutManager.Instance.IsMountDraw)
-				{
-					wait.Restart();
-					selected = window.SelectedFolderNodePath;
-					listed = new string[0];
-				}
-				else if ((listed != null && wait.Elapsed > TimeSpan.FromSeconds(1)) || wait.Elapsed > TimeSpan.FromSeconds(60))
-				{
-					poll.Stop();
-					listed = controller.ThumbnailList.Select(i => i.Name).OrderBy(n => n).ToArray();
-					window.AbnormalTerminate();
-				}
-			};
-			poll.Start();
-			// Main's own handler for the UI thread's exceptions goes in first, as Main does.
-			var onThreadException = (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), typeof(DAPProgram).GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static));
-			Application.ThreadException += onThreadException;
-			try
-			{
-				Application.Run(window);
-			}
-			finally
-			{
-				Application.ThreadException -= onThreadException;
-			}
+				selected = DAPMainWindow.Instance.SelectedFolderNodePath;
+				listed = controller.ThumbnailList.Select(i => i.Name).OrderBy(n => n).ToArray();
+			});
 
 			Assert.Equal(dir, selected);
 			Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg" }, listed);

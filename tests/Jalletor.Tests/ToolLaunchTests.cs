@@ -64,7 +64,7 @@ namespace Jalletor.Tests
 		/// Runs the main window on the folder as DAPProgram.Main does; once the folder is listed, calls
 		/// the request on the UI thread (the App's modal wait for the tool runs inside it), then closes.
 		/// </summary>
-		private static void RunApp(string folder, Action<DAPController> request)
+		internal static void RunApp(string folder, Action<DAPController> request)
 		{
 			// One main window a run (the App makes it once): the previous test's is closed.
 			FieldInfo instance = typeof(DAPMainWindow).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
