@@ -4,11 +4,12 @@ namespace Selnevel.Jalletor.App.Properties {
     
     
     /// <summary>
-    /// Two things Mono's settings provider does to string settings, put right here (on .NET neither
+    /// Three things Mono's settings provider does to string settings, put right here (on .NET neither
     /// condition arises and nothing changes): it reads a default that holds XML markup as the
     /// markup's inner text ("" for ToolBarAddButtons' empty button list, which the tool bar can't
     /// parse), and it saves a setting never read or set (no serialized form yet) as an empty value,
-    /// so the next start reads "" instead of the default.
+    /// so the next start reads "" instead of the default; and it saves the default of a collection
+    /// changed in place after it was read from its default.
     /// </summary>
     internal sealed partial class Settings {
 
@@ -24,6 +25,10 @@ namespace Selnevel.Jalletor.App.Properties {
 
         public override void Save() {
             foreach (SettingsPropertyValue value in this.PropertyValues) {
+                // A collection or structure changed in place is still its default to Mono, which would save the default: set it again.
+                if (value.PropertyValue != null && !(value.PropertyValue is string) && !value.Property.PropertyType.IsPrimitive) {
+                    this[value.Name] = value.PropertyValue;
+                }
                 if (value.SerializedValue == null && value.Property.DefaultValue is string text) {
                     value.SerializedValue = text;
                 }
