@@ -177,6 +177,9 @@ namespace Selnevel.Jalletor.App.Controller
 			// 画像コントローラより先に要求イベントを作る (登録時にそのRequestを直接つなぐため)
 			InitImageViewControllerNotifyEventHandler();
 
+			// ビューの大きさが変わったら、今の表示形態のまま画像を並べ直す
+			this.imageView.SizeChanged += (sender, e) => LayoutImage(this.currentShowStyle, false);
+
 			// ウィンドウメニューがあれば表示状態をバインドする
 			if (windowMenuList != null)
 			{
