@@ -255,7 +255,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			bool sourceChanged = !string.Equals(listSource, source, StringComparison.OrdinalIgnoreCase);
 			listSource = source;
 			NotifyClearThumnbnailList?.Invoke();
-			originalImageList = paths.Select(p => new DSFImage(p)).ToList();
+			originalImageList = paths.Select(p => new DSFImage(p) { Owner = this }).ToList();
 			LinkRawAndJpeg(originalImageList);
 			NotifyUpdateThumbnailList?.Invoke(new List<DSFImage>(originalImageList));
 			if (!enumThumbnailStopped)
@@ -429,6 +429,11 @@ namespace Selnevel.Jalletor.Dsf.Image
 			var b = new byte[256];
 			image.GetHistogramData(width, height, y, r, g, b, false);
 			NotifyGetHistogram?.Invoke(width, height, y, r, g, b);
+		}
+
+		/// <summary>Tells that the image's histograms can be read (its preview was developed).</summary>
+		internal void ReadyYRGBHistogram(DSFImage image)
+		{
 			NotifyReadyYRGBHistogram?.Invoke(image);
 		}
 

@@ -189,6 +189,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			preview = bitmap;
 			EventPreviewReadyImage.Raise(DSFDevelopQuality.DSF_DP_QUALITY_AUTO, false);
 			EventPreviewReadyImageEX.Raise();
+			ParentImage.Owner?.ReadyYRGBHistogram(ParentImage);
 			return DPPMWareErrorCode.NoError;
 		}
 
