@@ -2037,6 +2037,15 @@ namespace Selnevel.Jalletor.App.Controller
 
             #region Collection
             dsf.CollectionManager.NotifyCollectionCountChanged += new Action<int>((count) => { NotifyCollectionCountChanged(count); });
+            // A collection chosen in the collection view or a menu is shown, and the menus' check
+            // marks follow it.
+            EventChangeSelectedCollection.Notify += (name) => { EventCollectionSelected.Request(name); EventSelectCollectionChanged.Request(name); };
+            // Deleting the collection being shown leaves an empty list.
+            EventDeleteSelectedCollection.Notify += (name) =>
+            {
+                bool isShown = IsCollectionSelected && EventGetThumbnailFolderPath.Request() == name;
+                if (EventDeleteCollection.Request(name) && isShown) { EventChangeSelectedCollection.Request(null); }
+            };
             #endregion
             #region Tether
 

@@ -32,6 +32,7 @@ namespace Selnevel.Jalletor.Dsf.Collection
 			collections.Clear();
 			collectionTypes.Clear();
 			CollectionNameList = new List<string>();
+			Load();
 			return DPPMWareErrorCode.NoError;
 		}
 
@@ -55,7 +56,7 @@ namespace Selnevel.Jalletor.Dsf.Collection
 			collectionTypes[name] = JalletorMWCollectionType.JALLETOR_MW_COLLECTION_TYPE_GENERAL;
 			CollectionNameList.Add(name);
 			NotifyCollectionCountChanged?.Invoke(CollectionNameList.Count);
-			return DPPMWareErrorCode.NoError;
+			return Save();
 		}
 
 		public uint RemoveCollection(string name)
@@ -67,7 +68,7 @@ namespace Selnevel.Jalletor.Dsf.Collection
 			collectionTypes.Remove(name);
 			CollectionNameList.Remove(name);
 			NotifyCollectionCountChanged?.Invoke(CollectionNameList.Count);
-			return DPPMWareErrorCode.NoError;
+			return Save();
 		}
 
 		public uint RenameCollection(string oldName, string newName)
@@ -81,7 +82,7 @@ namespace Selnevel.Jalletor.Dsf.Collection
 			collectionTypes[newName] = collectionTypes[oldName];
 			collectionTypes.Remove(oldName);
 			CollectionNameList[CollectionNameList.IndexOf(oldName)] = newName;
-			return DPPMWareErrorCode.NoError;
+			return Save();
 		}
 
 		public uint GetCollectionType(string name, out JalletorMWCollectionType type)
@@ -135,7 +136,7 @@ namespace Selnevel.Jalletor.Dsf.Collection
 					files.Add(path);
 				}
 			}
-			return DPPMWareErrorCode.NoError;
+			return Save();
 		}
 
 		/// <summary>Adds the images of a folder (not its sub-folders).</summary>
@@ -154,15 +155,18 @@ namespace Selnevel.Jalletor.Dsf.Collection
 			return node == null ? DPPMWareErrorCode.InvalidParameter : AddFolder(name, (node.Tag as DSFFolder)?.Path ?? node.Name);
 		}
 
-		/// <summary>Takes the listed images out of every collection that holds them.</summary>
+		/// <summary>Takes the images out of the collection the image list shows; they leave the list too.</summary>
 		public uint RemoveFiles(DSFImageListManager imageListManager, ulong[] thumbnailIDs)
 		{
-			var paths = imageListManager.FindImages(thumbnailIDs).Select(i => i.FullName).ToList();
-			foreach (var files in collections.Values)
+			List<string> files;
+			if (!collections.TryGetValue(imageListManager.ThumbnailFolderPath ?? string.Empty, out files))
 			{
-				files.RemoveAll(f => paths.Contains(f, StringComparer.OrdinalIgnoreCase));
+				return DPPMWareErrorCode.InvalidParameter;
 			}
-			return DPPMWareErrorCode.NoError;
+			var paths = imageListManager.FindImages(thumbnailIDs).Select(i => i.FullName).ToList();
+			files.RemoveAll(f => paths.Contains(f, StringComparer.OrdinalIgnoreCase));
+			imageListManager.ApplyFileChanges(paths, new string[0]);
+			return Save();
 		}
 	}
 }

@@ -51,6 +51,7 @@ namespace Selnevel.Jalletor.Dsf.Folder
 				DesktopNode.Nodes.Add(CreateNode(drive.RootDirectory.FullName));
 			}
 			SelectedFolderNode = DesktopNode;
+			LoadBookmarks();
 			return DPPMWareErrorCode.NoError;
 		}
 
@@ -259,14 +260,14 @@ namespace Selnevel.Jalletor.Dsf.Folder
 			}
 			bookmarks.Add(path);
 			bookmarkNodes[path] = CreateNode(path);
-			return DPPMWareErrorCode.NoError;
+			return SaveBookmarks();
 		}
 
 		public uint RemoveBookmark(TreeNode node)
 		{
 			string path = GetFolderNodePath(node);
 			bookmarkNodes.Remove(path);
-			return bookmarks.RemoveAll(p => string.Equals(p, path, StringComparison.OrdinalIgnoreCase)) > 0 ? DPPMWareErrorCode.NoError : DPPMWareErrorCode.InvalidParameter;
+			return bookmarks.RemoveAll(p => string.Equals(p, path, StringComparison.OrdinalIgnoreCase)) > 0 ? SaveBookmarks() : DPPMWareErrorCode.InvalidParameter;
 		}
 
 		public uint GetBookmarkPathList(out string[] paths)

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace Selnevel.Jalletor.App.View.View.Folder
 {
     /// <summary>
-    /// フォルダツリーのコンテキストメニュー (名前の変更、最新の情報に更新)
+    /// フォルダツリーのコンテキストメニュー (名前の変更、ブックマークに追加、最新の情報に更新)
     /// </summary>
     public class DAPFolderContextMenuWindow
     {
@@ -18,6 +18,8 @@ namespace Selnevel.Jalletor.App.View.View.Folder
         private readonly ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
 
         private readonly ToolStripMenuItem menuItemRename = new ToolStripMenuItem();
+
+        private readonly ToolStripMenuItem menuItemAddBookmark = new ToolStripMenuItem();
 
         /// <summary>メニューを開いたノード</summary>
         private TreeNode targetNode;
@@ -31,6 +33,10 @@ namespace Selnevel.Jalletor.App.View.View.Folder
             this.menuItemRename.Text = DAPStrings.Properties.Resources.LOCAL0221;
             this.menuItemRename.Click += new EventHandler(this.menuItemRename_Click);
             this.contextMenuStrip.Items.Add(this.menuItemRename);
+            this.menuItemAddBookmark.Name = "menuItemAddBookmarkFolder";
+            this.menuItemAddBookmark.Text = DAPStrings.Properties.Resources.LOCAL0035;
+            this.menuItemAddBookmark.Click += new EventHandler(this.menuItemAddBookmark_Click);
+            this.contextMenuStrip.Items.Add(this.menuItemAddBookmark);
             DAPContextMenuRefresh.Create(mainController, this.contextMenuStrip);
         }
 
@@ -41,6 +47,7 @@ namespace Selnevel.Jalletor.App.View.View.Folder
         {
             this.targetNode = node;
             this.menuItemRename.Enabled = (node != null) && this.mainController.EventCanRename.Request(node);
+            this.menuItemAddBookmark.Enabled = (node != null) && this.mainController.EventCanBookmark.Request(node);
             this.contextMenuStrip.Show(this.folderView.FolderTreeView, mousePos);
         }
 
@@ -50,6 +57,14 @@ namespace Selnevel.Jalletor.App.View.View.Folder
             {
                 this.folderView.FolderTreeView.SelectedNode = this.targetNode;
                 this.targetNode.BeginEdit();
+            }
+        }
+
+        private void menuItemAddBookmark_Click(object sender, EventArgs e)
+        {
+            if (this.targetNode != null)
+            {
+                this.mainController.EventAddBookmarkNode.Request(this.targetNode);
             }
         }
     }
