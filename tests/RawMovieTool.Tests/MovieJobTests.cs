@@ -89,10 +89,13 @@ namespace RawMovieTool.Tests
 		{
 			using (var tool = new ToolWindow())
 			{
+				// IN is taken before OUT is set (up to the App's OUT, 4): the panel reads the movie's IN/OUT.
 				StepForward(tool, 1);
-				Mark(tool, "setAsHeadFrameButton");
 				StepForward(tool, 2);
 				StepForward(tool, 3);
+				Mark(tool, "setAsHeadFrameButton");
+				StepForward(tool, 4);
+				StepForward(tool, 5);
 				Mark(tool, "setAsTailFrameButton");
 
 				bool executed = false;
@@ -105,7 +108,14 @@ namespace RawMovieTool.Tests
 
 				DSFRawMovieToolScript script;
 				Assert.True(IsOK(DSFRawMovieToolScript.Create(tool.ScriptPath, out script)));
-				Assert.Equal((1u, 3u, 6u), (script.RawMovieInfo.Value.pointIN, script.RawMovieInfo.Value.pointOUT, script.RawMovieInfo.Value.frameCount));
+				Assert.Equal((3u, 5u, 6u), (script.RawMovieInfo.Value.pointIN, script.RawMovieInfo.Value.pointOUT, script.RawMovieInfo.Value.frameCount));
+				// The save dialog shows and keeps what the App handed over: TIFF, quality 8, 150 dpi.
+				JalletorSaveOutputType type;
+				int quality, resolution;
+				script.GetSaveOutputType(out type);
+				script.GetSaveJpegQuality(out quality);
+				script.GetSaveImageResolution(out resolution);
+				Assert.Equal((1, 8, 150), ((int)type, quality, resolution));
 				string folder, movie;
 				script.GetSaveOutputFolder(out folder);
 				script.GetFilePath(out movie);

@@ -43,8 +43,8 @@ namespace RawMovieTool.Tests
 			}
 			ScriptPath = Path.Combine(Folder, "RawMovieToolScript.bin");
 			File.WriteAllLines(ScriptPath, new[] { "FilePath=" + movie, "RawMovieInfo=6,0,1,4", "SoundVolume=5",
-				"SaveImageResolution=300", "SaveImageSizeUnit=2", "SaveJpegQuality=9", "SaveOutputFolder=" + Folder,
-				"SaveOutputType=0", "SaveWithFixedAspect=False", "SaveWithICCProfile=False", "SaveExifInfoLevel=0" });
+				"SaveImageResolution=150", "SaveImageSizeUnit=2", "SaveJpegQuality=8", "SaveOutputFolder=" + Folder,
+				"SaveOutputType=1", "SaveWithFixedAspect=False", "SaveWithICCProfile=False", "SaveExifInfoLevel=0" });
 
 			Controller = new MainController(null, ScriptPath);
 			Window.Show();

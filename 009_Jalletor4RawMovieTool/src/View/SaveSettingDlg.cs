@@ -146,6 +146,28 @@ namespace Jalletor4RawMovieTool.View
             // property setters in this class write into those shared settings, not into the
             // controls.
             DAPLayoutManager.Instance.InitializeSaveDlgSettings();
+            this.Load += this.SaveSettingDlg_Load;
+        }
+
+        /// <summary>
+        /// 表示直前: プロパティで設定された保存設定をコントロールへ読み込む
+        /// </summary>
+        private void SaveSettingDlg_Load(object sender, EventArgs e)
+        {
+            this.LoadSaveDlgSettings();
+            this.outputSettingsControl.NotifyFileTypeComboBoxSelectedIndexChanged += this.UpdateExample;
+            this.outputSettingsControl.LoadSaveDlgSettings();
+            var types = new DAPSaveFileType[]
+            {
+                DAPSaveFileType.ExifJPEG,
+                DAPSaveFileType.ExifTIFF8,
+                DAPSaveFileType.TIFF16,
+                DAPSaveFileType.ExifTIFF8AndExifJPEG,
+                DAPSaveFileType.TIFF16AndExifJPEG,
+                DAPSaveFileType.HEIF,
+                DAPSaveFileType.DPX,
+            };
+            this.outputSettingsControl.SetSelectableFileTypes(types, (DAPSaveFileType)DAPLayoutManager.Instance.SaveDlgSettings.FileTypeSelectedIndex);
         }
 
         private void selectFolderButton_Click(object sender, EventArgs e)

@@ -24,7 +24,7 @@ namespace Selnevel.Jalletor.Dsf
 			PreviewImageImageSizeInRatio = 0x000E0002,
 			PreviewImageSrcRectInRatio = 0x000E0003,
 			JALLETOR_MWPROP_ORIENTATION = Orientation,
-			JALLETOR_MWPROP_RAWMOVIE_INFO = 0x000F0001,
+			JALLETOR_MWPROP_RAWMOVIE_INFO = 134210,
 		}
 	}
 }

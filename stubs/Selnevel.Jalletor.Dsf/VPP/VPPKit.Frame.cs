@@ -158,10 +158,6 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 			{
 				return VPPError.kVPPError_NullArgument;
 			}
-			if (fileType == VPPUseFileType.Unknown)
-			{
-				return VPPError.kVPPError_NotSupported;
-			}
 			imageInfo = AddHandle(new ImageInfoObject { FileType = fileType });
 			return VPPError.kVPPError_Ok;
 		}

@@ -3,7 +3,8 @@
 // the callback), then Completed. A frame that can't be decoded is reported as its Execute with the
 // error and no accessor; the run goes on unless the caller cancels it. A cancelled run reports
 // Stop, waits for the caller's VPPImageSequenceGenerator_Stop, then reports Completed. A run that
-// fails as a whole reports Error, then Completed with that error.
+// fails as a whole reports Error, then Completed with that error. A frame type it has no writer for
+// (EXR) is reported like a frame that can't be decoded.
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -44,6 +45,12 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 				{
 					IntPtr accessor;
 					Bitmap frame;
+					if (this.FileType == VPPUseFileType.Unknown)
+					{
+						// No writer for this type (EXR): each frame is reported with the error and no accessor.
+						this.Report(VPPGenerateState.kVPPGenerateState_Execute, VPPError.kVPPError_NotSupported, IntPtr.Zero, total, ++done);
+						continue;
+					}
 					try
 					{
 						frame = this.Movie.Source.GetFrame((int)frameNo);
