@@ -30,7 +30,7 @@ namespace Selnevel.Jalletor.App.View
 		private static DAPMainWindow instance;
 
 		/// <summary>メニュー</summary>
-		private readonly MenuStrip menuStrip = new MenuStrip();
+		private readonly MenuStrip menuStrip = new CustomControl.DAPMenuStrip();
 
 		/// <summary>ステータスバー</summary>
 		private readonly StatusStrip statusStrip = new StatusStrip();
@@ -210,7 +210,8 @@ namespace Selnevel.Jalletor.App.View
 		private void DAPMainWindow_Load(object sender, EventArgs e)
 		{
 			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
-			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, new DAPContextMenu[0]);
+			var windowMenuList = DAPMenuBarBuilder.Create(this.mainController, this.menuStrip, this, false, false);
+			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, windowMenuList.ToArray());
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
 		}
 
