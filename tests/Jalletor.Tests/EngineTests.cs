@@ -248,22 +248,25 @@ namespace Jalletor.Tests
 			File.WriteAllText(notes, "not an image");
 			File.WriteAllText(Path.Combine(dir, "more", "e.txt"), "not an image");
 			var ctrl = new DAPController();
+			// The engine keeps its collections in its data folder: a name of this run's own, deleted at the end.
+			string picks = "Picks " + Guid.NewGuid().ToString("N");
 
-			Assert.True(new DAPEventAddCollection(ctrl, dsf).Request("Picks"));
-			Assert.False(new DAPEventAddCollection(ctrl, dsf).Request("Picks"));
+			Assert.True(new DAPEventAddCollection(ctrl, dsf).Request(picks));
+			Assert.False(new DAPEventAddCollection(ctrl, dsf).Request(picks));
 
 			// Images picked from the thumbnails, a file dropped on the collection, a whole folder.
-			Assert.True(new DAPEventAddFilesCollection(dsf).Request("Picks", new[] { a }));
-			Assert.True(new DAPEventAddFileCollection(dsf).Request("Picks", c));
-			Assert.False(new DAPEventAddFileCollection(dsf).Request("Picks", notes));
+			Assert.True(new DAPEventAddFilesCollection(dsf).Request(picks, new[] { a }));
+			Assert.True(new DAPEventAddFileCollection(dsf).Request(picks, c));
+			Assert.False(new DAPEventAddFileCollection(dsf).Request(picks, notes));
 			TreeNode more = new DAPEventGetFolderNode(dsf).Request(Path.Combine(dir, "more"));
-			Assert.True(new DAPEventAddFolderCollection(dsf).Request("Picks", more));
+			Assert.True(new DAPEventAddFolderCollection(dsf).Request(picks, more));
 
 			uint count;
-			Assert.Equal(0u, new DAPEventGetCollectionFileCount(dsf).Request("Picks", out count));
+			Assert.Equal(0u, new DAPEventGetCollectionFileCount(dsf).Request(picks, out count));
 			Assert.Equal(3u, count);
-			Assert.Equal(0u, new DAPEventCollectionSelected(ctrl, dsf).Request("Picks"));
+			Assert.Equal(0u, new DAPEventCollectionSelected(ctrl, dsf).Request(picks));
 			Assert.Equal(new[] { "a.jpg", "c.png", "d.jpg" }, dsf.ImageListManager.SortedOriginalImageList.Select(i => i.Name).ToArray());
+			Assert.True(new DAPEventDeleteCollection(ctrl, dsf).Request(picks));
 		}
 
 		/// <summary>Writes the recipe to a file as the App's "save recipe to file" does once the file is chosen.</summary>

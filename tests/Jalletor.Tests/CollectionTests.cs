@@ -1,0 +1,66 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Jalletor.Tests
+{
+	/// <summary>
+	/// Collections in the main window: images added to a collection are the list when the collection is chosen, as
+	/// the collection view and the Select Collection menu choose it.
+	/// </summary>
+	[Collection("Settings")]
+	public class CollectionTests : IDisposable
+	{
+		private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "collection-" + Guid.NewGuid().ToString("N"))).FullName;
+
+		public void Dispose()
+		{
+			Directory.Delete(dir, true);
+		}
+
+		private string MakeImage(string name)
+		{
+			string path = Path.Combine(dir, name);
+			using (var bitmap = new Bitmap(16, 12))
+			{
+				bitmap.Save(path, ImageFormat.Jpeg);
+			}
+			return path;
+		}
+
+		[Fact]
+		public void TwoImagesAddedToACollectionAreListedWhenItIsSelected()
+		{
+			string a = MakeImage("a.jpg");
+			MakeImage("b.jpg");
+			string c = MakeImage("c.jpg");
+			// The collections outlast the App (the engine's data folder): a name of this run's own.
+			string name = "Picks " + Guid.NewGuid().ToString("N");
+			string[] listed = null;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				try
+				{
+					Assert.True(controller.EventAddCollection.Request(name));
+					// Two of the folder's images, added as the Add to Collection menu item adds them.
+					Assert.True(controller.EventAddFilesCollection.Request(name, new[] { a, c }));
+					controller.EventCountCollectionItem.Request(name);
+
+					// Chosen in the collection view (or the Select Collection menu).
+					controller.EventChangeSelectedCollection.Request(name);
+					listed = controller.ThumbnailList.Select(i => i.Name).OrderBy(n => n).ToArray();
+					Assert.True(controller.IsCollectionSelected);
+				}
+				finally
+				{
+					controller.EventDeleteSelectedCollection.Request(name);
+				}
+			});
+
+			Assert.Equal(new[] { "a.jpg", "c.jpg" }, listed);
+		}
+	}
+}
