@@ -10,7 +10,7 @@ namespace Selnevel.Jalletor.Dsf.Utility
 		ColorCalibration = 4,
 		WhiteBalance = 5,
 		GammaRealtimePointColor = 6,
-		EventNone = 7,
+		EventNone = None,
 		ClickWhiteBalance = 8,
 		BalanceSetPoint = 9,
 		Gamma_WB = 10,
