@@ -212,6 +212,8 @@ namespace Selnevel.Jalletor.App.View
 			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, new DAPContextMenu[0]);
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
+			// テザー撮影: カメラユーティリティからの通知を受けるウィンドウ
+			this.mainController.EventTetherSetHandle.Request(this.Handle);
 		}
 
 		/// <summary>

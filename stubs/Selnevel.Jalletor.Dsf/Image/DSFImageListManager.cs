@@ -45,8 +45,12 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Colour profiles for the previews of the listed images (DSF.SetColorProfileInfo); the stand-in keeps them, it does not colour-manage.</summary>
 		internal DSFPreviewColorProfileInfo PreviewColorProfileInfo { get; set; }
 
+		/// <summary>The image list the engine keeps (the last one initialized), for the tether manager's shots.</summary>
+		internal static DSFImageListManager Current { get; private set; }
+
 		public uint Initialize()
 		{
+			Current = this;
 			isInitialized = true;
 			CaptureEngineThread();
 			originalImageList = new List<DSFImage>();

@@ -17,10 +17,10 @@ namespace Selnevel.Jalletor.Dsf.Utility
 {
 	public static partial class DSFUtility
 	{
-		/// <summary>Where the suite's companion programs are installed.</summary>
+		/// <summary>Where the suite's companion programs are installed (without a program files folder, as under Mono, below the App's folder).</summary>
 		private static string CompanionProgramFolder
 		{
-			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Selnevel", "Jalletor4"); }
+			get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Selnevel", "Jalletor4"); }
 		}
 
 		private static string MovieUtilityExePath

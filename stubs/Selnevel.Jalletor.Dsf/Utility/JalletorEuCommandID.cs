@@ -1,4 +1,5 @@
-// Stand-in for the RAW engine's (JalletorMWare) camera utility command IDs.
+// Stand-in for the RAW engine's (JalletorMWare) camera utility command IDs (TFER_CopyImageCompleted: the
+// camera utility stand-in's notice of a shot copied into the session folder).
 namespace Selnevel.Jalletor.Dsf.Utility
 {
 	public enum JalletorEuCommandID
@@ -16,5 +17,6 @@ namespace Selnevel.Jalletor.Dsf.Utility
 		NOTIFY_FLE_ADDON_UPDATE_FILE_NAME = 10,
 		ObjectCancel = 11,
 		ShutdownTvTether = 12,
+		TFER_CopyImageCompleted = 13,
 	}
 }
