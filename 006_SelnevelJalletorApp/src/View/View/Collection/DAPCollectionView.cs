@@ -22,6 +22,9 @@ namespace Selnevel.Jalletor.App.View.View.Collection
         /// <summary>右クリックしたコレクションの項目</summary>
         private ListViewItem contextMenuItem;
 
+        /// <summary>名前の変更はメニューからだけ始める（選択中の項目のクリックでは始めない）</summary>
+        private bool isRenameByMenu;
+
         /// <summary>一覧を作り直している間は選択の変更を通知しない</summary>
         private bool isUpdating;
 
@@ -44,6 +47,7 @@ namespace Selnevel.Jalletor.App.View.View.Collection
             collectionListView.LabelEdit = true;
             collectionListView.ItemSelectionChanged += CollectionListView_ItemSelectionChanged;
             collectionListView.MouseClick += CollectionListView_MouseClick;
+            collectionListView.BeforeLabelEdit += (sender, e) => { e.CancelEdit = !isRenameByMenu; isRenameByMenu = false; };
             collectionListView.AfterLabelEdit += CollectionListView_AfterLabelEdit;
             Controls.Add(collectionListView);
 
@@ -235,6 +239,7 @@ namespace Selnevel.Jalletor.App.View.View.Collection
                 return;
             }
             contextMenuItem.Text = ((DAPCollectionViewTag)contextMenuItem.Tag).DisplayName;
+            isRenameByMenu = true;
             contextMenuItem.BeginEdit();
         }
 
