@@ -487,10 +487,8 @@ namespace Selnevel.Jalletor.App.Controller
                 openSaveFileDlgDir = Properties.Settings.Default.GetOpenSaveFileDialogInitialDirectoryX(JALLETORToolUtil.GetParentDirectoryPath(thumbnail.FullName));
             }
 
-            // The folder and the file name are joined as plain text, so the directory string must
-            // already end with a separator. The folder "D:\out\" and the name "IMG_1" give
-            // "D:\out\IMG_1.CRN".
-            string savePath = openSaveFileDlgDir + fileName + ".CRN";
+            // The folder "D:\out" and the name "IMG_1" give "D:\out\IMG_1.CRN".
+            string savePath = Path.Combine(openSaveFileDlgDir, fileName + ".CRN");
 
             string scriptPath = Path.Combine(DSFToolUtil.GetJALLETOR4TempFolderPath(), ExecuteExtensionDLToolFileName);
 

@@ -347,7 +347,7 @@ namespace Selnevel.Jalletor.App.Controller
                         startInfo.UseShellExecute = false;
                         startInfo.Arguments = string.Format(FocusStackingBatchArgFormat,
                             DAPMainWindow.Instance.Handle, scriptFilePath);
-                        startInfo.FileName = JALLETORConst.FocusStackingBatchName;
+                        startInfo.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, JALLETORConst.FocusStackingBatchName);
                         // 起動情報をセットする
                         process.StartInfo = startInfo;
                         try

@@ -93,7 +93,7 @@ namespace Selnevel.Jalletor.App.Utility
 
             // The trailing separator makes only a whole Program Files folder match, not a sibling
             // folder whose name starts the same way.
-            if (startUpPath.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar))
+            if (Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).Length > 0 && startUpPath.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar)) // Mono has no Program Files folder (empty: every path would match and Replace would throw)
             {
                 // Replace swaps every occurrence of the Program Files path, not just the prefix,
                 // so the x86 folder is searched instead.

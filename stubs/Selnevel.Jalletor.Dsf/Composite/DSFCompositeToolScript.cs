@@ -24,6 +24,13 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		public uint SetSaveWithFixedAspect(bool fixedAspect) => values.Set("SaveWithFixedAspect", fixedAspect);
 		public uint GetSaveWithFixedAspect(out bool fixedAspect) => values.Get("SaveWithFixedAspect", out fixedAspect);
 		public uint SetSaveOutputFolder(string folder) => values.Set("SaveOutputFolder", folder ?? string.Empty);
+		public uint GetSaveOutputFolder(out string folder) => values.Get("SaveOutputFolder", out folder);
+		/// <summary>素材画像 (File.n)</summary>
+		public uint GetSourceFilePaths(out string[] paths)
+		{
+			paths = values.GetList("File").ToArray();
+			return paths.Length == 0 ? ERROR_FILE_FORMAT : OK;
+		}
 		public virtual uint SetSaveOutputType(JalletorSaveOutputType outputType) => values.Set("SaveOutputType", (int)outputType);
 		public uint GetSaveOutputType(out JalletorSaveOutputType outputType)
 		{

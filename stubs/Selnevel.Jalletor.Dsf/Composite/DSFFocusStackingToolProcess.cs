@@ -1,5 +1,5 @@
-// Stand-in for the engine's focus stacking process used by the focus stacking tool: loads the
-// material images of a folder (JPEG, PNG, TIFF, BMP through System.Drawing), stacks them (per pixel
+// Stand-in for the engine's focus stacking process used by the focus stacking tool and batch: loads the
+// material images of a folder or a file list (JPEG, PNG, TIFF, BMP through System.Drawing), stacks them (per pixel
 // the source with the highest local contrast: mean absolute Laplacian of the luminance in a
 // (2 x radius + 1) square; the choice is softened over radius x feather / 100 pixels), applies
 // brush corrections from one source, and saves the result as JPEG or TIFF at a given size.
@@ -60,6 +60,15 @@ namespace Selnevel.Jalletor.Dsf.Composite
 				.Where(f => ImageExtensions.Contains(Path.GetExtension(f).ToLowerInvariant()))
 				.OrderBy(f => Path.GetFileName(f), StringComparer.OrdinalIgnoreCase)
 				.ToList();
+			return Create(files, out process);
+		}
+
+		/// <summary>
+		/// 素材画像のファイルを読み込む (深度合成バッチ)。2 枚以上で、すべて同じサイズでなければならない。
+		/// </summary>
+		public static uint Create(IList<string> files, out DSFFocusStackingToolProcess process)
+		{
+			process = null;
 			if (files.Count < 2)
 			{
 				return ERROR_IMAGE;

@@ -152,6 +152,15 @@ namespace Selnevel.Jalletor.Dsf.HDRPQComposite
 		}
 
 		/// <summary>
+		/// [Method] 1グループの合成をこのスレッドで行う (合成ツールのスタンドイン stubs/CompositeTool が使う)
+		/// </summary>
+		public static uint Merge(string[] sources, string dst, long jpegQuality)
+		{
+			string src = null;
+			return new DSFHDRPQCompositeBatchProcess(null, jpegQuality).Composite(sources, dst, percent => { }, ref src);
+		}
+
+		/// <summary>
 		/// 1グループの合成。処理中（失敗時はそのファイル）の入力ファイルを src に返す。
 		/// </summary>
 		private uint Composite(string[] sources, string dst, Action<uint> report, ref string src)

@@ -142,10 +142,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 			get { return string.Equals(Path.GetExtension(fullName), ".crm", StringComparison.OrdinalIgnoreCase); }
 		}
 
-		/// <summary>Dual pixel RAW: only camera RAW files carry it, which the stand-in does not develop.</summary>
+		/// <summary>Dual pixel RAW, as the stand-in reads one: an image file whose ImageDescription (Exif/TIFF tag 270) is "DualPixelRAW".</summary>
 		public bool IsDPRAWFile
 		{
-			get { return false; }
+			get { RequestParseFile(); return string.Equals(GetExifText(0x010E), "DualPixelRAW", StringComparison.OrdinalIgnoreCase); }
 		}
 
 		/// <summary>Files of the older engine generation: none among ordinary image files.</summary>
