@@ -33,7 +33,12 @@ namespace PhotoEditor
 				Console.WriteLine("{0}: {1} x {2}, {3}", args[0], image.Width, image.Height, image.PixelFormat);
 				using (var form = new Form { Text = title, ClientSize = new Size(Math.Min(image.Width, 1200), Math.Min(image.Height, 800)) })
 				{
-					form.Controls.Add(new PictureBox { Dock = DockStyle.Fill, Image = image, SizeMode = PictureBoxSizeMode.Zoom });
+					form.Paint += (sender, e) =>
+					{
+						float scale = Math.Min((float)form.ClientSize.Width / image.Width, (float)form.ClientSize.Height / image.Height);
+						e.Graphics.DrawImage(image, 0, 0, image.Width * scale, image.Height * scale);
+					};
+					form.Resize += (sender, e) => form.Invalidate();
 					Application.Run(form);
 				}
 			}
