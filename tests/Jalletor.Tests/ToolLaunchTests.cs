@@ -26,7 +26,7 @@ namespace Jalletor.Tests
 	/// seen started; the batches, which work and end on their own, run to their output.
 	/// </summary>
 	[Collection("Settings")]
-	public class ToolLaunchTests : IDisposable
+	public partial class ToolLaunchTests : IDisposable
 	{
 		private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tool-launch-" + Guid.NewGuid().ToString("N"))).FullName;
 
