@@ -11,18 +11,24 @@ namespace Selnevel.Jalletor.Dsf.Image
 		internal Dictionary<uint, object> PropertyData { get; set; } = new Dictionary<uint, object>();
 
 		/// <summary>
-		/// Reads a property. Fails (PropertyUnavailable) when it was never set or holds another type.
+		/// Reads a property. Fails (PropertyUnavailable) when it was never set and has no default, or holds another type.
 		/// </summary>
 		public uint GetPropertyDataWithID<T>(uint propertyID, out T value)
 		{
 			object data;
-			if (PropertyData.TryGetValue(propertyID, out data) && data is T)
+			if ((PropertyData.TryGetValue(propertyID, out data) || (data = DefaultPropertyData(propertyID)) != null) && data is T)
 			{
 				value = (T)data;
 				return DPPMWareErrorCode.NoError;
 			}
 			value = default(T);
 			return DPPMWareErrorCode.PropertyUnavailable;
+		}
+
+		/// <summary>The value a property has before it is set (null: the property is unavailable until set).</summary>
+		protected virtual object DefaultPropertyData(uint propertyID)
+		{
+			return null;
 		}
 
 		public uint SetPropertyDataWithID<T>(uint propertyID, T value)

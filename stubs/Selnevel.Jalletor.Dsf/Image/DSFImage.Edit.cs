@@ -12,6 +12,25 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>The picture style ID of a style read from a file.</summary>
 		private const uint PictureStyleFileID = 255u;
 
+		/// <summary>Whether the last property set was a step of a change still in progress (a slider drag).</summary>
+		private bool propertyChanging;
+
+		/// <summary>
+		/// Sets a recipe property from a palette (undoable: a change in progress, isChanging, is one undo step
+		/// from its first value to its last), then tells the change.
+		/// </summary>
+		public new uint SetPropertyDataWithID<T>(uint propertyID, T value, bool isChanging)
+		{
+			if (!propertyChanging)
+			{
+				PushUndo();
+			}
+			propertyChanging = isChanging;
+			uint result = base.SetPropertyDataWithID(propertyID, value, isChanging);
+			RequestCallPropertyChangedCallback();
+			return result;
+		}
+
 		/// <summary>Drops every edit: the recipe goes back to the settings at capture.</summary>
 		public uint RevertRecipeToCaptured()
 		{

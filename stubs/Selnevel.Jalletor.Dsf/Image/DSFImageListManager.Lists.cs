@@ -67,7 +67,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			parseComplete = isParseComplete;
 			if (parseComplete)
 			{
-				originalImageList.ForEach(i => i.RequestParseFile());
+				originalImageList.ForEach(i => i.ParseFileOnce());
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			for (int n = 0; n < images.Count; n++)
 			{
 				DSFImage image = images[n];
-				image.RequestParseFile();
+				image.ParseFileOnce();
 				string value = GetSortValue(image, (int)sortKey);
 				if (!groups.TryGetValue(value, out List<ulong> ids))
 				{
@@ -429,6 +429,12 @@ namespace Selnevel.Jalletor.Dsf.Image
 			var b = new byte[256];
 			image.GetHistogramData(width, height, y, r, g, b, false);
 			NotifyGetHistogram?.Invoke(width, height, y, r, g, b);
+		}
+
+		/// <summary>Tells that the image's properties (its recipe, rating...) changed.</summary>
+		internal void PropertyChangedThumbnail(DSFImage image)
+		{
+			NotifyPropertyChangedThumbnail?.Invoke(image.ThumbnailID);
 		}
 
 		/// <summary>Tells that the image's histograms can be read (its preview was developed).</summary>

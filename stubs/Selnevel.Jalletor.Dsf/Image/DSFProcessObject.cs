@@ -107,7 +107,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			get
 			{
-				RequestParseFile();
+				ParseFileOnce();
 				return IsSupportedFile && ImageSize.IsEmpty;
 			}
 		}
@@ -145,7 +145,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Dual pixel RAW, as the stand-in reads one: an image file whose ImageDescription (Exif/TIFF tag 270) is "DualPixelRAW".</summary>
 		public bool IsDPRAWFile
 		{
-			get { RequestParseFile(); return string.Equals(GetExifText(0x010E), "DualPixelRAW", StringComparison.OrdinalIgnoreCase); }
+			get { ParseFileOnce(); return string.Equals(GetExifText(0x010E), "DualPixelRAW", StringComparison.OrdinalIgnoreCase); }
 		}
 
 		/// <summary>Files of the older engine generation: none among ordinary image files.</summary>
@@ -173,9 +173,20 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		/// <summary>
 		/// Reads the file's size, date and Exif (once, until the path changes); OnPropertyReady
-		/// follows that first read.
+		/// follows that first read, OnPropertyReadyRequested a later request.
 		/// </summary>
 		public uint RequestParseFile()
+		{
+			if (parsed)
+			{
+				OnPropertyReadyRequested();
+				return DPPMWareErrorCode.NoError;
+			}
+			return ParseFileOnce();
+		}
+
+		/// <summary>Reads the file's properties once (the stand-in's own reads: no notice when already read).</summary>
+		internal uint ParseFileOnce()
 		{
 			if (parsed)
 			{
@@ -189,6 +200,11 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		/// <summary>The file's properties have been read.</summary>
 		protected virtual void OnPropertyReady()
+		{
+		}
+
+		/// <summary>The properties were asked for again after they had been read.</summary>
+		protected virtual void OnPropertyReadyRequested()
 		{
 		}
 
@@ -305,6 +321,12 @@ namespace Selnevel.Jalletor.Dsf.Image
 		protected override void OnPropertyDataChanged(uint propertyID)
 		{
 			RecipeModified = true;
+		}
+
+		/// <summary>An image the stand-in develops starts with no digital exposure (brightness) change.</summary>
+		protected override object DefaultPropertyData(uint propertyID)
+		{
+			return propertyID == DSFConst.kEdsPropID_DigitalExposure && IsSupportedFile ? (object)0.0 : null;
 		}
 
 		// The recipe's named values.

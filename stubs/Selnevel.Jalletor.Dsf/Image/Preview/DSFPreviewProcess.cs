@@ -28,6 +28,26 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			PropertyData = parent.PropertyData;
 			RecipeValues = parent.RecipeValues;
 			DevelopmentParameter = new DSFPreviewDevelopParam(JALLETORSplitPaddingType.SPLIT_NONE, 0, Size.Empty);
+			parent.PropertyChanged += ParentPropertyChanged;
+		}
+
+		/// <summary>
+		/// The image's recipe changed (an edit, undo, redo): the preview takes the image's values and, once
+		/// developed, is developed again with them. The "before" copy of a comparison keeps its own.
+		/// </summary>
+		private void ParentPropertyChanged(DSFImage image)
+		{
+			if (IsBeforeEdit || IsDisposing)
+			{
+				return;
+			}
+			PropertyData = image.PropertyData;
+			RecipeValues = image.RecipeValues;
+			EventPreviewPropertyChanged.Raise(image.ThumbnailID);
+			if (preview != null && !DPPMWare.IsError(CreatePreviewImage()))
+			{
+				EventPreviewImageChanged.Raise(image.ThumbnailID);
+			}
 		}
 
 		/// <summary>The image this preview develops.</summary>
@@ -86,7 +106,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 
 		private Size GetImageFullSize()
 		{
-			RequestParseFile();
+			ParseFileOnce();
 			return ImageSize;
 		}
 
@@ -171,9 +191,19 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			}
 			var bitmap = new Bitmap(size.Width, size.Height);
 			using (Graphics g = Graphics.FromImage(bitmap))
+			using (var attributes = new System.Drawing.Imaging.ImageAttributes())
 			{
+				// The recipe's brightness, as a RAW movie frame is developed: each full stop doubles the level.
+				double exposure;
+				GetPropertyDataWithID(DSFConst.kEdsPropID_DigitalExposure, out exposure);
+				float gain = (float)Math.Pow(2.0, exposure);
+				attributes.SetColorMatrix(new System.Drawing.Imaging.ColorMatrix(new[]
+				{
+					new[] { gain, 0f, 0f, 0f, 0f }, new[] { 0f, gain, 0f, 0f, 0f }, new[] { 0f, 0f, gain, 0f, 0f },
+					new[] { 0f, 0f, 0f, 1f, 0f }, new[] { 0f, 0f, 0f, 0f, 1f },
+				}));
 				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-				g.DrawImage(source, new Rectangle(Point.Empty, size));
+				g.DrawImage(source, new Rectangle(Point.Empty, size), 0, 0, source.Width, source.Height, GraphicsUnit.Pixel, attributes);
 				foreach (var stamp in copyStamps)
 				{
 					CopyStampDraw(g, stamp, ratio);
@@ -433,6 +463,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		public override void Dispose()
 		{
 			IsDisposing = true;
+			ParentImage.PropertyChanged -= ParentPropertyChanged;
 			preview?.Dispose();
 			preview = null;
 			source?.Dispose();
