@@ -5,7 +5,7 @@ namespace Selnevel.Jalletor.Dsf.Utility
 	{
 		None = 0,
 		Nothing = None,
-		Normal = 2,
+		Normal = None,
 		NotClicked = 3,
 		ColorCalibration = 4,
 		WhiteBalance = 5,
