@@ -22,7 +22,7 @@ namespace Selnevel.Jalletor.App.View
 	/// パネルの中は DAPLayoutManager がレイアウトする。
 	/// 二重起動されたプロセスからは DPPMSG_MULTI_STARTING で共有メモリ経由のファイルを受け取る。
 	/// </summary>
-	public class DAPMainWindow : DAPBaseForm
+	public partial class DAPMainWindow : DAPBaseForm
 	{
 		#region variable
 
@@ -133,6 +133,8 @@ namespace Selnevel.Jalletor.App.View
 			this.mainController = new DAPController();
 			this.mainController.Initialize();
 			this.canChangeFocusImage = true;
+			this.InitializeStatusStrip(this.statusStrip);
+			this.mainController.EventMainWindowShown.Notify += this.NotifyMainWindowShownSelectPreview;
 
 			this.Load += this.DAPMainWindow_Load;
 			this.Shown += this.DAPMainWindow_Shown;

@@ -113,7 +113,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			{
 				return DPPMWareErrorCode.FileIO;
 			}
-			image.RequestParseFile();
+			image.ParseFileOnce();
 			if (image.IsImageFile && image.ImageSize.IsEmpty)
 			{
 				return DPPMWareErrorCode.FileIO;

@@ -27,7 +27,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				return DPPMWareErrorCode.FileIO;
 			}
 			var created = new DSFDevelopProcess(filePath);
-			uint err = created.RequestParseFile();
+			uint err = created.ParseFileOnce();
 			if (!created.ImageSize.IsEmpty)
 			{
 				var rect = new JalletorRect();

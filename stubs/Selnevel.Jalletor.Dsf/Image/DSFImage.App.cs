@@ -100,7 +100,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		private int ReadRating()
 		{
-			RequestParseFile();
+			ParseFileOnce();
 			uint? rating = GetExifNumber(0x4746);
 			if (rating.HasValue)
 			{
@@ -123,7 +123,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Shooting date and time.</summary>
 		public DateTime PhotoDate
 		{
-			get { RequestParseFile(); return ShootDate; }
+			get { ParseFileOnce(); return ShootDate; }
 		}
 
 		/// <summary>Exif SubSecTimeOriginal (hundredths of the second), 0 when absent.</summary>
@@ -131,7 +131,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			get
 			{
-				RequestParseFile();
+				ParseFileOnce();
 				int value;
 				return int.TryParse(GetExifText(0x9291), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
 			}
@@ -139,18 +139,18 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		public string ModelName
 		{
-			get { RequestParseFile(); return GetExifText(0x0110) ?? string.Empty; }
+			get { ParseFileOnce(); return GetExifText(0x0110) ?? string.Empty; }
 		}
 
 		public string LensName
 		{
-			get { RequestParseFile(); return GetExifText(0xA434) ?? string.Empty; }
+			get { ParseFileOnce(); return GetExifText(0xA434) ?? string.Empty; }
 		}
 
 		/// <summary>Whether the file carries a GPS position.</summary>
 		public bool Gps
 		{
-			get { RequestParseFile(); return ExifItems.ContainsKey(0x0002) && ExifItems.ContainsKey(0x0004); }
+			get { ParseFileOnce(); return ExifItems.ContainsKey(0x0002) && ExifItems.ContainsKey(0x0004); }
 		}
 
 		/// <summary>The camera group of a focus bracketing series: ordinary image files have none.</summary>
@@ -173,7 +173,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>A multi-page image file is read as a RAW burst (see DSFRawBurstSource); a frame of one is not.</summary>
 		public bool IsRAWBurstModeFile
 		{
-			get { RequestParseFile(); return rawBurstSource == null && FilePageCount > 1; }
+			get { ParseFileOnce(); return rawBurstSource == null && FilePageCount > 1; }
 		}
 
 		public bool IsProcessedCR3
@@ -196,7 +196,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>A 32-bit process cannot develop images over 100 megapixels.</summary>
 		public bool IsExceededImage
 		{
-			get { RequestParseFile(); return (long)ImageSize.Width * ImageSize.Height > 100000000L; }
+			get { ParseFileOnce(); return (long)ImageSize.Width * ImageSize.Height > 100000000L; }
 		}
 
 		/// <summary>The thumbnail's THM file (movies), or empty.</summary>
@@ -251,7 +251,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				{
 					return thumbnail.Size;
 				}
-				RequestParseFile();
+				ParseFileOnce();
 				return FitSize(ImageSize, RequestSide);
 			}
 		}

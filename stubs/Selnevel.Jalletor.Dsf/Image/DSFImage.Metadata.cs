@@ -34,7 +34,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public uint GetXmpInfo(JalletorXMPIPTCCategoryID category, List<uint> idList, out List<string> infoList)
 		{
 			infoList = new List<string>();
-			RequestParseFile();
+			ParseFileOnce();
 			XDocument xmp = ReadXmpPacket();
 			foreach (uint id in idList ?? new List<uint>())
 			{

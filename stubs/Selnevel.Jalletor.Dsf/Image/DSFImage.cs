@@ -111,7 +111,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			if (!this.IsMovieFile)
 			{
 				// A still image: its size as read from the file (DSFProcessObject).
-				RequestParseFile();
+				ParseFileOnce();
 				return ImageSize;
 			}
 			var source = this.MovieSource;
@@ -223,6 +223,14 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			this.movieSource = VPPMovieSource.Open(this.fullName);
 			this.movieSourceRead = true;
+			this.Owner?.PropertyReady(this);
+		}
+
+		/// <summary>
+		/// The image list reports the properties ready again.
+		/// </summary>
+		protected override void OnPropertyRequestedAgain()
+		{
 			this.Owner?.PropertyReady(this);
 		}
 	}

@@ -67,7 +67,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			parseComplete = isParseComplete;
 			if (parseComplete)
 			{
-				originalImageList.ForEach(i => i.RequestParseFile());
+				originalImageList.ForEach(i => i.ParseFileOnce());
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			for (int n = 0; n < images.Count; n++)
 			{
 				DSFImage image = images[n];
-				image.RequestParseFile();
+				image.ParseFileOnce();
 				string value = GetSortValue(image, (int)sortKey);
 				if (!groups.TryGetValue(value, out List<ulong> ids))
 				{
@@ -255,7 +255,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			bool sourceChanged = !string.Equals(listSource, source, StringComparison.OrdinalIgnoreCase);
 			listSource = source;
 			NotifyClearThumnbnailList?.Invoke();
-			originalImageList = paths.Select(p => new DSFImage(p)).ToList();
+			originalImageList = paths.Select(p => new DSFImage(p) { Owner = this }).ToList();
 			LinkRawAndJpeg(originalImageList);
 			NotifyUpdateThumbnailList?.Invoke(new List<DSFImage>(originalImageList));
 			if (!enumThumbnailStopped)
@@ -556,7 +556,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 					}
 					else if (listSource != null && string.Equals(Path.GetDirectoryName(file), listSource.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
 					{
-						image = new DSFImage(file);
+						image = new DSFImage(file) { Owner = this };
 						originalImageList.Add(image);
 						image.CreateThumbnail();
 						added.Add(new Indexed<DSFImage>(originalImageList.Count - 1, image));
@@ -593,7 +593,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				if (listSource != null && string.Equals(Path.GetDirectoryName(path), listSource.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase) &&
 					!originalImageList.Any(i => string.Equals(i.FullName, path, StringComparison.OrdinalIgnoreCase)))
 				{
-					var image = new DSFImage(path);
+					var image = new DSFImage(path) { Owner = this };
 					originalImageList.Add(image);
 					image.CreateThumbnail();
 					added.Add(new Indexed<DSFImage>(originalImageList.Count - 1, image));

@@ -25,7 +25,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			{
 				return DPPMWareErrorCode.InvalidParameter;
 			}
-			RequestParseFile();
+			ParseFileOnce();
 			foreach (uint id in idList)
 			{
 				props.Add(new KeyValuePair<string, string>(GetInfoLabel(id), GetInfoValue(id, image) ?? string.Empty));

@@ -7,7 +7,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public uint RecreateProperty()
 		{
 			parsed = false;
-			return RequestParseFile();
+			return ParseFileOnce();
 		}
 	}
 }

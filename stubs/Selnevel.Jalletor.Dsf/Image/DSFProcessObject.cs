@@ -107,7 +107,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			get
 			{
-				RequestParseFile();
+				ParseFileOnce();
 				return IsSupportedFile && ImageSize.IsEmpty;
 			}
 		}
@@ -172,10 +172,30 @@ namespace Selnevel.Jalletor.Dsf.Image
 		internal Dictionary<int, PropertyItem> ExifItems { get; private set; } = new Dictionary<int, PropertyItem>();
 
 		/// <summary>
+		/// The caller's request for the file's properties: read once (ParseFileOnce); a request for
+		/// properties already read is answered again (OnPropertyRequestedAgain), as the callers wait
+		/// for the ready notification after each request.
+		/// </summary>
+		public uint RequestParseFile()
+		{
+			if (parsed)
+			{
+				OnPropertyRequestedAgain();
+				return DPPMWareErrorCode.NoError;
+			}
+			return ParseFileOnce();
+		}
+
+		/// <summary>The properties already read were requested again.</summary>
+		protected virtual void OnPropertyRequestedAgain()
+		{
+		}
+
+		/// <summary>
 		/// Reads the file's size, date and Exif (once, until the path changes); OnPropertyReady
 		/// follows that first read.
 		/// </summary>
-		public uint RequestParseFile()
+		internal uint ParseFileOnce()
 		{
 			if (parsed)
 			{

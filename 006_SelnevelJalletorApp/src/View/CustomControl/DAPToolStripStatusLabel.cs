@@ -25,7 +25,12 @@ namespace Selnevel.Jalletor.App.View.CustomControl
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.Clear(BackColor);
+            // Mono paints every item on the strip's Graphics without clipping it to the item, so
+            // only the label's own area is filled (Graphics.Clear would wipe the other labels).
+            using (var backBrush = new SolidBrush(BackColor))
+            {
+                e.Graphics.FillRectangle(backBrush, new Rectangle(Point.Empty, Size));
+            }
 
             TextFormatFlags txtFormat = JALLETORUtility.ConvertTextAlignToTextFormatFlags(TextAlign);
 

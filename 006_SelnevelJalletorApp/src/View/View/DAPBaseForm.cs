@@ -16,7 +16,7 @@ namespace Selnevel.Jalletor.App.View.View
     /// Base window for the app. When a controller is set and it is not the main app, all key
     /// handling here is skipped and the default processing runs.
     /// </summary>
-    public class DAPBaseForm : Form
+    public partial class DAPBaseForm : Form
     {
         #region "Constructor"
 

@@ -43,7 +43,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			{
 				return DPPMWareErrorCode.InvalidParameter;
 			}
-			RequestParseFile();
+			ParseFileOnce();
 			foreach (uint id in idList)
 			{
 				uint infoID;
@@ -62,7 +62,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		/// </summary>
 		public uint GetSimpleExifInfo(out List<string> simpleExifInfoList)
 		{
-			RequestParseFile();
+			ParseFileOnce();
 			var lines = new[]
 			{
 				new[] { GetInfoValue(265u, ParentImage), GetInfoValue(266u, ParentImage) },

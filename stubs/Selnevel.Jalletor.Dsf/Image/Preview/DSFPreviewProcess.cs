@@ -86,7 +86,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 
 		private Size GetImageFullSize()
 		{
-			RequestParseFile();
+			ParseFileOnce();
 			return ImageSize;
 		}
 

@@ -1,0 +1,62 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Selnevel.Jalletor.App.View;
+using Xunit;
+
+namespace Jalletor.Tests
+{
+	/// <summary>
+	/// The main window's status bar: the keys it lets through to the focused image.
+	/// </summary>
+	[Collection("Settings")]
+	public class StatusBarTests : IDisposable
+	{
+		private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "status-bar-" + Guid.NewGuid().ToString("N"))).FullName;
+
+		public void Dispose()
+		{
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void RatingKeyOnTheMainWindowRatesTheFocusedImage()
+		{
+			foreach (string name in new[] { "a.jpg", "b.jpg" })
+			{
+				using (var bitmap = new Bitmap(48, 32))
+				{
+					bitmap.Save(Path.Combine(dir, name), ImageFormat.Jpeg);
+				}
+			}
+
+			string focused = null;
+			int rating = int.MinValue;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				// The keys as the window gets them (KeyPreview): DAPBaseForm's key handling, which asks
+				// the status bar's image view whether the move and the rating are allowed.
+				MethodInfo onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+				onKeyDown.Invoke(DAPMainWindow.Instance, new object[] { new KeyEventArgs(Keys.Home) });
+				Stopwatch wait = Stopwatch.StartNew();
+				while (controller.FocusThumbnail == null && wait.Elapsed < TimeSpan.FromSeconds(10))
+				{
+					Application.DoEvents();
+				}
+				// The status bar's controls take the focused image's state (posted to the window).
+				Application.DoEvents();
+				focused = controller.FocusThumbnail?.Name;
+
+				onKeyDown.Invoke(DAPMainWindow.Instance, new object[] { new KeyEventArgs(Keys.D3) });
+				rating = controller.ThumbnailList.Find(i => i.Name == focused).Rating;
+			});
+
+			Assert.Equal("a.jpg", focused);
+			Assert.Equal(3, rating);
+		}
+	}
+}
