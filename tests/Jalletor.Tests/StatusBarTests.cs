@@ -11,7 +11,7 @@ using Xunit;
 namespace Jalletor.Tests
 {
 	/// <summary>
-	/// The main window's status bar: the keys it lets through to the focused image.
+	/// The main window: the keys its status bar lets through to the focused image, and a folder dropped on it.
 	/// </summary>
 	[Collection("Settings")]
 	public class StatusBarTests : IDisposable
@@ -57,6 +57,39 @@ namespace Jalletor.Tests
 
 			Assert.Equal("a.jpg", focused);
 			Assert.Equal(3, rating);
+		}
+
+		[Fact]
+		public void FolderDroppedOnTheMainWindowIsSelectedAndNamedInTheTitle()
+		{
+			string shown = Directory.CreateDirectory(Path.Combine(dir, "shown")).FullName;
+			string dropped = Directory.CreateDirectory(Path.Combine(dir, "dropped")).FullName;
+			foreach (string path in new[] { Path.Combine(shown, "a.jpg"), Path.Combine(dropped, "b.jpg") })
+			{
+				using (var bitmap = new Bitmap(48, 32))
+				{
+					bitmap.Save(path, ImageFormat.Jpeg);
+				}
+			}
+
+			string selected = null;
+			string title = null;
+			ToolLaunchTests.RunApp(shown, controller =>
+			{
+				// The drop as the window gets it from the desktop: a file drop of the folder.
+				var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(DAPMainWindow.Instance, new object[] { drop });
+				Stopwatch wait = Stopwatch.StartNew();
+				while (DAPMainWindow.Instance.SelectedFolderNodePath != dropped && wait.Elapsed < TimeSpan.FromSeconds(10))
+				{
+					Application.DoEvents();
+				}
+				selected = DAPMainWindow.Instance.SelectedFolderNodePath;
+				title = DAPMainWindow.Instance.Text;
+			});
+
+			Assert.Equal(dropped, selected);
+			Assert.Contains(dropped, title);
 		}
 	}
 }

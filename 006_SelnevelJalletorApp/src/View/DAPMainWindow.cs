@@ -135,6 +135,9 @@ namespace Selnevel.Jalletor.App.View
 			this.canChangeFocusImage = true;
 			this.InitializeStatusStrip(this.statusStrip);
 			this.mainController.EventMainWindowShown.Notify += this.NotifyMainWindowShownSelectPreview;
+			this.mainController.EventSetWindowTitle.Notify += this.NotifySetWindowTitle;
+			this.DragEnter += this.DAPMainWindow_DragEnter;
+			this.DragDrop += this.DAPMainWindow_DragDrop;
 
 			this.Load += this.DAPMainWindow_Load;
 			this.Shown += this.DAPMainWindow_Shown;
