@@ -532,6 +532,11 @@ namespace Selnevel.Jalletor.App.Controller
 			Array.ForEach(GetImageControllersForProperty(), ic => ic.CropRotateSetRatio(cropRatioList, x, y, isChanging, updateCropRatioList));
 		}
 
+		public void CropRotateSetCircularInfo(bool isChanging, Dsf.DPPMWare.JalletorCircularInfo circularInfo)
+		{
+			Array.ForEach(GetImageControllersForProperty(), ic => ic.CropRotateSetCircularInfo(isChanging, circularInfo));
+		}
+
 		#endregion
 	}
 }

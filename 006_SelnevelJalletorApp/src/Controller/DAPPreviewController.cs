@@ -24,7 +24,7 @@ namespace Selnevel.Jalletor.App.Controller
     /// <summary>
     /// DAPプレビューコントローラ
     /// </summary>
-    public class DAPPreviewController
+    public partial class DAPPreviewController
     {
         #region private
         /// <summary>
@@ -62,6 +62,7 @@ namespace Selnevel.Jalletor.App.Controller
 
             //メインコントローラーからのイベントを追加する
             AddMainControllerNotifyEventHandler();
+            AddThumbnailContextMenuNotifyEventHandler();
         }
 
         /// <summary>

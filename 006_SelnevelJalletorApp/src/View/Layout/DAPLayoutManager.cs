@@ -1012,9 +1012,11 @@ namespace Selnevel.Jalletor.App.View.Layout
             ToolPaletteSettingView = new DAPToolPaletteSettingView(mainController, ToolPaletteSettingViewName);
             ToolPaletteSettingView.CreateControl();
             viewList.Add(ToolPaletteSettingView);
+            ToolPaletteRawMovieView = new DAPToolPaletteRawMovieView(mainController, ToolPaletteRawMovieViewName);
+            viewList.Add(ToolPaletteRawMovieView);
 
             // Rows follow the tool palette view order: lens, trim/rotate, brush, copy stamp,
-            // basic, NR, tone, color, setting. Each row holds five images in the same suffix
+            // basic, NR, tone, color, setting, RAW movie. Each row holds five images in the same suffix
             // order. The two arrays differ only in the last five rows. Rows, tooltips and views
             // must keep the same count and order.
             var gobackIconList = new Bitmap[][]
@@ -1037,6 +1039,8 @@ namespace Selnevel.Jalletor.App.View.Layout
                                Resources.Palette_Tab_Color_S, Resources.Palette_Tab_Color_D },
                 new Bitmap[] { Resources.Palette_Tab_Config_N, Resources.Palette_Tab_Config_R, Resources.Palette_Tab_Config_C, 
                                Resources.Palette_Tab_Config_S, Resources.Palette_Tab_Config_D },
+                new Bitmap[] { Resources.Palette_Tab_Default_N, Resources.Palette_Tab_Default_R, Resources.Palette_Tab_Default_C, 
+                               Resources.Palette_Tab_Default_S, Resources.Palette_Tab_Default_D },
             };
 
             var normalIconList = new Bitmap[][]
@@ -1059,6 +1063,8 @@ namespace Selnevel.Jalletor.App.View.Layout
                                Resources.Palette_Tab_Inactive_Color_S, Resources.Palette_Tab_Inactive_Color_D },
                 new Bitmap[] { Resources.Palette_Tab_Inactive_Config_N, Resources.Palette_Tab_Inactive_Config_R, Resources.Palette_Tab_Inactive_Config_C, 
                                Resources.Palette_Tab_Inactive_Config_S, Resources.Palette_Tab_Inactive_Config_D },
+                new Bitmap[] { Resources.Palette_Tab_Inactive_Default_N, Resources.Palette_Tab_Inactive_Default_R, Resources.Palette_Tab_Inactive_Default_C, 
+                               Resources.Palette_Tab_Inactive_Default_S, Resources.Palette_Tab_Inactive_Default_D },
             };
 
             // One tooltip per tool palette tab, in the order of viewList and the icon rows.
@@ -1072,6 +1078,7 @@ namespace Selnevel.Jalletor.App.View.Layout
                 DAPStrings.Properties.Resources.LOCAL0746,
                 DAPStrings.Properties.Resources.LOCAL0754,
                 DAPStrings.Properties.Resources.LOCAL0749,
+                DAPStrings.Properties.Resources.LOCAL1547,
             };
             ToolPalette = new DAPPalette(ToolPaletteName, true, DAPStrings.Properties.Resources.LOCAL0970,
                 true, viewList, Tuple.Create(gobackIconList, normalIconList), 0, tooTip, true, mainController);

@@ -809,6 +809,9 @@ namespace Selnevel.Jalletor.App.View.Palette
                 DAPContextMenuPaletteFloatingDocking.Create(this.mainController, this.contextMenuStripTitle, paletteName);
                 DAPContextMenuToolStripSeparator.Create(this.contextMenuStripTitle);
                 DAPContextMenuPaletteUpDown.Create(this.mainController, this.contextMenuStripTitle, this);
+                DAPContextMenuPaletteFloatingDocking.Create(this.mainController, this.contextMenuStripContents, paletteName);
+                DAPContextMenuToolStripSeparator.Create(this.contextMenuStripContents);
+                DAPContextMenuPaletteUpDown.Create(this.mainController, this.contextMenuStripContents, this);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
+using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Dsf.Image;
 
 namespace Selnevel.Jalletor.App.View.View.Histogram
@@ -35,6 +36,10 @@ namespace Selnevel.Jalletor.App.View.View.Histogram
             histogramPanel.Dock = DockStyle.Fill;
             histogramPanel.BackColor = BackColor;
             Controls.Add(histogramPanel);
+
+            // 右クリックでヒストグラムの種類を選ぶ
+            histogramPanel.ContextMenuStrip = new ContextMenuStrip();
+            DAPContextMenuHistogram.Create(mainController, this, histogramPanel.ContextMenuStrip, histogramPanel.HistogramType);
 
             mainController.NotifyReadyYRGBHistogram += NotifyReadyYRGBHistogram;
             mainController.NotifyGetHistogram += NotifyGetHistogram;

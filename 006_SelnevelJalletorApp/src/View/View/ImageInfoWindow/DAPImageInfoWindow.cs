@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.View.Dialog;
+using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.Dsf.Image;
 using Resources = DAPStrings.Properties.Resources;
 
@@ -39,9 +40,15 @@ namespace Selnevel.Jalletor.App.View.View.ImageInfoWindow
             infoListView.Columns.Add(string.Empty, 200);
             Controls.Add(infoListView);
 
+            // 右クリックでコピー・すべて選択
+            infoListView.ContextMenuStrip = new ContextMenuStrip();
+            DAPContextMenuImageInfoWindow.Create(mainController, infoListView.ContextMenuStrip);
+
             mainController.NotifyReadyPropertyThumbnail += NotifyReadyPropertyThumbnail;
             mainController.NotifyPropertyChangedThumbnail += NotifyPropertyChangedThumbnail;
             mainController.NotifyClearThumbnailList += NotifyClearThumbnailList;
+            mainController.EventImageInfoWindowCopy.Notify += NotifyImageInfoWindowCopy;
+            mainController.EventImageInfoWindowSelectAll.Notify += NotifyImageInfoWindowSelectAll;
             this.FormClosing += (sender, e) =>
             {
                 // 閉じるボタンでは破棄せず隠す（次に表示するときに使い回す）
@@ -88,6 +95,29 @@ namespace Selnevel.Jalletor.App.View.View.ImageInfoWindow
         private void AddItem(string name, string value)
         {
             infoListView.Items.Add(new ListViewItem(new[] { name, value ?? string.Empty }));
+        }
+
+        /// <summary>選択した行（項目名と値をタブ区切り）をクリップボードに入れる</summary>
+        private void NotifyImageInfoWindowCopy()
+        {
+            var text = new System.Text.StringBuilder();
+            foreach (ListViewItem item in infoListView.SelectedItems)
+            {
+                text.AppendLine(item.Text + "\t" + item.SubItems[1].Text);
+            }
+            if (text.Length > 0)
+            {
+                Clipboard.SetText(text.ToString());
+            }
+        }
+
+        /// <summary>すべての行を選択する</summary>
+        private void NotifyImageInfoWindowSelectAll()
+        {
+            foreach (ListViewItem item in infoListView.Items)
+            {
+                item.Selected = true;
+            }
         }
 
         /// <summary>フォーカス画像のプロパティが読めたら表示し直す</summary>
@@ -141,6 +171,8 @@ namespace Selnevel.Jalletor.App.View.View.ImageInfoWindow
                 mainController.NotifyReadyPropertyThumbnail -= NotifyReadyPropertyThumbnail;
                 mainController.NotifyPropertyChangedThumbnail -= NotifyPropertyChangedThumbnail;
                 mainController.NotifyClearThumbnailList -= NotifyClearThumbnailList;
+                mainController.EventImageInfoWindowCopy.Notify -= NotifyImageInfoWindowCopy;
+                mainController.EventImageInfoWindowSelectAll.Notify -= NotifyImageInfoWindowSelectAll;
             }
             base.Dispose(disposing);
         }

@@ -46,6 +46,11 @@ namespace Selnevel.Jalletor.App.View.View.SmallWindow
         private bool clickControl;
 
         /// <summary>
+        /// 小画面モード
+        /// </summary>
+        private bool smallWindowMode;
+
+        /// <summary>
         /// プレビュー現像パラメータ記憶用変数
         /// </summary>
         private DSFPreviewDevelopParam developmentParameter;
@@ -284,6 +289,9 @@ namespace Selnevel.Jalletor.App.View.View.SmallWindow
 
             // 小画面モード変更通知
             this.mainController.EventSmallWindowModeChanged.Notify += this.NotifySmallWindowModeChanged;
+            this.mainController.EventSmallWindowModeChanged.Notify += selected => this.smallWindowMode = selected;
+            // 小画面モード取得通知
+            this.mainController.EventGetSmallWindowModeState.Notify += () => this.smallWindowMode;
 
             // 小画面の座標描画通知
             this.mainController.EventDrawSmallWindowMousePoint.Notify += this.CreateSmallWindowImage;

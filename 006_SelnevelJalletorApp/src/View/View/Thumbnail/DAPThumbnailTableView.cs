@@ -35,6 +35,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail
             AutoScroll = true;
             mainController.NotifyCompleteThumbnailList += NotifyCompleteThumbnailList;
             mainController.NotifyClearThumbnailList += NotifyClearThumbnailList;
+            mainController.EventChangeThumbnailListFromThumbnailView.Notify += NotifyCompleteThumbnailList;
         }
 
         /// <summary>
@@ -198,6 +199,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail
         {
             mainController.NotifyCompleteThumbnailList -= NotifyCompleteThumbnailList;
             mainController.NotifyClearThumbnailList -= NotifyClearThumbnailList;
+            mainController.EventChangeThumbnailListFromThumbnailView.Notify -= NotifyCompleteThumbnailList;
             base.OnDisposed(sender, e);
         }
     }

@@ -470,6 +470,7 @@ namespace Selnevel.Jalletor.App.View.View.ThumbnailBar
             this.mainController.EventSortKeyChanged.Notify += this.NotifyContextMenuSortKeyChanged;
             this.mainController.EventSortOrderChanged.Notify += this.NotifyContextMenuSortOrderChanged;
             this.mainController.EventContextMenuRefresh.Notify += this.NotifyContextMenuRefresh;
+            this.mainController.EventChangeFilterToolTip.Notify += () => this.ChangeFilterToolTip(this.mainController.EventGetFilterInfo.Request());
             // Stack changes requested through the controller always run the filter, unlike the
             // startup path in ApplySettingsToControls.
             this.mainController.EventChangeRawAndJpgStackFilter.Notify += rj => this.ChangeRawAndJpgStackFilter(rj, true);
