@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -8,13 +9,12 @@ using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
-using Selnevel.Jalletor.App.View.View.Thumbnail;
 using Xunit;
 
 namespace Jalletor.Tests
 {
 	/// <summary>
-	/// The thumbnail's right-click menu, as the thumbnail view asks for it on a right click.
+	/// The thumbnail's right-click menu, asked for as the thumbnail view asks on a right click.
 	/// </summary>
 	[Collection("Settings")]
 	public class ThumbnailContextMenuTests : IDisposable
@@ -39,44 +39,36 @@ namespace Jalletor.Tests
 			}
 			string recycle = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Jalletor", "RecycleBin");
 			string[] before = Directory.Exists(recycle) ? Directory.GetDirectories(recycle) : new string[0];
-			string state = null;
+			bool shown = false;
 
 			ToolLaunchTests.RunApp(dir, controller =>
 			{
-				DAPThumbnailView view = DAPLayoutManager.Instance.ThumbnailView;
 				controller.EventChangeSpecialSelectThumbnail.Request(DAPThumbnailSpecialSelectType.SelectAll);
-				controller.EventShowThumbnailContextMenu.Request(view, new Point(20, 20), true, Point.Empty);
-				ContextMenuStrip menu = ShownThumbnailMenu(controller);
+				controller.EventShowThumbnailContextMenu.Request(DAPLayoutManager.Instance.ThumbnailView, new Point(20, 20), true, Point.Empty);
+				ContextMenuStrip menu = ThumbnailMenu(controller);
+				shown = menu.Visible;
 				ToolStripMenuItem delete = menu.Items.Find("menuItemDeleteFile", false).OfType<ToolStripMenuItem>().First();
-				state = string.Join(",", controller.EventGetApplyTargetImageList.Request(true, true, true).Select(i => i.Name)) + " shown=" + menu.Visible + " enabled=" + delete.Enabled;
-				var mgr = typeof(DAPContextMenu).GetField("menuItemDisableManager", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-				var dict = (System.Collections.IDictionary)mgr.GetType().GetField("DisableTargetDictionary", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mgr);
-				foreach (System.Collections.DictionaryEntry e in dict)
+				// The items' enabled state follows the selection on the UI queue.
+				Stopwatch wait = Stopwatch.StartNew();
+				while (!delete.Enabled && wait.ElapsedMilliseconds < 10000)
 				{
-					var items = (System.Collections.IList)e.Value.GetType().GetProperty("TargetItems").GetValue(e.Value);
-					if (items.Contains(delete))
-					{
-						var st = (Selnevel.Jalletor.Common.Utility.JALLETORFlag)e.Value.GetType().GetProperty("TargetDisableState").GetValue(e.Value);
-						foreach (var f in typeof(Selnevel.Jalletor.App.DAPTargetDisableConditions).GetFields())
-							if (!(st & (Selnevel.Jalletor.Common.Utility.JALLETORFlag)f.GetValue(null)).IsEmpty) state += " " + f.Name;
-					}
+					Application.DoEvents();
 				}
 				delete.PerformClick();
 			});
 
-			Assert.Equal("a.jpg,b.jpg shown=True enabled=True", state);
+			Assert.True(shown);
 			Assert.False(File.Exists(files[0]));
 			Assert.False(File.Exists(files[1]));
 			string[] moved = Directory.GetDirectories(recycle).Except(before).SelectMany(Directory.GetFiles).Select(Path.GetFileName).OrderBy(n => n).ToArray();
 			Assert.Equal(new[] { "a.jpg", "b.jpg" }, moved);
 		}
 
-		/// <summary>The thumbnail menu (image variant) that the preview controller built and shows.</summary>
-		private static ContextMenuStrip ShownThumbnailMenu(DAPController controller)
+		/// <summary>The thumbnail menu (the variant over a thumbnail) that the preview controller built and shows.</summary>
+		private static ContextMenuStrip ThumbnailMenu(DAPController controller)
 		{
-			DAPPreviewController preview = controller.previewController;
-			var menu = (Tuple<ContextMenuStrip, DAPContextMenu[]>)typeof(DAPPreviewController).GetField("thumbnailContextMenuImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview);
-			return menu.Item1;
+			FieldInfo field = typeof(DAPPreviewController).GetField("thumbnailContextMenuImage", BindingFlags.NonPublic | BindingFlags.Instance);
+			return ((Tuple<ContextMenuStrip, DAPContextMenu[]>)field.GetValue(controller.previewController)).Item1;
 		}
 	}
 }

@@ -221,6 +221,8 @@ namespace Selnevel.Jalletor.App.View
 		private void DAPMainWindow_Shown(object sender, EventArgs e)
 		{
 			// Mono は子ビューの Load を Shown より後に出すので、Windows と同じく Load が済んでから知らせる
+			// 起動時のモードを知らせる (メニュー項目・ツールバーの有効状態はモードの通知で決まる)
+			this.BeginInvoke(new Action(() => this.mainController.EventChangeMode.Request(DAPLayoutManager.Instance.CurrentLayoutMode)));
 			this.BeginInvoke(new Action(() => this.mainController.EventMainWindowShown.Request()));
 		}
 
