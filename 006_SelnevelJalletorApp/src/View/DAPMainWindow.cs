@@ -136,6 +136,7 @@ namespace Selnevel.Jalletor.App.View
 
 			this.Load += this.DAPMainWindow_Load;
 			this.Shown += this.DAPMainWindow_Shown;
+			this.Activated += (sender, e) => this.NotifyMainWindowActivated();
 			this.FormClosing += this.DAPMainWindow_FormClosing;
 			this.FormClosed += this.DAPMainWindow_FormClosed;
 		}
@@ -221,9 +222,23 @@ namespace Selnevel.Jalletor.App.View
 		private void DAPMainWindow_Shown(object sender, EventArgs e)
 		{
 			// Mono は子ビューの Load を Shown より後に出すので、Windows と同じく Load が済んでから知らせる
-			// 起動時のモードを知らせる (メニュー項目・ツールバーの有効状態はモードの通知で決まる)
-			this.BeginInvoke(new Action(() => this.mainController.EventChangeMode.Request(DAPLayoutManager.Instance.CurrentLayoutMode)));
+			// 起動時のモード・レイアウト・アクティブなウィンドウを知らせる (メニュー項目・ツールバーの有効状態はこれらの通知で決まる)
+			this.BeginInvoke(new Action(() =>
+			{
+				this.mainController.EventChangeMode.Request(DAPLayoutManager.Instance.CurrentLayoutMode);
+				this.mainController.EventChangeThumbnailLayout.Request(DAPLayoutManager.Instance.CurrentLayoutType);
+				this.NotifyMainWindowActivated();
+			}));
 			this.BeginInvoke(new Action(() => this.mainController.EventMainWindowShown.Request()));
+		}
+
+		/// <summary>
+		/// メインウィンドウがアクティブになったことを知らせる
+		/// </summary>
+		private void NotifyMainWindowActivated()
+		{
+			var focus = this.mainController.FocusThumbnail;
+			this.mainController.EventWindowActivated.Request(focus == null ? 0 : focus.ThumbnailID, DAPWindowType.MainWindow, false, DAPLayoutManager.Instance.ImageView);
 		}
 
 		/// <summary>

@@ -661,13 +661,12 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.Layout
                             }
                         } else if(mouseButtons == MouseButtons.Right) {
                             if(thumbnailDataList[0].Selected) {
+                                // A right press on a selected image keeps the whole selection and reports it.
                                 ThumbnailList.ForEach(t => t.Focused = false);
-                                if(IsSelectPreview) {
-                                    isOtherSelect = true;
-                                    thumbnailDataList[0].Focused = true;
-                                    FocusThumbnailData = thumbnailDataList[0];
-                                    thumbnailDataList = ThumbnailList.Where(t => t.Selected).ToList();
-                                }
+                                isOtherSelect = true;
+                                thumbnailDataList[0].Focused = true;
+                                FocusThumbnailData = thumbnailDataList[0];
+                                thumbnailDataList = ThumbnailList.Where(t => t.Selected).ToList();
                             } else {
                                 ThumbnailList.ForEach(t => {
                                     t.Focused = false;
