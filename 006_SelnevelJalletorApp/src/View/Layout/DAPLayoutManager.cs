@@ -1291,6 +1291,11 @@ namespace Selnevel.Jalletor.App.View.Layout
             mainController.EventChangePaletteDockingFloating.Notify += NotifyChangePaletteDockingFloating;
             mainController.EventWindowActivated.Notify += NotifyWindowActivated;
             mainController.EventUpdateCollectionList.Notify += NotifyUpdateCollectionList;
+            mainController.EventContextMenuShowImageInfoWindow.Notify += visible =>
+            {
+                Settings.Default.ImageInfoWindowVisible = visible;
+                ShowImageInfoWindow(visible);
+            };
             mainController.EventClickedMountThumbnail.Notify += NotifyClickedMountON;
             mainController.EventClickedSimpleThumbnail.Notify += NotifyClickedMountOFF;
             mainController.EventClickedDetailThumbnail.Notify += NotifyClickedInfo;
