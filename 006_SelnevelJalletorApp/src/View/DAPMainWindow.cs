@@ -214,6 +214,8 @@ namespace Selnevel.Jalletor.App.View
 			var windowMenuList = DAPMenuBarBuilder.Create(this.mainController, this.menuStrip, this, false, false);
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, windowMenuList.ToArray());
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
+			// テザー撮影: カメラユーティリティからの通知を受けるウィンドウ
+			this.mainController.EventTetherSetHandle.Request(this.Handle);
 		}
 
 		/// <summary>
