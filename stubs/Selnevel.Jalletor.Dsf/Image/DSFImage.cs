@@ -227,9 +227,9 @@ namespace Selnevel.Jalletor.Dsf.Image
 		}
 
 		/// <summary>
-		/// Asked again (a palette on a newly focused image): the image list reports the properties ready again.
+		/// The image list reports the properties ready again.
 		/// </summary>
-		protected override void OnPropertyReadyRequested()
+		protected override void OnPropertyRequestedAgain()
 		{
 			this.Owner?.PropertyReady(this);
 		}

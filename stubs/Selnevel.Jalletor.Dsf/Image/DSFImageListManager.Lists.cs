@@ -567,7 +567,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 					}
 					else if (listSource != null && string.Equals(Path.GetDirectoryName(file), listSource.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
 					{
-						image = new DSFImage(file);
+						image = new DSFImage(file) { Owner = this };
 						originalImageList.Add(image);
 						image.CreateThumbnail();
 						added.Add(new Indexed<DSFImage>(originalImageList.Count - 1, image));
@@ -604,7 +604,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				if (listSource != null && string.Equals(Path.GetDirectoryName(path), listSource.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase) &&
 					!originalImageList.Any(i => string.Equals(i.FullName, path, StringComparison.OrdinalIgnoreCase)))
 				{
-					var image = new DSFImage(path);
+					var image = new DSFImage(path) { Owner = this };
 					originalImageList.Add(image);
 					image.CreateThumbnail();
 					added.Add(new Indexed<DSFImage>(originalImageList.Count - 1, image));

@@ -145,7 +145,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>Dual pixel RAW, as the stand-in reads one: an image file whose ImageDescription (Exif/TIFF tag 270) is "DualPixelRAW".</summary>
 		public bool IsDPRAWFile
 		{
-			get { ParseFileOnce(); return string.Equals(GetExifText(0x010E), "DualPixelRAW", StringComparison.OrdinalIgnoreCase); }
+			get { RequestParseFile(); return string.Equals(GetExifText(0x010E), "DualPixelRAW", StringComparison.OrdinalIgnoreCase); }
 		}
 
 		/// <summary>Files of the older engine generation: none among ordinary image files.</summary>
@@ -172,20 +172,29 @@ namespace Selnevel.Jalletor.Dsf.Image
 		internal Dictionary<int, PropertyItem> ExifItems { get; private set; } = new Dictionary<int, PropertyItem>();
 
 		/// <summary>
-		/// Reads the file's size, date and Exif (once, until the path changes); OnPropertyReady
-		/// follows that first read, OnPropertyReadyRequested a later request.
+		/// The caller's request for the file's properties: read once (ParseFileOnce); a request for
+		/// properties already read is answered again (OnPropertyRequestedAgain), as the callers wait
+		/// for the ready notification after each request.
 		/// </summary>
 		public uint RequestParseFile()
 		{
 			if (parsed)
 			{
-				OnPropertyReadyRequested();
+				OnPropertyRequestedAgain();
 				return DPPMWareErrorCode.NoError;
 			}
 			return ParseFileOnce();
 		}
 
-		/// <summary>Reads the file's properties once (the stand-in's own reads: no notice when already read).</summary>
+		/// <summary>The properties already read were requested again.</summary>
+		protected virtual void OnPropertyRequestedAgain()
+		{
+		}
+
+		/// <summary>
+		/// Reads the file's size, date and Exif (once, until the path changes); OnPropertyReady
+		/// follows that first read.
+		/// </summary>
 		internal uint ParseFileOnce()
 		{
 			if (parsed)
@@ -200,11 +209,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		/// <summary>The file's properties have been read.</summary>
 		protected virtual void OnPropertyReady()
-		{
-		}
-
-		/// <summary>The properties were asked for again after they had been read.</summary>
-		protected virtual void OnPropertyReadyRequested()
 		{
 		}
 
