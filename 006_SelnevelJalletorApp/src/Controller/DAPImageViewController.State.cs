@@ -178,7 +178,10 @@ namespace Selnevel.Jalletor.App.Controller
 			InitImageViewControllerNotifyEventHandler();
 
 			// ビューの大きさが変わったら、今の表示形態のまま画像を並べ直す
-			this.imageView.SizeChanged += (sender, e) => LayoutImage(this.currentShowStyle, false);
+			if (this.imageView != null)
+			{
+				this.imageView.SizeChanged += (sender, e) => LayoutImage(this.currentShowStyle, false);
+			}
 
 			// ウィンドウメニューがあれば表示状態をバインドする
 			if (windowMenuList != null)
