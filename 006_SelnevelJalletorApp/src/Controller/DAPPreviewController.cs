@@ -173,6 +173,12 @@ namespace Selnevel.Jalletor.App.Controller
                 return;
             }
 
+            // 1画像ずつのプレビューウィンドウは表示したときの大きさでシングル表示・全体表示を始める
+            if (ivc.WindowType == DAPWindowType.PreviewSingle)
+            {
+                ivc.InitPreviewLayoutTypeAndScale();
+            }
+
             if (ivc.WindowType == DAPWindowType.SecondWindow)
             {
                 ivc.ShowPreviewImageForSecondWindow(image, originPoint);

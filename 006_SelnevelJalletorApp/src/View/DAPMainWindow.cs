@@ -136,6 +136,7 @@ namespace Selnevel.Jalletor.App.View
 
 			this.Load += this.DAPMainWindow_Load;
 			this.Shown += this.DAPMainWindow_Shown;
+			this.Activated += this.DAPMainWindow_Activated;
 			this.FormClosing += this.DAPMainWindow_FormClosing;
 			this.FormClosed += this.DAPMainWindow_FormClosed;
 		}
@@ -221,6 +222,15 @@ namespace Selnevel.Jalletor.App.View
 		{
 			// Mono は子ビューの Load を Shown より後に出すので、Windows と同じく Load が済んでから知らせる
 			this.BeginInvoke(new Action(() => this.mainController.EventMainWindowShown.Request()));
+		}
+
+		/// <summary>
+		/// メインウィンドウがアクティブになったことを知らせる (プレビューウィンドウからの切り替え)
+		/// </summary>
+		private void DAPMainWindow_Activated(object sender, EventArgs e)
+		{
+			DAPLayoutManager.ActiveJalletorWindow = this;
+			this.mainController.EventWindowActivated.Request(this.mainController.FocusThumbnailID, DAPWindowType.MainWindow, false, null);
 		}
 
 		/// <summary>

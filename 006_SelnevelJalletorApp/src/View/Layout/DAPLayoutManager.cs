@@ -49,7 +49,7 @@ namespace Selnevel.Jalletor.App.View.Layout
     /// releases only the panels, splitters, preview window and info window it holds directly;
     /// palettes and views are not disposed here.
     /// </summary>
-    public class DAPLayoutManager : IDisposable
+    public partial class DAPLayoutManager : IDisposable
     {
         #region Define
 
@@ -845,6 +845,7 @@ namespace Selnevel.Jalletor.App.View.Layout
 
             PreviewWindow = new DAPPreviewWindow(mainController, true);
             PreviewWindow.NotifyPreviewWindowClosed += NotifyPreviewWindowClosed;
+            AddPreviewWindowNotifyEventHandler();
 
             //SaveDlg設定情報の復号
             if (Settings.Default.SaveDlgSettings == string.Empty)

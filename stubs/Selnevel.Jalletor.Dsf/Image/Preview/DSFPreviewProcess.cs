@@ -96,6 +96,12 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			get { return preview != null ? preview.Size : Size.Empty; }
 		}
 
+		/// <summary>The file's properties have been read (RequestParseFile): tells that the preview can be developed.</summary>
+		protected override void OnPropertyReady()
+		{
+			EventPreviewReadyProperty.Raise(ParentImage.ThumbnailID);
+		}
+
 		/// <summary>Reads the file and its properties, then tells that the preview can be developed.</summary>
 		public uint RequestPreviewSetup()
 		{

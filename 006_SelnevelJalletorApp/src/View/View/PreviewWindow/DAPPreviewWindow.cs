@@ -1,7 +1,15 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
+using Selnevel.Jalletor.App.Properties;
+using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Layout;
+using Selnevel.Jalletor.App.View.Palette;
+using Selnevel.Jalletor.App.View.View.ImagePreview;
+using Selnevel.Jalletor.App.View.View.ImagePreviewBar;
+using Selnevel.Jalletor.App.View.View.MoviePreview;
+using Selnevel.Jalletor.App.View.View.MoviePreviewBar;
 using Selnevel.Jalletor.Dsf.Image;
 
 namespace Selnevel.Jalletor.App.View.View.PreviewWindow
@@ -18,8 +26,29 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 		/// <summary>マルチ表示のウィンドウか</summary>
 		private readonly bool isMultiPreview;
 
+		/// <summary>メニュー</summary>
+		private readonly MenuStrip menuStrip = new MenuStrip();
+
 		/// <summary>ステータスバー</summary>
 		private readonly StatusStrip statusStrip = new StatusStrip();
+
+		/// <summary>プレビューを載せるパネル</summary>
+		private readonly Panel contentPanel = new Panel();
+
+		/// <summary>メニューのリスト (イメージビューに渡す)</summary>
+		private DAPContextMenu[] windowMenuList;
+
+		/// <summary>1 画像ずつのウィンドウのイメージビュー</summary>
+		private DAPImageView imageView;
+
+		/// <summary>1 画像ずつのウィンドウのコントロールパネル</summary>
+		private DAPImageBarView imageBarView;
+
+		/// <summary>1 画像ずつのウィンドウの動画ビュー</summary>
+		private DAPMovieView movieView;
+
+		/// <summary>1 画像ずつのウィンドウの動画コントロールパネル</summary>
+		private DAPMovieBarView movieBarView;
 
 		#endregion
 
@@ -72,14 +101,29 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 			this.KeyPreview = true;
 			this.ShowInTaskbar = !isMultiPreview;
 			this.StartPosition = FormStartPosition.Manual;
+			this.contentPanel.Dock = DockStyle.Fill;
+			this.menuStrip.Dock = DockStyle.Top;
 			this.statusStrip.Dock = DockStyle.Bottom;
+			// Fill のパネルを先に足して、メニューとステータスバーの内側に収める
+			this.Controls.Add(this.contentPanel);
 			this.Controls.Add(this.statusStrip);
+			this.Controls.Add(this.menuStrip);
+			this.MainMenuStrip = this.menuStrip;
+			this.windowMenuList = new DAPContextMenu[0];
 
-			if (isMultiPreview && mainController != null)
+			if (mainController != null)
 			{
 				this.ThumbnailID = mainController.FocusThumbnailID;
 			}
+			if (isMultiPreview)
+			{
+				// マルチ比較表示のプレビュー (メインのイメージビュー) はこのウィンドウに載る (開く前から開くときの大きさで並べる)
+				this.Size = Settings.Default.WindowRectanglePreviewMulti.Size;
+				DAPLayoutManager.Instance.InitializePreview(this.contentPanel, mainController);
+			}
 
+			this.Load += this.DAPPreviewWindow_Load;
+			this.Shown += this.DAPPreviewWindow_Shown;
 			this.Activated += this.DAPPreviewWindow_Activated;
 			this.Resize += this.DAPPreviewWindow_Resize;
 			this.FormClosing += this.DAPPreviewWindow_FormClosing;
@@ -100,24 +144,76 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 		}
 
 		/// <summary>
+		/// 1 画像ずつのウィンドウ: 画像のイメージビューとコントロールパネルを作って載せる
+		/// </summary>
+		private void DAPPreviewWindow_Load(object sender, EventArgs e)
+		{
+			if (this.isMultiPreview)
+			{
+				return;
+			}
+			DSFImage image = this.mainController.ThumbnailList.Find(i => i.ThumbnailID == this.ThumbnailID);
+			this.Text = DAPPreviewUtility.SetPreviewWindowText(image != null ? image.Name : string.Empty);
+
+			DAPLayoutManager.Instance.CreateImageView(this.ThumbnailID, this.windowMenuList, DAPWindowType.PreviewSingle,
+				out this.imageBarView, out this.imageView, out this.movieBarView, out this.movieView);
+			DAPPalette imagePalette = DAPLayoutManager.Instance.CreateImagePallette(this.imageView);
+			imagePalette.Dock = DockStyle.Fill;
+			this.contentPanel.Controls.Add(imagePalette);
+			DAPPalette imageBarPalette = DAPLayoutManager.Instance.CreateImageBarPallette(this.imageBarView);
+			DAPLayoutManager.Instance.SetAttributeToBar(imageBarPalette, this.imageBarView);
+			imageBarPalette.Dock = DockStyle.Bottom;
+			this.contentPanel.Controls.Add(imageBarPalette);
+		}
+
+		/// <summary>
+		/// 1 画像ずつのウィンドウ: 表示できたら画像を出す
+		/// </summary>
+		private void DAPPreviewWindow_Shown(object sender, EventArgs e)
+		{
+			if (this.isMultiPreview)
+			{
+				return;
+			}
+			this.mainController.EventSinglePreviewShown.Request(this.mainController.EventGetSelectedSpecialMode.Request());
+			this.mainController.EventShowPreviewImageForWindow.Request(this.ThumbnailID, null, this.imageView);
+		}
+
+		/// <summary>
 		/// 前面になったウィンドウを一覧の先頭へ
 		/// </summary>
 		private void DAPPreviewWindow_Activated(object sender, EventArgs e)
 		{
-			if (!this.isMultiPreview)
+			DAPLayoutManager.ActiveJalletorWindow = this;
+			if (this.isMultiPreview)
 			{
+				this.mainController.EventWindowActivated.Request(this.ThumbnailID, DAPWindowType.PreviewMulti, false, DAPLayoutManager.Instance.ImageView);
+			}
+			else
+			{
+				this.mainController.EventWindowActivated.Request(this.ThumbnailID, DAPWindowType.PreviewSingle, false, this.imageView);
 				DAPLayoutManager.Instance.UpdateTopMostPreviewWindow(this, true, false);
+				this.mainController.EventSetFocusedIndex.Request(this.ThumbnailID);
 			}
 		}
 
 		/// <summary>
-		/// 最小化したウィンドウは最小化の一覧へ
+		/// 最小化したウィンドウは最小化の一覧へ、元に戻したウィンドウは開いている一覧へ
 		/// </summary>
 		private void DAPPreviewWindow_Resize(object sender, EventArgs e)
 		{
-			if (!this.isMultiPreview && this.WindowState == FormWindowState.Minimized)
+			if (this.isMultiPreview)
+			{
+				return;
+			}
+			if (this.WindowState == FormWindowState.Minimized)
 			{
 				DAPLayoutManager.Instance.UpdateTopMostPreviewWindow(this, false, true);
+			}
+			else if (!DAPLayoutManager.Instance.PreviewWindowList.Contains(this) && DAPLayoutManager.Instance.AllSinglePreviewWindowList.Contains(this))
+			{
+				DAPLayoutManager.Instance.PreviewWindowList.Insert(0, this);
+				DAPLayoutManager.Instance.UpdateTopMostPreviewWindow(this, true, false);
 			}
 		}
 
@@ -129,8 +225,12 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 			if (this.isMultiPreview && e.CloseReason == CloseReason.UserClosing)
 			{
 				e.Cancel = true;
+				Settings.Default.WindowRectanglePreviewMulti = this.Bounds;
+				this.mainController.MultiPreviewWindowWakeupPoint = this.Location;
 				this.Hide();
 				this.NotifyPreviewWindowClosed?.Invoke();
+				this.mainController.EventMultiPreviewClosed.Request();
+				this.mainController.EventUpdatePreviewWindowCount.Request();
 			}
 		}
 
@@ -141,8 +241,20 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 		{
 			if (!this.isMultiPreview)
 			{
+				// 最後のウィンドウの位置とサイズを次に開く位置にする
+				if (DAPLayoutManager.Instance.AllSinglePreviewWindowList.Count == 1 && this.WindowState == FormWindowState.Normal)
+				{
+					Settings.Default.WindowRectanglePreviewSingle = this.Bounds;
+					this.mainController.SinglePreviewWindowWakeupPoint = this.Location;
+				}
 				// 開いている一覧・最小化の一覧の両方から外れる
 				DAPLayoutManager.Instance.UpdateTopMostPreviewWindow(this, false, false);
+				this.mainController.EventDeregisterImageView.Request(this.imageView);
+				this.mainController.EventDeregisterMovieView.Request(this.movieView);
+				this.movieView?.Dispose();
+				this.movieBarView?.Dispose();
+				this.mainController.EventChangeSinglePreviewWindowCount.Request(DAPLayoutManager.Instance.AllSinglePreviewWindowList.Count);
+				this.mainController.EventUpdatePreviewWindowCount.Request();
 			}
 			this.NotifyPreviewWindowClosed?.Invoke();
 		}
