@@ -32,8 +32,8 @@ namespace Selnevel.Jalletor.App.Controller
 		/// </summary>
 		public void ThumbnailSelectChanged(DSFImage image, DSFImage[] list, JALLETORThumbnailSelectChangedArgs args)
 		{
-			// セカンドウィンドウは開いた画像を表示し続け、フォーカス枠だけ追従する
-			if (this.WindowType == DAPWindowType.SecondWindow)
+			// セカンドウィンドウと1画像ずつのプレビューウィンドウは開いた画像を表示し続け、フォーカス枠だけ追従する
+			if (this.WindowType == DAPWindowType.SecondWindow || this.WindowType == DAPWindowType.PreviewSingle)
 			{
 				this.imageControllerList.ForEach(ic => ic.SetFocusState(image != null && ic.GetThumbnailID() == image.ThumbnailID, false));
 				return;

@@ -1789,7 +1789,7 @@ namespace Selnevel.Jalletor.App.Properties {
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute(@"False")]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"True")]
         public bool SinglePreviewThumbnailLayoutMain {
             get {
                 return ((bool)(this["SinglePreviewThumbnailLayoutMain"]));
@@ -1804,7 +1804,7 @@ namespace Selnevel.Jalletor.App.Properties {
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute(@"False")]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"True")]
         public bool SinglePreviewThumbnailLayoutTether {
             get {
                 return ((bool)(this["SinglePreviewThumbnailLayoutTether"]));

@@ -27,7 +27,7 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 		private readonly bool isMultiPreview;
 
 		/// <summary>メニュー</summary>
-		private readonly MenuStrip menuStrip = new MenuStrip();
+		private readonly MenuStrip menuStrip = new CustomControl.DAPMenuStrip();
 
 		/// <summary>ステータスバー</summary>
 		private readonly StatusStrip statusStrip = new StatusStrip();
@@ -109,7 +109,7 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 			this.Controls.Add(this.statusStrip);
 			this.Controls.Add(this.menuStrip);
 			this.MainMenuStrip = this.menuStrip;
-			this.windowMenuList = new DAPContextMenu[0];
+			this.windowMenuList = DAPMenuBarBuilder.Create(mainController, this.menuStrip, this, true, !isMultiPreview).ToArray();
 
 			if (mainController != null)
 			{
@@ -125,6 +125,7 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 			this.Load += this.DAPPreviewWindow_Load;
 			this.Shown += this.DAPPreviewWindow_Shown;
 			this.Activated += this.DAPPreviewWindow_Activated;
+			this.VisibleChanged += this.DAPPreviewWindow_VisibleChanged;
 			this.Resize += this.DAPPreviewWindow_Resize;
 			this.FormClosing += this.DAPPreviewWindow_FormClosing;
 			this.FormClosed += this.DAPPreviewWindow_FormClosed;
@@ -177,6 +178,17 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 			}
 			this.mainController.EventSinglePreviewShown.Request(this.mainController.EventGetSelectedSpecialMode.Request());
 			this.mainController.EventShowPreviewImageForWindow.Request(this.ThumbnailID, null, this.imageView);
+		}
+
+		/// <summary>
+		/// マルチ比較表示のウィンドウ: 表示したらプレビューをこのウィンドウのメニューにつなぐ (閉じたらメインのメニューに戻る)
+		/// </summary>
+		private void DAPPreviewWindow_VisibleChanged(object sender, EventArgs e)
+		{
+			if (this.isMultiPreview && this.Visible)
+			{
+				this.mainController.EventChangeMultiPreviewMenuList.Request(this.windowMenuList, false);
+			}
 		}
 
 		/// <summary>
@@ -253,6 +265,8 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 				this.mainController.EventDeregisterMovieView.Request(this.movieView);
 				this.movieView?.Dispose();
 				this.movieBarView?.Dispose();
+				// メニューの項目を無効制御の対象から外す
+				Array.ForEach(this.windowMenuList, m => m.Dispose());
 				this.mainController.EventChangeSinglePreviewWindowCount.Request(DAPLayoutManager.Instance.AllSinglePreviewWindowList.Count);
 				this.mainController.EventUpdatePreviewWindowCount.Request();
 			}

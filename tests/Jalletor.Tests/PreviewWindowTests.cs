@@ -1,0 +1,59 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using Selnevel.Jalletor.App.View.Layout;
+using Xunit;
+
+namespace Jalletor.Tests
+{
+	/// <summary>
+	/// The preview windows of the main window's default layout (one window per image), opened and closed
+	/// through the App's own request (a thumbnail's double click) and the window's close.
+	/// </summary>
+	[Collection("Settings")]
+	public class PreviewWindowTests : IDisposable
+	{
+		private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "preview-window-" + Guid.NewGuid().ToString("N"))).FullName;
+
+		public void Dispose()
+		{
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void OpeningAPreviewListsOneWindowForTheImageAndClosingItEmptiesTheList()
+		{
+			foreach (string name in new[] { "a.jpg", "b.jpg" })
+			{
+				using (var bitmap = new Bitmap(64, 48))
+				{
+					using (Graphics g = Graphics.FromImage(bitmap))
+					{
+						g.Clear(Color.SteelBlue);
+					}
+					bitmap.Save(Path.Combine(dir, name), ImageFormat.Jpeg);
+				}
+			}
+
+			ulong focused = 0;
+			ulong[] opened = null;
+			int left = -1;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				// A double click on a thumbnail focuses it and asks for its preview window.
+				focused = controller.ThumbnailList[1].ThumbnailID;
+				controller.FocusThumbnailID = focused;
+				controller.EventOpenPreviewWindow.Request();
+				opened = DAPLayoutManager.Instance.PreviewWindowList.ConvertAll(w => w.ThumbnailID).ToArray();
+
+				// Its window closed (the title bar's close button).
+				DAPLayoutManager.Instance.PreviewWindowList[0].Close();
+				left = DAPLayoutManager.Instance.AllSinglePreviewWindowList.Count;
+			});
+
+			Assert.Equal(new[] { focused }, opened);
+			Assert.Equal(0, left);
+		}
+	}
+}
