@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Properties;
