@@ -66,6 +66,12 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 		/// <summary>ウィンドウを作った日時 (1 画像ずつのウィンドウの並び順)</summary>
 		public DateTime CreateDate { get; private set; }
 
+		/// <summary>ステータスバーが示す画像 (1 画像ずつのウィンドウはその画像、マルチ表示はフォーカス画像)</summary>
+		protected override ulong? SinglePreviewThumbnailID
+		{
+			get { return this.isMultiPreview ? (ulong?)null : this.ThumbnailID; }
+		}
+
 		/// <summary>表示している画像が動画か</summary>
 		public bool IsMovieFile
 		{
@@ -114,6 +120,7 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 			{
 				this.ThumbnailID = mainController.FocusThumbnailID;
 			}
+			this.InitializeStatusStrip(this.statusStrip);
 			if (isMultiPreview)
 			{
 				// マルチ比較表示のプレビュー (メインのイメージビュー) はこのウィンドウに載る (開く前から開くときの大きさで並べる)
