@@ -244,6 +244,7 @@ namespace Selnevel.Jalletor.App.View
 		/// </summary>
 		private void NotifyMainWindowActivated()
 		{
+			DAPLayoutManager.ActiveJalletorWindow = this;
 			var focus = this.mainController.FocusThumbnail;
 			this.mainController.EventWindowActivated.Request(focus == null ? 0 : focus.ThumbnailID, DAPWindowType.MainWindow, false, DAPLayoutManager.Instance.ImageView);
 		}
