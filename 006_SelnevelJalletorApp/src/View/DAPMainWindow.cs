@@ -209,10 +209,11 @@ namespace Selnevel.Jalletor.App.View
 		/// </summary>
 		private void DAPMainWindow_Load(object sender, EventArgs e)
 		{
-			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			var windowMenuList = DAPMenuBarBuilder.Create(this.mainController, this.menuStrip, this, false, false);
+			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, windowMenuList.ToArray());
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
+			DAPContextMenu.InitDisableContextMenuForPreviewWindow();
 		}
 
 		/// <summary>

@@ -168,6 +168,13 @@ namespace Selnevel.Jalletor.App.View.Layout
             DAPContextMenuToolStripSeparator.Create(menuHelp);
             list.Add(DAPContextMenuActivation.Create(mainController, menuHelp));
 
+            // 後から開くプレビューウィンドウの項目へ、今のモードなどの無効条件を反映する
+            // (メインウィンドウはレイアウトを組んでから反映する)
+            if (isPreviewWindow)
+            {
+                DAPContextMenu.InitDisableContextMenuForPreviewWindow();
+            }
+
             return list;
         }
 
