@@ -234,6 +234,12 @@ namespace Selnevel.Jalletor.App.View
 			{
 				return;
 			}
+			// 保存していないレシピがあれば保存するか確認する (キャンセルで終了しない)
+			if (!this.mainController.EventShowRecipeSaveDialog.Request())
+			{
+				e.Cancel = true;
+				return;
+			}
 			DAPAppSettingManager.Instance.Save();
 		}
 

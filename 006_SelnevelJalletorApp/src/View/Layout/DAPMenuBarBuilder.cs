@@ -174,6 +174,11 @@ namespace Selnevel.Jalletor.App.View.Layout
             {
                 DAPContextMenu.InitDisableContextMenuForPreviewWindow();
             }
+            else
+            {
+                // メニューのコマンドに答えるのはメインウィンドウのメニュー
+                DAPMenuCommands.Register(mainController, ownerForm, list);
+            }
 
             return list;
         }
