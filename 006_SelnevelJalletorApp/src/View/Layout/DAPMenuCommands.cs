@@ -66,7 +66,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// <summary>App のバージョン</summary>
         private static string AppVersion
         {
-            get { return FileVersionInfo.GetVersionInfo(typeof(DAPMenuCommands).Assembly.Location).ProductVersion; }
+            get { return Application.ProductVersion; }
         }
 
         /// <summary>

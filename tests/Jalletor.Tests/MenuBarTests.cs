@@ -1,0 +1,58 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Selnevel.Jalletor.App.View;
+using Xunit;
+
+namespace Jalletor.Tests
+{
+	/// <summary>
+	/// The main window's menu bar: a menu item's shortcut key, sent to the main window, runs the item's command.
+	/// </summary>
+	[Collection("Settings")]
+	public class MenuBarTests : IDisposable
+	{
+		private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "menu-bar-" + Guid.NewGuid().ToString("N"))).FullName;
+
+		public void Dispose()
+		{
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void SelectAllShortcutSelectsEveryImageOfTheFolder()
+		{
+			foreach (string name in new[] { "a.png", "b.png", "c.png" })
+			{
+				using (var bitmap = new Bitmap(48, 32))
+				{
+					bitmap.SetResolution(72, 72);
+					bitmap.Save(Path.Combine(dir, name), ImageFormat.Png);
+				}
+			}
+			int before = -1;
+			int after = -1;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				before = controller.EventGetSelectedThumbnailList.Request().Length;
+				// Ctrl+A as the window gets it from the keyboard: the window's own command-key processing (its MainMenuStrip)
+				var msg = new Message { HWnd = DAPMainWindow.Instance.Handle, Msg = 0x0100, WParam = (IntPtr)Keys.A };
+				object[] args = { msg, Keys.Control | Keys.A };
+				bool handled = (bool)typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(DAPMainWindow.Instance, args);
+				Assert.True(handled);
+				Stopwatch wait = Stopwatch.StartNew();
+				while (controller.EventGetSelectedThumbnailList.Request().Length < 3 && wait.Elapsed < TimeSpan.FromSeconds(5))
+				{
+					Application.DoEvents();
+				}
+				after = controller.EventGetSelectedThumbnailList.Request().Length;
+			});
+			Assert.True(before < 3);
+			Assert.Equal(3, after);
+		}
+	}
+}
