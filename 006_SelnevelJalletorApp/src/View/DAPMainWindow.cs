@@ -214,6 +214,8 @@ namespace Selnevel.Jalletor.App.View
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, windowMenuList.ToArray());
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
 			DAPContextMenu.InitDisableContextMenuForPreviewWindow();
+			// ブックマークビューは起動時にフォーカスを持たない (コピーなどのメニューの無効条件)
+			this.mainController.EventBookmarkViewFocused.Request(false);
 		}
 
 		/// <summary>

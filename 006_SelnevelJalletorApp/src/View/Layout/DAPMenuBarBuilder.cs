@@ -177,7 +177,7 @@ namespace Selnevel.Jalletor.App.View.Layout
             else
             {
                 // メニューのコマンドに答えるのはメインウィンドウのメニュー
-                DAPMenuCommands.Register(mainController, ownerForm, list);
+                DAPMenuCommands.Register(mainController, ownerForm, list, menuStrip);
             }
 
             return list;

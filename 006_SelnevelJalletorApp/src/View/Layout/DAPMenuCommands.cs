@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
@@ -42,9 +43,21 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// <param name="mainController">メインコントローラ</param>
         /// <param name="ownerForm">メニューバーを持つウィンドウ</param>
         /// <param name="windowMenuList">ウィンドウメニュー一覧</param>
-        public static void Register(DAPController mainController, Form ownerForm, List<DAPContextMenu> windowMenuList)
+        /// <param name="menuStrip">メニューバー</param>
+        public static void Register(DAPController mainController, Form ownerForm, List<DAPContextMenu> windowMenuList, MenuStrip menuStrip)
         {
             var commands = new DAPMenuCommands(mainController, ownerForm, windowMenuList);
+            // 切り取り・コピー・貼り付けでクリップボードが変わったら、貼り付けの有効状態に知らせる
+            foreach (ToolStripMenuItem topMenuItem in menuStrip.Items)
+            {
+                foreach (ToolStripItem item in topMenuItem.DropDownItems)
+                {
+                    if (item.Name == "menuItemCut" || item.Name == "menuItemCopy" || item.Name == "menuItemPaste")
+                    {
+                        item.Click += (sender, e) => commands.NotifyClipBoardChanged();
+                    }
+                }
+            }
             mainController.EventContextMenuShowVersionInfo.Notify += commands.NotifyShowVersionInfo;
             mainController.EventContextMenuCheckUpdates.Notify += commands.NotifyCheckUpdates;
             mainController.EventContextMenuDownloadUpdates.Notify += commands.NotifyCheckUpdates;
@@ -67,6 +80,21 @@ namespace Selnevel.Jalletor.App.View.Layout
         private static string AppVersion
         {
             get { return Application.ProductVersion; }
+        }
+
+        /// <summary>
+        /// クリップボードのファイル一覧を知らせる (Mono の Clipboard.GetFileDropList は使えないので App の読み方で読む)
+        /// </summary>
+        private void NotifyClipBoardChanged()
+        {
+            var fileList = new StringCollection();
+            string[] files;
+            DragDropEffects dragDropEffects;
+            if (DAPFileUtility.GetPasteFileOrFolderFromClipboard(out files, out dragDropEffects))
+            {
+                fileList.AddRange(files);
+            }
+            this.mainController.EventChangeViewFocusOrClipBoardData.Request(fileList);
         }
 
         /// <summary>
