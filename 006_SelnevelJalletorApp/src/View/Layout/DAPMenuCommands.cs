@@ -110,7 +110,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         private void NotifyCheckUpdates()
         {
-            StartUpdaterDownloader(string.Format("\"{0}\" \"{1}\"", Application.ProductName, AppVersion));
+            StartUpdaterDownloader(string.Format("\"{0}\" \"{1}\"", AppName, AppVersion));
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// </summary>
         private void NotifyCheckActivation()
         {
-            bool isActivated = DSFActivationService.IsActivated(Application.ProductName, AppVersion);
+            bool isActivated = DSFActivationService.IsActivated(AppName, AppVersion);
             DAPMessageBox.Show(this.ownerForm, string.Format(isActivated ? Resources.LOCAL1555 : Resources.LOCAL1554, AppName),
                 isActivated ? MessageBoxIcon.Information : MessageBoxIcon.Exclamation);
         }
