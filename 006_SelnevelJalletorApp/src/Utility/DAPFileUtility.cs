@@ -42,14 +42,12 @@ namespace Selnevel.Jalletor.App.Utility
         {
             var dataObject = new DataObject(DataFormats.FileDrop, copyFiles);
             var dropEffect = new byte[] { (byte)DragDropEffects.Copy, (byte)0, (byte)0, (byte)0 };
-            using (var dropEffectStream = new MemoryStream(dropEffect))
-            {
-                dataObject.SetData("Preferred DropEffect", dropEffectStream);
-                // Passing true makes the data stay on the clipboard after the application exits,
-                // so the stream is only needed while this call runs and can be disposed
-                // afterwards.
-                Clipboard.SetDataObject(dataObject, true);
-            }
+            var dropEffectStream = new MemoryStream(dropEffect);
+            dataObject.SetData("Preferred DropEffect", dropEffectStream);
+            // Passing true makes the data stay on the clipboard after the application exits.
+            // The stream is not disposed: Mono's clipboard keeps this very object for a paste in
+            // the same process.
+            Clipboard.SetDataObject(dataObject, true);
         }
 
         /// <summary>

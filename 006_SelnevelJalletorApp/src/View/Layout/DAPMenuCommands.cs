@@ -83,14 +83,14 @@ namespace Selnevel.Jalletor.App.View.Layout
         }
 
         /// <summary>
-        /// クリップボードのファイル一覧を知らせる (Mono の Clipboard.GetFileDropList は使えないので App の読み方で読む)
+        /// クリップボードのファイル一覧を知らせる (Mono の Clipboard.GetFileDropList は例外になるので FileDrop の形式で読む)
         /// </summary>
         private void NotifyClipBoardChanged()
         {
             var fileList = new StringCollection();
-            string[] files;
-            DragDropEffects dragDropEffects;
-            if (DAPFileUtility.GetPasteFileOrFolderFromClipboard(out files, out dragDropEffects))
+            IDataObject data = Clipboard.GetDataObject();
+            string[] files = data == null ? null : data.GetData(DataFormats.FileDrop) as string[];
+            if (files != null)
             {
                 fileList.AddRange(files);
             }
