@@ -22,7 +22,7 @@ namespace Selnevel.Jalletor.App.View
 	/// パネルの中は DAPLayoutManager がレイアウトする。
 	/// 二重起動されたプロセスからは DPPMSG_MULTI_STARTING で共有メモリ経由のファイルを受け取る。
 	/// </summary>
-	public class DAPMainWindow : DAPBaseForm
+	public partial class DAPMainWindow : DAPBaseForm
 	{
 		#region variable
 
@@ -133,9 +133,15 @@ namespace Selnevel.Jalletor.App.View
 			this.mainController = new DAPController();
 			this.mainController.Initialize();
 			this.canChangeFocusImage = true;
+			this.InitializeStatusStrip(this.statusStrip);
+			this.mainController.EventMainWindowShown.Notify += this.NotifyMainWindowShownSelectPreview;
+			this.mainController.EventSetWindowTitle.Notify += this.NotifySetWindowTitle;
+			this.DragEnter += this.DAPMainWindow_DragEnter;
+			this.DragDrop += this.DAPMainWindow_DragDrop;
 
 			this.Load += this.DAPMainWindow_Load;
 			this.Shown += this.DAPMainWindow_Shown;
+			this.Activated += (sender, e) => this.NotifyMainWindowActivated();
 			this.FormClosing += this.DAPMainWindow_FormClosing;
 			this.FormClosed += this.DAPMainWindow_FormClosed;
 		}
@@ -216,6 +222,8 @@ namespace Selnevel.Jalletor.App.View
 			DAPContextMenu.InitDisableContextMenuForPreviewWindow();
 			// ブックマークビューは起動時にフォーカスを持たない (コピーなどのメニューの無効条件)
 			this.mainController.EventBookmarkViewFocused.Request(false);
+			// テザー撮影: カメラユーティリティからの通知を受けるウィンドウ
+			this.mainController.EventTetherSetHandle.Request(this.Handle);
 		}
 
 		/// <summary>
@@ -224,7 +232,23 @@ namespace Selnevel.Jalletor.App.View
 		private void DAPMainWindow_Shown(object sender, EventArgs e)
 		{
 			// Mono は子ビューの Load を Shown より後に出すので、Windows と同じく Load が済んでから知らせる
+			// 起動時のモード・レイアウト・アクティブなウィンドウを知らせる (メニュー項目・ツールバーの有効状態はこれらの通知で決まる)
+			this.BeginInvoke(new Action(() =>
+			{
+				this.mainController.EventChangeMode.Request(DAPLayoutManager.Instance.CurrentLayoutMode);
+				this.mainController.EventChangeThumbnailLayout.Request(DAPLayoutManager.Instance.CurrentLayoutType);
+				this.NotifyMainWindowActivated();
+			}));
 			this.BeginInvoke(new Action(() => this.mainController.EventMainWindowShown.Request()));
+		}
+
+		/// <summary>
+		/// メインウィンドウがアクティブになったことを知らせる
+		/// </summary>
+		private void NotifyMainWindowActivated()
+		{
+			var focus = this.mainController.FocusThumbnail;
+			this.mainController.EventWindowActivated.Request(focus == null ? 0 : focus.ThumbnailID, DAPWindowType.MainWindow, false, DAPLayoutManager.Instance.ImageView);
 		}
 
 		/// <summary>

@@ -107,7 +107,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		{
 			get
 			{
-				RequestParseFile();
+				ParseFileOnce();
 				return IsSupportedFile && ImageSize.IsEmpty;
 			}
 		}
@@ -142,10 +142,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 			get { return string.Equals(Path.GetExtension(fullName), ".crm", StringComparison.OrdinalIgnoreCase); }
 		}
 
-		/// <summary>Dual pixel RAW: only camera RAW files carry it, which the stand-in does not develop.</summary>
+		/// <summary>Dual pixel RAW, as the stand-in reads one: an image file whose ImageDescription (Exif/TIFF tag 270) is "DualPixelRAW".</summary>
 		public bool IsDPRAWFile
 		{
-			get { return false; }
+			get { RequestParseFile(); return string.Equals(GetExifText(0x010E), "DualPixelRAW", StringComparison.OrdinalIgnoreCase); }
 		}
 
 		/// <summary>Files of the older engine generation: none among ordinary image files.</summary>
@@ -172,10 +172,30 @@ namespace Selnevel.Jalletor.Dsf.Image
 		internal Dictionary<int, PropertyItem> ExifItems { get; private set; } = new Dictionary<int, PropertyItem>();
 
 		/// <summary>
+		/// The caller's request for the file's properties: read once (ParseFileOnce); a request for
+		/// properties already read is answered again (OnPropertyRequestedAgain), as the callers wait
+		/// for the ready notification after each request.
+		/// </summary>
+		public uint RequestParseFile()
+		{
+			if (parsed)
+			{
+				OnPropertyRequestedAgain();
+				return DPPMWareErrorCode.NoError;
+			}
+			return ParseFileOnce();
+		}
+
+		/// <summary>The properties already read were requested again.</summary>
+		protected virtual void OnPropertyRequestedAgain()
+		{
+		}
+
+		/// <summary>
 		/// Reads the file's size, date and Exif (once, until the path changes); OnPropertyReady
 		/// follows that first read.
 		/// </summary>
-		public uint RequestParseFile()
+		internal uint ParseFileOnce()
 		{
 			if (parsed)
 			{
