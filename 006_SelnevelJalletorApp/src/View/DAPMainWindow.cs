@@ -215,10 +215,13 @@ namespace Selnevel.Jalletor.App.View
 		/// </summary>
 		private void DAPMainWindow_Load(object sender, EventArgs e)
 		{
-			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			var windowMenuList = DAPMenuBarBuilder.Create(this.mainController, this.menuStrip, this, false, false);
+			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, windowMenuList.ToArray());
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
+			DAPContextMenu.InitDisableContextMenuForPreviewWindow();
+			// ブックマークビューは起動時にフォーカスを持たない (コピーなどのメニューの無効条件)
+			this.mainController.EventBookmarkViewFocused.Request(false);
 			// テザー撮影: カメラユーティリティからの通知を受けるウィンドウ
 			this.mainController.EventTetherSetHandle.Request(this.Handle);
 		}
@@ -256,6 +259,12 @@ namespace Selnevel.Jalletor.App.View
 		{
 			if (this.isAbnormalTerminate)
 			{
+				return;
+			}
+			// 保存していないレシピがあれば保存するか確認する (キャンセルで終了しない)
+			if (!this.mainController.EventShowRecipeSaveDialog.Request())
+			{
+				e.Cancel = true;
 				return;
 			}
 			DAPAppSettingManager.Instance.Save();
