@@ -215,12 +215,15 @@ namespace Selnevel.Jalletor.App.View
 		/// </summary>
 		private void DAPMainWindow_Load(object sender, EventArgs e)
 		{
-			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			var windowMenuList = DAPMenuBarBuilder.Create(this.mainController, this.menuStrip, this, false, false);
+			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, windowMenuList.ToArray());
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
 			// モードやレイアウトの切替 (ツールバー、ステータスバー、メニュー) の要求でレイアウトを組み替える
 			this.mainController.EventChangeLayout.Notify += DAPLayoutManager.Instance.ChangeLayout;
+			DAPContextMenu.InitDisableContextMenuForPreviewWindow();
+			// ブックマークビューは起動時にフォーカスを持たない (コピーなどのメニューの無効条件)
+			this.mainController.EventBookmarkViewFocused.Request(false);
 			// テザー撮影: カメラユーティリティからの通知を受けるウィンドウ
 			this.mainController.EventTetherSetHandle.Request(this.Handle);
 		}
@@ -246,6 +249,7 @@ namespace Selnevel.Jalletor.App.View
 		/// </summary>
 		private void NotifyMainWindowActivated()
 		{
+			DAPLayoutManager.ActiveJalletorWindow = this;
 			var focus = this.mainController.FocusThumbnail;
 			this.mainController.EventWindowActivated.Request(focus == null ? 0 : focus.ThumbnailID, DAPWindowType.MainWindow, false, DAPLayoutManager.Instance.ImageView);
 		}
@@ -257,6 +261,12 @@ namespace Selnevel.Jalletor.App.View
 		{
 			if (this.isAbnormalTerminate)
 			{
+				return;
+			}
+			// 保存していないレシピがあれば保存するか確認する (キャンセルで終了しない)
+			if (!this.mainController.EventShowRecipeSaveDialog.Request())
+			{
+				e.Cancel = true;
 				return;
 			}
 			DAPAppSettingManager.Instance.Save();
