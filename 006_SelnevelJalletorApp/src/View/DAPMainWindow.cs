@@ -219,6 +219,8 @@ namespace Selnevel.Jalletor.App.View
 			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, windowMenuList.ToArray());
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
+			// モードやレイアウトの切替 (ツールバー、ステータスバー、メニュー) の要求でレイアウトを組み替える
+			this.mainController.EventChangeLayout.Notify += DAPLayoutManager.Instance.ChangeLayout;
 			DAPContextMenu.InitDisableContextMenuForPreviewWindow();
 			// ブックマークビューは起動時にフォーカスを持たない (コピーなどのメニューの無効条件)
 			this.mainController.EventBookmarkViewFocused.Request(false);

@@ -118,6 +118,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public void RequestCallPropertyChangedCallback()
 		{
 			PropertyChanged?.Invoke(this);
+			Owner?.PropertyChangedThumbnail(this);
 		}
 
 		/// <summary>Shooting date and time.</summary>
@@ -505,6 +506,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			redoStack.Push(SnapshotRecipe());
 			RestoreRecipe(undoStack.Pop());
 			RecipeModified = true;
+			RequestCallPropertyChangedCallback();
 			return DPPMWareErrorCode.NoError;
 		}
 
@@ -517,6 +519,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			undoStack.Push(SnapshotRecipe());
 			RestoreRecipe(redoStack.Pop());
 			RecipeModified = true;
+			RequestCallPropertyChangedCallback();
 			return DPPMWareErrorCode.NoError;
 		}
 

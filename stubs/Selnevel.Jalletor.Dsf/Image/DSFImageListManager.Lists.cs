@@ -429,6 +429,17 @@ namespace Selnevel.Jalletor.Dsf.Image
 			var b = new byte[256];
 			image.GetHistogramData(width, height, y, r, g, b, false);
 			NotifyGetHistogram?.Invoke(width, height, y, r, g, b);
+		}
+
+		/// <summary>Tells that the image's properties (its recipe, rating...) changed.</summary>
+		internal void PropertyChangedThumbnail(DSFImage image)
+		{
+			NotifyPropertyChangedThumbnail?.Invoke(image.ThumbnailID);
+		}
+
+		/// <summary>Tells that the image's histograms can be read (its preview was developed).</summary>
+		internal void ReadyYRGBHistogram(DSFImage image)
+		{
 			NotifyReadyYRGBHistogram?.Invoke(image);
 		}
 

@@ -327,6 +327,12 @@ namespace Selnevel.Jalletor.Dsf.Image
 			RecipeModified = true;
 		}
 
+		/// <summary>An image the stand-in develops starts with no digital exposure (brightness) change.</summary>
+		protected override object DefaultPropertyData(uint propertyID)
+		{
+			return propertyID == DSFConst.kEdsPropID_DigitalExposure && IsSupportedFile ? (object)0.0 : null;
+		}
+
 		// The recipe's named values.
 		public double? AtCaptureUserGamma { get { return GetRecipeValue<double>("AtCaptureUserGamma"); } set { SetRecipeValue("AtCaptureUserGamma", value); } }
 		public double? ChromaticAberration { get { return GetRecipeValue<double>("ChromaticAberration"); } set { SetRecipeValue("ChromaticAberration", value); } }
