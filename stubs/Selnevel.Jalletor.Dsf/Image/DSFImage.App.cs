@@ -252,7 +252,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 					return thumbnail.Size;
 				}
 				ParseFileOnce();
-				return FitSize(ImageSize, RequestSide);
+				return FitSize(TurnedSize(ImageSize, OrientationQuarterTurns), RequestSide);
 			}
 		}
 
@@ -296,6 +296,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 						g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 						g.DrawImage(image, new Rectangle(Point.Empty, size));
 					}
+					Turn(bitmap, OrientationQuarterTurns);
 					thumbnail = bitmap;
 				}
 				return true;
@@ -422,6 +423,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				return DPPMWareErrorCode.InvalidParameter;
 			}
 			process = new DSFPreviewProcess(this);
+			AddPreviewProcess(process);
 			return DPPMWareErrorCode.NoError;
 		}
 
@@ -440,8 +442,22 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		private void RestoreRecipe(Tuple<Dictionary<string, object>, Dictionary<uint, object>> snapshot)
 		{
-			RecipeValues = new Dictionary<string, object>(snapshot.Item1);
-			PropertyData = new Dictionary<uint, object>(snapshot.Item2);
+			int quarterTurns = OrientationQuarterTurns;
+			// Refilled in place: the image's preview processes share these dictionaries.
+			RecipeValues.Clear();
+			PropertyData.Clear();
+			foreach (var kv in snapshot.Item1)
+			{
+				RecipeValues[kv.Key] = kv.Value;
+			}
+			foreach (var kv in snapshot.Item2)
+			{
+				PropertyData[kv.Key] = kv.Value;
+			}
+			if (quarterTurns != OrientationQuarterTurns)
+			{
+				OnOrientationChanged();
+			}
 		}
 
 		/// <summary>Keeps the recipe before an edit for undo.</summary>

@@ -87,7 +87,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		private Size GetImageFullSize()
 		{
 			ParseFileOnce();
-			return ImageSize;
+			return DSFImage.TurnedSize(ImageSize, DSFImage.QuarterTurns(Orientation));
 		}
 
 		/// <summary>Size of the developed preview (the image at the asked ratio, or fitted).</summary>
@@ -153,6 +153,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			{
 				return ret;
 			}
+			TurnSourceToOrientation();
 			DSFPreviewDevelopParam param = DevelopmentParameter;
 			Size size;
 			double ratio;
