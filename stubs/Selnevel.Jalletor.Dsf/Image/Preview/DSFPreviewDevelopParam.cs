@@ -111,16 +111,22 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			ZoomImageRect = rect;
 		}
 
+		/// <summary>The image's orientation (quarter turns clockwise) last taken.</summary>
+		private int lastQuarterTurns;
+
 		/// <summary>Takes the image's orientation as the starting one.</summary>
 		public void SetFirstOrientation(DSFPreviewProcess process)
 		{
-			RotateDirection = OrientationOf(process);
+			lastQuarterTurns = DSFImage.QuarterTurns(process?.Orientation);
+			RotateDirection = DirectionOf(lastQuarterTurns);
 		}
 
-		/// <summary>Follows a change of the image's orientation.</summary>
+		/// <summary>Follows a change of the image's orientation: RotateDirection is the turn since the last one taken.</summary>
 		public void UpdateOrientaion(DSFPreviewProcess process)
 		{
-			RotateDirection = OrientationOf(process);
+			int quarterTurns = DSFImage.QuarterTurns(process?.Orientation);
+			RotateDirection = DirectionOf((quarterTurns - lastQuarterTurns + 4) % 4);
+			lastQuarterTurns = quarterTurns;
 		}
 
 		public void ResetOrientation()
@@ -128,10 +134,8 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			RotateDirection = JALLETORRotateDirection.RotateNone;
 		}
 
-		private static JALLETORRotateDirection OrientationOf(DSFPreviewProcess process)
+		private static JALLETORRotateDirection DirectionOf(int quarterTurns)
 		{
-			double? orientation = process?.Orientation;
-			int quarterTurns = orientation.HasValue ? ((int)Math.Round(orientation.Value / 90.0) % 4 + 4) % 4 : 0;
 			switch (quarterTurns)
 			{
 				case 1: return JALLETORRotateDirection.CW;
