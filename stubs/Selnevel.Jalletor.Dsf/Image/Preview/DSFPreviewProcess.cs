@@ -107,7 +107,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		private Size GetImageFullSize()
 		{
 			ParseFileOnce();
-			return ImageSize;
+			return DSFImage.TurnedSize(ImageSize, DSFImage.QuarterTurns(Orientation));
 		}
 
 		/// <summary>Size of the developed preview (the image at the asked ratio, or fitted).</summary>
@@ -173,6 +173,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			{
 				return ret;
 			}
+			TurnSourceToOrientation();
 			DSFPreviewDevelopParam param = DevelopmentParameter;
 			Size size;
 			double ratio;
