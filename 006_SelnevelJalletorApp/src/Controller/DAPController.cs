@@ -1693,6 +1693,7 @@ namespace Selnevel.Jalletor.App.Controller
             {
                 DAPAutoSaveController.Instance.Initialize(this);
                 InitMovieController();
+                previewController.CreateThumbnailContextMenu();
                 IsLoadVppKit = VPPKit.Instance.IsLoadVppKit;
             }
 

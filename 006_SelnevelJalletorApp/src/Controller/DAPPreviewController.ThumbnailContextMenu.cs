@@ -33,9 +33,6 @@ namespace Selnevel.Jalletor.App.Controller
         {
             // サムネイルのコンテキストメニュー表示イベント
             mainController.EventShowThumbnailContextMenu.Notify += MainControllerNotifyShowThumbnailContextMenu;
-            // The menus are built before the first mode, layout and focus notices, which set their
-            // items' enabled state; the rename item answers the R key from then on.
-            CreateThumbnailContextMenu();
             // 画像全体のサイズ取得イベント
             mainController.EventGetFullImageSize.Notify += MainControllerNotifyGetFullImageSize;
             // 丸視野枠の変更イベント
@@ -45,7 +42,12 @@ namespace Selnevel.Jalletor.App.Controller
         /// <summary>
         /// サムネイルのコンテキストメニューを作成する
         /// </summary>
-        private void CreateThumbnailContextMenu()
+        /// <remarks>
+        /// The main app builds the menus when it initializes, before the first mode, layout and focus
+        /// notices, which set their items' enabled state; the rename item answers the R key from then on.
+        /// A tool on the App's controller (the RAW movie tool) has no thumbnail view and no such menu.
+        /// </remarks>
+        internal void CreateThumbnailContextMenu()
         {
             if (thumbnailContextMenuImage != null)
             {
