@@ -79,6 +79,8 @@ namespace Selnevel.Jalletor.App.Utility
         /// <returns>true:ゴミ箱から取得されたファイルである, false:ゴミ箱から取得されたファイルでない</returns>
         public static bool IsDropFileFromRecycleBin(string dropFilePath)
         {
+            // Mono: no Windows shell (Shell.Application can't be activated), so no file lies in its Recycle Bin
+            if (Type.GetType("Mono.Runtime") != null) return false;
             // ゴミ箱の名前
             var binFolderName = GetShell32Folder(10).Title;
 

@@ -54,10 +54,77 @@ intptr_t CreateDCW(const uint16_t *driver, const uint16_t *device, const uint16_
 	return (intptr_t)jalletor_create_screen_dc();
 }
 
-/* DeleteDC: frees a DC from CreateDCW; nonzero on success. */
+/* DeleteDC: frees a DC from CreateDCW or CreateCompatibleDC; nonzero on success. */
 int32_t DeleteDC(intptr_t hdc)
 {
 	return jalletor_free_dc(hdc);
+}
+
+/* The 1x1 monochrome bitmap a new memory DC holds until SelectObject puts another in (as Windows). */
+static const int32_t default_bitmap[2] = { 1, 1 };
+
+/*
+ * CreateCompatibleDC: the App's drag window makes a memory DC beside the screen DC to hand its
+ * drag image to UpdateLayeredWindow. A memory DC with the screen's caps (the given DC's, or the
+ * default screen's for a null handle, as Windows) holding the default bitmap; null for a handle
+ * that is not a DC.
+ */
+intptr_t CreateCompatibleDC(intptr_t hdc)
+{
+	jalletor_dc *screen = (hdc == 0) ? jalletor_create_screen_dc() : jalletor_dc_from_handle(hdc);
+	if (screen == NULL) {
+		return 0;
+	}
+	jalletor_dc *dc = (jalletor_dc *)calloc(1, sizeof(jalletor_dc));
+	if (dc != NULL) {
+		*dc = *screen;
+		dc->bitmap = (intptr_t)default_bitmap;
+	}
+	if (hdc == 0) {
+		jalletor_free_dc((intptr_t)screen);
+	}
+	return (intptr_t)dc;
+}
+
+/*
+ * SelectObject: puts a bitmap into a memory DC and answers the one it held before (the drag window
+ * selects that one back before it deletes its bitmap); null for a handle that is not a DC.
+ */
+intptr_t SelectObject(intptr_t hdc, intptr_t object)
+{
+	jalletor_dc *dc = jalletor_dc_from_handle(hdc);
+	if (dc == NULL) {
+		return 0;
+	}
+	intptr_t previous = dc->bitmap;
+	dc->bitmap = object;
+	return previous;
+}
+
+typedef int (*jalletor_GdipDisposeImage)(void *);
+
+/*
+ * DeleteObject: frees a bitmap from Bitmap.GetHbitmap. Under Mono that handle is a libgdiplus image
+ * (libgdiplus documents GdipDisposeImage as the way to free it), so it is disposed there; nonzero
+ * on success. The default bitmap of a memory DC is not freed, and deleting it succeeds (as Windows
+ * does for a stock object).
+ */
+int32_t DeleteObject(intptr_t object)
+{
+	if (object == (intptr_t)default_bitmap) {
+		return 1;
+	}
+	if (object == 0) {
+		return 0;
+	}
+	void *gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY | RTLD_LOCAL);
+	if (gdiplus == NULL) {
+		return 0;
+	}
+	jalletor_GdipDisposeImage disposeImage = (jalletor_GdipDisposeImage)dlsym(gdiplus, "GdipDisposeImage");
+	int ok = (disposeImage != NULL && disposeImage((void *)object) == 0);
+	dlclose(gdiplus);
+	return ok;
 }
 
 /* Finds an sRGB profile (a file named srgb*.icc / *.icm) in dir or one level below it. */

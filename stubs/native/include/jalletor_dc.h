@@ -2,7 +2,8 @@
  * Device contexts for the user32/gdi32 stand-ins (stubs/native/user32, stubs/native/gdi32) on
  * Mono/Linux. A screen DC is a small block that holds what the X display reports for its default
  * screen (size in pixels, colour depth); GetDC/CreateDCW make one, GetDeviceCaps reads it,
- * ReleaseDC/DeleteDC free it. libX11 is opened at run time, so the stand-ins need no X headers
+ * ReleaseDC/DeleteDC free it. A memory DC (CreateCompatibleDC) is the same block with the bitmap
+ * that SelectObject put in it. libX11 is opened at run time, so the stand-ins need no X headers
  * or libraries to build; without a display no DC is made (the callers then see a null handle).
  */
 #ifndef JALLETOR_DC_H
@@ -20,6 +21,7 @@ typedef struct jalletor_dc {
 	int32_t height;     /* VERTRES */
 	int32_t depth;      /* BITSPIXEL */
 	int32_t logpixels;  /* LOGPIXELSX / LOGPIXELSY */
+	intptr_t bitmap;    /* a memory DC's selected bitmap (SelectObject); 0 on a screen DC */
 } jalletor_dc;
 
 /* Mono's Windows Forms lays out at 96 logical pixels per inch (libgdiplus reports the screen at 96). */

@@ -48,3 +48,113 @@ int32_t ReleaseDC(intptr_t hWnd, intptr_t hDC)
 	(void)hWnd;
 	return jalletor_free_dc(hDC);
 }
+
+/* POINT and SIZE as UpdateLayeredWindow takes them. */
+typedef struct jalletor_point {
+	int32_t x;
+	int32_t y;
+} jalletor_point;
+
+typedef struct jalletor_size {
+	int32_t cx;
+	int32_t cy;
+} jalletor_size;
+
+typedef int (*jalletor_XErrorHandler)(void *, void *);
+typedef jalletor_XErrorHandler (*jalletor_XSetErrorHandler)(jalletor_XErrorHandler);
+typedef int (*jalletor_XQueryTree)(void *, unsigned long, unsigned long *, unsigned long *, unsigned long **, unsigned int *);
+typedef int (*jalletor_XFree)(void *);
+typedef int (*jalletor_XSync)(void *, int);
+typedef void (*jalletor_XShapeCombineRectangles)(void *, unsigned long, int, int, int, void *, int, int, int);
+
+#define JALLETOR_SHAPE_INPUT 2
+#define JALLETOR_SHAPE_SET 0
+
+/* Swallows the X error of a window that is gone, while the input shape is set. */
+static int ignore_x_error(void *display, void *error)
+{
+	(void)display;
+	(void)error;
+	return 0;
+}
+
+/*
+ * Lets the pointer pass through the top-level X window that holds the window hWnd (a Mono window's
+ * handle is its X window): an empty input shape, what WS_EX_TRANSPARENT gives a layered window on
+ * Windows. Mono keeps no such style, and X finds the window under the pointer (a drop target among
+ * them) by input shape. libX11 and libXext are opened at run time, as for the screen DCs.
+ */
+static void pass_pointer_through(intptr_t hWnd)
+{
+	void *x11 = dlopen("libX11.so.6", RTLD_LAZY | RTLD_LOCAL);
+	void *xext = dlopen("libXext.so.6", RTLD_LAZY | RTLD_LOCAL);
+	if (x11 != NULL && xext != NULL) {
+		jalletor_XOpenDisplay openDisplay = (jalletor_XOpenDisplay)dlsym(x11, "XOpenDisplay");
+		jalletor_XCloseDisplay closeDisplay = (jalletor_XCloseDisplay)dlsym(x11, "XCloseDisplay");
+		jalletor_XSetErrorHandler setErrorHandler = (jalletor_XSetErrorHandler)dlsym(x11, "XSetErrorHandler");
+		jalletor_XQueryTree queryTree = (jalletor_XQueryTree)dlsym(x11, "XQueryTree");
+		jalletor_XFree xfree = (jalletor_XFree)dlsym(x11, "XFree");
+		jalletor_XSync xsync = (jalletor_XSync)dlsym(x11, "XSync");
+		jalletor_XShapeCombineRectangles shapeRectangles = (jalletor_XShapeCombineRectangles)dlsym(xext, "XShapeCombineRectangles");
+		void *display = (openDisplay && closeDisplay && setErrorHandler && queryTree && xfree && xsync && shapeRectangles) ? openDisplay(NULL) : NULL;
+		if (display != NULL) {
+			jalletor_XErrorHandler previous = setErrorHandler(ignore_x_error);
+			unsigned long window = (unsigned long)hWnd;
+			unsigned long root = 0;
+			unsigned long parent = 0;
+			unsigned long *children = NULL;
+			unsigned int count = 0;
+			/* Up to the child of the root window: the top-level window the pointer finds. */
+			while (queryTree(display, window, &root, &parent, &children, &count) && parent != 0 && parent != root) {
+				if (children != NULL) {
+					xfree(children);
+					children = NULL;
+				}
+				window = parent;
+			}
+			if (children != NULL) {
+				xfree(children);
+			}
+			shapeRectangles(display, window, JALLETOR_SHAPE_INPUT, 0, 0, NULL, 0, JALLETOR_SHAPE_SET, 0);
+			xsync(display, 0);
+			setErrorHandler(previous);
+			closeDisplay(display);
+		}
+	}
+	if (xext != NULL) {
+		dlclose(xext);
+	}
+	if (x11 != NULL) {
+		dlclose(x11);
+	}
+}
+
+/*
+ * UpdateLayeredWindow: the App's drag window (WS_EX_LAYERED | WS_EX_TRANSPARENT) hands the window
+ * system its drag image, the bitmap selected into a memory DC, with its place and size. Mono's X11
+ * windows have no layered content to hand it to; the place and size are those the form already set
+ * before the call. What is kept is the transparency to the pointer (pass_pointer_through), so the
+ * drag window under the pointer does not hide the drop target beneath it. Answers success for a
+ * window and a source DC of ours with a bitmap selected (or no source DC: a move only), as Windows
+ * does for a valid call; 0 otherwise.
+ */
+int32_t UpdateLayeredWindow(intptr_t hWnd, intptr_t hdcDst, const jalletor_point *pptDst, const jalletor_size *psize,
+	intptr_t hdcSrc, const jalletor_point *pptSrc, uint32_t crKey, const void *pblend, uint32_t dwFlags)
+{
+	(void)hdcDst;
+	(void)pptDst;
+	(void)psize;
+	(void)pptSrc;
+	(void)crKey;
+	(void)pblend;
+	(void)dwFlags;
+	if (hWnd == 0) {
+		return 0;
+	}
+	jalletor_dc *src = jalletor_dc_from_handle(hdcSrc);
+	if (hdcSrc != 0 && (src == NULL || src->bitmap == 0)) {
+		return 0;
+	}
+	pass_pointer_through(hWnd);
+	return 1;
+}
