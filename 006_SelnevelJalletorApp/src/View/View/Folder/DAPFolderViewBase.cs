@@ -690,15 +690,17 @@ namespace Selnevel.Jalletor.App.View.View.Folder
                 return DragDropEffects.None;
             }
 
+            // Mono's X11 drag hands the drop target no key state (always 0): Ctrl/Shift are read live, as the button above
+            int keyState = (Type.GetType("Mono.Runtime") != null) ? (((Control.ModifierKeys & Keys.Control) != 0 ? 8 : 0) | ((Control.ModifierKeys & Keys.Shift) != 0 ? 4 : 0)) : e.KeyState;
             // KeyState bit 8 is Ctrl and bit 4 is Shift. Ctrl is tested first, so Ctrl+Shift
             // copies.
-            if ((e.KeyState & 8) == 8)
+            if ((keyState & 8) == 8)
             {
                 // ctrlキーが押されていたらコピー
                 return DragDropEffects.Copy;
             }
 
-            if ((e.KeyState & 4) == 4)
+            if ((keyState & 4) == 4)
             {
                 // shiftキーが押されていたら移動
                 return DragDropEffects.Move;
