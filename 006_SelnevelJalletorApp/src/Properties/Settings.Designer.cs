@@ -679,7 +679,7 @@ namespace Selnevel.Jalletor.App.Properties {
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute(@"5")]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"0.5")]
         public float MovieSoundVolume {
             get {
                 return ((float)(this["MovieSoundVolume"]));
@@ -1459,7 +1459,7 @@ namespace Selnevel.Jalletor.App.Properties {
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute(@"0")]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"2")]
         public int SettingDlgMoviePreview {
             get {
                 return ((int)(this["SettingDlgMoviePreview"]));

@@ -281,6 +281,19 @@ namespace Selnevel.Jalletor.Dsf.Image
 			{
 				return true;
 			}
+			if (IsMovieFile)
+			{
+				// A movie's thumbnail is its first frame.
+				if (MovieSource == null)
+				{
+					return false;
+				}
+				using (var image = MovieSource.GetFrame(0))
+				{
+					thumbnail = FitThumbnail(image);
+				}
+				return true;
+			}
 			if (!IsSupportedFile || !File.Exists(FullName))
 			{
 				return false;
@@ -290,14 +303,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 				using (var stream = new FileStream(FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				using (var image = System.Drawing.Image.FromStream(stream))
 				{
-					Size size = FitSize(image.Size, RequestSide);
-					var bitmap = new Bitmap(size.Width, size.Height);
-					using (Graphics g = Graphics.FromImage(bitmap))
-					{
-						g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-						g.DrawImage(image, new Rectangle(Point.Empty, size));
-					}
-					thumbnail = bitmap;
+					thumbnail = FitThumbnail(image);
 				}
 				return true;
 			}
@@ -305,6 +311,19 @@ namespace Selnevel.Jalletor.Dsf.Image
 			{
 				return false;
 			}
+		}
+
+		/// <summary>The image drawn into a new bitmap fitted to the thumbnail's side.</summary>
+		private Bitmap FitThumbnail(System.Drawing.Image image)
+		{
+			Size size = FitSize(image.Size, RequestSide);
+			var bitmap = new Bitmap(size.Width, size.Height);
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+				g.DrawImage(image, new Rectangle(Point.Empty, size));
+			}
+			return bitmap;
 		}
 
 		/// <summary>A copy of the thumbnail (made when missing), or null.</summary>
