@@ -171,6 +171,17 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 			DAPLayoutManager.Instance.SetAttributeToBar(imageBarPalette, this.imageBarView);
 			imageBarPalette.Dock = DockStyle.Bottom;
 			this.contentPanel.Controls.Add(imageBarPalette);
+
+			// 内蔵の動画プレーヤ (moviePreview 2) で再生できる動画: メインのイメージビューと同じく、動画ビューをイメージビューに、動画のコントロールパネルをコントロールパネルに重ねる
+			if (image != null && image.IsMovieFile && this.mainController.moviePreview == (int)DAPMoviePreviewMode.JALLETOR &&
+				this.mainController.movieController.IsSelnevelSupportMovie(image, false))
+			{
+				this.movieView.Dock = DockStyle.Fill;
+				this.imageView.Controls.Add(this.movieView);
+				this.movieBarView.Dock = DockStyle.Fill;
+				this.imageBarView.Controls.Add(this.movieBarView);
+				this.movieBarView.BringToFront();
+			}
 		}
 
 		/// <summary>
@@ -184,6 +195,15 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 			}
 			this.mainController.EventSinglePreviewShown.Request(this.mainController.EventGetSelectedSpecialMode.Request());
 			this.mainController.EventShowPreviewImageForWindow.Request(this.ThumbnailID, null, this.imageView);
+			// 動画はアプリの動画コントローラがこのウィンドウの動画ビューで再生する
+			if (this.imageView.Controls.Contains(this.movieView))
+			{
+				this.mainController.movieController.FocusedImage = this.mainController.ThumbnailList.Find(i => i.ThumbnailID == this.ThumbnailID);
+				this.mainController.movieController.MovieView = this.movieView;
+				this.movieBarView.UpdateSoundVolumeControls();
+				this.movieBarView.UpdatePlayMovieButton();
+				this.movieBarView.UpdateMoviePositionControls();
+			}
 		}
 
 		/// <summary>
@@ -269,6 +289,11 @@ namespace Selnevel.Jalletor.App.View.View.PreviewWindow
 				DAPLayoutManager.Instance.UpdateTopMostPreviewWindow(this, false, false);
 				this.mainController.EventDeregisterImageView.Request(this.imageView);
 				this.mainController.EventDeregisterMovieView.Request(this.movieView);
+				// このウィンドウで再生していた動画は止めて、動画コントローラから外す
+				if (this.movieView != null && this.mainController.movieController.MovieView == this.movieView)
+				{
+					this.mainController.movieController.MovieView = null;
+				}
 				this.movieView?.Dispose();
 				this.movieBarView?.Dispose();
 				// メニューの項目を無効制御の対象から外す
