@@ -564,6 +564,8 @@ namespace Selnevel.Jalletor.App.View.View.SortFilter
             }
 
             // 背景とテキストの描画に使用したオブジェクトを破棄
+            // Mono: the list draws every item with its one paint Graphics; disposing it makes the next item throw and Mono hides the list
+            if (Type.GetType("Mono.Runtime") != null) return;
             g.Dispose();
         }
 
@@ -606,6 +608,8 @@ namespace Selnevel.Jalletor.App.View.View.SortFilter
 
             // ドロップダウンリストの高さ（引数eのitemHeight）×項目数  2は上下の罫線
             sortKeyComboBox.DropDownHeight = e.ItemHeight * sortKeyComboBox.MaxDropDownItems + 2;
+            // Mono: an owner-drawn list without a scroll bar is ItemHeight high per item, whatever the items measure
+            if (Type.GetType("Mono.Runtime") != null) sortKeyComboBox.ItemHeight = e.ItemHeight;
         }
 
         /// <summary>
