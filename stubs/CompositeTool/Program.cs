@@ -8,8 +8,10 @@
 // then reads the save settings back from the script.
 using System;
 using System.IO;
+using System.Linq;
 using Selnevel.Jalletor.Dsf.Composite;
 using Selnevel.Jalletor.Dsf.HDRPQComposite;
+using Selnevel.Jalletor.Common.Utility;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace CompositeTool
@@ -24,12 +26,11 @@ namespace CompositeTool
 
 		private static int Main(string[] args)
 		{
-			int path = Array.IndexOf(args, "/PATH");
-			if (path < 0 || path + 1 >= args.Length)
+			string scriptPath = JALLETORUtility.GetCommandLineValueList(Environment.GetCommandLineArgs(), new[] { "/PATH" }).FirstOrDefault();
+			if (scriptPath == null)
 			{
 				return 2;
 			}
-			string scriptPath = args[path + 1];
 #if HDR_COMPOSITE
 			uint result = DSFHDRCompositeScript.Create(scriptPath, out DSFHDRCompositeScript script);
 #else

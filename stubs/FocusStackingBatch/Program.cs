@@ -7,7 +7,9 @@
 // brightness is not applied. The save path is a Windows path: its backslashes are folder separators.
 using System;
 using System.IO;
+using System.Linq;
 using Selnevel.Jalletor.Dsf.Composite;
+using Selnevel.Jalletor.Common.Utility;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace FocusStackingBatch
@@ -16,12 +18,12 @@ namespace FocusStackingBatch
 	{
 		private static int Main(string[] args)
 		{
-			int path = Array.IndexOf(args, "/PATH");
-			if (path < 0 || path + 1 >= args.Length)
+			string scriptPath = JALLETORUtility.GetCommandLineValueList(Environment.GetCommandLineArgs(), new[] { "/PATH" }).FirstOrDefault();
+			if (scriptPath == null)
 			{
 				return 2;
 			}
-			uint result = DSFFocusStackingBatchScript.Create(args[path + 1], out DSFFocusStackingBatchScript script);
+			uint result = DSFFocusStackingBatchScript.Create(scriptPath, out DSFFocusStackingBatchScript script);
 			if (IsError(result))
 			{
 				return (int)result;

@@ -11,6 +11,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using Selnevel.Jalletor.Dsf.Print;
+using Selnevel.Jalletor.Common.Utility;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace JalletorPrint
@@ -24,12 +25,11 @@ namespace JalletorPrint
 
 		private static int Main(string[] args)
 		{
-			int path = Array.IndexOf(args, "/PATH");
-			if (path < 0 || path + 1 >= args.Length)
+			string scriptPath = JALLETORUtility.GetCommandLineValueList(Environment.GetCommandLineArgs(), new[] { "/PATH" }).FirstOrDefault();
+			if (scriptPath == null)
 			{
 				return 2;
 			}
-			string scriptPath = args[path + 1];
 			uint result = DSFPrintScript.Create(scriptPath, out DSFPrintScript script);
 			if (IsError(result))
 			{

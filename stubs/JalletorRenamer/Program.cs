@@ -7,7 +7,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Selnevel.Jalletor.Dsf.Rename;
+using Selnevel.Jalletor.Common.Utility;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace JalletorRenamer
@@ -16,12 +18,11 @@ namespace JalletorRenamer
 	{
 		private static int Main(string[] args)
 		{
-			int path = Array.IndexOf(args, "/PATH");
-			if (path < 0 || path + 1 >= args.Length)
+			string scriptPath = JALLETORUtility.GetCommandLineValueList(Environment.GetCommandLineArgs(), new[] { "/PATH" }).FirstOrDefault();
+			if (scriptPath == null)
 			{
 				return 2;
 			}
-			string scriptPath = args[path + 1];
 			uint result = DSFRenameScript.Create(scriptPath, out DSFRenameScript script);
 			if (IsError(result))
 			{
