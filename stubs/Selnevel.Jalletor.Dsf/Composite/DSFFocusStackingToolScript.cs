@@ -69,9 +69,6 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		/// <summary>素材画像フォルダ</summary>
 		public uint GetFolderPath(out string folderPath) => values.Get(KeyFolderPath, out folderPath);
 
-		/// <summary>保存先フォルダ</summary>
-		public uint GetSaveOutputFolder(out string folder) => values.Get("SaveOutputFolder", out folder);
-
 		/// <summary>出力形式</summary>
 		public override uint SetSaveOutputType(JalletorSaveOutputType outputType) => Enum.IsDefined(typeof(JalletorSaveOutputType), outputType) ? base.SetSaveOutputType(outputType) : ERROR_PARAMETER;
 
