@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -44,11 +43,7 @@ namespace Jalletor.Tests
 				object[] args = { msg, Keys.Control | Keys.A };
 				bool handled = (bool)typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(DAPMainWindow.Instance, args);
 				Assert.True(handled);
-				Stopwatch wait = Stopwatch.StartNew();
-				while (controller.EventGetSelectedThumbnailList.Request().Length < 3 && wait.Elapsed < TimeSpan.FromSeconds(5))
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => controller.EventGetSelectedThumbnailList.Request().Length >= 3, 5);
 				after = controller.EventGetSelectedThumbnailList.Request().Length;
 			});
 			Assert.True(before < 3);

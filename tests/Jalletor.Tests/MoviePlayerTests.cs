@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -69,32 +68,20 @@ namespace Jalletor.Tests
 				// The movie preview setting as DAPProgram hands it to the window at start.
 				DAPMainWindow.Instance.MoviePreviewMode = Settings.Default.SettingDlgMoviePreview;
 				var movie = controller.ThumbnailList.Find(i => i.IsMovieFile);
-				Stopwatch wait = Stopwatch.StartNew();
-				while (!movie.HasThumbnail && wait.Elapsed < TimeSpan.FromSeconds(10))
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => movie.HasThumbnail, 10);
 				thumbnail = movie.HasThumbnail;
 
 				// A double click on the movie's thumbnail focuses it and asks for its preview window.
 				controller.FocusThumbnailID = movie.ThumbnailID;
 				controller.EventOpenPreviewWindow.Request();
-				wait.Restart();
-				while (!controller.movieController.CanPlay && wait.Elapsed < TimeSpan.FromSeconds(10))
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => controller.movieController.CanPlay, 10);
 				opened = controller.movieController.MovieView != null;
 
 				// Play/Pause of the movie view's right-click menu.
 				var view = (DAPMovieView)controller.movieController.MovieView;
 				var play = (ToolStripMenuItem)typeof(DAPMovieView).GetField("menuItemPlayOrPause", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
 				play.PerformClick();
-				wait.Restart();
-				while (wait.Elapsed < TimeSpan.FromSeconds(1))
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => false, 1);
 				frameAfterPlay = controller.movieController.CurrentFrame;
 				DAPLayoutManager.Instance.PreviewWindowList[0].Close();
 			});

@@ -1,11 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Dialog;
@@ -88,13 +86,7 @@ namespace Jalletor.Tests
 				started = controller.EventContextMenuModeChanged.Request(DAPLayoutMode.Tether) && DAPLayoutManager.Instance.IsTetherMode;
 
 				MakeImage(shot, Color.Orange);
-				Stopwatch wait = Stopwatch.StartNew();
-				while (!listed && wait.Elapsed < TimeSpan.FromSeconds(15))
-				{
-					Application.DoEvents();
-					Thread.Sleep(100);
-					listed = controller.ThumbnailList.Any(i => i.FullName == arrived);
-				}
+				ToolLaunchTests.PumpUntil(() => listed = controller.ThumbnailList.Any(i => i.FullName == arrived), 15);
 				// The back button.
 				backToMain = controller.EventContextMenuModeChanged.Request(DAPLayoutMode.MainEdit) && DAPLayoutManager.Instance.IsMainEditMode;
 			});

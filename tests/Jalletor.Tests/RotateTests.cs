@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -51,11 +50,7 @@ namespace Jalletor.Tests
 				ToolStripMenuItem undo = DAPMainWindow.Instance.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
 					.SelectMany(top => top.DropDownItems.OfType<ToolStripMenuItem>()).First(item => item.Name == "menuItemUndo");
 				// The item is enabled, by the rotate's property-changed notice, on the UI queue.
-				Stopwatch wait = Stopwatch.StartNew();
-				while (!undo.Enabled && wait.ElapsedMilliseconds < 10000)
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => undo.Enabled, 10);
 				undo.PerformClick();
 				undone = image.ThumbnailSize;
 			});

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -58,11 +57,7 @@ namespace Jalletor.Tests
 				int index = DAPSortFilterUtility.SortKeyIndexToSelectedIndex((int)SortKeyType.ImageSize);
 				int y = Enumerable.Range(0, index).Sum(i => combo.GetItemHeight(i)) + combo.GetItemHeight(index) / 2;
 				typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, y, 0) });
-				Stopwatch wait = Stopwatch.StartNew();
-				while ((order == null || order.FirstOrDefault() != "c.png") && wait.Elapsed < TimeSpan.FromSeconds(5))
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => order != null && order.FirstOrDefault() == "c.png", 5);
 				sorted = order;
 			});
 			Assert.True(shown);

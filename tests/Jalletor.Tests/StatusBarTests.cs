@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -42,11 +41,7 @@ namespace Jalletor.Tests
 				// the status bar's image view whether the move and the rating are allowed.
 				MethodInfo onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
 				onKeyDown.Invoke(DAPMainWindow.Instance, new object[] { new KeyEventArgs(Keys.Home) });
-				Stopwatch wait = Stopwatch.StartNew();
-				while (controller.FocusThumbnail == null && wait.Elapsed < TimeSpan.FromSeconds(10))
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => controller.FocusThumbnail != null, 10);
 				// The status bar's controls take the focused image's state (posted to the window).
 				Application.DoEvents();
 				focused = controller.FocusThumbnail?.Name;
@@ -79,11 +74,7 @@ namespace Jalletor.Tests
 				// The drop as the window gets it from the desktop: a file drop of the folder.
 				var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
 				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(DAPMainWindow.Instance, new object[] { drop });
-				Stopwatch wait = Stopwatch.StartNew();
-				while (DAPMainWindow.Instance.SelectedFolderNodePath != dropped && wait.Elapsed < TimeSpan.FromSeconds(10))
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => DAPMainWindow.Instance.SelectedFolderNodePath == dropped, 10);
 				selected = DAPMainWindow.Instance.SelectedFolderNodePath;
 				title = DAPMainWindow.Instance.Text;
 			});

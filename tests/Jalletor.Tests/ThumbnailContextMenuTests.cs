@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -49,11 +48,7 @@ namespace Jalletor.Tests
 				shown = menu.Visible;
 				ToolStripMenuItem delete = menu.Items.Find("menuItemDeleteFile", false).OfType<ToolStripMenuItem>().First();
 				// The items' enabled state follows the selection on the UI queue.
-				Stopwatch wait = Stopwatch.StartNew();
-				while (!delete.Enabled && wait.ElapsedMilliseconds < 10000)
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => delete.Enabled, 10);
 				delete.PerformClick();
 			});
 

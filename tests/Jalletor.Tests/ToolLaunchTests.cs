@@ -112,6 +112,16 @@ namespace Jalletor.Tests
 			}
 		}
 
+		/// <summary>Runs the UI queue (inside RunApp's request) until the condition holds or the seconds are up.</summary>
+		internal static void PumpUntil(Func<bool> done, double seconds)
+		{
+			Stopwatch wait = Stopwatch.StartNew();
+			while (!done() && wait.Elapsed < TimeSpan.FromSeconds(seconds))
+			{
+				Application.DoEvents();
+			}
+		}
+
 		/// <summary>
 		/// Watches (on the UI thread, inside the App's modal wait) for the tool process that the App's
 		/// DAPExecuteProcessAsModalDialog starts; takes its command line and a copy of its script, and,
