@@ -24,10 +24,7 @@ namespace Jalletor.Tests
 		private string MakeImage(string name)
 		{
 			string path = Path.Combine(dir, name);
-			using (var bitmap = new Bitmap(16, 12))
-			{
-				bitmap.Save(path, ImageFormat.Jpeg);
-			}
+			ToolLaunchTests.SaveImage(path, Color.Gray, ImageFormat.Jpeg, 16, 12);
 			return path;
 		}
 

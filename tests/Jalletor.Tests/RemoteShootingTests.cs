@@ -44,24 +44,11 @@ namespace Jalletor.Tests
 			Directory.Delete(dir, true);
 		}
 
-		private static void MakeImage(string path, Color color)
-		{
-			Directory.CreateDirectory(Path.GetDirectoryName(path));
-			using (var bitmap = new Bitmap(48, 32))
-			{
-				using (Graphics g = Graphics.FromImage(bitmap))
-				{
-					g.Clear(color);
-				}
-				bitmap.Save(path, ImageFormat.Png);
-			}
-		}
-
 		[Fact]
 		public void AShotOfTheCameraUtilityArrivesInTheSessionFolderUnderTheAppsNameRule()
 		{
 			string session = Path.Combine(dir, "session");
-			MakeImage(Path.Combine(session, "before.png"), Color.Gray);
+			ToolLaunchTests.SaveImage(Path.Combine(session, "before.png"), Color.Gray, ImageFormat.Png);
 			string shot = Path.Combine(dir, "camera", "DSC_0042.png");
 			string arrived = Path.Combine(session, "TEST_007.png");
 			string ruleText = null;
@@ -85,7 +72,7 @@ namespace Jalletor.Tests
 				// The Remote Shooting tab.
 				started = controller.EventContextMenuModeChanged.Request(DAPLayoutMode.Tether) && DAPLayoutManager.Instance.IsTetherMode;
 
-				MakeImage(shot, Color.Orange);
+				ToolLaunchTests.SaveImage(shot, Color.Orange, ImageFormat.Png);
 				ToolLaunchTests.PumpUntil(() => listed = controller.ThumbnailList.Any(i => i.FullName == arrived), 15);
 				// The back button.
 				backToMain = controller.EventContextMenuModeChanged.Request(DAPLayoutMode.MainEdit) && DAPLayoutManager.Instance.IsMainEditMode;

@@ -27,10 +27,7 @@ namespace Jalletor.Tests
 		{
 			foreach (string name in new[] { "a.jpg", "b.jpg" })
 			{
-				using (var bitmap = new Bitmap(48, 32))
-				{
-					bitmap.Save(Path.Combine(dir, name), ImageFormat.Jpeg);
-				}
+				ToolLaunchTests.SaveImage(Path.Combine(dir, name), Color.Gray, ImageFormat.Jpeg);
 			}
 
 			string focused = null;
@@ -61,10 +58,7 @@ namespace Jalletor.Tests
 			string dropped = Directory.CreateDirectory(Path.Combine(dir, "dropped")).FullName;
 			foreach (string path in new[] { Path.Combine(shown, "a.jpg"), Path.Combine(dropped, "b.jpg") })
 			{
-				using (var bitmap = new Bitmap(48, 32))
-				{
-					bitmap.Save(path, ImageFormat.Jpeg);
-				}
+				ToolLaunchTests.SaveImage(path, Color.Gray, ImageFormat.Jpeg);
 			}
 
 			string selected = null;

@@ -31,10 +31,7 @@ namespace Jalletor.Tests
 			string[] files = new[] { "a.jpg", "b.jpg" }.Select(name => Path.Combine(dir, name)).ToArray();
 			foreach (string file in files)
 			{
-				using (var bitmap = new Bitmap(40, 30))
-				{
-					bitmap.Save(file, ImageFormat.Jpeg);
-				}
+				ToolLaunchTests.SaveImage(file, Color.Gray, ImageFormat.Jpeg, 40, 30);
 			}
 			string recycle = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Jalletor", "RecycleBin");
 			string[] before = Directory.Exists(recycle) ? Directory.GetDirectories(recycle) : new string[0];

@@ -38,6 +38,13 @@ namespace Jalletor.Tests
 		private string MakeImage(string name, Color color, ImageFormat format, int width = 48, int height = 32)
 		{
 			string path = Path.Combine(dir, name);
+			SaveImage(path, color, format, width, height);
+			return path;
+		}
+
+		/// <summary>An image of the color (its top-left quarter white) saved at the path.</summary>
+		internal static void SaveImage(string path, Color color, ImageFormat format, int width = 48, int height = 32)
+		{
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			using (var bitmap = new Bitmap(width, height))
 			{
@@ -48,7 +55,6 @@ namespace Jalletor.Tests
 				}
 				bitmap.Save(path, format);
 			}
-			return path;
 		}
 
 		/// <summary>What a tool was started with: its file, its arguments as the tool's Main sees them, a copy of its script.</summary>
