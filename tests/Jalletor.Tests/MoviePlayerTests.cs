@@ -30,10 +30,7 @@ namespace Jalletor.Tests
 		[Fact]
 		public void AListedMovieGetsAThumbnailAndPlaysInTheAppsPlayer()
 		{
-			using (var bitmap = new Bitmap(64, 48))
-			{
-				bitmap.Save(Path.Combine(dir, "a.jpg"), ImageFormat.Jpeg);
-			}
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Gray, ImageFormat.Jpeg, 64, 48);
 			// 60 frames, as a multi-page uncompressed RGB TIFF (libgdiplus writes no multi-page file).
 			using (var writer = new BinaryWriter(File.Create(Path.Combine(dir, "clip.MOV"))))
 			{

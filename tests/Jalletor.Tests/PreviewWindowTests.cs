@@ -26,14 +26,7 @@ namespace Jalletor.Tests
 		{
 			foreach (string name in new[] { "a.jpg", "b.jpg" })
 			{
-				using (var bitmap = new Bitmap(64, 48))
-				{
-					using (Graphics g = Graphics.FromImage(bitmap))
-					{
-						g.Clear(Color.SteelBlue);
-					}
-					bitmap.Save(Path.Combine(dir, name), ImageFormat.Jpeg);
-				}
+				ToolLaunchTests.SaveImage(Path.Combine(dir, name), Color.SteelBlue, ImageFormat.Jpeg, 64, 48);
 			}
 
 			ulong focused = 0;

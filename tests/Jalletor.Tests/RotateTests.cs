@@ -27,15 +27,7 @@ namespace Jalletor.Tests
 		[Fact]
 		public void RotateRightTurnsTheFocusedThumbnailAndUndoTurnsItBack()
 		{
-			using (var bitmap = new Bitmap(80, 40))
-			{
-				using (Graphics g = Graphics.FromImage(bitmap))
-				{
-					g.Clear(Color.White);
-					g.FillRectangle(Brushes.Red, 0, 0, 20, 20);
-				}
-				bitmap.Save(Path.Combine(dir, "wide.jpg"), ImageFormat.Jpeg);
-			}
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "wide.jpg"), Color.Red, ImageFormat.Jpeg, 80, 40);
 
 			Size before = Size.Empty, rotated = Size.Empty, undone = Size.Empty;
 			ToolLaunchTests.RunApp(dir, controller =>
