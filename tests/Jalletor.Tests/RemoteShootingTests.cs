@@ -1,11 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.Dialog;
@@ -46,24 +44,11 @@ namespace Jalletor.Tests
 			Directory.Delete(dir, true);
 		}
 
-		private static void MakeImage(string path, Color color)
-		{
-			Directory.CreateDirectory(Path.GetDirectoryName(path));
-			using (var bitmap = new Bitmap(48, 32))
-			{
-				using (Graphics g = Graphics.FromImage(bitmap))
-				{
-					g.Clear(color);
-				}
-				bitmap.Save(path, ImageFormat.Png);
-			}
-		}
-
 		[Fact]
 		public void AShotOfTheCameraUtilityArrivesInTheSessionFolderUnderTheAppsNameRule()
 		{
 			string session = Path.Combine(dir, "session");
-			MakeImage(Path.Combine(session, "before.png"), Color.Gray);
+			ToolLaunchTests.SaveImage(Path.Combine(session, "before.png"), Color.Gray, ImageFormat.Png);
 			string shot = Path.Combine(dir, "camera", "DSC_0042.png");
 			string arrived = Path.Combine(session, "TEST_007.png");
 			string ruleText = null;
@@ -87,14 +72,8 @@ namespace Jalletor.Tests
 				// The Remote Shooting tab.
 				started = controller.EventContextMenuModeChanged.Request(DAPLayoutMode.Tether) && DAPLayoutManager.Instance.IsTetherMode;
 
-				MakeImage(shot, Color.Orange);
-				Stopwatch wait = Stopwatch.StartNew();
-				while (!listed && wait.Elapsed < TimeSpan.FromSeconds(15))
-				{
-					Application.DoEvents();
-					Thread.Sleep(100);
-					listed = controller.ThumbnailList.Any(i => i.FullName == arrived);
-				}
+				ToolLaunchTests.SaveImage(shot, Color.Orange, ImageFormat.Png);
+				ToolLaunchTests.PumpUntil(() => listed = controller.ThumbnailList.Any(i => i.FullName == arrived), 15);
 				// The back button.
 				backToMain = controller.EventContextMenuModeChanged.Request(DAPLayoutMode.MainEdit) && DAPLayoutManager.Instance.IsMainEditMode;
 			});

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -28,15 +27,7 @@ namespace Jalletor.Tests
 		[Fact]
 		public void RotateRightTurnsTheFocusedThumbnailAndUndoTurnsItBack()
 		{
-			using (var bitmap = new Bitmap(80, 40))
-			{
-				using (Graphics g = Graphics.FromImage(bitmap))
-				{
-					g.Clear(Color.White);
-					g.FillRectangle(Brushes.Red, 0, 0, 20, 20);
-				}
-				bitmap.Save(Path.Combine(dir, "wide.jpg"), ImageFormat.Jpeg);
-			}
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "wide.jpg"), Color.Red, ImageFormat.Jpeg, 80, 40);
 
 			Size before = Size.Empty, rotated = Size.Empty, undone = Size.Empty;
 			ToolLaunchTests.RunApp(dir, controller =>
@@ -51,11 +42,7 @@ namespace Jalletor.Tests
 				ToolStripMenuItem undo = DAPMainWindow.Instance.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
 					.SelectMany(top => top.DropDownItems.OfType<ToolStripMenuItem>()).First(item => item.Name == "menuItemUndo");
 				// The item is enabled, by the rotate's property-changed notice, on the UI queue.
-				Stopwatch wait = Stopwatch.StartNew();
-				while (!undo.Enabled && wait.ElapsedMilliseconds < 10000)
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => undo.Enabled, 10);
 				undo.PerformClick();
 				undone = image.ThumbnailSize;
 			});

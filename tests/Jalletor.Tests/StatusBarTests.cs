@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -28,10 +27,7 @@ namespace Jalletor.Tests
 		{
 			foreach (string name in new[] { "a.jpg", "b.jpg" })
 			{
-				using (var bitmap = new Bitmap(48, 32))
-				{
-					bitmap.Save(Path.Combine(dir, name), ImageFormat.Jpeg);
-				}
+				ToolLaunchTests.SaveImage(Path.Combine(dir, name), Color.Gray, ImageFormat.Jpeg);
 			}
 
 			string focused = null;
@@ -42,11 +38,7 @@ namespace Jalletor.Tests
 				// the status bar's image view whether the move and the rating are allowed.
 				MethodInfo onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
 				onKeyDown.Invoke(DAPMainWindow.Instance, new object[] { new KeyEventArgs(Keys.Home) });
-				Stopwatch wait = Stopwatch.StartNew();
-				while (controller.FocusThumbnail == null && wait.Elapsed < TimeSpan.FromSeconds(10))
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => controller.FocusThumbnail != null, 10);
 				// The status bar's controls take the focused image's state (posted to the window).
 				Application.DoEvents();
 				focused = controller.FocusThumbnail?.Name;
@@ -66,10 +58,7 @@ namespace Jalletor.Tests
 			string dropped = Directory.CreateDirectory(Path.Combine(dir, "dropped")).FullName;
 			foreach (string path in new[] { Path.Combine(shown, "a.jpg"), Path.Combine(dropped, "b.jpg") })
 			{
-				using (var bitmap = new Bitmap(48, 32))
-				{
-					bitmap.Save(path, ImageFormat.Jpeg);
-				}
+				ToolLaunchTests.SaveImage(path, Color.Gray, ImageFormat.Jpeg);
 			}
 
 			string selected = null;
@@ -79,11 +68,7 @@ namespace Jalletor.Tests
 				// The drop as the window gets it from the desktop: a file drop of the folder.
 				var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
 				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(DAPMainWindow.Instance, new object[] { drop });
-				Stopwatch wait = Stopwatch.StartNew();
-				while (DAPMainWindow.Instance.SelectedFolderNodePath != dropped && wait.Elapsed < TimeSpan.FromSeconds(10))
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => DAPMainWindow.Instance.SelectedFolderNodePath == dropped, 10);
 				selected = DAPMainWindow.Instance.SelectedFolderNodePath;
 				title = DAPMainWindow.Instance.Text;
 			});

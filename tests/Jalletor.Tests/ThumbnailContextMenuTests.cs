@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -32,10 +31,7 @@ namespace Jalletor.Tests
 			string[] files = new[] { "a.jpg", "b.jpg" }.Select(name => Path.Combine(dir, name)).ToArray();
 			foreach (string file in files)
 			{
-				using (var bitmap = new Bitmap(40, 30))
-				{
-					bitmap.Save(file, ImageFormat.Jpeg);
-				}
+				ToolLaunchTests.SaveImage(file, Color.Gray, ImageFormat.Jpeg, 40, 30);
 			}
 			string recycle = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Jalletor", "RecycleBin");
 			string[] before = Directory.Exists(recycle) ? Directory.GetDirectories(recycle) : new string[0];
@@ -49,11 +45,7 @@ namespace Jalletor.Tests
 				shown = menu.Visible;
 				ToolStripMenuItem delete = menu.Items.Find("menuItemDeleteFile", false).OfType<ToolStripMenuItem>().First();
 				// The items' enabled state follows the selection on the UI queue.
-				Stopwatch wait = Stopwatch.StartNew();
-				while (!delete.Enabled && wait.ElapsedMilliseconds < 10000)
-				{
-					Application.DoEvents();
-				}
+				ToolLaunchTests.PumpUntil(() => delete.Enabled, 10);
 				delete.PerformClick();
 			});
 

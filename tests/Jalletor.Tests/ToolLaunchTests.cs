@@ -38,6 +38,13 @@ namespace Jalletor.Tests
 		private string MakeImage(string name, Color color, ImageFormat format, int width = 48, int height = 32)
 		{
 			string path = Path.Combine(dir, name);
+			SaveImage(path, color, format, width, height);
+			return path;
+		}
+
+		/// <summary>An image of the color (its top-left quarter white) saved at the path.</summary>
+		internal static void SaveImage(string path, Color color, ImageFormat format, int width = 48, int height = 32)
+		{
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			using (var bitmap = new Bitmap(width, height))
 			{
@@ -48,7 +55,6 @@ namespace Jalletor.Tests
 				}
 				bitmap.Save(path, format);
 			}
-			return path;
 		}
 
 		/// <summary>What a tool was started with: its file, its arguments as the tool's Main sees them, a copy of its script.</summary>
@@ -109,6 +115,16 @@ namespace Jalletor.Tests
 			if (failed != null)
 			{
 				throw new Exception("request failed", failed);
+			}
+		}
+
+		/// <summary>Runs the UI queue (inside RunApp's request) until the condition holds or the seconds are up.</summary>
+		internal static void PumpUntil(Func<bool> done, double seconds)
+		{
+			Stopwatch wait = Stopwatch.StartNew();
+			while (!done() && wait.Elapsed < TimeSpan.FromSeconds(seconds))
+			{
+				Application.DoEvents();
 			}
 		}
 
