@@ -72,9 +72,10 @@ namespace Jalletor.Tests
 		/// </summary>
 		internal static void RunApp(string folder, Action<DAPController> request)
 		{
-			// One main window a run (the App makes it once): the previous test's is closed.
+			// One main window and one layout a run (the App makes them once): the previous test's are closed.
 			FieldInfo instance = typeof(DAPMainWindow).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
 			instance.SetValue(null, null);
+			typeof(DAPLayoutManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			typeof(DAPProgram).GetProperty("XmlSettings").GetSetMethod(true).Invoke(null, new object[] { DAPXmlSettings.Load() });
 			if (Settings.Default.SettingDlgImageBGColor == -1)
 			{

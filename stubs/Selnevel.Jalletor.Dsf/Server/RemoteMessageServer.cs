@@ -63,8 +63,9 @@ namespace Selnevel.Jalletor.Server
 			catch (IOException)
 			{
 			}
-			listener.Stop();
+			TcpListener stopped = listener;
 			listener = null;
+			stopped.Stop();
 		}
 
 		public void Dispose()
@@ -116,15 +117,24 @@ namespace Selnevel.Jalletor.Server
 				TcpClient client;
 				try
 				{
+					// Polled, so that Stop() ends the loop without interrupting a blocked accept
+					while (listener == current && !current.Pending())
+					{
+						Thread.Sleep(20);
+					}
+					if (listener != current)
+					{
+						return;
+					}
 					client = current.AcceptTcpClient();
 				}
 				catch (SocketException)
 				{
 					return;     // Stop() closed the listener
 				}
-				catch (ObjectDisposedException)
+				catch (InvalidOperationException)
 				{
-					return;
+					return;     // Stop() came between the check and the poll
 				}
 				using (client)
 				{

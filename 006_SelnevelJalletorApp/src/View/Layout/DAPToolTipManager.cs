@@ -104,11 +104,24 @@ namespace Selnevel.Jalletor.App.View.Layout
 			{
 				foreach (Control child in children)
 				{
-					this.toolTip.SetToolTip(child, null);
+					this.RemoveOwnToolTip(child);
 				}
 				this.ownerControls.Remove(control);
 			}
-			this.toolTip.SetToolTip(control, null);
+			this.RemoveOwnToolTip(control);
+		}
+
+		/// <summary>
+		/// 1 つのコントロールのツールチップを外す。破棄済みのものは外さない
+		/// (Mono の ToolTip は外すときにマウス位置を調べてハンドルを作ろうとし、破棄済みだと例外になる)
+		/// </summary>
+		/// <param name="control">コントロール</param>
+		private void RemoveOwnToolTip(Control control)
+		{
+			if (!control.IsDisposed)
+			{
+				this.toolTip.SetToolTip(control, null);
+			}
 		}
 	}
 }

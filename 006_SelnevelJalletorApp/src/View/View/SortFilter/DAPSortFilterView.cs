@@ -4214,6 +4214,8 @@ namespace Selnevel.Jalletor.App.View.View.SortFilter
             {
                 components.Dispose();
             }
+            // Mono: a grid clears its selection when disposed and raises SelectionChanged, which would reset and apply the filter
+            isUpdatingFilterItems = true;
             base.Dispose(disposing);
         }
 
