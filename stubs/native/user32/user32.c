@@ -67,6 +67,28 @@ typedef int (*jalletor_XFree)(void *);
 typedef int (*jalletor_XSync)(void *, int);
 typedef void (*jalletor_XShapeCombineRectangles)(void *, unsigned long, int, int, int, void *, int, int, int);
 
+/* Xlib's XSetWindowAttributes, of which only override_redirect is set (CWOverrideRedirect). */
+typedef struct jalletor_window_attributes {
+	unsigned long background_pixmap;
+	unsigned long background_pixel;
+	unsigned long border_pixmap;
+	unsigned long border_pixel;
+	int bit_gravity;
+	int win_gravity;
+	int backing_store;
+	unsigned long backing_planes;
+	unsigned long backing_pixel;
+	int save_under;
+	long event_mask;
+	long do_not_propagate_mask;
+	int override_redirect;
+	unsigned long colormap;
+	unsigned long cursor;
+} jalletor_window_attributes;
+typedef int (*jalletor_XChangeWindowAttributes)(void *, unsigned long, unsigned long, jalletor_window_attributes *);
+
+#define JALLETOR_CW_OVERRIDE_REDIRECT (1L << 9)
+
 #define JALLETOR_SHAPE_INPUT 2
 #define JALLETOR_SHAPE_SET 0
 
@@ -96,7 +118,8 @@ static void pass_pointer_through(intptr_t hWnd)
 		jalletor_XFree xfree = (jalletor_XFree)dlsym(x11, "XFree");
 		jalletor_XSync xsync = (jalletor_XSync)dlsym(x11, "XSync");
 		jalletor_XShapeCombineRectangles shapeRectangles = (jalletor_XShapeCombineRectangles)dlsym(xext, "XShapeCombineRectangles");
-		void *display = (openDisplay && closeDisplay && setErrorHandler && queryTree && xfree && xsync && shapeRectangles) ? openDisplay(NULL) : NULL;
+		jalletor_XChangeWindowAttributes changeAttributes = (jalletor_XChangeWindowAttributes)dlsym(x11, "XChangeWindowAttributes");
+		void *display = (openDisplay && closeDisplay && setErrorHandler && queryTree && xfree && xsync && shapeRectangles && changeAttributes) ? openDisplay(NULL) : NULL;
 		if (display != NULL) {
 			jalletor_XErrorHandler previous = setErrorHandler(ignore_x_error);
 			unsigned long window = (unsigned long)hWnd;
@@ -116,6 +139,11 @@ static void pass_pointer_through(intptr_t hWnd)
 				xfree(children);
 			}
 			shapeRectangles(display, window, JALLETOR_SHAPE_INPUT, 0, 0, NULL, 0, JALLETOR_SHAPE_SET, 0);
+			/* Not yet shown (the form's Load): kept from a window manager, which would frame it in a
+			 * window of its own that takes the pointer, as Windows frames no layered window. */
+			jalletor_window_attributes attributes = {0};
+			attributes.override_redirect = 1;
+			changeAttributes(display, window, JALLETOR_CW_OVERRIDE_REDIRECT, &attributes);
 			xsync(display, 0);
 			setErrorHandler(previous);
 			closeDisplay(display);
