@@ -218,6 +218,8 @@ namespace Selnevel.Jalletor.App.View
 			var windowMenuList = DAPMenuBarBuilder.Create(this.mainController, this.menuStrip, this, false, false);
 			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, windowMenuList.ToArray());
+			// サムネイルのフォーカスを変えられる状態で始める (モード切替の間だけ変えられなくなる)
+			DAPLayoutManager.Instance.CanChangeFocusImage = true;
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
 			// モードやレイアウトの切替 (ツールバー、ステータスバー、メニュー) の要求でレイアウトを組み替える
 			this.mainController.EventChangeLayout.Notify += DAPLayoutManager.Instance.ChangeLayout;
