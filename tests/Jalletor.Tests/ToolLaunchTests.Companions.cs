@@ -135,6 +135,8 @@ namespace Jalletor.Tests
 
 			RunAppFromItsFolder(dir, controller =>
 			{
+				// The App opens the folder with its first image focused and selected.
+				controller.ThumbnailList.First(i => i.Name == "x.jpg").Selected = false;
 				controller.ThumbnailList.First(i => i.Name == "y.jpg").Selected = true;
 				controller.ThumbnailList.First(i => i.Name == "z.jpg").Selected = true;
 				controller.FocusThumbnailID = controller.ThumbnailList.First(i => i.Name == "y.jpg").ThumbnailID;
