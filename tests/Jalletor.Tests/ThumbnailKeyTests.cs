@@ -30,8 +30,6 @@ namespace Jalletor.Tests
 			{
 				ToolLaunchTests.SaveImage(Path.Combine(dir, name), Color.Gray, ImageFormat.Jpeg);
 			}
-			// The layout manager lives for the process: start as a new App does, before any mode change.
-			DAPLayoutManager.Instance.CanChangeFocusImage = false;
 
 			string first = null, next = null;
 			ToolLaunchTests.RunApp(dir, controller =>
