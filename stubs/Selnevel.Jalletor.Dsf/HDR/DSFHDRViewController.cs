@@ -40,10 +40,17 @@ namespace Selnevel.Jalletor.Dsf.HDR
 			ImageData = image;
 		}
 
-		/// <summary>Tells the listeners that HDR images cannot be displayed.</summary>
+		private bool canHDRImageDisplay;
+
+		/// <summary>Tells the listeners when whether HDR images can be displayed (on an HDR monitor) changes.</summary>
 		public void UpdateCanHDRImageDisplay()
 		{
-			CanHDRImageDisplayChanged?.Invoke(this, false);
+			bool can = IsHDRSupportedMonitor;
+			if (can != canHDRImageDisplay)
+			{
+				canHDRImageDisplay = can;
+				CanHDRImageDisplayChanged?.Invoke(this, can);
+			}
 		}
 
 		public void Invalidate()

@@ -1,5 +1,5 @@
-// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) HDR view: it exists only where an HDR display can
-// be driven; these machines have none, so there is no instance and every caller takes the SDR path.
+// Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) HDR view: one manager of the HDR view controllers of
+// the controls; these machines have no HDR monitor, so its controllers never display HDR and callers take the SDR path.
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -7,10 +7,12 @@ namespace Selnevel.Jalletor.Dsf.HDR
 {
 	public partial class DSFHDRViewManager
 	{
-		/// <summary>The HDR view, or null when no HDR display can be driven (always, here).</summary>
+		private static readonly DSFHDRViewManager instance = new DSFHDRViewManager();
+
+		/// <summary>The HDR view (the callers still allow for none).</summary>
 		public static DSFHDRViewManager Instance
 		{
-			get { return null; }
+			get { return instance; }
 		}
 
 		public void Initialize()
