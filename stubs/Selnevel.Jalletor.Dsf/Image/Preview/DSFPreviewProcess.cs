@@ -122,11 +122,10 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			EventPreviewReadyProperty.Raise(ParentImage.ThumbnailID);
 		}
 
-		/// <summary>Reads the file and its properties, then tells that the preview can be developed.</summary>
+		/// <summary>Reads the file, then tells that the preview is set up (its properties were told ready by RequestParseFile).</summary>
 		public uint RequestPreviewSetup()
 		{
 			uint ret = LoadSource();
-			EventPreviewReadyProperty.Raise(ParentImage.ThumbnailID);
 			EventPreviewSetupCompleted.Raise();
 			return ret;
 		}
