@@ -327,10 +327,27 @@ namespace Selnevel.Jalletor.Dsf.Image
 			RecipeModified = true;
 		}
 
-		/// <summary>An image the stand-in develops starts with no digital exposure (brightness) change.</summary>
+		/// <summary>
+		/// An image the stand-in develops starts with no digital exposure (brightness) change, a free crop
+		/// (crop ratio list Free) and, for the circular crop, the largest circle inside the image.
+		/// </summary>
 		protected override object DefaultPropertyData(uint propertyID)
 		{
-			return propertyID == DSFConst.kEdsPropID_DigitalExposure && IsSupportedFile ? (object)0.0 : null;
+			if (!IsSupportedFile)
+			{
+				return null;
+			}
+			switch (propertyID)
+			{
+				case DSFConst.kEdsPropID_DigitalExposure:
+					return 0.0;
+				case 0x00030101u:
+					return (uint)JalletorImageCropRatioList.Free;
+				case 0x00030103u:
+					ParseFileOnce();
+					return new JalletorCircularInfo { x = ImageSize.Width / 2, y = ImageSize.Height / 2, radius = (uint)(Math.Min(ImageSize.Width, ImageSize.Height) / 2) };
+			}
+			return null;
 		}
 
 		// The recipe's named values.
