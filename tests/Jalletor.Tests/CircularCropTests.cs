@@ -34,10 +34,13 @@ namespace Jalletor.Tests
 			{
 				DSFImage image = controller.ThumbnailList[0];
 				controller.EventThumbnailSelectChanged.Request(image, 0u, new[] { image });
-				// The tool palette's second tab, as a click on it chooses it.
-				var palette = typeof(DAPLayoutManager).GetProperty("ToolPalette", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(DAPLayoutManager.Instance);
-				palette.GetType().GetProperty("ViewTabIndex").SetValue(palette, 1);
+				// The tool palette's trim/rotate tab, chosen from the first tab as a click on it chooses it. The
+				// layout an earlier run saved may keep the palette unshown: its tabs are made as when it is shown.
 				DAPToolPaletteTrimRotateView view = DAPLayoutManager.Instance.ToolPaletteTrimRotateView;
+				var tabs = (TabControl)view.Parent.Parent;
+				Assert.NotEqual(IntPtr.Zero, tabs.Handle);
+				tabs.SelectedIndex = 0;
+				tabs.SelectedTab = (TabPage)view.Parent;
 				var numeric = (NumericUpDown)typeof(DAPToolPaletteTrimRotateView).GetField("circularInfoRadiusNumeric", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
 				ToolLaunchTests.PumpUntil(() => numeric.Maximum != 90, 10);
 				maximum = numeric.Maximum;
