@@ -277,6 +277,8 @@ namespace Selnevel.Jalletor.App.View
 		private void DAPMainWindow_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			DAPProcessUtility.CloseBatchConnection();
+			// プレビューのビューを登録から外す (画像コントローラとそのタイマーを破棄する; プレビューウィンドウと同じ)
+			this.mainController.EventDeregisterImageView.Request(DAPLayoutManager.Instance.ImageView);
 			this.mainController.Terminate();
 		}
 
