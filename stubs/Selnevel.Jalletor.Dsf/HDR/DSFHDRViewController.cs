@@ -10,6 +10,7 @@ namespace Selnevel.Jalletor.Dsf.HDR
 	public partial class DSFHDRViewController : IDisposable
 	{
 		private readonly Control control;
+		private bool canHDRImageDisplay;
 
 		internal DSFHDRViewController(Control control)
 		{
@@ -39,8 +40,6 @@ namespace Selnevel.Jalletor.Dsf.HDR
 		{
 			ImageData = image;
 		}
-
-		private bool canHDRImageDisplay;
 
 		/// <summary>Tells the listeners when whether HDR images can be displayed (on an HDR monitor) changes.</summary>
 		public void UpdateCanHDRImageDisplay()

@@ -15,16 +15,22 @@ namespace Selnevel.Jalletor.Dsf.HDR
 			get { return instance; }
 		}
 
-		public void Initialize()
-		{
-		}
-
-		public void Terminate()
-		{
-		}
-
 		private readonly List<DSFHDRViewController> controllerList = new List<DSFHDRViewController>();
 		private readonly List<ulong> hdrThumbnailIDList = new List<ulong>();
+
+		/// <summary>Starts with no controller and no registered image (the framework starts).</summary>
+		public void Initialize()
+		{
+			controllerList.Clear();
+			hdrThumbnailIDList.Clear();
+		}
+
+		/// <summary>Forgets the controllers and the registered images (the framework ends).</summary>
+		public void Terminate()
+		{
+			controllerList.Clear();
+			hdrThumbnailIDList.Clear();
+		}
 
 		/// <summary>Whether HDR display is switched on.</summary>
 		public bool IsEnabled { get; set; }
