@@ -4,6 +4,8 @@
 // script's output type, and ends. The App reads the destination back and starts HDRPQCompositeBatch on it.
 using System;
 using System.IO;
+using System.Linq;
+using Selnevel.Jalletor.Common.Utility;
 using Selnevel.Jalletor.Dsf.Composite;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 
@@ -13,12 +15,11 @@ namespace HDRPQCompositeTool
 	{
 		private static int Main(string[] args)
 		{
-			int path = Array.IndexOf(args, "/PATH");
-			if (path < 0 || path + 1 >= args.Length)
+			string scriptPath = JALLETORUtility.GetCommandLineValueList(Environment.GetCommandLineArgs(), new[] { "/PATH" }).FirstOrDefault();
+			if (scriptPath == null)
 			{
 				return 2;
 			}
-			string scriptPath = args[path + 1];
 			uint result = DSFHDRPQCompositeScript.Create(scriptPath, out DSFHDRPQCompositeScript script);
 			if (IsError(result))
 			{

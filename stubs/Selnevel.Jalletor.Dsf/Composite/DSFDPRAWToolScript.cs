@@ -44,16 +44,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		/// <summary>
 		/// スクリプトファイルを読み込む
 		/// </summary>
-		public static uint Create(string scriptPath, out DSFDPRAWToolScript script)
-		{
-			script = null;
-			uint result = DSFToolScriptValues.Load(Kind, scriptPath, out DSFToolScriptValues loaded);
-			if (result == OK)
-			{
-				script = new DSFDPRAWToolScript(loaded);
-			}
-			return result;
-		}
+		public static uint Create(string scriptPath, out DSFDPRAWToolScript script) => DSFToolScriptValues.Load(Kind, scriptPath, loaded => new DSFDPRAWToolScript(loaded), out script);
 
 		public uint SetIsTooltipEnabled(bool enabled) => values.Set("IsTooltipEnabled", enabled);
 

@@ -38,15 +38,6 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		/// <summary>
 		/// スクリプトファイルを読み込む
 		/// </summary>
-		public static uint Create(string scriptPath, out DSFExpCompositeScript script)
-		{
-			script = null;
-			uint result = DSFToolScriptValues.Load(Kind, scriptPath, out DSFToolScriptValues loaded);
-			if (result == OK)
-			{
-				script = new DSFExpCompositeScript(loaded);
-			}
-			return result;
-		}
+		public static uint Create(string scriptPath, out DSFExpCompositeScript script) => DSFToolScriptValues.Load(Kind, scriptPath, loaded => new DSFExpCompositeScript(loaded), out script);
 	}
 }

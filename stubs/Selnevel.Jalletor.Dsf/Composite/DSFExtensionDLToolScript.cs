@@ -43,16 +43,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		/// <summary>
 		/// スクリプトファイルを読み込む
 		/// </summary>
-		public static uint Create(string scriptPath, out DSFExtensionDLToolScript script)
-		{
-			script = null;
-			uint result = DSFToolScriptValues.Load(Kind, scriptPath, out DSFToolScriptValues loaded);
-			if (result == OK)
-			{
-				script = new DSFExtensionDLToolScript(loaded);
-			}
-			return result;
-		}
+		public static uint Create(string scriptPath, out DSFExtensionDLToolScript script) => DSFToolScriptValues.Load(Kind, scriptPath, loaded => new DSFExtensionDLToolScript(loaded), out script);
 
 		public uint SaveScriptFile(string scriptPath, JalletorFileCreateDisposition disposition) => values.Save(scriptPath, disposition);
 

@@ -12,16 +12,7 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		}
 
 		/// <summary>スクリプトファイルを読み込む</summary>
-		public static uint Create(string scriptPath, out DSFFocusStackingBatchScript script)
-		{
-			script = null;
-			uint result = DSFToolScriptValues.Load(Kind, scriptPath, out DSFToolScriptValues loaded);
-			if (result == OK)
-			{
-				script = new DSFFocusStackingBatchScript(loaded);
-			}
-			return result;
-		}
+		public static uint Create(string scriptPath, out DSFFocusStackingBatchScript script) => DSFToolScriptValues.Load(Kind, scriptPath, loaded => new DSFFocusStackingBatchScript(loaded), out script);
 
 		/// <summary>素材画像 (File.n)</summary>
 		public uint GetSourceFilePaths(out string[] paths)

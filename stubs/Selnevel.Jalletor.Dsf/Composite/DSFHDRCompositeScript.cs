@@ -38,15 +38,6 @@ namespace Selnevel.Jalletor.Dsf.Composite
 		/// <summary>
 		/// スクリプトファイルを読み込む
 		/// </summary>
-		public static uint Create(string scriptPath, out DSFHDRCompositeScript script)
-		{
-			script = null;
-			uint result = DSFToolScriptValues.Load(Kind, scriptPath, out DSFToolScriptValues loaded);
-			if (result == OK)
-			{
-				script = new DSFHDRCompositeScript(loaded);
-			}
-			return result;
-		}
+		public static uint Create(string scriptPath, out DSFHDRCompositeScript script) => DSFToolScriptValues.Load(Kind, scriptPath, loaded => new DSFHDRCompositeScript(loaded), out script);
 	}
 }

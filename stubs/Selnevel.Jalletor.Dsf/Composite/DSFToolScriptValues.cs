@@ -25,6 +25,18 @@ namespace Selnevel.Jalletor.Dsf.Composite
 			header = "JALLETOR " + kind + " 1";
 		}
 
+		/// <summary>スクリプトファイルを読み込み、読めたらその値でスクリプトを作る</summary>
+		internal static uint Load<T>(string kind, string scriptPath, Func<DSFToolScriptValues, T> create, out T script) where T : class
+		{
+			script = null;
+			uint result = Load(kind, scriptPath, out DSFToolScriptValues loaded);
+			if (result == OK)
+			{
+				script = create(loaded);
+			}
+			return result;
+		}
+
 		/// <summary>スクリプトファイルを読み込む</summary>
 		internal static uint Load(string kind, string scriptPath, out DSFToolScriptValues script)
 		{

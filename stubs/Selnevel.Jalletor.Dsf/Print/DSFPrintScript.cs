@@ -48,16 +48,7 @@ namespace Selnevel.Jalletor.Dsf.Print
 		/// <summary>
 		/// スクリプトファイルを読み込む
 		/// </summary>
-		public static uint Create(string scriptPath, out DSFPrintScript script)
-		{
-			script = null;
-			uint result = DSFToolScriptValues.Load(Kind, scriptPath, out DSFToolScriptValues loaded);
-			if (result == OK)
-			{
-				script = new DSFPrintScript(loaded);
-			}
-			return result;
-		}
+		public static uint Create(string scriptPath, out DSFPrintScript script) => DSFToolScriptValues.Load(Kind, scriptPath, loaded => new DSFPrintScript(loaded), out script);
 
 		public uint SaveScriptFile(string scriptPath, JalletorFileCreateDisposition disposition) => values.Save(scriptPath, disposition);
 

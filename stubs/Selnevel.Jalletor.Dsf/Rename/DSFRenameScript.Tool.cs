@@ -9,16 +9,7 @@ namespace Selnevel.Jalletor.Dsf.Rename
 	public partial class DSFRenameScript
 	{
 		/// <summary>スクリプトファイルを読み込む</summary>
-		public static uint Create(string scriptPath, out DSFRenameScript script)
-		{
-			script = null;
-			uint result = DSFToolScriptValues.Load(Kind, scriptPath, out DSFToolScriptValues loaded);
-			if (result == OK)
-			{
-				script = new DSFRenameScript(loaded);
-			}
-			return result;
-		}
+		public static uint Create(string scriptPath, out DSFRenameScript script) => DSFToolScriptValues.Load(Kind, scriptPath, loaded => new DSFRenameScript(loaded), out script);
 
 		/// <summary>リネームするファイル (File.n)</summary>
 		public uint GetFilePaths(out string[] paths)
