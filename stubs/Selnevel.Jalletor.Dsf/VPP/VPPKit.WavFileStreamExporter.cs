@@ -1,8 +1,8 @@
 // Stand-in for the VPPKit movie layer: the WAV file stream exporter. It cuts the samples of one
 // sound track between two movie times (the OUT frame included) and streams a WAV file to its
 // callback on its own thread: Ready (no data), FirstCall with the 44-byte header written at the
-// start of the file, Execute chunks of samples appended after it, then Stop; it waits for the
-// caller's VPPWavFileStreamExporter_Stop, then reports Completed (a cancelled run likewise).
+// start of the file, Execute chunks of samples appended after it, then Completed. A cancelled
+// run reports Stop, waits for the caller's VPPWavFileStreamExporter_Stop, then reports Completed.
 // A sound track that can't be read reports Error, then Completed with that error.
 // whence: 0 = from the current position, 1 = from the start, 2 = from the end.
 using System;
@@ -101,9 +101,6 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 			}
 
 			protected override bool IsRunError(Exception ex) => ex is IOException;
-
-			/// <summary>The exporter's caller waits for Stop at the end of every run, not only a cancelled one.</summary>
-			protected override bool StopsAtEnd => true;
 		}
 
 		public static VPPError VPPController_CreateWavFileStreamExporterSpecifyTrack(IntPtr controller, out IntPtr exporter, uint audioTrackIndex)

@@ -1,7 +1,6 @@
 // Stand-in for the VPPKit movie layer: the run loop its generators and exporters share. A run reports
-// Ready, does its work on its own thread, then Completed. A cancelled run (and, where the kind of
-// run says so, one that ends normally) reports Stop, waits for the caller's ..._Stop, then reports
-// Completed. A run that fails as a whole reports Error, then
+// Ready, does its work on its own thread, then Completed. A cancelled run reports Stop, waits for the
+// caller's ..._Stop, then reports Completed. A run that fails as a whole reports Error, then
 // Completed with that error.
 using System;
 using System.Threading;
@@ -29,9 +28,6 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 			/// <summary>What fails the run as a whole.</summary>
 			protected abstract bool IsRunError(Exception ex);
 
-			/// <summary>Whether a run that ends normally also reports Stop and waits for the caller's ..._Stop.</summary>
-			protected virtual bool StopsAtEnd => false;
-
 			public void Run()
 			{
 				ulong total = this.Total;
@@ -47,13 +43,11 @@ namespace Selnevel.Jalletor.Dcf.Utility.VPP
 					this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_IOError, total, done);
 					return;
 				}
-				bool isCanceled = this.IsCanceled;
-				if (isCanceled || this.StopsAtEnd)
+				if (this.IsCanceled)
 				{
-					VPPError error = isCanceled ? VPPError.kVPPError_Canceled : VPPError.kVPPError_Ok;
-					this.Report(VPPGenerateState.kVPPGenerateState_Stop, error, total, done);
+					this.Report(VPPGenerateState.kVPPGenerateState_Stop, VPPError.kVPPError_Canceled, total, done);
 					this.StopCalled.WaitOne(10000);
-					this.Report(VPPGenerateState.kVPPGenerateState_Completed, error, total, done);
+					this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_Canceled, total, done);
 					return;
 				}
 				this.Report(VPPGenerateState.kVPPGenerateState_Completed, VPPError.kVPPError_Ok, total, done);
