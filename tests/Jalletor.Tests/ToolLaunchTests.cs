@@ -342,12 +342,31 @@ namespace Jalletor.Tests
 				DSFImage movie = controller.ThumbnailList.Single();
 				movie.Selected = true;
 				controller.FocusThumbnailID = movie.ThumbnailID;
-				// The tool's user saves its frame: the tool hands the range back in the script (done here for it).
+				// The tool's user saves its frame with the save settings the App handed over: the tool's own
+				// window (here in the test's process, on the App's script) hands the range back in the script.
 				launch = CatchTool(true, script =>
 				{
-					Assert.Equal(0u, Selnevel.Jalletor.Dsf.Composite.DSFRawMovieToolScript.Create(script, out var result));
-					result.RawMovieInfo = new DPPMWare.JalletorRawMovieInfo { frameCount = 1, pointIN = 0, pointOUT = 0 };
-					Assert.Equal(0u, result.SaveScriptFile(script, DPPMWare.JalletorFileCreateDisposition.CreateAlways));
+					Type tool = typeof(Jalletor4RawMovieTool.View.SaveSettingDlg).Assembly.GetType("Jalletor4RawMovieTool.Controller.MainController");
+					BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+					object controllerOfTool = Activator.CreateInstance(tool, null, script);
+					var window = (Form)tool.GetField("mainWindow", field).GetValue(controllerOfTool);
+					window.Show();
+					PumpUntil(() => ((Selnevel.Jalletor.Dcf.Controller.DCFMovieController)tool.GetField("movieController", field).GetValue(controllerOfTool)).CanPlay, 30);
+					var execute = new System.Windows.Forms.Timer { Interval = 50 };
+					execute.Tick += (sender, e) =>
+					{
+						var dialog = Application.OpenForms.OfType<Jalletor4RawMovieTool.View.SaveSettingDlg>().FirstOrDefault(f => f.Visible);
+						if (dialog != null)
+						{
+							execute.Stop();
+							var button = (Button)typeof(Jalletor4RawMovieTool.View.SaveSettingDlg).GetField("executeButton", field).GetValue(dialog);
+							button.BeginInvoke((Action)button.PerformClick);
+						}
+					};
+					execute.Start();
+					tool.GetMethod("Button_Click", field).Invoke(controllerOfTool, new[] { tool.GetField("saveButton", field).GetValue(controllerOfTool), EventArgs.Empty });
+					PumpUntil(() => window.IsDisposed, 10);
+					Assert.True(window.IsDisposed);
 				});
 				controller.EventExecuteRawMovieTool.Request();
 				// The batch works on its own; it is ended (once it wrote the frame) before the App closes, which would ask about a running batch.

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Jalletor4RawMovieBatch.Controller;
@@ -19,15 +20,17 @@ namespace RawMovieBatch.Tests
 	{
 		/// <summary>
 		/// The App's start: MainController.Create(script) and Run, with the window closing itself
-		/// when the batch ends without errors. The frames IN..OUT become JPEG files and the sound a
-		/// WAV, in a new folder named after the movie (clip_2 when clip exists), numbered with the
-		/// digits of the frame count; the script is deleted.
+		/// when the batch ends without errors. The frames IN..OUT become JPEG files and each sound
+		/// track a WAV (two here), in a new folder named after the movie (clip_2 when clip exists),
+		/// numbered with the digits of the frame count; the window counts each file once; the script
+		/// is deleted.
 		/// </summary>
 		[Fact]
 		public void ConvertsTheScriptsMovieToJpegFramesAndSound()
 		{
 			string folder = TestMovies.NewFolder();
 			string movie = TestMovies.MakeMovie(folder, "clip", 5, withSound: true);
+			File.Copy(Path.Combine(folder, "clip.wav"), Path.Combine(folder, "clip_1.wav"));
 			string output = Path.Combine(folder, "out");
 			Directory.CreateDirectory(Path.Combine(output, "clip"));
 			string script = TestMovies.WriteScript(folder, movie, 5, 1, 3, output, (int)JalletorSaveOutputType.Jpeg);
@@ -40,6 +43,7 @@ namespace RawMovieBatch.Tests
 			try
 			{
 				Exception error = null;
+				string[] shown = null;
 				var thread = new Thread(() =>
 				{
 					try
@@ -47,6 +51,8 @@ namespace RawMovieBatch.Tests
 						using (MainController controller = MainController.Create(script))
 						{
 							Assert.NotNull(controller);
+							var window = (MainForm)typeof(MainController).GetField("mainWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+							window.FormClosing += (s, e) => shown = new[] { window.Text, window.Controls.Find("labelSuccessCount", true)[0].Text, window.Controls.Find("labelErrorCount", true)[0].Text };
 							controller.Run();
 						}
 					}
@@ -60,6 +66,9 @@ namespace RawMovieBatch.Tests
 				thread.Start();
 				Assert.True(thread.Join(60000), "the batch window did not close");
 				Assert.Null(error);
+				// Three frames and two tracks: five files, each counted once.
+				Assert.EndsWith("[ 5 / 5 ]", shown[0]);
+				Assert.Equal(new[] { "5", "0" }, new[] { shown[1], shown[2] });
 			}
 			finally
 			{
@@ -69,7 +78,7 @@ namespace RawMovieBatch.Tests
 			}
 
 			string dst = Path.Combine(output, "clip_2");
-			Assert.Equal(new[] { "clip.WAV", "clip_1.JPG", "clip_2.JPG", "clip_3.JPG" },
+			Assert.Equal(new[] { "clip_0.WAV", "clip_1.JPG", "clip_1.WAV", "clip_2.JPG", "clip_3.JPG" },
 				Directory.GetFiles(dst).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
 			for (int frame = 1; frame <= 3; frame++)
 			{
@@ -81,7 +90,7 @@ namespace RawMovieBatch.Tests
 					Assert.InRange(actual.G, expected.G - 8, expected.G + 8);
 				}
 			}
-			Assert.Equal("RIFF", new string(File.ReadAllBytes(Path.Combine(dst, "clip.WAV")).Take(4).Select(b => (char)b).ToArray()));
+			Assert.Equal("RIFF", new string(File.ReadAllBytes(Path.Combine(dst, "clip_1.WAV")).Take(4).Select(b => (char)b).ToArray()));
 			Assert.False(File.Exists(script));
 		}
 
