@@ -66,6 +66,9 @@ namespace Selnevel.Jalletor.App.View.Dialog
         public DAPSettingsDlgEx(DAPController mainController, int selectedTabIndex)
         {
             InitializeComponent();
+            // The pages are light (SystemColors.Control), so their text takes the system text
+            // colour rather than the light text of the dark dialog base.
+            this.ForeColor = SystemColors.ControlText;
 
             this.mainController = mainController;
 
