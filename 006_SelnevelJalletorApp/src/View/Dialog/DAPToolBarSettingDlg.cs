@@ -38,7 +38,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             Text = Resources.LOCAL0179_E.Replace("...", string.Empty);
             ClientSize = new Size(340, 280);
 
-            buttonListBox = new CheckedListBox() { Location = new Point(12, 12), Size = new Size(230, 256), CheckOnClick = true };
+            buttonListBox = new CheckedListBox() { Location = new Point(12, 12), Size = new Size(230, 256), CheckOnClick = true, FormattingEnabled = true };
             buttonListBox.Format += (sender, e) =>
             {
                 var info = e.ListItem as DAPToolBarButtonInfo;
