@@ -13,7 +13,7 @@ using Xunit;
 namespace Jalletor.Tests
 {
 	/// <summary>
-	/// What the App's dialogs show, as their own code sets it up when they are opened from the main window.
+	/// What the App's dialogs show, as their own code sets it up when they are opened from the main window's menu items.
 	/// </summary>
 	[Collection("Settings")]
 	public class DialogCaptionTests : IDisposable
@@ -48,7 +48,7 @@ namespace Jalletor.Tests
 		{
 			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Red, ImageFormat.Jpeg);
 			string title = null;
-			ToolLaunchTests.RunApp(dir, controller => ReadDialog<DAPFileSaveDlg>(() => controller.EventSaveBatch.Request(), dialog => title = dialog.Text));
+			ToolLaunchTests.RunApp(dir, controller => ReadDialog<DAPFileSaveDlg>(MenuItem(DAPStrings.Properties.Resources.LOCAL0024_E).PerformClick, dialog => title = dialog.Text));
 			Assert.Equal(DAPStrings.Properties.Resources.LOCAL0024_E.Replace("...", string.Empty), title);
 		}
 
@@ -64,8 +64,8 @@ namespace Jalletor.Tests
 			Tuple<string, DAPToolBarButtonInfo>[] listed = null;
 			ToolLaunchTests.RunApp(dir, controller =>
 			{
-				menuTexts = DAPMainWindow.Instance.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(MenuTexts).ToArray();
-				ReadDialog<DAPToolBarSettingDlg>(() => controller.EventShowToolBarSettingDlg.Request(), dialog =>
+				menuTexts = DAPMainWindow.Instance.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(Items).Select(i => (i.Text ?? string.Empty).Replace("...", string.Empty)).ToArray();
+				ReadDialog<DAPToolBarSettingDlg>(MenuItem(DAPStrings.Properties.Resources.LOCAL0179_E).PerformClick, dialog =>
 				{
 					var list = (CheckedListBox)typeof(DAPToolBarSettingDlg).GetField("buttonListBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
 					listed = list.Items.Cast<DAPToolBarButtonInfo>().Select(info => Tuple.Create(list.GetItemText(info), info)).ToArray();
@@ -79,9 +79,39 @@ namespace Jalletor.Tests
 			}
 		}
 
-		private static System.Collections.Generic.IEnumerable<string> MenuTexts(ToolStripMenuItem item)
+		/// <summary>The Preferences dialog, opened from its menu item: each label, check box, radio button and group title stands out from its background.</summary>
+		[Fact]
+		public void PreferencesTextStandsOutFromItsPages()
 		{
-			return new[] { (item.Text ?? string.Empty).Replace("...", string.Empty) }.Concat(item.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(MenuTexts));
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Red, ImageFormat.Jpeg);
+			Control[] texts = null;
+			string[] unreadable = null;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				ReadDialog<DAPSettingsDlgEx>(MenuItem(DAPStrings.Properties.Resources.LOCAL0181_E).PerformClick, dialog =>
+				{
+					texts = Controls(dialog).Where(c => c is Label || c is CheckBox || c is RadioButton || c is GroupBox).ToArray();
+					unreadable = texts.Where(c => Math.Abs(c.ForeColor.GetBrightness() - c.BackColor.GetBrightness()) < 0.4f).Select(c => c.Name).ToArray();
+				});
+			});
+			Assert.NotEmpty(texts);
+			Assert.Empty(unreadable);
+		}
+
+		private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
+		{
+			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+		}
+
+		/// <summary>The main window's menu item of the text.</summary>
+		private static ToolStripMenuItem MenuItem(string text)
+		{
+			return DAPMainWindow.Instance.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(Items).First(i => i.Text == text);
+		}
+
+		private static System.Collections.Generic.IEnumerable<ToolStripMenuItem> Items(ToolStripMenuItem item)
+		{
+			return new[] { item }.Concat(item.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(Items));
 		}
 	}
 }
