@@ -1,0 +1,117 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Selnevel.Jalletor.App.View;
+using Selnevel.Jalletor.App.View.Dialog;
+using Selnevel.Jalletor.App.View.View.ToolBar;
+using Xunit;
+
+namespace Jalletor.Tests
+{
+	/// <summary>
+	/// What the App's dialogs show, as their own code sets it up when they are opened from the main window's menu items.
+	/// </summary>
+	[Collection("Settings")]
+	public class DialogCaptionTests : IDisposable
+	{
+		private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dialog-caption-" + Guid.NewGuid().ToString("N"))).FullName;
+
+		public void Dispose()
+		{
+			Directory.Delete(dir, true);
+		}
+
+		/// <summary>Opens the dialog by the request; once it shows, reads it and closes it.</summary>
+		private static void ReadDialog<T>(Action open, Action<T> read) where T : Form
+		{
+			var poll = new Timer { Interval = 100 };
+			poll.Tick += (sender, e) =>
+			{
+				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+				if (dialog != null && dialog.Visible)
+				{
+					poll.Stop();
+					read(dialog);
+					dialog.DialogResult = DialogResult.Cancel;
+				}
+			};
+			poll.Start();
+			open();
+		}
+
+		[Fact]
+		public void BatchProcessDialogIsTitledAsItsMenuItem()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Red, ImageFormat.Jpeg);
+			string title = null;
+			ToolLaunchTests.RunApp(dir, controller => ReadDialog<DAPFileSaveDlg>(MenuItem(DAPStrings.Properties.Resources.LOCAL0024_E).PerformClick, dialog => title = dialog.Text));
+			Assert.Equal(DAPStrings.Properties.Resources.LOCAL0024_E.Replace("...", string.Empty), title);
+		}
+
+		/// <summary>
+		/// Each tool button the customize list offers is listed by the name of its tool as the main
+		/// menu has it, and its toolbar caption is the start of that name.
+		/// </summary>
+		[Fact]
+		public void CustomizeToolbarListsEachButtonByItsToolName()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Red, ImageFormat.Jpeg);
+			string[] menuTexts = null;
+			Tuple<string, DAPToolBarButtonInfo>[] listed = null;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				menuTexts = DAPMainWindow.Instance.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(Items).Select(i => (i.Text ?? string.Empty).Replace("...", string.Empty)).ToArray();
+				ReadDialog<DAPToolBarSettingDlg>(MenuItem(DAPStrings.Properties.Resources.LOCAL0179_E).PerformClick, dialog =>
+				{
+					var list = (CheckedListBox)typeof(DAPToolBarSettingDlg).GetField("buttonListBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+					listed = list.Items.Cast<DAPToolBarButtonInfo>().Select(info => Tuple.Create(list.GetItemText(info), info)).ToArray();
+				});
+			});
+			Assert.NotEmpty(listed);
+			foreach (Tuple<string, DAPToolBarButtonInfo> entry in listed)
+			{
+				Assert.Contains(entry.Item1, menuTexts);
+				Assert.StartsWith(entry.Item2.Name, entry.Item1);
+			}
+		}
+
+		/// <summary>The Preferences dialog, opened from its menu item: each label, check box, radio button and group title stands out from its background.</summary>
+		[Fact]
+		public void PreferencesTextStandsOutFromItsPages()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Red, ImageFormat.Jpeg);
+			Control[] texts = null;
+			string[] unreadable = null;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				ReadDialog<DAPSettingsDlgEx>(MenuItem(DAPStrings.Properties.Resources.LOCAL0181_E).PerformClick, dialog =>
+				{
+					texts = Controls(dialog).Where(c => c is Label || c is CheckBox || c is RadioButton || c is GroupBox).ToArray();
+					unreadable = texts.Where(c => Math.Abs(c.ForeColor.GetBrightness() - c.BackColor.GetBrightness()) < 0.4f).Select(c => c.Name).ToArray();
+				});
+			});
+			Assert.NotEmpty(texts);
+			Assert.Empty(unreadable);
+		}
+
+		private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
+		{
+			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+		}
+
+		/// <summary>The main window's menu item of the text.</summary>
+		private static ToolStripMenuItem MenuItem(string text)
+		{
+			return DAPMainWindow.Instance.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(Items).First(i => i.Text == text);
+		}
+
+		private static System.Collections.Generic.IEnumerable<ToolStripMenuItem> Items(ToolStripMenuItem item)
+		{
+			return new[] { item }.Concat(item.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(Items));
+		}
+	}
+}
