@@ -25,7 +25,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 
 		/// <summary>
 		/// Writes the source image to dstPath, resized to size (the source's size when empty), as JPEG
-		/// (with the quality 1-100), TIFF, PNG or BMP by dstPath's extension; the source's Exif is kept.
+		/// (with the quality 1-100), TIFF, PNG or BMP by dstPath's extension; the source's Exif is kept where the
+		/// graphics library can set it on the new bitmap (GDI+; libgdiplus cannot).
 		/// </summary>
 		internal uint SaveTo(string dstPath, Size size, int jpegQuality)
 		{
@@ -45,7 +46,14 @@ namespace Selnevel.Jalletor.Dsf.Image
 						}
 						foreach (PropertyItem item in source.PropertyItems)
 						{
-							output.SetPropertyItem(item);
+							try
+							{
+								output.SetPropertyItem(item);
+							}
+							catch (NotSupportedException)
+							{
+								// libgdiplus sets no property item on a bitmap made in memory: the file is written without it
+							}
 						}
 						string dir = Path.GetDirectoryName(Path.GetFullPath(dstPath));
 						Directory.CreateDirectory(dir);
