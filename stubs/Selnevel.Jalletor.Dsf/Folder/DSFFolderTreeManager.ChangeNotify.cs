@@ -48,6 +48,12 @@ namespace Selnevel.Jalletor.Dsf.Folder
 					UpdateChildNodes(found[0]);
 				}
 			}
+			return GetSelectedOrParentFolderNode();
+		}
+
+		/// <summary>The node of the selected folder, or of its nearest existing parent when it is gone.</summary>
+		private TreeNode GetSelectedOrParentFolderNode()
+		{
 			string selected = SelectedFolderNodePath;
 			while (!string.IsNullOrEmpty(selected) && !Directory.Exists(selected))
 			{

@@ -127,12 +127,31 @@ namespace Selnevel.Jalletor.Dsf.Folder
 			}
 		}
 
-		/// <summary>Rebuilds the tree; returns the node of the folder that was selected.</summary>
+		/// <summary>
+		/// Reads the sub-folders of every filled node again, keeping the nodes that stay (the tree the view holds is
+		/// this one); returns the node of the selected folder, or of its nearest existing parent when it is gone.
+		/// </summary>
 		public TreeNode RefreshAllTreeNode()
 		{
-			string selected = SelectedFolderNodePath;
-			Initialize();
-			return GetFolderNode(selected);
+			foreach (TreeNode drive in DesktopNode.Nodes)
+			{
+				RefreshFilledNodes(drive);
+			}
+			return GetSelectedOrParentFolderNode();
+		}
+
+		/// <summary>Brings the node's sub-folders, and those of its filled children, up to date.</summary>
+		private void RefreshFilledNodes(TreeNode node)
+		{
+			if (node.Nodes.Count == 1 && node.Nodes[0].Name == PlaceholderName)
+			{
+				return;
+			}
+			UpdateChildNodes(node);
+			foreach (TreeNode child in node.Nodes)
+			{
+				RefreshFilledNodes(child);
+			}
 		}
 
 		/// <summary>Finds (expanding on the way) the node of a folder path, or null.</summary>
