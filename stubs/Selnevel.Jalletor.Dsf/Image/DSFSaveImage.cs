@@ -38,7 +38,11 @@ namespace Selnevel.Jalletor.Dsf.Image
 					Size outSize = size.Width > 0 && size.Height > 0 ? size : source.Size;
 					using (var output = new Bitmap(outSize.Width, outSize.Height, PixelFormat.Format24bppRgb))
 					{
-						output.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+						// a file that names no resolution (a TIFF without its tags) reads as 0 dpi, which no bitmap takes
+						if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
+						{
+							output.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+						}
 						using (Graphics g = Graphics.FromImage(output))
 						{
 							g.InterpolationMode = InterpolationMode.HighQualityBicubic;
