@@ -219,7 +219,9 @@ namespace Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog
             }
             finally
             {
-                Close();
+                // Ends the modal loop as Close() does on Windows; Mono refuses Close() while another
+                // modal form (the main window) is still the window manager's active window.
+                DialogResult = this.dialogResult;
             }
         }
 
