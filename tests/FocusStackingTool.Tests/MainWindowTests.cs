@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.Dsf;
@@ -145,19 +146,61 @@ namespace FocusStackingTool.Tests
 		{
 			Assert.True(window.RunStack());
 			string filter = "JPEG\0*.JPG;*.JPEG\0TIFF\0*.TIF\0\0";
-			using (DAPSaveFileImageSizeControl sizeControl = window.CreateSizeControl(0))
+			var results = new DialogResult[2];
+			string path = null;
+			int extIndex = -1;
+			// As under a window manager: the main window runs modally, as Program shows it, and is the
+			// active window (the root window's _NET_ACTIVE_WINDOW) when a dialog opens over it.
+			// A dialog still open after 10 s hangs: the forms are hidden, which ends their loops, and the test fails.
+			bool hung = false;
+			var watchdog = new Timer { Interval = 10000 };
+			watchdog.Tick += (sender, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(form => { hung = true; form.Hide(); });
+			window.Shown += (sender, e) =>
 			{
-				using (var dialog = new DAPSaveFileDialog(window, "save", fixture.Folder, "jpg", "", true, filter, 0, sizeControl))
+				SetActiveWindow(window.Handle);
+				watchdog.Start();
+				using (DAPSaveFileImageSizeControl sizeControl = window.CreateSizeControl(0))
 				{
-					Assert.Equal(DialogResult.Cancel, dialog.ShowDialog(window));
+					using (var dialog = new DAPSaveFileDialog(window, "save", fixture.Folder, "jpg", "", true, filter, 0, sizeControl))
+					{
+						results[0] = dialog.ShowDialog(window);
+					}
+					using (var dialog = new DAPSaveFileDialog(window, "save", fixture.Folder, "jpg", "stack", true, filter, 0, sizeControl))
+					{
+						results[1] = dialog.ShowDialog(window);
+						path = dialog.GetSelectedFilePath();
+						extIndex = dialog.SelectedExtIndex;
+					}
 				}
-				using (var dialog = new DAPSaveFileDialog(window, "save", fixture.Folder, "jpg", "stack", true, filter, 0, sizeControl))
-				{
-					Assert.Equal(DialogResult.OK, dialog.ShowDialog(window));
-					Assert.Equal(Path.Combine(fixture.Folder, "stack.jpg"), dialog.GetSelectedFilePath());
-					Assert.Equal(0, dialog.SelectedExtIndex);
-				}
-			}
+				watchdog.Dispose();
+				SetActiveWindow(IntPtr.Zero);
+				window.Close();
+			};
+			window.ShowDialog();
+
+			Assert.False(hung);
+			Assert.Equal(new[] { DialogResult.Cancel, DialogResult.OK }, results);
+			Assert.Equal(Path.Combine(fixture.Folder, "stack.jpg"), path);
+			Assert.Equal(0, extIndex);
+		}
+
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XOpenDisplay(IntPtr name);
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XDefaultRootWindow(IntPtr display);
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+		[DllImport("libX11.so.6")]
+		private static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int count);
+		[DllImport("libX11.so.6")]
+		private static extern int XCloseDisplay(IntPtr display);
+
+		/// <summary>What a window manager does when it activates a window (XA_WINDOW, replace); closing the display syncs.</summary>
+		private static void SetActiveWindow(IntPtr window)
+		{
+			IntPtr display = XOpenDisplay(IntPtr.Zero);
+			XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, new[] { window }, 1);
+			XCloseDisplay(display);
 		}
 	}
 }
