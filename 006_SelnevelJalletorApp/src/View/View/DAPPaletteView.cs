@@ -32,5 +32,19 @@ namespace Selnevel.Jalletor.App.View.View
 
             return base.ProcessCmdKey(ref msg, keyData);
         }
+
+        /// <summary>
+        /// While editing, the window's key preview (its one-key shortcuts) is skipped as well, so a
+        /// managed edit box (a label being renamed) gets the key itself.
+        /// </summary>
+        protected override bool ProcessKeyPreview(ref Message m)
+        {
+            if (IsEditing)
+            {
+                return false;
+            }
+
+            return base.ProcessKeyPreview(ref m);
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Selnevel.Jalletor.App.View.View.Collection
     /// <summary>
     /// コレクションビュー。コレクションの名前と画像の枚数を一覧で表示し、選んだコレクションを表示対象にする
     /// </summary>
-    public class DAPCollectionView : DAPView
+    public class DAPCollectionView : DAPPaletteView
     {
         /// <summary>コレクション一覧</summary>
         private DAPCollectionListView collectionListView;
@@ -27,6 +27,14 @@ namespace Selnevel.Jalletor.App.View.View.Collection
 
         /// <summary>一覧を作り直している間は選択の変更を通知しない</summary>
         private bool isUpdating;
+
+        /// <summary>名前を編集している間</summary>
+        private bool isLabelEditing;
+
+        /// <summary>
+        /// 名前の編集中はキーを編集欄に渡す（アプリのショートカットにしない）
+        /// </summary>
+        protected override bool IsEditing => isLabelEditing;
 
         /// <summary>
         /// コンストラクタ
@@ -47,7 +55,7 @@ namespace Selnevel.Jalletor.App.View.View.Collection
             collectionListView.LabelEdit = true;
             collectionListView.ItemSelectionChanged += CollectionListView_ItemSelectionChanged;
             collectionListView.MouseClick += CollectionListView_MouseClick;
-            collectionListView.BeforeLabelEdit += (sender, e) => { e.CancelEdit = !isRenameByMenu; isRenameByMenu = false; };
+            collectionListView.BeforeLabelEdit += (sender, e) => { e.CancelEdit = !isRenameByMenu; isLabelEditing = isRenameByMenu; isRenameByMenu = false; };
             collectionListView.AfterLabelEdit += CollectionListView_AfterLabelEdit;
             Controls.Add(collectionListView);
 
@@ -248,6 +256,7 @@ namespace Selnevel.Jalletor.App.View.View.Collection
         /// </summary>
         private void CollectionListView_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
+            isLabelEditing = false;
             e.CancelEdit = true;
             string oldName = collectionListView.Items[e.Item].Name;
             string newName = e.Label == null ? string.Empty : e.Label.Trim();
