@@ -1,8 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Selnevel.Jalletor.App.View;
+using Selnevel.Jalletor.App.View.Dialog;
+using Selnevel.Jalletor.App.View.View.Collection;
 using Xunit;
 
 namespace Jalletor.Tests
@@ -58,6 +64,73 @@ namespace Jalletor.Tests
 			});
 
 			Assert.Equal(new[] { "a.jpg", "c.jpg" }, listed);
+		}
+
+		[Fact]
+		public void ANameTypedInTheCollectionPaneIsTheNameAndNoShortcut()
+		{
+			string[] images = { MakeImage("a.jpg"), MakeImage("renamed3.jpg") };
+			string[] names = null;
+			int selected = -1;
+			bool renameDialog = false;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				controller.EventDeleteSelectedCollection.Request("Trip");
+				// A Rename File dialog that "r" opens is closed at once (it is modal)
+				var guard = new Timer { Interval = 100 };
+				guard.Tick += (sender, e) => Application.OpenForms.OfType<DAPRenameDlg>().ToList().ForEach(dlg => { renameDialog = true; dlg.Close(); });
+				guard.Start();
+				try
+				{
+					Func<Control, IEnumerable<Control>> all = null;
+					all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+					var view = all(DAPMainWindow.Instance).OfType<DAPCollectionView>().Single();
+					var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+					// New Collection on the pane's right-click menu opens its name's edit box
+					((ToolStripMenuItem)typeof(DAPCollectionView).GetField("menuItemNewCollection", flags).GetValue(view)).PerformClick();
+					Application.DoEvents();
+					// The list's edit box (Mono's ListView keeps it on its item area)
+					object list = typeof(DAPCollectionView).GetField("collectionListView", flags).GetValue(view);
+					object items = typeof(ListView).GetField("item_control", flags).GetValue(list);
+					var box = (TextBox)items.GetType().GetField("edit_text_box", flags).GetValue(items);
+
+					// Keys as the message loop hands them to the box: its command keys, then the box's own window
+					// (the window's key preview, the key, its character)
+					Action<string> type = keys =>
+					{
+						foreach (char key in keys)
+						{
+							Message down = Message.Create(box.Handle, 0x0100, (IntPtr)char.ToUpper(key), IntPtr.Zero);
+							if (!box.PreProcessMessage(ref down))
+							{
+								box.WindowTarget.OnMessage(ref down);
+								Message ch = Message.Create(box.Handle, 0x0102, (IntPtr)key, IntPtr.Zero);
+								box.WindowTarget.OnMessage(ref ch);
+							}
+							Application.DoEvents();
+						}
+					};
+					type("Trip");
+					// Ctrl+A as the window's command keys get it from the box
+					object[] args = { Message.Create(box.Handle, 0x0100, (IntPtr)Keys.A, IntPtr.Zero), Keys.Control | Keys.A };
+					typeof(Control).GetMethod("ProcessCmdKey", flags).Invoke(box, args);
+					Application.DoEvents();
+					selected = controller.EventGetSelectedThumbnailList.Request().Length;
+					type("\r");
+					ToolLaunchTests.PumpUntil(() => controller.EventGetCollectionNameList.Request().Contains("Trip"), 5);
+					names = controller.EventGetCollectionNameList.Request();
+				}
+				finally
+				{
+					guard.Stop();
+					controller.EventDeleteSelectedCollection.Request("Trip");
+				}
+			});
+
+			Assert.False(renameDialog);
+			Assert.Contains("Trip", names);
+			Assert.True(images.All(File.Exists));
+			Assert.True(selected < images.Length);
 		}
 	}
 }
