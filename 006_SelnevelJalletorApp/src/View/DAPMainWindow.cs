@@ -197,17 +197,31 @@ namespace Selnevel.Jalletor.App.View
 		}
 
 		/// <summary>
-		/// 二重起動されたプロセスからの通知を受ける
+		/// 二重起動されたプロセスからの通知を受ける。
+		/// アクティブに戻ったときは、フォーカスを持っていたコントロールにフォーカスを戻す
 		/// </summary>
 		protected override void WndProc(ref Message m)
 		{
+			const int WM_ACTIVATE = 0x0006;
+
 			if (m.Msg == (int)JALLETORMessage.DPPMSG_MULTI_STARTING)
 			{
 				this.ReceiveFromOtherProcess();
 				m.Result = IntPtr.Zero;
 				return;
 			}
+			// Mono はアクティブに戻ると (ダイアログを閉じた後など) 直下の子 (ペイン) を選び直し、その中の最初のコントロールにフォーカスを移す
+			// (Windows はフォーカスを持っていたコントロールに戻す)。戻せば、そのビューの Enter がフォーカスを知らせる (コピー・ペーストの無効条件)
+			Control focused = this;
+			while (m.Msg == WM_ACTIVATE && m.WParam != IntPtr.Zero && focused is ContainerControl container && container.ActiveControl != null)
+			{
+				focused = container.ActiveControl;
+			}
 			base.WndProc(ref m);
+			if (focused != this && !focused.Focused)
+			{
+				focused.Focus();
+			}
 		}
 
 		/// <summary>
