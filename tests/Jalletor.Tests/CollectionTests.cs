@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -82,9 +81,7 @@ namespace Jalletor.Tests
 				guard.Start();
 				try
 				{
-					Func<Control, IEnumerable<Control>> all = null;
-					all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
-					var view = all(DAPMainWindow.Instance).OfType<DAPCollectionView>().Single();
+					var view = SelectAdjustCloseTests.Descendants(DAPMainWindow.Instance).OfType<DAPCollectionView>().Single();
 					var flags = BindingFlags.NonPublic | BindingFlags.Instance;
 					// New Collection on the pane's right-click menu opens its name's edit box
 					((ToolStripMenuItem)typeof(DAPCollectionView).GetField("menuItemNewCollection", flags).GetValue(view)).PerformClick();

@@ -2,9 +2,11 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.View;
+using Selnevel.Jalletor.App.View.View.Folder;
 using Xunit;
 
 namespace Jalletor.Tests
@@ -48,6 +50,33 @@ namespace Jalletor.Tests
 			});
 			Assert.True(before < 3);
 			Assert.Equal(3, after);
+		}
+
+		[Fact]
+		public void PasteStaysEnabledInTheFolderTreeWhenTheWindowIsActiveAgain()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Gray, ImageFormat.Jpeg);
+			bool before = false, after = false;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				DAPMainWindow window = DAPMainWindow.Instance;
+				Func<string, ToolStripItem> item = name => window.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
+					.SelectMany(top => top.DropDownItems.OfType<ToolStripItem>()).First(i => i.Name == name);
+				// Edit > Copy on the focused image, then the folder tree takes the focus (as a click on a folder gives it)
+				ToolLaunchTests.PumpUntil(() => item("menuItemCopy").Enabled, 10);
+				item("menuItemCopy").PerformClick();
+				SelectAdjustCloseTests.Descendants(window).OfType<DAPFolderView>().Single().FolderTreeView.Focus();
+				ToolLaunchTests.PumpUntil(() => item("menuItemPaste").Enabled, 5);
+				before = item("menuItemPaste").Enabled;
+
+				// The window is active again, as when a modal dialog (Recipe edited) closes
+				Message activate = Message.Create(window.Handle, 0x0006, (IntPtr)1, IntPtr.Zero);
+				window.WindowTarget.OnMessage(ref activate);
+				Application.DoEvents();
+				after = item("menuItemPaste").Enabled;
+			});
+			Assert.True(before);
+			Assert.True(after);
 		}
 	}
 }

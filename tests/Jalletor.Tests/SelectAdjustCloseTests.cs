@@ -54,7 +54,7 @@ namespace Jalletor.Tests
 			Assert.False(iconLeft);
 		}
 
-		private static Control[] Descendants(Control parent)
+		internal static Control[] Descendants(Control parent)
 		{
 			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c))).ToArray();
 		}

@@ -76,6 +76,8 @@ namespace Jalletor.Tests
 			FieldInfo instance = typeof(DAPMainWindow).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
 			instance.SetValue(null, null);
 			typeof(DAPLayoutManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			// The menus' disable manager is made once, with the first menu's controller: made again with this run's
+			typeof(DAPContextMenu).GetField("menuItemDisableManager", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			typeof(DAPProgram).GetProperty("XmlSettings").GetSetMethod(true).Invoke(null, new object[] { DAPXmlSettings.Load() });
 			if (Settings.Default.SettingDlgImageBGColor == -1)
 			{
