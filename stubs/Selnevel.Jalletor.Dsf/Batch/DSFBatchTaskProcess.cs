@@ -12,9 +12,6 @@ namespace Selnevel.Jalletor.Dsf.Batch
 {
 	public partial class DSFBatchTaskProcess : IDisposable
 	{
-		/// <summary>Above this many images the task runs on a worker thread behind a progress window.</summary>
-		private const int MaxImagesWithoutWindow = 1;
-
 		private readonly DSFImage[] images;
 		private readonly DSFRecipe recipe;
 		private volatile bool cancelRequested;
@@ -45,21 +42,17 @@ namespace Selnevel.Jalletor.Dsf.Batch
 
 		public bool Canceled { get; private set; }
 
-		/// <summary>Whether the task takes long enough to show progress (more than one image).</summary>
+		/// <summary>Whether the task runs behind a progress window: for one image as for many, it runs on a worker
+		/// thread once the window is shown, and its completion closes the window.</summary>
 		public bool NeedBatchTaskProgressWindow()
 		{
-			runAsynchronously = images.Length > MaxImagesWithoutWindow;
+			runAsynchronously = true;
 			return runAsynchronously;
 		}
 
 		/// <summary>Runs the task: on a worker thread when a progress window is shown, else at once.</summary>
 		public uint Execute()
 		{
-			// A task runs once (Mono still raises the progress window's Shown after it closed itself in Load, having run the task there).
-			if (Succeeded || Canceled)
-			{
-				return DPPMWareErrorCode.NoError;
-			}
 			if (runAsynchronously)
 			{
 				var thread = new Thread(Run) { IsBackground = true, Name = "DSFBatchTaskProcess" };
