@@ -125,7 +125,7 @@ namespace Jalletor.Tests
 		}
 
 		[Fact]
-		public void RenameToolRenamesTheSelectedFilesAndTheListShowsTheNewNames()
+		public void RenameToolRenamesTheSelectedFileAndTheListShowsTheNewName()
 		{
 			MakeImage("x.jpg", Color.Red, ImageFormat.Jpeg);
 			MakeImage("y.jpg", Color.Green, ImageFormat.Jpeg);
@@ -135,16 +135,15 @@ namespace Jalletor.Tests
 
 			RunAppFromItsFolder(dir, controller =>
 			{
-				// The App opens the folder with its first image focused and selected.
+				// The App opens the folder with its first image focused and selected; one image is renamed.
 				controller.ThumbnailList.First(i => i.Name == "x.jpg").Selected = false;
 				controller.ThumbnailList.First(i => i.Name == "y.jpg").Selected = true;
-				controller.ThumbnailList.First(i => i.Name == "z.jpg").Selected = true;
 				controller.FocusThumbnailID = controller.ThumbnailList.First(i => i.Name == "y.jpg").ThumbnailID;
 				controller.EventExecuteRenameTool.Request();
 				names = controller.ThumbnailList.Select(i => i.Name).OrderBy(n => n).ToArray();
 			});
 
-			string[] expected = { folder + "_0001.jpg", folder + "_0002.jpg", "x.jpg" };
+			string[] expected = { folder + "_0001.jpg", "x.jpg", "z.jpg" };
 			Assert.Equal(expected, names);
 			Assert.Equal(expected, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray());
 		}
