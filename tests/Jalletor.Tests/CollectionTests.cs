@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using Selnevel.Jalletor.App.View;
 using Xunit;
 
 namespace Jalletor.Tests
@@ -58,6 +60,31 @@ namespace Jalletor.Tests
 			});
 
 			Assert.Equal(new[] { "a.jpg", "c.jpg" }, listed);
+		}
+
+		[Fact]
+		public void DeleteCollectionMenuListsAUserCollectionButNotTheCloudCollection()
+		{
+			MakeImage("a.jpg");
+			string name = "Picks " + Guid.NewGuid().ToString("N");
+			string[] listed = null;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				try
+				{
+					Assert.True(controller.EventAddCollection.Request(name));
+					// File > Delete Collection, as the menu bar holds it.
+					var menu = (ToolStripMenuItem)((ToolStripMenuItem)DAPMainWindow.Instance.MainMenuStrip.Items["menuItemFile"]).DropDownItems["menuItemDeleteCollection"];
+					listed = menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+				}
+				finally
+				{
+					controller.EventDeleteSelectedCollection.Request(name);
+				}
+			});
+
+			Assert.Contains(name, listed);
+			Assert.DoesNotContain("Cloud", listed);
 		}
 	}
 }

@@ -9,7 +9,8 @@ namespace Selnevel.Jalletor.Dsf
 			JALLETOR_MW_COLLECTION_TYPE_CLOUDBOX = 1,
 			CollectionCloud = 2,
 			kJalletorMWCollectionTypeNormal = 3,
-			kJalletorMWCollectionTypeAuto = 4,
+			// The kind that the engine fills itself, its cloud collection: the App's collection menus leave it out.
+			kJalletorMWCollectionTypeAuto = CollectionCloud,
 			ScanPrint = 5,
 			LOCAL = 6,
 			ONLINE = 7,
