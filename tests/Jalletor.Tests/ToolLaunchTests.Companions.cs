@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -186,6 +187,49 @@ namespace Jalletor.Tests
 				Assert.Equal(ImageFormat.Jpeg.Guid, stacked.RawFormat.Guid);
 				Assert.Equal(new Size(48, 32), stacked.Size);
 			}
+		}
+
+		[Fact]
+		public void FocusStackingBatchExecuteAsksToStartWithoutSayingTheFreeOutputExists()
+		{
+			MakeImage("IMG_0001.jpg", Color.Red, ImageFormat.Jpeg);
+			MakeImage("IMG_0002.jpg", Color.Green, ImageFormat.Jpeg);
+			string question = null;
+
+			RunApp(dir, controller =>
+			{
+				SelectAllImages(controller, 0);
+				// The settings dialog's Execute button is clicked; its question (Mono's message box) is read and answered No.
+				bool clicked = false;
+				var poll = new System.Windows.Forms.Timer { Interval = 100 };
+				poll.Tick += (sender, e) =>
+				{
+					Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+					var dialog = Application.OpenForms.OfType<DAPFocusStackingSettingDlg>().FirstOrDefault();
+					if (box != null)
+					{
+						poll.Stop();
+						question = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+						box.DialogResult = DialogResult.No;
+					}
+					else if (dialog != null && !clicked)
+					{
+						clicked = true;
+						// Out of this tick (Mono holds a timer's ticks while its handler runs).
+						dialog.BeginInvoke(new Action(() =>
+						{
+							((Button)dialog.Controls.Find("executeButton", true).Single()).PerformClick();
+							dialog.DialogResult = DialogResult.Cancel;
+						}));
+					}
+				};
+				poll.Start();
+				controller.EventExecuteFocusStackingBatch.Request();
+			});
+
+			Assert.False(File.Exists(Path.Combine(dir, "DC_IMG_0001.JPG")));
+			Assert.NotNull(question);
+			Assert.DoesNotContain("exists", question);
 		}
 	}
 }
