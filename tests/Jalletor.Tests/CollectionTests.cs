@@ -129,5 +129,30 @@ namespace Jalletor.Tests
 			Assert.True(images.All(File.Exists));
 			Assert.True(selected < images.Length);
 		}
+
+		[Fact]
+		public void DeleteCollectionMenuListsAUserCollectionButNotTheCloudCollection()
+		{
+			MakeImage("a.jpg");
+			string name = "Picks " + Guid.NewGuid().ToString("N");
+			string[] listed = null;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				try
+				{
+					Assert.True(controller.EventAddCollection.Request(name));
+					// File > Delete Collection, as the menu bar holds it.
+					var menu = (ToolStripMenuItem)((ToolStripMenuItem)DAPMainWindow.Instance.MainMenuStrip.Items["menuItemFile"]).DropDownItems["menuItemDeleteCollection"];
+					listed = menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+				}
+				finally
+				{
+					controller.EventDeleteSelectedCollection.Request(name);
+				}
+			});
+
+			Assert.Contains(name, listed);
+			Assert.DoesNotContain("Cloud", listed);
+		}
 	}
 }
