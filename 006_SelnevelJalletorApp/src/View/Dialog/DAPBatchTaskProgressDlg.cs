@@ -376,7 +376,9 @@ namespace Selnevel.Jalletor.App.View.Dialog
 				{
 					var closeAction = new Action(() =>
 					{
-						Close();
+						// Ends the modal loop as Close() does on Windows; Mono refuses Close() while another
+						// modal form (the heavy-process dialog) is still the window manager's active window.
+						DialogResult = DialogResult.Cancel;
 					});
 
 					if (InvokeRequired)
