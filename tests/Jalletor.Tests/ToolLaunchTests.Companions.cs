@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -24,6 +25,25 @@ namespace Jalletor.Tests
 		/// <summary>Mono's record of the process's command line, whose first item Application.ExecutablePath reads.</summary>
 		[DllImport("__Internal")]
 		private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XOpenDisplay(IntPtr name);
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XDefaultRootWindow(IntPtr display);
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+		[DllImport("libX11.so.6")]
+		private static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int count);
+		[DllImport("libX11.so.6")]
+		private static extern int XCloseDisplay(IntPtr display);
+
+		/// <summary>What a window manager does when it activates a window (XA_WINDOW, replace); closing the display syncs.</summary>
+		private static void SetActiveWindow(IntPtr window)
+		{
+			IntPtr display = XOpenDisplay(IntPtr.Zero);
+			XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, new[] { window }, 1);
+			XCloseDisplay(display);
+		}
 
 		/// <summary>
 		/// RunApp as if the App had been started from its folder: the print and rename launches look for their tool
@@ -132,6 +152,7 @@ namespace Jalletor.Tests
 			MakeImage("z.jpg", Color.Blue, ImageFormat.Jpeg);
 			string[] names = null;
 			string folder = Path.GetFileName(dir);
+			bool hung = false;
 
 			RunAppFromItsFolder(dir, controller =>
 			{
@@ -139,10 +160,44 @@ namespace Jalletor.Tests
 				controller.ThumbnailList.First(i => i.Name == "x.jpg").Selected = false;
 				controller.ThumbnailList.First(i => i.Name == "y.jpg").Selected = true;
 				controller.FocusThumbnailID = controller.ThumbnailList.First(i => i.Name == "y.jpg").ThumbnailID;
+				// As under a window manager (a process of its own) that activates each new modal window, the root's
+				// _NET_ACTIVE_WINDOW, but is late for the progress window: the heavy-process dialog is still the active
+				// window when the task ends. A progress window still open after 10 s hangs: its loop is ended, the test fails.
+				bool done = false;
+				var windowManager = new Thread(() =>
+				{
+					var activated = new List<Form>();
+					while (!done)
+					{
+						try
+						{
+							Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.IsHandleCreated && !(f is DAPBatchTaskProgressDlg));
+							if (form != null && !activated.Contains(form))
+							{
+								activated.Add(form);
+								SetActiveWindow(form.Handle);
+							}
+						}
+						catch (InvalidOperationException)
+						{
+							// The UI thread changed the open forms meanwhile.
+						}
+						Thread.Sleep(1);
+					}
+				});
+				windowManager.Start();
+				var watchdog = new System.Windows.Forms.Timer { Interval = 10000 };
+				watchdog.Tick += (sender, e) => Application.OpenForms.OfType<DAPBatchTaskProgressDlg>().ToList().ForEach(f => { hung = true; f.DialogResult = DialogResult.Cancel; });
+				watchdog.Start();
 				controller.EventExecuteRenameTool.Request();
+				watchdog.Dispose();
+				done = true;
+				windowManager.Join();
+				SetActiveWindow(IntPtr.Zero);
 				names = controller.ThumbnailList.Select(i => i.Name).OrderBy(n => n).ToArray();
 			});
 
+			Assert.False(hung);
 			string[] expected = { folder + "_0001.jpg", "x.jpg", "z.jpg" };
 			Assert.Equal(expected, names);
 			Assert.Equal(expected, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray());
