@@ -12,6 +12,7 @@ using Selnevel.Jalletor.Dsf.Composite;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.CustomControl;
 using Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog;
+using Jalletor.Tests;
 using Xunit;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
@@ -157,7 +158,7 @@ namespace FocusStackingTool.Tests
 			watchdog.Tick += (sender, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(form => { hung = true; form.Hide(); });
 			window.Shown += (sender, e) =>
 			{
-				SetActiveWindow(window.Handle);
+				WindowManager.SetActiveWindow(window.Handle);
 				watchdog.Start();
 				using (DAPSaveFileImageSizeControl sizeControl = window.CreateSizeControl(0))
 				{
@@ -173,7 +174,7 @@ namespace FocusStackingTool.Tests
 					}
 				}
 				watchdog.Dispose();
-				SetActiveWindow(IntPtr.Zero);
+				WindowManager.SetActiveWindow(IntPtr.Zero);
 				window.Close();
 			};
 			window.ShowDialog();
@@ -182,25 +183,6 @@ namespace FocusStackingTool.Tests
 			Assert.Equal(new[] { DialogResult.Cancel, DialogResult.OK }, results);
 			Assert.Equal(Path.Combine(fixture.Folder, "stack.jpg"), path);
 			Assert.Equal(0, extIndex);
-		}
-
-		[DllImport("libX11.so.6")]
-		private static extern IntPtr XOpenDisplay(IntPtr name);
-		[DllImport("libX11.so.6")]
-		private static extern IntPtr XDefaultRootWindow(IntPtr display);
-		[DllImport("libX11.so.6")]
-		private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
-		[DllImport("libX11.so.6")]
-		private static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int count);
-		[DllImport("libX11.so.6")]
-		private static extern int XCloseDisplay(IntPtr display);
-
-		/// <summary>What a window manager does when it activates a window (XA_WINDOW, replace); closing the display syncs.</summary>
-		private static void SetActiveWindow(IntPtr window)
-		{
-			IntPtr display = XOpenDisplay(IntPtr.Zero);
-			XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, new[] { window }, 1);
-			XCloseDisplay(display);
 		}
 	}
 }

@@ -27,25 +27,6 @@ namespace Jalletor.Tests
 		[DllImport("__Internal")]
 		private static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
-		[DllImport("libX11.so.6")]
-		private static extern IntPtr XOpenDisplay(IntPtr name);
-		[DllImport("libX11.so.6")]
-		private static extern IntPtr XDefaultRootWindow(IntPtr display);
-		[DllImport("libX11.so.6")]
-		private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
-		[DllImport("libX11.so.6")]
-		private static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int count);
-		[DllImport("libX11.so.6")]
-		private static extern int XCloseDisplay(IntPtr display);
-
-		/// <summary>What a window manager does when it activates a window (XA_WINDOW, replace); closing the display syncs.</summary>
-		private static void SetActiveWindow(IntPtr window)
-		{
-			IntPtr display = XOpenDisplay(IntPtr.Zero);
-			XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, new[] { window }, 1);
-			XCloseDisplay(display);
-		}
-
 		/// <summary>
 		/// RunApp as if the App had been started from its folder: the print and rename launches look for their tool
 		/// beside Application.ExecutablePath, which in a test is vstest's host in the SDK's folder; for the run it is
@@ -176,7 +157,7 @@ namespace Jalletor.Tests
 							if (form != null && !activated.Contains(form))
 							{
 								activated.Add(form);
-								SetActiveWindow(form.Handle);
+								WindowManager.SetActiveWindow(form.Handle);
 							}
 						}
 						catch (InvalidOperationException)
@@ -194,7 +175,7 @@ namespace Jalletor.Tests
 				watchdog.Dispose();
 				done = true;
 				windowManager.Join();
-				SetActiveWindow(IntPtr.Zero);
+				WindowManager.SetActiveWindow(IntPtr.Zero);
 				names = controller.ThumbnailList.Select(i => i.Name).OrderBy(n => n).ToArray();
 			});
 
