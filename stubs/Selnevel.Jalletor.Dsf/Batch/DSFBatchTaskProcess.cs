@@ -15,7 +15,6 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		private readonly DSFImage[] images;
 		private readonly DSFRecipe recipe;
 		private volatile bool cancelRequested;
-		private bool runAsynchronously;
 
 		public DSFBatchTaskProcess(DSFImage[] images, uint propertyID)
 		{
@@ -46,22 +45,14 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		/// thread once the window is shown, and its completion closes the window.</summary>
 		public bool NeedBatchTaskProgressWindow()
 		{
-			runAsynchronously = true;
-			return runAsynchronously;
+			return true;
 		}
 
-		/// <summary>Runs the task: on a worker thread when a progress window is shown, else at once.</summary>
+		/// <summary>Runs the task on a worker thread (the progress window is shown).</summary>
 		public uint Execute()
 		{
-			if (runAsynchronously)
-			{
-				var thread = new Thread(Run) { IsBackground = true, Name = "DSFBatchTaskProcess" };
-				thread.Start();
-			}
-			else
-			{
-				Run();
-			}
+			var thread = new Thread(Run) { IsBackground = true, Name = "DSFBatchTaskProcess" };
+			thread.Start();
 			return DPPMWareErrorCode.NoError;
 		}
 
