@@ -11,9 +11,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 {
 	public partial class DSFDevelopProcess : DSFProcessObject
 	{
-		/// <summary>The trimming area property (JalletorRect): the whole image until trimmed.</summary>
-		private const uint TrimmingPropertyID = 196864u;
-
 		private DSFDevelopProcess(string filePath) : base(filePath)
 		{
 		}
@@ -28,13 +25,6 @@ namespace Selnevel.Jalletor.Dsf.Image
 			}
 			var created = new DSFDevelopProcess(filePath);
 			uint err = created.ParseFileOnce();
-			if (!created.ImageSize.IsEmpty)
-			{
-				var rect = new JalletorRect();
-				rect.size.width = created.ImageSize.Width;
-				rect.size.height = created.ImageSize.Height;
-				created.SetPropertyDataWithID(TrimmingPropertyID, rect, false);
-			}
 			process = created;
 			return err;
 		}

@@ -1,5 +1,6 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) base of the objects that carry property data:
 // each property is kept under its numeric ID with the value that was set, and handed back as set.
+using System;
 using System.Collections.Generic;
 using Selnevel.Jalletor.Dsf.Utility;
 
@@ -16,7 +17,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		public uint GetPropertyDataWithID<T>(uint propertyID, out T value)
 		{
 			object data;
-			if ((PropertyData.TryGetValue(propertyID, out data) || (data = DefaultPropertyData(propertyID)) != null) && data is T)
+			if ((PropertyData.TryGetValue(propertyID, out data) || (data = DefaultPropertyData(propertyID, typeof(T))) != null) && data is T)
 			{
 				value = (T)data;
 				return DPPMWareErrorCode.NoError;
@@ -25,8 +26,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 			return DPPMWareErrorCode.PropertyUnavailable;
 		}
 
-		/// <summary>The value a property has before it is set (null: the property is unavailable until set).</summary>
-		protected virtual object DefaultPropertyData(uint propertyID)
+		/// <summary>The value a property has before it is set, as the type asked for (null: the property is unavailable until set).</summary>
+		protected virtual object DefaultPropertyData(uint propertyID, Type type)
 		{
 			return null;
 		}

@@ -119,6 +119,14 @@ namespace Selnevel.Jalletor.Dsf.Image
 		}
 
 		/// <summary>
+		/// A movie's whole view is its frame.
+		/// </summary>
+		internal override Size FullViewSize
+		{
+			get { return this.IsMovieFile ? GetImageFullSize() : base.FullViewSize; }
+		}
+
+		/// <summary>
 		/// Property reads between Enter and Leave are answered at once from the file (nested calls
 		/// pair up).
 		/// </summary>

@@ -160,6 +160,16 @@ namespace Selnevel.Jalletor.Dsf.Image
 			get { return false; }
 		}
 
+		/// <summary>The whole image as developed: the file's image turned by the recipe's orientation (empty when unreadable).</summary>
+		internal virtual Size FullViewSize
+		{
+			get
+			{
+				ParseFileOnce();
+				return DSFImage.TurnedSize(ImageSize, DSFImage.QuarterTurns(Orientation));
+			}
+		}
+
 		/// <summary>Image size in pixels as read from the file (empty when unreadable).</summary>
 		internal Size ImageSize { get; private set; }
 		/// <summary>Pixel format of the file as read (Undefined when unreadable).</summary>
@@ -328,11 +338,36 @@ namespace Selnevel.Jalletor.Dsf.Image
 		}
 
 		/// <summary>
+		/// Until a crop is set, the crop rectangle of an image or movie is its whole view (FullViewSize), its
+		/// output size is the crop rectangle's size, and its full view size is read as a Size or a JalletorSize.
 		/// An image the stand-in develops starts with no digital exposure (brightness) change, a free crop
 		/// (crop ratio list Free) and, for the circular crop, the largest circle inside the image.
 		/// </summary>
-		protected override object DefaultPropertyData(uint propertyID)
+		protected override object DefaultPropertyData(uint propertyID, Type type)
 		{
+			switch (propertyID)
+			{
+				case 0x00030002u:
+				case 0x00030100u:
+				case PropertyID.OutputSize:
+					Size view = FullViewSize;
+					if (view.IsEmpty)
+					{
+						return null;
+					}
+					if (propertyID == PropertyID.OutputSize)
+					{
+						JalletorRect crop;
+						GetPropertyDataWithID(0x00030100u, out crop);
+						return new JalletorRect { size = crop.size };
+					}
+					var size = new JalletorSize { width = view.Width, height = view.Height };
+					if (propertyID == 0x00030100u)
+					{
+						return new JalletorRect { size = size };
+					}
+					return type == typeof(JalletorSize) ? (object)size : view;
+			}
 			if (!IsSupportedFile)
 			{
 				return null;

@@ -53,7 +53,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		private bool TryGetUserCrop(out Rectangle rect)
 		{
 			rect = Rectangle.Empty;
-			if (DPPMWare.IsError(GetPropertyDataWithID(DSFImage.CropRectPropertyID, out JalletorRect crop)))
+			if (!PropertyData.ContainsKey(DSFImage.CropRectPropertyID) || DPPMWare.IsError(GetPropertyDataWithID(DSFImage.CropRectPropertyID, out JalletorRect crop)))
 			{
 				return false;
 			}

@@ -106,8 +106,7 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 
 		private Size GetImageFullSize()
 		{
-			ParseFileOnce();
-			return DSFImage.TurnedSize(ImageSize, DSFImage.QuarterTurns(Orientation));
+			return FullViewSize;
 		}
 
 		/// <summary>Size of the developed preview (the image at the asked ratio, or fitted).</summary>
