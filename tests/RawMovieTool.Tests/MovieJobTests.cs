@@ -125,6 +125,45 @@ namespace RawMovieTool.Tests
 		}
 
 		[Fact]
+		public void Save_ShowsTheFrameSize_AndAWidthWithTheRatioKeptGivesTheHeight()
+		{
+			using (var tool = new ToolWindow("clip", 320, 240))
+			{
+				string shown = null;
+				using (ToolWindow.WhenShown(f =>
+				{
+					if (ToolWindow.MessageText(f) != null)
+					{
+						return ToolWindow.Press(f, "OK");
+					}
+					if (!(f is SaveSettingDlg) || shown != null)
+					{
+						return false;
+					}
+					// Resize with the ratio kept, a width of 160 typed in the App's unit (pixels).
+					Control size = f.Controls.Find("outputSettingsControl", true)[0];
+					shown = size.Controls.Find("pixelLabel", true)[0].Text;
+					((CheckBox)size.Controls.Find("imageSizeCheckBox", true)[0]).Checked = true;
+					((CheckBox)size.Controls.Find("fixSizeCheckBox", true)[0]).Checked = true;
+					Control width = size.Controls.Find("widthTextBox", true)[0];
+					width.Text = "160";
+					typeof(Control).GetMethod("OnLostFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(width, new object[] { EventArgs.Empty });
+					return ToolWindow.Click(Field(f, "executeButton"));
+				}))
+				{
+					tool.Click("saveButton");
+				}
+
+				Assert.Equal(string.Format(Res.LOCAL0836, 320, 240), shown);
+				DSFRawMovieToolScript script;
+				Size written;
+				Assert.True(IsOK(DSFRawMovieToolScript.Create(tool.ScriptPath, out script)));
+				Assert.True(IsOK(script.GetSaveOutputImageSize(out written)));
+				Assert.Equal(new Size(160, 120), written);
+			}
+		}
+
+		[Fact]
 		public void Cut_WritesTheFramesFromInToOutAsANewMovie_AndRefusesAnExistingName()
 		{
 			using (var tool = new ToolWindow())

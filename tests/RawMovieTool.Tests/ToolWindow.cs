@@ -27,14 +27,14 @@ namespace RawMovieTool.Tests
 		public readonly MainController Controller;
 
 		/// <summary>Six frames, each its own colour; IN 1 and OUT 4, as the App hands them over.</summary>
-		public ToolWindow(string movieName = "clip")
+		public ToolWindow(string movieName = "clip", int width = 32, int height = 24)
 		{
 			Folder = Path.Combine(Path.GetTempPath(), "rmt-" + Guid.NewGuid().ToString("N"));
 			string movie = Path.Combine(Folder, movieName + ".CRM");
 			Directory.CreateDirectory(movie);
 			for (int i = 0; i < 6; i++)
 			{
-				using (var frame = new Bitmap(32, 24))
+				using (var frame = new Bitmap(width, height))
 				using (var g = Graphics.FromImage(frame))
 				{
 					g.Clear(Color.FromArgb(40 * i, 200 - 20 * i, 90));
