@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.View;
+using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Dialog;
 using Selnevel.Jalletor.App.View.View.ToolBar;
 using Xunit;
@@ -50,6 +51,45 @@ namespace Jalletor.Tests
 			string title = null;
 			ToolLaunchTests.RunApp(dir, controller => ReadDialog<DAPFileSaveDlg>(MenuItem(DAPStrings.Properties.Resources.LOCAL0024_E).PerformClick, dialog => title = dialog.Text));
 			Assert.Equal(DAPStrings.Properties.Resources.LOCAL0024_E.Replace("...", string.Empty), title);
+		}
+
+		/// <summary>
+		/// The Batch Process dialog, opened from its menu item on an uncropped 400x300 image, shows that
+		/// size as the original; resized in pixels with the aspect kept, a height of 150 gives a width of 200.
+		/// </summary>
+		[Fact]
+		public void BatchProcessDialogResizesFromTheImageSize()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Red, ImageFormat.Jpeg, 400, 300);
+			string shown = null, resized = null, width = null;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				var image = controller.ThumbnailList[0];
+				controller.EventThumbnailSelectChanged.Request(image, 0u, new[] { image });
+				ReadDialog<DAPFileSaveDlg>(MenuItem(DAPStrings.Properties.Resources.LOCAL0024_E).PerformClick, dialog =>
+				{
+					var size = (DAPSaveFileImageSizeControl)Field(dialog, "outputSettingsControl");
+					Func<string, Control> control = name => (Control)Field(size, name);
+					shown = control("pixelLabel").Text;
+					((CheckBox)control("imageSizeCheckBox")).Checked = true;
+					((CheckBox)control("fixSizeCheckBox")).Checked = true;
+					((ComboBox)control("unitComboBox")).SelectedIndex = (int)DAPSaveFileImageSizeControl.SizeUnitType.Pixel;
+					resized = control("widthTextBox").Text + " x " + control("heightTextBox").Text;
+					// Typed into the height box, which takes it when it loses the focus.
+					Control height = control("heightTextBox");
+					height.Text = "150";
+					typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(height, new object[] { EventArgs.Empty });
+					width = control("widthTextBox").Text;
+				});
+			});
+			Assert.Equal(string.Format(DAPStrings.Properties.Resources.LOCAL0836, 400, 300), shown);
+			Assert.Equal("400 x 300", resized);
+			Assert.Equal("200", width);
+		}
+
+		private static object Field(object owner, string name)
+		{
+			return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 		}
 
 		/// <summary>
