@@ -121,6 +121,12 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			EventPreviewReadyProperty.Raise(ParentImage.ThumbnailID);
 		}
 
+		/// <summary>The properties already read were asked for again: tells again that the preview can be developed.</summary>
+		protected override void OnPropertyRequestedAgain()
+		{
+			EventPreviewReadyProperty.Raise(ParentImage.ThumbnailID);
+		}
+
 		/// <summary>Reads the file, then tells that the preview is set up (its properties were told ready by RequestParseFile).</summary>
 		public uint RequestPreviewSetup()
 		{
