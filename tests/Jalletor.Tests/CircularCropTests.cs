@@ -2,9 +2,13 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Selnevel.Jalletor.App.Utility;
+using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Layout;
+using Selnevel.Jalletor.App.View.View.ImagePreview.Overlay;
 using Selnevel.Jalletor.App.View.View.ToolPalette;
 using Selnevel.Jalletor.Dsf.Image;
 using Xunit;
@@ -12,7 +16,8 @@ using Xunit;
 namespace Jalletor.Tests
 {
 	/// <summary>
-	/// The trim/rotate palette's circular crop, filled when its tab is chosen on the focused image.
+	/// The trim/rotate palette's circular crop, filled when its tab is chosen on the focused image; the
+	/// preview and its crop frame in Select Adjust with that tab chosen.
 	/// </summary>
 	[Collection("Settings")]
 	public class CircularCropTests : IDisposable
@@ -51,6 +56,62 @@ namespace Jalletor.Tests
 			// shorter side) is then kept whole.
 			Assert.Equal(216m, maximum);
 			Assert.Equal(120m, radius);
+		}
+
+		/// <summary>
+		/// In Select Adjust, choosing the trim tab keeps the 400x300 image drawn where it was fitted, and a
+		/// drag on it draws the crop frame where the drag was.
+		/// </summary>
+		[Fact]
+		public void TrimTabDrawsThePreviewFittedAndTheCropFrameOfADragWhereTheDragWas()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Gray, ImageFormat.Jpeg, 400, 300);
+			Rectangle fitted = Rectangle.Empty, trimmed = Rectangle.Empty;
+			bool leftEdge = false, topEdge = false;
+
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				DSFImage image = controller.ThumbnailList[0];
+				controller.EventThumbnailSelectChanged.Request(image, 0u, new[] { image });
+				controller.EventContextMenuModeChanged.Request(DAPLayoutMode.SelectEdit);
+				DAPImage preview = null;
+				ToolLaunchTests.PumpUntil(() => (preview = SelectAdjustCloseTests.Descendants(DAPLayoutManager.Instance.ImageView).OfType<DAPImage>().FirstOrDefault()) != null, 10);
+				var info = (DAPOverlayInfo)typeof(DAPImage).GetField("overlayInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview);
+				ToolLaunchTests.PumpUntil(() => info.ActualImageDrawRect.Width > 0 && preview.FindOverlay<DAPHiDefImageProgressIconOverlay>() == null, 10);
+				fitted = info.ActualImageDrawRect;
+
+				DAPToolPaletteTrimRotateView view = DAPLayoutManager.Instance.ToolPaletteTrimRotateView;
+				var tabs = (TabControl)view.Parent.Parent;
+				Assert.NotEqual(IntPtr.Zero, tabs.Handle);
+				tabs.SelectedIndex = 0;
+				tabs.SelectedTab = (TabPage)view.Parent;
+				ToolLaunchTests.PumpUntil(() => (preview.FindOverlay<DAPCropOverlay>() as DAPCropOverlay)?.CropRectInPreview.Width > 0, 10);
+				trimmed = info.ActualImageDrawRect;
+
+				// A drag over the middle of the image, as the window hands the mouse to the preview.
+				var drag = new Rectangle(fitted.X + fitted.Width / 4, fitted.Y + fitted.Height / 4, fitted.Width / 2, fitted.Height / 2);
+				Action<string, Point, MouseButtons> mouse = (name, point, button) => typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(preview, new object[] { new MouseEventArgs(button, 1, point.X, point.Y, 0) });
+				mouse("OnMouseDown", drag.Location, MouseButtons.Left);
+				mouse("OnMouseMove", new Point(drag.X + drag.Width / 2, drag.Y + drag.Height / 2), MouseButtons.Left);
+				mouse("OnMouseMove", new Point(drag.Right, drag.Bottom), MouseButtons.Left);
+				mouse("OnMouseUp", new Point(drag.Right, drag.Bottom), MouseButtons.Left);
+				using (var bitmap = new Bitmap(preview.Width, preview.Height))
+				{
+					using (Graphics g = Graphics.FromImage(bitmap))
+					{
+						((DAPCropOverlay)preview.FindOverlay<DAPCropOverlay>()).Draw(g, info);
+					}
+					// The frame's white border, within the rounding of the preview's scale from the drag's edges.
+					Func<int, int, bool> white = (x, y) => bitmap.GetPixel(x, y).ToArgb() == Color.White.ToArgb();
+					leftEdge = Enumerable.Range(drag.X - 3, 7).Any(x => white(x, drag.Y + drag.Height / 2));
+					topEdge = Enumerable.Range(drag.Y - 3, 7).Any(y => white(drag.X + drag.Width / 2, y));
+				}
+			});
+
+			// Before the mend the image was drawn up and to the left of its place, and no frame was drawn.
+			Assert.Equal(fitted, trimmed);
+			Assert.True(leftEdge && topEdge);
 		}
 	}
 }

@@ -74,11 +74,11 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			return viewSize.IsEmpty ? DPPMWareErrorCode.FileIO : DPPMWareErrorCode.NoError;
 		}
 
-		/// <summary>View size, turned view size, the crop (the user's, else the default) and whether it is the user's.</summary>
+		/// <summary>The turned view's size (the crop's pixels), its size fitted into the view the crop is drawn in, the crop (the user's, else the default) and whether it is the user's.</summary>
 		public uint CropRotateGetCropRotateInfo(double arbitraryAngle, out Size viewSize, out Size rotViewSize, out Rectangle cropRect, out bool isUserCrop)
 		{
-			viewSize = GetImageFullSize();
-			rotViewSize = RotatedViewSize(arbitraryAngle);
+			viewSize = RotatedViewSize(arbitraryAngle);
+			CalculateImageFitRect(cropImageViewSize, viewSize, out rotViewSize, out double _);
 			isUserCrop = TryGetUserCrop(out cropRect);
 			if (!isUserCrop)
 			{
@@ -87,10 +87,10 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			return viewSize.IsEmpty ? DPPMWareErrorCode.FileIO : DPPMWareErrorCode.NoError;
 		}
 
-		/// <summary>As above at the angle last turned to: its view size.</summary>
+		/// <summary>As above at the angle last turned to: the turned view's size.</summary>
 		public uint CropRotateGetCropRotateInfo(out Size viewSize, out Rectangle cropRect, out bool isUserCrop)
 		{
-			return CropRotateGetCropRotateInfo(cropAngle, out _, out viewSize, out cropRect, out isUserCrop);
+			return CropRotateGetCropRotateInfo(cropAngle, out viewSize, out _, out cropRect, out isUserCrop);
 		}
 
 		/// <summary>Moves the crop to the new position (its size kept), inside the view.</summary>

@@ -70,7 +70,9 @@ namespace Selnevel.Jalletor.App.View.View.ImagePreview.Overlay
 
         public void Draw(Graphics g, DAPOverlayInfo overlayInfo)
         {
+            // CropRectInPreview は描画された画像の左上からの座標
             var crop = this.CropRectInPreview;
+            crop.Offset(overlayInfo.ActualImageDrawRect.Location);
             if ((!this.IsCropSetting && !this.IsUserCrop && this.IsArbitraryAngleZero) || crop.Width <= 0 || crop.Height <= 0)
             {
                 return;
@@ -115,7 +117,12 @@ namespace Selnevel.Jalletor.App.View.View.ImagePreview.Overlay
 
         public void Update(DSFPreviewProcess previewProcess)
         {
-            // 範囲はコントローラが CropRectInPreview に入れるので、ここで読むものはない
+            // 範囲はコントローラが CropRectInPreview に入れる。ユーザーの範囲かどうかは現像プロセスに聞く
+            bool isUserCrop;
+            if (previewProcess != null && previewProcess.CropRotateGetCropRotateInfo(out _, out _, out isUserCrop) == 0u)
+            {
+                this.IsUserCrop = isUserCrop;
+            }
         }
     }
 }
