@@ -2,17 +2,20 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.View;
+using Selnevel.Jalletor.App.View.View.Folder;
 using Xunit;
 
 namespace Jalletor.Tests
 {
 	/// <summary>
 	/// File > Save As... (Ctrl+Shift+S) of a PNG and of a TIFF, and Refresh (F5) of the folder tree, sent to the main
-	/// window as from the keyboard: the files are written, a folder made meanwhile shows, the App goes on.
+	/// window as from the keyboard: the files are written, a folder made meanwhile shows, the App goes on. Save As
+	/// clicked in the menu leaves the keyboard focus where it was.
 	/// </summary>
 	[Collection("Settings")]
 	public class SaveAsRefreshTests : IDisposable
@@ -51,6 +54,26 @@ namespace Jalletor.Tests
 				Assert.Equal(Color.Red.ToArgb(), png.GetPixel(40, 30).ToArgb());
 				Assert.Equal(Color.Blue.ToArgb(), tif.GetPixel(40, 30).ToArgb());
 			}
+		}
+
+		[Fact]
+		public void TheFolderTreeKeepsTheKeysAfterSaveAsFromTheMenu()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.png"), Color.Red, ImageFormat.Png);
+			string saved = Directory.CreateDirectory(Path.Combine(dir, "saved")).FullName;
+			bool focused = false;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				Settings.Default.OpenSaveFileDialogInitialDirectoryJ = saved;
+				Control tree = SelectAdjustCloseTests.Descendants(DAPMainWindow.Instance).OfType<DAPFolderView>().Single().FolderTreeView;
+				tree.Focus();
+				// File > Save As... clicked in the menu bar, with no window manager to make the save dialog active
+				DAPMainWindow.Instance.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(top => top.DropDownItems.OfType<ToolStripItem>())
+					.First(i => i.Name == "menuItemSaveAs").PerformClick();
+				focused = tree.Focused;
+			});
+			Assert.True(File.Exists(Path.Combine(saved, "a.png")));
+			Assert.True(focused);
 		}
 
 		[Fact]

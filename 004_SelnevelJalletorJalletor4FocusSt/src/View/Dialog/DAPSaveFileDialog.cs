@@ -243,7 +243,16 @@ namespace Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog
             this.Opacity = 0;
             this.StartPosition = FormStartPosition.CenterScreen;
 
+            // Mono moves the focus to this form when it shows it and leaves it nowhere when the form closes: only a
+            // WM_ACTIVATE of the owner gives it back, sent when the window manager had made this form active, which it
+            // does not when the form comes and goes inside a menu item's click. The control that had it gets it back.
+            Control focused = (Form)owner;
+            while (focused is ContainerControl container && container.ActiveControl != null)
+            {
+                focused = container.ActiveControl;
+            }
             base.ShowDialog(owner);
+            focused.Focus();
 
             return dialogResult;
         }

@@ -80,7 +80,16 @@ namespace Selnevel.Jalletor.App.View.Dialog
 
         public void ExecuteAsModal()
         {
+            // Mono moves the focus to this form when it shows it and leaves it nowhere when the form closes: only a
+            // WM_ACTIVATE of the window below gives it back, and the window manager's activation of that window often
+            // comes while this form is still open, or not at all. The control that had the focus gets it back.
+            Control focused = Form.ActiveForm;
+            while (focused is ContainerControl container && container.ActiveControl != null)
+            {
+                focused = container.ActiveControl;
+            }
             this.ShowDialog();
+            focused?.Focus();
 
             if (this.isOutOfMemory)
             {
