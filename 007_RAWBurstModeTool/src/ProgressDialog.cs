@@ -38,7 +38,9 @@ namespace RAWBurstModeTool
                 // open.
                 if (value == 100)
                 {
-                    Close();
+                    // Ends the modal loop as Close() does on Windows; Mono refuses Close() while another
+                    // modal form (the tool's main window) is still the window manager's active window.
+                    DialogResult = DialogResult.OK;
                 }
             }
             get

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Jalletor.Tests;
 using Selnevel.Jalletor.Dsf;
 using Xunit;
 using Strings = DAPStrings.Properties.Resources;
@@ -182,6 +183,37 @@ namespace RAWBurstModeTool.Tests
 				}
 				Assert.Equal(written, File.GetLastWriteTimeUtc(second));
 				CloseWithoutKeeping(form);
+			}
+		}
+
+		[Fact]
+		public void ASaveOverTheModalWindowMarkedActiveLeavesNoProgressWindowOpen()
+		{
+			using (Burst burst = new Burst())
+			using (MainController form = new MainController(NewDsf(), burst.ScriptPath))
+			{
+				// As under a window manager: the window runs modally, as Program shows it, and is the active
+				// window (the root window's _NET_ACTIVE_WINDOW). A progress window still open after 10 s is hidden.
+				bool hung = false;
+				var watchdog = new Timer { Interval = 10000 };
+				watchdog.Tick += (sender, e) => Application.OpenForms.OfType<ProgressDialog>().ToList().ForEach(dialog => { hung = true; dialog.Hide(); });
+				form.Shown += (sender, e) =>
+				{
+					Ui.PumpUntil(() => Counter(form) == "1/4");
+					WindowManager.SetActiveWindow(form.Handle);
+					watchdog.Start();
+					using (Ui.Answer("OK"))
+					{
+						Click(form, "buttonSaveMultiImage");
+					}
+					watchdog.Dispose();
+					WindowManager.SetActiveWindow(IntPtr.Zero);
+					form.Close();
+				};
+				form.ShowDialog();
+
+				Assert.False(hung);
+				Assert.True(File.Exists(Path.Combine(burst.Folder, "shot1_4.CR3")));
 			}
 		}
 
