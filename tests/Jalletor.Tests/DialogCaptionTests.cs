@@ -26,8 +26,8 @@ namespace Jalletor.Tests
 			Directory.Delete(dir, true);
 		}
 
-		/// <summary>Opens the dialog by the request; once it shows, reads it and closes it.</summary>
-		private static void ReadDialog<T>(Action open, Action<T> read) where T : Form
+		/// <summary>Opens the dialog by the request; once it shows, reads it and closes it (with the result).</summary>
+		internal static void ReadDialog<T>(Action open, Action<T> read, DialogResult result = DialogResult.Cancel) where T : Form
 		{
 			var poll = new Timer { Interval = 100 };
 			poll.Tick += (sender, e) =>
@@ -37,7 +37,7 @@ namespace Jalletor.Tests
 				{
 					poll.Stop();
 					read(dialog);
-					dialog.DialogResult = DialogResult.Cancel;
+					dialog.DialogResult = result;
 				}
 			};
 			poll.Start();
@@ -144,7 +144,7 @@ namespace Jalletor.Tests
 		}
 
 		/// <summary>The main window's menu item of the text.</summary>
-		private static ToolStripMenuItem MenuItem(string text)
+		internal static ToolStripMenuItem MenuItem(string text)
 		{
 			return DAPMainWindow.Instance.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(Items).First(i => i.Text == text);
 		}

@@ -369,7 +369,7 @@ namespace Jalletor.Tests
 				SelectOutputFolder = true,
 				OutputFolderPath = outputFolder,
 				ImageType = JalletorImageType.DPPIMAGETYPE_JPEG,
-				JPEGQuality = 80,
+				JPEGQuality = 8,
 				ImageResolution = 300,
 				IsChangeImageSize = true,
 				OutputImageSize = new Size(40, 40),

@@ -186,6 +186,16 @@ namespace Selnevel.Jalletor.App.Utility
 					continue;
 				}
 				string srcFilePath = saveImageInfo.Item2.FilePath;
+				// 呼び出し元の追加処理があればそれで追加する (RAW 動画の静止画保存: 範囲の各フレーム)
+				if (param.AddFileToBatchScriptDelegate != null)
+				{
+					result = param.AddFileToBatchScriptDelegate(new DSFBatchScript(script), param, srcFilePath);
+					if (DPPMWare.IsError(result))
+					{
+						return result;
+					}
+					continue;
+				}
 				string[] fileNames = CreateConvertedFileNames(srcFilePath, sequenceNumber++, param);
 				if (fileNames.Length == 0)
 				{
@@ -435,7 +445,7 @@ namespace Selnevel.Jalletor.App.Utility
 			{
 				OutputFolder = param.OutputFolderPath ?? string.Empty,
 				FileType = fileType,
-				JpegQuality = (int)param.JPEGQuality,
+				JpegQuality = (int)param.JPEGQuality * 10, // 画質 1-10 をスクリプトの 10-100 に
 				Resolution = (int)param.ImageResolution,
 				FixedAspect = param.FixedAspect,
 			};

@@ -1,7 +1,8 @@
 // Stand-in for the engine's batch process (DSFBatchProcess): it reads a batch script
 // (DSFBatchScriptFile) and converts each listed image for real with System.Drawing (JPEG, PNG,
-// TIFF, BMP in; the script's file type and size out), reporting progress per file. There is no RAW
-// development: a recipe script sent for the batch is only checked to exist and kept.
+// TIFF, BMP in, or the frame of a movie that the script names; the script's file type and size out),
+// reporting progress per file. There is no RAW development: a recipe script sent for the batch is only
+// checked to exist and kept.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,6 +12,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Xml;
+using Selnevel.Jalletor.Dcf.Utility.VPP;
 
 namespace Selnevel.Jalletor.Dsf.Batch
 {
@@ -147,7 +149,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				string source = script.Files[i].Key;
 				string destination = script.GetDestinationPath(i);
 				Report(source, destination, ErrOK, (uint)i, count, 0);
-				uint err = Convert(source, destination);
+				uint err = Convert(source, destination, script.Frames[i]);
 				SetError(err);
 				Report(source, destination, err, (uint)i, count, 100);
 			}
@@ -167,7 +169,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			NotifyBatchCurrentProgress?.Invoke(source, destination, err, index, count, percent);
 		}
 
-		private uint Convert(string source, string destination)
+		private uint Convert(string source, string destination, int? frame)
 		{
 			System.Drawing.Image image;
 			if (vppRgbData != IntPtr.Zero)
@@ -182,6 +184,16 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			else if (!File.Exists(source))
 			{
 				return ErrFileIO;
+			}
+			else if (frame.HasValue)
+			{
+				// A movie's frame, as the movie layer reads it.
+				VPPMovieSource movie = VPPMovieSource.Open(source);
+				if (movie == null)
+				{
+					return ErrNotSupported;
+				}
+				image = movie.GetFrame(frame.Value);
 			}
 			else
 			{

@@ -1,6 +1,7 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) batch script object: collects the files that a
 // batch converts and the save settings, and writes them as the stand-in's batch script file
-// (DSFBatchScriptFile) for DSFBatchProcess. The recipe is carried by the engine, not by this file.
+// (DSFBatchScriptFile) for DSFBatchProcess. Of a file's recipe the script keeps only a RAW movie's current
+// frame (the frame the batch writes); the rest of the recipe is carried by the engine, not by this file.
 using System;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
 using Selnevel.Jalletor.Dsf.Image;
@@ -15,6 +16,12 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		{
 		}
 
+		/// <summary>A script that adds its files to file, with file's save settings.</summary>
+		public DSFBatchScript(DSFBatchScriptFile file)
+		{
+			this.file = file;
+		}
+
 		public static uint Create(out DSFBatchScript script)
 		{
 			script = new DSFBatchScript();
@@ -22,7 +29,8 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		}
 
 		/// <summary>
-		/// Adds a file to convert from srcFilePath to dstFilePath; the batch writes imageType.
+		/// Adds a file to convert from srcFilePath to dstFilePath; the batch writes imageType (of a movie,
+		/// the recipe's current frame).
 		/// </summary>
 		public uint AddFile(string srcFilePath, string dstFilePath, JalletorImageType imageType, DSFRecipe recipe)
 		{
@@ -40,7 +48,8 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				default:
 					return (uint)DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_FILEIO;
 			}
-			this.file.AddFile(srcFilePath, dstFilePath);
+			JalletorRawMovieInfo info;
+			this.file.AddFile(srcFilePath, dstFilePath, recipe != null && IsOK(recipe.GetPropertyDataWithID(PropertyID.RawMovieInfo, out info)) ? (int?)info.currentIndex : null);
 			return (uint)JalletorMWareErr.OK;
 		}
 

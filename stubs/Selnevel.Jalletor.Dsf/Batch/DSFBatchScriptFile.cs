@@ -8,6 +8,7 @@
 //     <JpegQuality>90</JpegQuality>            1..100 (0: encoder default)
 //     <Resolution>350</Resolution>              dpi written in the file (0: the encoder's)
 //     <File Source="C:\in\a.jpg" Destination="C:\out\a.jpg" />   Destination is optional
+//     <File Source="C:\in\clip.CRM" Destination="C:\out\clip_2.JPG" Frame="2" />   a movie's frame (optional)
 //   </BatchScript>
 using System;
 using System.Collections.Generic;
@@ -28,10 +29,13 @@ namespace Selnevel.Jalletor.Dsf.Batch
 
 		/// <summary>Source path and destination path (null: OutputFolder + name + FileType's extension).</summary>
 		public List<KeyValuePair<string, string>> Files { get; } = new List<KeyValuePair<string, string>>();
+		/// <summary>The movie frame each file of Files is read from (null: the file's first page).</summary>
+		public List<int?> Frames { get; } = new List<int?>();
 
-		public void AddFile(string source, string destination = null)
+		public void AddFile(string source, string destination = null, int? frame = null)
 		{
 			Files.Add(new KeyValuePair<string, string>(source, destination));
+			Frames.Add(frame);
 		}
 
 		/// <summary>Extension of the output file type, with the dot.</summary>
@@ -72,12 +76,17 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				new XElement("FixedAspect", FixedAspect),
 				new XElement("JpegQuality", JpegQuality),
 				new XElement("Resolution", Resolution));
-			foreach (KeyValuePair<string, string> file in Files)
+			for (int i = 0; i < Files.Count; i++)
 			{
+				KeyValuePair<string, string> file = Files[i];
 				XElement element = new XElement("File", new XAttribute("Source", file.Key));
 				if (!string.IsNullOrEmpty(file.Value))
 				{
 					element.Add(new XAttribute("Destination", file.Value));
+				}
+				if (Frames[i].HasValue)
+				{
+					element.Add(new XAttribute("Frame", Frames[i].Value));
 				}
 				root.Add(element);
 			}
@@ -100,7 +109,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			};
 			foreach (XElement element in root.Elements("File"))
 			{
-				script.AddFile((string)element.Attribute("Source"), (string)element.Attribute("Destination"));
+				script.AddFile((string)element.Attribute("Source"), (string)element.Attribute("Destination"), (int?)element.Attribute("Frame"));
 			}
 			return script;
 		}

@@ -342,6 +342,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// output size is the crop rectangle's size, and its full view size is read as a Size or a JalletorSize.
 		/// An image the stand-in develops starts with no digital exposure (brightness) change, a free crop
 		/// (crop ratio list Free) and, for the circular crop, the largest circle inside the image.
+		/// A movie's movie info, until a tool sets it, is read from the file.
 		/// </summary>
 		protected override object DefaultPropertyData(uint propertyID, Type type)
 		{
@@ -367,6 +368,18 @@ namespace Selnevel.Jalletor.Dsf.Image
 						return new JalletorRect { size = size };
 					}
 					return type == typeof(JalletorSize) ? (object)size : view;
+			}
+			if (IsMovieFile && propertyID == PropertyID.RawMovieInfo)
+			{
+				// The movie as the movie layer reads it: its frame count, the first frame current, IN the first and OUT the last.
+				var movie = Selnevel.Jalletor.Dcf.Utility.VPP.VPPMovieSource.Open(fullName);
+				return movie == null ? null : (object)new JalletorRawMovieInfo { frameCount = (uint)movie.FrameCount, pointOUT = (uint)movie.FrameCount - 1 };
+			}
+			if (IsMovieFile && propertyID == PropertyID.RawMovieRawMovieInfo)
+			{
+				// The IN/OUT points the RAW movie tool stored for the movie: they come back with its movie info.
+				JalletorRawMovieInfo info;
+				return IsOK(GetPropertyDataWithID(PropertyID.RawMovieInfo, out info)) ? (object)info : null;
 			}
 			if (!IsSupportedFile)
 			{
