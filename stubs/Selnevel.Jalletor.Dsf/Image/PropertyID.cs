@@ -7,7 +7,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 	{
 		/// <summary>The RAW movie's frame count, current frame and IN/OUT points (JalletorRawMovieInfo).</summary>
 		public const uint RawMovieInfo = (uint)DPPMWare.JalletorPropertyID.JALLETOR_MWPROP_RAWMOVIE_INFO;
-		/// <summary>The RAW movie's own info as shot (JalletorRawMovieInfo), its IN and OUT points.</summary>
+		/// <summary>The IN and OUT points the RAW movie tool set for the movie (JalletorRawMovieInfo).</summary>
 		public const uint RawMovieRawMovieInfo = 0x000F0003;
 		/// <summary>The output rectangle of the developed image (JalletorRect).</summary>
 		public const uint OutputSize = 0x00010005;
