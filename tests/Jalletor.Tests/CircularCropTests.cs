@@ -12,12 +12,13 @@ using Selnevel.Jalletor.App.View.View.ImagePreview.Overlay;
 using Selnevel.Jalletor.App.View.View.ToolPalette;
 using Selnevel.Jalletor.Dsf.Image;
 using Xunit;
+using static Selnevel.Jalletor.Dsf.DPPMWare;
 
 namespace Jalletor.Tests
 {
 	/// <summary>
 	/// The trim/rotate palette's circular crop, filled when its tab is chosen on the focused image; the
-	/// preview and its crop frame in Select Adjust with that tab chosen.
+	/// preview and its crop frame in Select Adjust with that tab chosen; a ratio chosen from its list.
 	/// </summary>
 	[Collection("Settings")]
 	public class CircularCropTests : IDisposable
@@ -112,6 +113,37 @@ namespace Jalletor.Tests
 			// Before the mend the image was drawn up and to the left of its place, and no frame was drawn.
 			Assert.Equal(fitted, trimmed);
 			Assert.True(leftEdge && topEdge);
+		}
+
+		/// <summary>In Select Adjust with the trim tab chosen, 16:9 chosen in its ratio list makes the image's crop 16:9.</summary>
+		[Fact]
+		public void TrimTabRatioListFitsTheCropToTheChosenRatio()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Gray, ImageFormat.Jpeg, 400, 300);
+			JalletorRect crop = default(JalletorRect);
+
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				DSFImage image = controller.ThumbnailList[0];
+				controller.EventThumbnailSelectChanged.Request(image, 0u, new[] { image });
+				controller.EventContextMenuModeChanged.Request(DAPLayoutMode.SelectEdit);
+				DAPImage preview = null;
+				ToolLaunchTests.PumpUntil(() => (preview = SelectAdjustCloseTests.Descendants(DAPLayoutManager.Instance.ImageView).OfType<DAPImage>().FirstOrDefault()) != null, 10);
+				DAPToolPaletteTrimRotateView view = DAPLayoutManager.Instance.ToolPaletteTrimRotateView;
+				var tabs = (TabControl)view.Parent.Parent;
+				Assert.NotEqual(IntPtr.Zero, tabs.Handle);
+				tabs.SelectedIndex = 0;
+				tabs.SelectedTab = (TabPage)view.Parent;
+				ToolLaunchTests.PumpUntil(() => (preview.FindOverlay<DAPCropOverlay>() as DAPCropOverlay)?.CropRectInPreview.Width > 0, 10);
+
+				// The list's 16:9 entry, chosen as a click on it chooses it.
+				var ratio = (ComboBox)typeof(DAPToolPaletteTrimRotateView).GetField("ratioComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+				ratio.SelectedIndex = DAPComboBoxUtility.GetComboBoxItemIDIndex(ratio, (uint)DAPRecipeEnum.ImageCropAreaRaito.Raito16_9).Value;
+				image.GetPropertyDataWithID(0x00030100u, out crop);
+			});
+
+			// Before the mend the list's value meant no ratio to the engine and the crop stayed 400x300.
+			Assert.InRange(crop.size.width / (double)crop.size.height, 16 / 9.0 * 0.98, 16 / 9.0 * 1.02);
 		}
 	}
 }

@@ -59,42 +59,43 @@ namespace Selnevel.Jalletor.App.Utility
 		}
 
 		/// <summary>トリミング範囲の縦横比</summary>
+		/// <remarks>The engine's crop ratio list values (JalletorImageCropRatioList): 0 is its circular mode, 1 the free aspect.</remarks>
 		public enum ImageCropAreaRaito : uint
 		{
 			/// <summary>自由</summary>
-			RaitoFreestyle = 0,
+			RaitoFreestyle = 1,
 			/// <summary>1:1</summary>
-			Raito1_1 = 1,
+			Raito1_1 = 2,
 			/// <summary>3:2</summary>
-			Raito3_2 = 2,
+			Raito3_2 = 3,
 			/// <summary>4:3</summary>
-			Raito4_3 = 3,
+			Raito4_3 = 4,
 			/// <summary>5:4</summary>
-			Raito5_4 = 4,
+			Raito5_4 = 5,
 			/// <summary>7:5</summary>
-			Raito7_5 = 5,
+			Raito7_5 = 6,
 			/// <summary>10:8</summary>
-			Raito10_8 = 6,
+			Raito10_8 = 7,
 			/// <summary>16:9</summary>
-			Raito16_9 = 7,
+			Raito16_9 = 8,
 			/// <summary>6:17</summary>
-			Raito6_17 = 8,
+			Raito6_17 = 9,
 			/// <summary>2.4:0.9 (24:9)</summary>
-			Raito24_9 = 9,
+			Raito24_9 = 10,
 			/// <summary>6.9:16.9</summary>
-			Raito69_169 = 10,
+			Raito69_169 = 11,
 			/// <summary>35mm フィルム</summary>
-			Raito35mmFilm = 11,
+			Raito35mmFilm = 12,
 			/// <summary>24x36 フィルム</summary>
-			Raito24X36Film = 12,
+			Raito24X36Film = 13,
 			/// <summary>645 フィルム</summary>
-			Raito645Film = 13,
+			Raito645Film = 14,
 			/// <summary>6x6 フィルム</summary>
-			Raito6X6Film = 14,
+			Raito6X6Film = 15,
 			/// <summary>6x7 フィルム</summary>
-			Raito6X7Film = 15,
+			Raito6X7Film = 16,
 			/// <summary>6x9 フィルム</summary>
-			Raito6X9Film = 16,
+			Raito6X9Film = 17,
 		}
 
 		/// <summary>動画のログ設定</summary>

@@ -1,7 +1,9 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) crop and rotate of a preview: the geometry of
 // the image turned by the arbitrary angle (its bounding view), the default crop (the largest frame of
 // the image's aspect inside the turned image), and the user's crop kept as the image's crop property,
-// in pixels of the turned view. A crop ratio of 1 keeps the aspect given by CropRotateAdjustRatio.
+// in pixels of the turned view. A fixed entry of the crop ratio list (2 and on) fits the crop to its aspect
+// and keeps it while the crop is resized; the free entry (1) lets each edge move alone, and
+// CropRotateAdjustRatio fits the crop once to a typed aspect.
 using System;
 using System.Drawing;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
@@ -14,10 +16,11 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		/// <summary>The crop ratio list's property ID (JalletorImageCropRatioList).</summary>
 		private const uint CropRatioListPropertyID = 196865u;
 
+		/// <summary>Width / height of the ratio list's entries by value: none for the circular crop (0) and the free aspect (1), then 1:1, 3:2, 4:3, 5:4, 7:5, 10:8, 16:9, 6:17, 2.4:1, 6.9:16.9, 35 mm and 24x36 film, 645, 6x6, 6x7 and 6x9 film.</summary>
+		private static readonly double[] CropRatios = { 0, 0, 1, 3 / 2.0, 4 / 3.0, 5 / 4.0, 7 / 5.0, 10 / 8.0, 16 / 9.0, 6 / 17.0, 2.4, 6.9 / 16.9, 36 / 24.0, 36 / 24.0, 6 / 4.5, 1, 7 / 6.0, 9 / 6.0 };
+
 		private double cropAngle;
 		private Size cropImageViewSize;
-		/// <summary>Width / height the crop keeps with the ratio list at Free (0: none).</summary>
-		private double cropRatio;
 
 		/// <summary>Size of the view the crop is drawn in.</summary>
 		public void CropRotateNotifyImageViewSize(Size size)
@@ -100,14 +103,18 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			return SetUserCrop(rectOut);
 		}
 
-		/// <summary>Resizes the crop to the new rectangle, in the kept aspect when there is one, inside the view.</summary>
+		/// <summary>Resizes the crop to the new rectangle inside the view, fitted about its centre to the list's fixed aspect when there is one; an uncropped image's unchanged whole crop stays uncropped.</summary>
 		public uint CropRotateAdjustWH(Rectangle oldRect, Rectangle newRect, out Rectangle rectOut)
 		{
-			rectOut = Clamp(ApplyRatio(newRect), RotatedViewSize(cropAngle));
+			rectOut = FitRatio(Clamp(newRect, RotatedViewSize(cropAngle)), KeptRatio(), 0.5, 0.5);
+			if (!TryGetUserCrop(out _) && rectOut == DefaultCropRect(cropAngle))
+			{
+				return DPPMWareErrorCode.NoError;
+			}
 			return SetUserCrop(rectOut);
 		}
 
-		/// <summary>Keeps the aspect x:y for the crop (ratio list Free) and fits the crop to it about its centre.</summary>
+		/// <summary>Fits the crop to the aspect x:y about its centre, inside the view.</summary>
 		public uint CropRotateAdjustRatio(uint cropRatioList, double x, double y, Rectangle rect, out Rectangle rectOut)
 		{
 			rectOut = rect;
@@ -115,17 +122,17 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			{
 				return DPPMWareErrorCode.InvalidParameter;
 			}
-			cropRatio = cropRatioList == (uint)JalletorImageCropRatioList.Free ? x / y : 0;
-			rectOut = Clamp(ApplyRatio(rect), RotatedViewSize(cropAngle));
+			rectOut = FitRatio(Clamp(rect, RotatedViewSize(cropAngle)), x / y, 0.5, 0.5);
 			return SetUserCrop(rectOut);
 		}
 
-		/// <summary>The crop spanned by the fixed corner and the mouse, in the kept aspect, inside the view.</summary>
+		/// <summary>The crop spanned by the fixed corner and the mouse (both pixels inside it) within the view, in the list's fixed aspect from the fixed corner.</summary>
 		public uint CropRotateAdjustPosition(Rectangle cropRect, Point fixedPoint, Point mousePoint, out Rectangle newCropRect)
 		{
 			var spanned = Rectangle.FromLTRB(Math.Min(fixedPoint.X, mousePoint.X), Math.Min(fixedPoint.Y, mousePoint.Y),
-				Math.Max(fixedPoint.X, mousePoint.X), Math.Max(fixedPoint.Y, mousePoint.Y));
-			newCropRect = Clamp(ApplyRatio(spanned), RotatedViewSize(cropAngle));
+				Math.Max(fixedPoint.X, mousePoint.X) + 1, Math.Max(fixedPoint.Y, mousePoint.Y) + 1);
+			spanned.Intersect(new Rectangle(Point.Empty, RotatedViewSize(cropAngle)));
+			newCropRect = FitRatio(spanned, KeptRatio(), mousePoint.X < fixedPoint.X ? 1 : 0, mousePoint.Y < fixedPoint.Y ? 1 : 0);
 			if (newCropRect.Width <= 0 || newCropRect.Height <= 0)
 			{
 				newCropRect = cropRect;
@@ -140,15 +147,23 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			return cropRect.Contains(point);
 		}
 
-		private Rectangle ApplyRatio(Rectangle rect)
+		/// <summary>Width / height of the ratio list's fixed entry (0: none).</summary>
+		private double KeptRatio()
 		{
 			GetPropertyDataWithID(CropRatioListPropertyID, out uint ratioList);
-			if (cropRatio <= 0 || ratioList != (uint)JalletorImageCropRatioList.Free || rect.Width <= 0 || rect.Height <= 0)
+			return ratioList < CropRatios.Length ? CropRatios[ratioList] : 0;
+		}
+
+		/// <summary>The largest rectangle of the aspect (width / height; 0: the rectangle itself) inside the rectangle, its spare width and height shared out as alignX and alignY say (0: at the left or top).</summary>
+		private static Rectangle FitRatio(Rectangle rect, double ratio, double alignX, double alignY)
+		{
+			if (ratio <= 0 || rect.Width <= 0 || rect.Height <= 0)
 			{
 				return rect;
 			}
-			int height = (int)Math.Round(rect.Width / cropRatio);
-			return new Rectangle(rect.X, rect.Y + (rect.Height - height) / 2, rect.Width, height);
+			int w = Math.Max(1, Math.Min(rect.Width, (int)Math.Round(rect.Height * ratio)));
+			int h = Math.Max(1, Math.Min(rect.Height, (int)Math.Round(w / ratio)));
+			return new Rectangle(rect.X + (int)Math.Round((rect.Width - w) * alignX), rect.Y + (int)Math.Round((rect.Height - h) * alignY), w, h);
 		}
 
 		private static Rectangle Clamp(Rectangle rect, Size view)
