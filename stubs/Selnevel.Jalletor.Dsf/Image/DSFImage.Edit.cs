@@ -1,7 +1,9 @@
 // Stand-in for the RAW engine's (Selnevel.Jalletor.Dsf) image edits called from the App's menus and palettes:
 // revert to the shot's settings, the files that belong to an image and a picture style file kept as recipe
-// values (undoable).
+// values (undoable). A rectangle set as a property (the trim palette's crop area) is kept as the engine's
+// JalletorRect.
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using Selnevel.Jalletor.Dsf.Utility;
 
@@ -21,6 +23,10 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// </summary>
 		public new uint SetPropertyDataWithID<T>(uint propertyID, T value, bool isChanging)
 		{
+			if (value is Rectangle rect)
+			{
+				return SetPropertyDataWithID(propertyID, new DPPMWare.JalletorRect { point = { x = rect.X, y = rect.Y }, size = { width = rect.Width, height = rect.Height } }, isChanging);
+			}
 			if (!propertyChanging)
 			{
 				PushUndo();

@@ -340,8 +340,8 @@ namespace Selnevel.Jalletor.Dsf.Image
 		/// <summary>
 		/// Until a crop is set, the crop rectangle of an image or movie is its whole view (FullViewSize), its
 		/// output size is the crop rectangle's size, and its full view size is read as a Size or a JalletorSize.
-		/// An image the stand-in develops starts with no digital exposure (brightness) change, a free crop
-		/// (crop ratio list Free) and, for the circular crop, the largest circle inside the image.
+		/// An image the stand-in develops starts with no digital exposure (brightness) change, no arbitrary
+		/// angle, a free crop (crop ratio list Free) and, for the circular crop, the largest circle inside the image.
 		/// </summary>
 		protected override object DefaultPropertyData(uint propertyID, Type type)
 		{
@@ -375,6 +375,7 @@ namespace Selnevel.Jalletor.Dsf.Image
 			switch (propertyID)
 			{
 				case DSFConst.kEdsPropID_DigitalExposure:
+				case 0x00010003u:
 					return 0.0;
 				case 0x00030101u:
 					return (uint)JalletorImageCropRatioList.Free;
