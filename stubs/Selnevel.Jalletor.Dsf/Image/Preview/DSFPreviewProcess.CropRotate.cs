@@ -3,7 +3,8 @@
 // the image's aspect inside the turned image), and the user's crop kept as the image's crop property,
 // in pixels of the turned view. A fixed entry of the crop ratio list (2 and on) fits the crop to its aspect
 // and keeps it while the crop is resized; the free entry (1) lets each edge move alone, and
-// CropRotateAdjustRatio fits the crop once to a typed aspect.
+// CropRotateAdjustRatio fits the crop once to a typed aspect. A crop process not yet developed is developed
+// (fitted into the view) when it is turned.
 using System;
 using System.Drawing;
 using static Selnevel.Jalletor.Dsf.DPPMWare;
@@ -67,6 +68,10 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 		/// <summary>Turns the image by the angle: the view size, and whether the user's crop (kept inside the view) is set.</summary>
 		public uint CropRotateProcessCropRotateImage(double arbitraryAngle, out Size viewSize, out bool isUserCrop)
 		{
+			if (preview == null)
+			{
+				CreatePreviewImage();
+			}
 			cropAngle = arbitraryAngle;
 			viewSize = RotatedViewSize(arbitraryAngle);
 			isUserCrop = TryGetUserCrop(out Rectangle crop);
