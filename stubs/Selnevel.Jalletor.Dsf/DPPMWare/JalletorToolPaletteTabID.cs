@@ -1,4 +1,4 @@
-// Stand-in for the RAW engine's (JalletorMWare) tool palette tab IDs.
+// Stand-in for the RAW engine's (JalletorMWare) tool palette tab IDs; CropTab and TrimRotation name the one trim/rotate tab.
 namespace Selnevel.Jalletor.Dsf
 {
 	public static partial class DPPMWare
@@ -14,7 +14,7 @@ namespace Selnevel.Jalletor.Dsf
 			TabOperateCopyStamp = 6,
 			Basic = 7,
 			RawMovie = 8,
-			TrimRotation = 9,
+			TrimRotation = 3,
 			JALLETOR_PICT_TONE = 10,
 		}
 	}
