@@ -149,7 +149,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				string source = script.Files[i].Key;
 				string destination = script.GetDestinationPath(i);
 				Report(source, destination, ErrOK, (uint)i, count, 0);
-				uint err = Convert(source, destination, script.Frames[i]);
+				uint err = Convert(source, destination, script.Frames[i], script.FileTypes[i] ?? script.FileType);
 				SetError(err);
 				Report(source, destination, err, (uint)i, count, 100);
 			}
@@ -169,7 +169,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			NotifyBatchCurrentProgress?.Invoke(source, destination, err, index, count, percent);
 		}
 
-		private uint Convert(string source, string destination, int? frame)
+		private uint Convert(string source, string destination, int? frame, string fileType)
 		{
 			System.Drawing.Image image;
 			if (vppRgbData != IntPtr.Zero)
@@ -222,7 +222,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 					{
 						Directory.CreateDirectory(folder);
 					}
-					Save(output, destination);
+					Save(output, destination, fileType);
 				}
 			}
 			catch (OutOfMemoryException)
@@ -266,9 +266,9 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			return output;
 		}
 
-		private void Save(Bitmap output, string destination)
+		private void Save(Bitmap output, string destination, string fileType)
 		{
-			switch (script.FileType.ToUpperInvariant())
+			switch (fileType.ToUpperInvariant())
 			{
 				case "TIFF":
 					output.Save(destination, ImageFormat.Tiff);

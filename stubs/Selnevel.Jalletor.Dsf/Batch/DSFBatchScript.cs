@@ -29,7 +29,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		}
 
 		/// <summary>
-		/// Adds a file to convert from srcFilePath to dstFilePath; the batch writes imageType (of a movie,
+		/// Adds a file to convert from srcFilePath to dstFilePath; the batch writes it as imageType (of a movie,
 		/// the recipe's current frame).
 		/// </summary>
 		public uint AddFile(string srcFilePath, string dstFilePath, JalletorImageType imageType, DSFRecipe recipe)
@@ -49,7 +49,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 					return (uint)DPPMWare.JALLETOR_WARE_ERROR_CODE.ERR_CODE_FILEIO;
 			}
 			JalletorRawMovieInfo info;
-			this.file.AddFile(srcFilePath, dstFilePath, recipe != null && IsOK(recipe.GetPropertyDataWithID(PropertyID.RawMovieInfo, out info)) ? (int?)info.currentIndex : null);
+			this.file.AddFile(srcFilePath, dstFilePath, recipe != null && IsOK(recipe.GetPropertyDataWithID(PropertyID.RawMovieInfo, out info)) ? (int?)info.currentIndex : null, this.file.FileType);
 			return (uint)JalletorMWareErr.OK;
 		}
 

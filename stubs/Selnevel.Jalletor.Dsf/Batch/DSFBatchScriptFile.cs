@@ -9,6 +9,7 @@
 //     <Resolution>350</Resolution>              dpi written in the file (0: the encoder's)
 //     <File Source="C:\in\a.jpg" Destination="C:\out\a.jpg" />   Destination is optional
 //     <File Source="C:\in\clip.CRM" Destination="C:\out\clip_2.JPG" Frame="2" />   a movie's frame (optional)
+//     <File Source="C:\in\a.jpg" Destination="C:\out\a.TIF" FileType="TIFF" />   the file's own type (optional)
 //   </BatchScript>
 using System;
 using System.Collections.Generic;
@@ -31,11 +32,14 @@ namespace Selnevel.Jalletor.Dsf.Batch
 		public List<KeyValuePair<string, string>> Files { get; } = new List<KeyValuePair<string, string>>();
 		/// <summary>The movie frame each file of Files is read from (null: the file's first page).</summary>
 		public List<int?> Frames { get; } = new List<int?>();
+		/// <summary>The file type each file of Files is written as (null: FileType).</summary>
+		public List<string> FileTypes { get; } = new List<string>();
 
-		public void AddFile(string source, string destination = null, int? frame = null)
+		public void AddFile(string source, string destination = null, int? frame = null, string fileType = null)
 		{
 			Files.Add(new KeyValuePair<string, string>(source, destination));
 			Frames.Add(frame);
+			FileTypes.Add(fileType);
 		}
 
 		/// <summary>Extension of the output file type, with the dot.</summary>
@@ -88,6 +92,10 @@ namespace Selnevel.Jalletor.Dsf.Batch
 				{
 					element.Add(new XAttribute("Frame", Frames[i].Value));
 				}
+				if (FileTypes[i] != null)
+				{
+					element.Add(new XAttribute("FileType", FileTypes[i]));
+				}
 				root.Add(element);
 			}
 			new XDocument(root).Save(path);
@@ -109,7 +117,7 @@ namespace Selnevel.Jalletor.Dsf.Batch
 			};
 			foreach (XElement element in root.Elements("File"))
 			{
-				script.AddFile((string)element.Attribute("Source"), (string)element.Attribute("Destination"), (int?)element.Attribute("Frame"));
+				script.AddFile((string)element.Attribute("Source"), (string)element.Attribute("Destination"), (int?)element.Attribute("Frame"), (string)element.Attribute("FileType"));
 			}
 			return script;
 		}
