@@ -108,10 +108,18 @@ namespace Selnevel.Jalletor.Dsf.Image.Preview
 			return SetUserCrop(rectOut);
 		}
 
-		/// <summary>Resizes the crop to the new rectangle inside the view, fitted about its centre to the list's fixed aspect when there is one; an uncropped image's unchanged whole crop stays uncropped.</summary>
+		/// <summary>Resizes the crop to the new rectangle inside the view, fitted about its centre to the list's fixed aspect when there is one
+		/// (the crop unchanged, as when the list is set: the largest crop of that aspect about its centre); an uncropped image's unchanged whole crop stays uncropped.</summary>
 		public uint CropRotateAdjustWH(Rectangle oldRect, Rectangle newRect, out Rectangle rectOut)
 		{
-			rectOut = FitRatio(Clamp(newRect, RotatedViewSize(cropAngle)), KeptRatio(), 0.5, 0.5);
+			Size view = RotatedViewSize(cropAngle);
+			if (newRect == oldRect && KeptRatio() > 0)
+			{
+				int cx = newRect.X + newRect.Width / 2, cy = newRect.Y + newRect.Height / 2;
+				int hw = Math.Min(cx, view.Width - cx), hh = Math.Min(cy, view.Height - cy);
+				newRect = new Rectangle(cx - hw, cy - hh, 2 * hw, 2 * hh);
+			}
+			rectOut = FitRatio(Clamp(newRect, view), KeptRatio(), 0.5, 0.5);
 			if (!TryGetUserCrop(out _) && rectOut == DefaultCropRect(cropAngle))
 			{
 				return DPPMWareErrorCode.NoError;
