@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Selnevel.Jalletor.App.Controller;
 using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View.CustomControl;
 using Selnevel.Jalletor.App.View.Layout;
@@ -73,20 +74,12 @@ namespace Jalletor.Tests
 			ToolLaunchTests.RunApp(dir, controller =>
 			{
 				DSFImage image = controller.ThumbnailList[0];
-				controller.EventThumbnailSelectChanged.Request(image, 0u, new[] { image });
-				controller.EventContextMenuModeChanged.Request(DAPLayoutMode.SelectEdit);
-				DAPImage preview = null;
-				ToolLaunchTests.PumpUntil(() => (preview = SelectAdjustCloseTests.Descendants(DAPLayoutManager.Instance.ImageView).OfType<DAPImage>().FirstOrDefault()) != null, 10);
+				DAPImage preview = OpenInSelectAdjust(controller, image);
 				var info = (DAPOverlayInfo)typeof(DAPImage).GetField("overlayInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview);
 				ToolLaunchTests.PumpUntil(() => info.ActualImageDrawRect.Width > 0 && preview.FindOverlay<DAPHiDefImageProgressIconOverlay>() == null, 10);
 				fitted = info.ActualImageDrawRect;
 
-				DAPToolPaletteTrimRotateView view = DAPLayoutManager.Instance.ToolPaletteTrimRotateView;
-				var tabs = (TabControl)view.Parent.Parent;
-				Assert.NotEqual(IntPtr.Zero, tabs.Handle);
-				tabs.SelectedIndex = 0;
-				tabs.SelectedTab = (TabPage)view.Parent;
-				ToolLaunchTests.PumpUntil(() => (preview.FindOverlay<DAPCropOverlay>() as DAPCropOverlay)?.CropRectInPreview.Width > 0, 10);
+				DAPToolPaletteTrimRotateView view = ChooseTrimTab(preview);
 				trimmed = info.ActualImageDrawRect;
 
 				// A drag over the middle of the image, as the window hands the mouse to the preview.
@@ -125,16 +118,8 @@ namespace Jalletor.Tests
 			ToolLaunchTests.RunApp(dir, controller =>
 			{
 				DSFImage image = controller.ThumbnailList[0];
-				controller.EventThumbnailSelectChanged.Request(image, 0u, new[] { image });
-				controller.EventContextMenuModeChanged.Request(DAPLayoutMode.SelectEdit);
-				DAPImage preview = null;
-				ToolLaunchTests.PumpUntil(() => (preview = SelectAdjustCloseTests.Descendants(DAPLayoutManager.Instance.ImageView).OfType<DAPImage>().FirstOrDefault()) != null, 10);
-				DAPToolPaletteTrimRotateView view = DAPLayoutManager.Instance.ToolPaletteTrimRotateView;
-				var tabs = (TabControl)view.Parent.Parent;
-				Assert.NotEqual(IntPtr.Zero, tabs.Handle);
-				tabs.SelectedIndex = 0;
-				tabs.SelectedTab = (TabPage)view.Parent;
-				ToolLaunchTests.PumpUntil(() => (preview.FindOverlay<DAPCropOverlay>() as DAPCropOverlay)?.CropRectInPreview.Width > 0, 10);
+				DAPImage preview = OpenInSelectAdjust(controller, image);
+				DAPToolPaletteTrimRotateView view = ChooseTrimTab(preview);
 
 				// The list's 16:9 entry, chosen as a click on it chooses it.
 				var ratio = (ComboBox)typeof(DAPToolPaletteTrimRotateView).GetField("ratioComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
@@ -144,6 +129,28 @@ namespace Jalletor.Tests
 
 			// Before the mend the list's value meant no ratio to the engine and the crop stayed 400x300.
 			Assert.InRange(crop.size.width / (double)crop.size.height, 16 / 9.0 * 0.98, 16 / 9.0 * 1.02);
+		}
+
+		/// <summary>Selects the image and shows it in Select Adjust: its preview.</summary>
+		private static DAPImage OpenInSelectAdjust(DAPController controller, DSFImage image)
+		{
+			controller.EventThumbnailSelectChanged.Request(image, 0u, new[] { image });
+			controller.EventContextMenuModeChanged.Request(DAPLayoutMode.SelectEdit);
+			DAPImage preview = null;
+			ToolLaunchTests.PumpUntil(() => (preview = SelectAdjustCloseTests.Descendants(DAPLayoutManager.Instance.ImageView).OfType<DAPImage>().FirstOrDefault()) != null, 10);
+			return preview;
+		}
+
+		/// <summary>Chooses the tool palette's trim/rotate tab, as its tab's click does, once the preview shows the crop.</summary>
+		private static DAPToolPaletteTrimRotateView ChooseTrimTab(DAPImage preview)
+		{
+			DAPToolPaletteTrimRotateView view = DAPLayoutManager.Instance.ToolPaletteTrimRotateView;
+			var tabs = (TabControl)view.Parent.Parent;
+			Assert.NotEqual(IntPtr.Zero, tabs.Handle);
+			tabs.SelectedIndex = 0;
+			tabs.SelectedTab = (TabPage)view.Parent;
+			ToolLaunchTests.PumpUntil(() => (preview.FindOverlay<DAPCropOverlay>() as DAPCropOverlay)?.CropRectInPreview.Width > 0, 10);
+			return view;
 		}
 	}
 }
