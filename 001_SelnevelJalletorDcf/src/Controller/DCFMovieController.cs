@@ -97,14 +97,21 @@ namespace Selnevel.Jalletor.Dcf.Controller {
                         }
 
                         var error = VPPError.kVPPError_Ok;
+                        IntPtr parsedMovie = IntPtr.Zero;
                         {
                             var isSelnevelSuprt = this.focusedImage.IsSupportedSelnevelMovieFile;
                             var isRaw = this.focusedImage.IsRawMovieFile;
                             // Only supported movies, or raw movies when raw is accepted, are
-                            // parsed. Anything else leaves error at Ok but vppMovie unchanged.
+                            // parsed. Anything else leaves error at Ok and no parsed movie.
                             if (isSelnevelSuprt || (this.AcceptRawMovieFile && isRaw)) {
-                                error = VPPKit.VPPMovieParser_ParseFromPathList(this.vppMovieParser, FullName, partNum, out this.vppMovie);
+                                error = VPPKit.VPPMovieParser_ParseFromPathList(this.vppMovieParser, FullName, partNum, out parsedMovie);
                             }
+                        }
+                        lock (this.vppMovieLock) {
+                            if (IntPtr.Zero != this.vppMovie) {
+                                VPPKit.VPPMovie_Release(this.vppMovie);
+                            }
+                            this.vppMovie = parsedMovie;
                         }
 
                         this.NotifyCanPlayChangedToMovieBar?.Invoke();
@@ -420,8 +427,8 @@ namespace Selnevel.Jalletor.Dcf.Controller {
 
                 VPPError error = VPPError.kVPPError_Ok;
                 // Raw movies also need the develop type applied and the full image size passed in.
-                // This reads FocusedImage, so it expects a focused image to be set.
-                if (this.AcceptRawMovieFile && this.FocusedImage.IsRawMovieFile) {//k20200609-01
+                // This applies only when a focused image is set.
+                if (this.AcceptRawMovieFile && null != this.FocusedImage && this.FocusedImage.IsRawMovieFile) {//k20200609-01
                     this.ApplyRawDevelopMode(this.FocusedImage);
                     var imageSize = this.FocusedImage.GetImageFullSize();
                     var rawImageSize = new VPPSize {
