@@ -341,7 +341,16 @@ namespace Selnevel.Jalletor.Dcf.Model.DCC
 			DCFDccReceiver receiver = DCFDccReceiver.Instance;
 			receiver.Terminate();
 
-			DCFDccState[] stateArray = new DCFDccState[] { };
+			DCFDccState[] stateArray;
+			try
+			{
+				stateListLock.AcquireReaderLock(System.Threading.Timeout.Infinite);
+				stateArray = stateList.ToArray();
+			}
+			finally
+			{
+				stateListLock.ReleaseReaderLock();
+			}
 
 			DCFDccStateFile stateFile = new DCFDccStateFile();
 			if (stateFile == null) return;
@@ -352,8 +361,8 @@ namespace Selnevel.Jalletor.Dcf.Model.DCC
 			stateFile.Downloaded = Downloaded;
 			stateFile.LastUpdatedDateTime = LastUpdatedDateTime;
 
-			// The saved state list is always empty, so Initialize restores no pending entries from
-			// a file written here.
+			// The pending state list is saved, so Initialize restores entries whose upload file
+			// still exists.
 			stateFile.States = stateArray;
 
 			// 保存
