@@ -305,10 +305,18 @@ namespace Selnevel.Jalletor.Dcf.Model
 
         private uint SaveBytes(IntPtr bytes, ulong length, string dstFilePath)
         {
-            // Free space is checked only when the drive reports ready. Otherwise the write goes
-            // ahead and any error comes from the stream.
-            var driveInfo = new DriveInfo(Path.GetPathRoot(dstFilePath));
-            if (driveInfo.IsReady)
+            // Free space is checked only when the path has a drive root that reports ready.
+            // Otherwise the write goes ahead and any error comes from the stream.
+            DriveInfo driveInfo = null;
+            try
+            {
+                driveInfo = new DriveInfo(Path.GetPathRoot(dstFilePath));
+            }
+            catch (ArgumentException)
+            {
+                driveInfo = null;
+            }
+            if (driveInfo != null && driveInfo.IsReady)
             {
                 //Not Misguide: AvailableFreeSpace means ValidFreeSpace
                 if (driveInfo.AvailableFreeSpace < (long)length)
