@@ -56,9 +56,12 @@ namespace Selnevel.Jalletor.Dcf.Tests
 		}
 
 		[Fact]
-		public void PlugInManagerNeedsTheSystemFolderButNotTheUserFile()
+		public void PlugInManagerNeedsNeitherTheSystemFolderNorTheUserFile()
 		{
-			Assert.Null(DCFPlugInManager.Create(Path.Combine(this.folder, "missing"), Path.Combine(this.folder, "plugins.txt")));
+			var withoutSystem = DCFPlugInManager.Create(Path.Combine(this.folder, "missing"), Path.Combine(this.folder, "plugins.txt"));
+			Assert.False(withoutSystem.CanUseSystemPlugIns);
+			Assert.Empty(withoutSystem.SystemPlugIns);
+			Assert.NotNull(withoutSystem.AddUserPlugIn("Editor", "/opt/editor.exe"));
 			var manager = DCFPlugInManager.Create(this.SystemFolder(), Path.Combine(this.folder, "missing.txt"));
 			Assert.True(manager.CanUseSystemPlugIns);
 			Assert.Empty(manager.UserPlugIns);

@@ -86,7 +86,7 @@ namespace Selnevel.Jalletor.Dcf.Model.PlugIns
         #region Find Path
 
         /// <summary>
-        /// Returns null unless the system folder exists and both lists load.
+        /// Returns null unless both lists load.
         /// </summary>
         public static DCFPlugInManager Create(string systemPlugInFolderPath, string userPlugInFilePath)
         {
@@ -132,11 +132,11 @@ namespace Selnevel.Jalletor.Dcf.Model.PlugIns
                 return false;
             }
 
-            // A missing system folder fails the whole Create, unlike a missing user file.
+            // A missing system folder is not an error, and CanUseSystemPlugIns stays false.
             if (!Directory.Exists(systemPlugInFolderPath))
             {
                 // No plugins installed
-                return false;
+                return true;
             }
 
             // This is set before enumeration, so it stays true even if enumeration then fails.
