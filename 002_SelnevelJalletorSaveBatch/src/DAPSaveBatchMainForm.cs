@@ -73,7 +73,7 @@ namespace Selnevel.Jalletor.SaveBatch
                     }
                     // A recipe update goes to every open progress window, not only the batch that
                     // started it.
-                    progressWindowList.ForEach(p => p.AdaptFileToRecipeScript(obj.RecipeScriptPath));
+                    BeginInvoke(new Action(() => progressWindowList.ForEach(p => p.AdaptFileToRecipeScript(obj.RecipeScriptPath))));
                     break;
                 case DSFBatchDataObjectType.ProcessEnd:
                     ChangeTopMostWindow(false);
