@@ -851,6 +851,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
             IntPtr stream = IntPtr.Zero;
             err = NativeMethods.JalletorMWCreateFileStream(ptrScriptPath, JalletorFileCreateDisposition.OpenExisting, JalletorAccess.ReadAccess, out stream);
             err = NativeMethods.JalletorMWDeserialize(stream, script);
+            NativeMethods.JalletorMWRelease(stream);
             IntPtr recipe = IntPtr.Zero;
             if (0 == err)
             {
@@ -867,7 +868,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
                 err = NativeMethods.JalletorMWSetSystemRecipe(IntPtr.Zero, recipe);
             }
             NativeMethods.JalletorMWRelease(recipe);
-            
+            bool loaded = (0 == err);
 
             string filename = string.Empty;
             IntPtr ptrFilename = IntPtr.Zero;
@@ -958,6 +959,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
             NativeMethods.JalletorMWRelease(script);
 
             err = NativeMethods.JalletorMWCreateDPRAWToolProcess(ptrScriptPath, _objectEventHandler, IntPtr.Zero, _batchProgressCallback, IntPtr.Zero, out _process);
+            loaded = loaded && (0 == err);
             // Release HGlobal
             if (ptrScriptPath != IntPtr.Zero)
             {
@@ -983,7 +985,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
                     Orientation = orientation;
                 }
             }
-            return true;
+            return loaded;
         }
 
         private uint _HandleBatchProgress(uint inEvent, /* [in] */ [MarshalAs(UnmanagedType.LPWStr)] string inSrcFilepath,
@@ -1120,6 +1122,11 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
                         // The profiles are applied to the native image here, on the dispatcher
                         // thread, before its pixels are copied.
                         var src = _CreateBitmapFromJalletorImage(image);
+                        if (null == src)
+                        {
+                            NativeMethods.JalletorMWRelease(image);
+                            return;
+                        }
                         Int32Rect rect = new Int32Rect((int)srcRectInRatio.point.x,
                                     (int)srcRectInRatio.point.y,
                                     (int)srcRectInRatio.size.width,
@@ -1144,9 +1151,6 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
             }
             else if (JalletorPreviewRatio.FitOnWindow == previewRatio)
             {
-                // Replaced by every fit-on-window result.
-                FitOnWindowImageSource = _CreateBitmapFromJalletorImage(image);
-
                 // Initialize ActualPixelsImageSource
                 if (null == ActualPixelsImageSource)
                 {
@@ -1162,11 +1166,17 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
                         Application.Current.Dispatcher.Invoke(() =>
                         {
                             BitmapSource source = _CreateBitmapFromJalletorImage(tmpImage);
-                            ActualPixelsImageSource = new WriteableBitmap(source);
+                            if (null != source)
+                            {
+                                ActualPixelsImageSource = new WriteableBitmap(source);
+                            }
                         });
                     }
                     NativeMethods.JalletorMWRelease(tmpImage);
                 }
+
+                // Replaced by every fit-on-window result.
+                FitOnWindowImageSource = _CreateBitmapFromJalletorImage(image);
             }
         }
 
