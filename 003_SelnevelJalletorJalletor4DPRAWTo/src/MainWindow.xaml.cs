@@ -311,16 +311,16 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
                         double minimumHeight = MinimumSelectingSize / scaleY;
                         double deltaX = position.X - start.X;
                         double deltaY = position.Y - start.Y;
-                        // If either axis is under its minimum, the end point is reset on both
-                        // axes. A drag that is zero or positive extends forward; a negative drag
-                        // extends backward.
+                        // If either axis is under its minimum, the end point is reset on each
+                        // axis that is under its minimum. A drag that is zero or positive extends
+                        // forward; a negative drag extends backward.
                         if (Math.Abs(deltaX) < minimumWidth || Math.Abs(deltaY) < minimumHeight)
                         {
                             if (deltaX < minimumWidth && deltaX >= 0d)
                             {
                                 position.X = start.X + minimumWidth;
                             }
-                            else
+                            else if (Math.Abs(deltaX) < minimumWidth)
                             {
                                 position.X = start.X - minimumWidth;
                             }
@@ -328,7 +328,7 @@ namespace Selnevel.Jalletor.Jalletor4DPRAWTool
                             {
                                 position.Y = start.Y + minimumHeight;
                             }
-                            else
+                            else if (Math.Abs(deltaY) < minimumHeight)
                             {
                                 position.Y = start.Y - minimumHeight;
                             }
