@@ -39,6 +39,19 @@ namespace Selnevel.Jalletor.App.Controller
         private FileSystemWatcher folderWatcher = null;
         private bool isAvailableUpdated = false;
         private bool disposed;
+        private Action mainWindowShownHandler;
+        private Action<string> collectionSelectedHandler;
+        private Func<bool> isSupportedOSHandler;
+        private Func<bool> wasDccInstalledHandler;
+        private Func<bool> canUseDccHandler;
+        private Func<(int available, int requested, int downloaded)> getAvailableHandler;
+        private Func<string> getLastUpdatedDateTimeHandler;
+        private Func<bool> isLoggedInHandler;
+        private Func<string, DCFDccStateManager.State> getProcessingStateHandler;
+        private Func<string> getCloudBoxPathHandler;
+        private Action<bool> applyFolderChangingHandler;
+        private Action<List<DSFImage>, bool, bool> completeThumbnailListHandler;
+        private Action<List<Indexed<DSFImage>>> addThumbnailListHandler;
 
         private const string SurveyURL = "https://survey.example/r/SURVEY_ID";
         #endregion
@@ -119,6 +132,10 @@ namespace Selnevel.Jalletor.App.Controller
             if (disposed) { return; }
             if (disposing)
             {
+                if (mainController != null)
+                {
+                    RemoveNotifyEventHandler();
+                }
                 if (folderWatcher != null)
                 {
                     folderWatcher.Dispose();
@@ -146,7 +163,7 @@ namespace Selnevel.Jalletor.App.Controller
             // Order matters: the collection is filled from the upload folder first, then loopback
             // is enabled on the window handle, then state is refreshed. Only after that are both
             // events raised, so listeners read current values.
-            mainController.EventMainWindowShown.Notify += new Action(() =>
+            mainController.EventMainWindowShown.Notify += mainWindowShownHandler = new Action(() =>
             {
                 AddFilesInCloudBoxToCollection();
                 DAPMainWindow mainWindow = DAPMainWindow.Instance;
@@ -156,7 +173,7 @@ namespace Selnevel.Jalletor.App.Controller
                 IsLoggedInUpdated?.Invoke(this, EventArgs.Empty);
             });
 
-            mainController.EventCollectionSelected.Notify += new Action<string>((string name)=>
+            mainController.EventCollectionSelected.Notify += collectionSelectedHandler = new Action<string>((string name)=>
             {
                 if (!mainController.IsCloudBoxSelected)
                 {
@@ -192,19 +209,19 @@ namespace Selnevel.Jalletor.App.Controller
             mainController.EventCloudLogoff.Notify += EventCloudLogoff_Notify;
             mainController.EventCloudInstall.Notify += EventCloudInstall_Notify;
             mainController.EventCloudUninstall.Notify += EventCloudUninstall_Notify;
-            mainController.EventCloudIsSupportedOS.Notify += new Func<bool>(() =>
+            mainController.EventCloudIsSupportedOS.Notify += isSupportedOSHandler = new Func<bool>(() =>
             {
                 return DCFDccStateManager.IsSupportedOS;
             });
-            mainController.EventCloudWasDccInstalled.Notify += new Func<bool>(() =>
+            mainController.EventCloudWasDccInstalled.Notify += wasDccInstalledHandler = new Func<bool>(() =>
             {
                 return dccStateManager.WasDccInstalled;
             });
-            mainController.EventCloudCanUseDcc.Notify += new Func<bool>(() =>
+            mainController.EventCloudCanUseDcc.Notify += canUseDccHandler = new Func<bool>(() =>
             {
                 return dccStateManager.CanUseDcc;
             });
-            mainController.EventCloudGetAvailable.Notify += new Func<(int available, int requested, int downloaded)>(() =>
+            mainController.EventCloudGetAvailable.Notify += getAvailableHandler = new Func<(int available, int requested, int downloaded)>(() =>
             {
                 // (-1, -1, -1) tells callers there are no quota figures while logged out.
                 if (!dccStateManager.IsLoggedIn) { return (-1, -1, -1); }
@@ -213,27 +230,27 @@ namespace Selnevel.Jalletor.App.Controller
                 int downloaded = dccStateManager.Downloaded;
                 return (available, requested, downloaded);
             });
-            mainController.EventCloudGetLastUpdatedDateTime.Notify += new Func<string>(() =>
+            mainController.EventCloudGetLastUpdatedDateTime.Notify += getLastUpdatedDateTimeHandler = new Func<string>(() =>
             {
                 return dccStateManager.LastUpdatedDateTime;
             });
-            mainController.EventCloudIsLoggedIn.Notify += new Func<bool>(() =>
+            mainController.EventCloudIsLoggedIn.Notify += isLoggedInHandler = new Func<bool>(() =>
             {
                 return dccStateManager.IsLoggedIn;
             });
-            mainController.EventCloudGetProcessingState.Notify += new Func<string, DCFDccStateManager.State>((string filePath) =>
+            mainController.EventCloudGetProcessingState.Notify += getProcessingStateHandler = new Func<string, DCFDccStateManager.State>((string filePath) =>
             {
                 return dccStateManager.GetProcessingState(filePath);
             });
-            mainController.EventCloudGetCloudBoxPath.Notify += new Func<string>(() =>
+            mainController.EventCloudGetCloudBoxPath.Notify += getCloudBoxPathHandler = new Func<string>(() =>
             {
                 return dccStateManager.UploadFolderPath;
             });
-            mainController.EventApplyFolderChanging.Notify += new Action<bool>((bool isChanging) =>
+            mainController.EventApplyFolderChanging.Notify += applyFolderChangingHandler = new Action<bool>((bool isChanging) =>
             {
                 isFolderChanging = isChanging;
             });
-            mainController.NotifyCompleteThumbnailList += new Action<List<DSFImage>, bool, bool>((List<DSFImage> list, bool isCustomSorted, bool folderChanged) =>
+            mainController.NotifyCompleteThumbnailList += completeThumbnailListHandler = new Action<List<DSFImage>, bool, bool>((List<DSFImage> list, bool isCustomSorted, bool folderChanged) =>
             {
                 if (!mainController.IsCloudBoxSelected) { return; }
                 foreach (DSFImage file in list)
@@ -246,7 +263,7 @@ namespace Selnevel.Jalletor.App.Controller
                 }
                 ProcessingStateUpdated?.Invoke(this, EventArgs.Empty);
             });
-            mainController.NotifyAddThumbnailList += new Action<List<Indexed<DSFImage>>>((List<Indexed<DSFImage>> list) =>
+            mainController.NotifyAddThumbnailList += addThumbnailListHandler = new Action<List<Indexed<DSFImage>>>((List<Indexed<DSFImage>> list) =>
             {
                 list.ForEach(x =>
                 {
@@ -258,6 +275,30 @@ namespace Selnevel.Jalletor.App.Controller
                 });
                 ProcessingStateUpdated?.Invoke(this, EventArgs.Empty);
             });
+        }
+
+        private void RemoveNotifyEventHandler()
+        {
+            mainController.EventMainWindowShown.Notify -= mainWindowShownHandler;
+            mainController.EventCollectionSelected.Notify -= collectionSelectedHandler;
+            mainController.EventCloudDevelopSelectedImages.Notify -= EventCloudDevelopSelectedImages_Notify;
+            mainController.EventCloudDevelopFiles.Notify -= EventCloudDevelopFiles_Notify;
+            mainController.EventCloudDevelopCancel.Notify -= EventCloudDevelopCancel_Notify;
+            mainController.EventCloudLogin.Notify -= EventCloudLogin_Notify;
+            mainController.EventCloudLogoff.Notify -= EventCloudLogoff_Notify;
+            mainController.EventCloudInstall.Notify -= EventCloudInstall_Notify;
+            mainController.EventCloudUninstall.Notify -= EventCloudUninstall_Notify;
+            mainController.EventCloudIsSupportedOS.Notify -= isSupportedOSHandler;
+            mainController.EventCloudWasDccInstalled.Notify -= wasDccInstalledHandler;
+            mainController.EventCloudCanUseDcc.Notify -= canUseDccHandler;
+            mainController.EventCloudGetAvailable.Notify -= getAvailableHandler;
+            mainController.EventCloudGetLastUpdatedDateTime.Notify -= getLastUpdatedDateTimeHandler;
+            mainController.EventCloudIsLoggedIn.Notify -= isLoggedInHandler;
+            mainController.EventCloudGetProcessingState.Notify -= getProcessingStateHandler;
+            mainController.EventCloudGetCloudBoxPath.Notify -= getCloudBoxPathHandler;
+            mainController.EventApplyFolderChanging.Notify -= applyFolderChangingHandler;
+            mainController.NotifyCompleteThumbnailList -= completeThumbnailListHandler;
+            mainController.NotifyAddThumbnailList -= addThumbnailListHandler;
         }
 
         private uint InitializeDccStateManager()
