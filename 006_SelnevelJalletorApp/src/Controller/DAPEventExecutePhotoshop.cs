@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Model;
@@ -202,7 +203,7 @@ namespace Selnevel.Jalletor.App.Controller
 					string[] keyNames = subKeyNames;
 					foreach (string subKeyName in keyNames)
 					{
-						if (latestVersion.IsNullOrEmpty() || Convert.ToDouble(subKeyName) > Convert.ToDouble(latestVersion))
+						if (latestVersion.IsNullOrEmpty() || Convert.ToDouble(subKeyName, CultureInfo.InvariantCulture) > Convert.ToDouble(latestVersion, CultureInfo.InvariantCulture))
 						{
 							latestVersion = subKeyName;
 						}
