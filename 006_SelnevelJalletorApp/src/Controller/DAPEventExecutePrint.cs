@@ -261,30 +261,30 @@ namespace Selnevel.Jalletor.App.Controller
                         }
 
                         string printProfilePath = string.Empty;
-                        scriptFile.GetSelectedPrintProfilePath(out printProfilePath);
-                        // These checks test the result from Create, not from the getters, so a
-                        // failed getter still lets its out value through.
+                        result = scriptFile.GetSelectedPrintProfilePath(out printProfilePath);
+                        // Each check tests the result of the getter before it, so a failed getter
+                        // stops its out value from reaching the saved settings.
                         if (JalletorMWare.IsError(result))
                         {
                             return;
                         }
 
                         JalletorRenderingIntent printIntent = 0;
-                        scriptFile.GetSelectedRenderingIntentOfPrintProfile(out printIntent);
+                        result = scriptFile.GetSelectedRenderingIntentOfPrintProfile(out printIntent);
                         if (JalletorMWare.IsError(result))
                         {
                             return;
                         }
 
                         string cmykProfilePath = string.Empty;
-                        scriptFile.GetSelectedCMYKProfilePath(out cmykProfilePath);
+                        result = scriptFile.GetSelectedCMYKProfilePath(out cmykProfilePath);
                         if (JalletorMWare.IsError(result))
                         {
                             return;
                         }
 
                         JalletorRenderingIntent cmykIntent = 0;
-                        scriptFile.GetSelectedRenderingIntentOfCMYKProfile(out cmykIntent);
+                        result = scriptFile.GetSelectedRenderingIntentOfCMYKProfile(out cmykIntent);
                         if (JalletorMWare.IsError(result))
                         {
                             return;
