@@ -51,6 +51,10 @@ namespace Selnevel.Jalletor.App.Controller
 			{
 				// レシピ情報取得
 				UInt32 result = this._dsf.Dsf.GetToolPaletteTabSettings(arg, out recipe);
+				if (result != 0)
+				{
+					return;
+				}
 
 				// Tab settings always go to the controller's apply target list; no single image
 				// can be given.
