@@ -26,7 +26,7 @@ namespace Selnevel.Jalletor.App.Controller
         {
             // 正規のパスでない場合はブランクが返る
             string path = string.Empty;
-            // A null node leaves path empty, so the thumbnail reload below is skipped.
+            // A null node leaves path empty, so the shown thumbnails are cleared below.
             if (arg1 != null)
             {
                 path = _ctrl.EventGetSelectedFolderPath.Request(arg1);
@@ -53,9 +53,9 @@ namespace Selnevel.Jalletor.App.Controller
 
             // 現在表示してるサムネイルのフォルダと異なる場合のみ処理する
             bool thumbnailLoad = _ctrl.EventGetThumbnailFolderPath.Request() != path;
-            // Only a non-empty path that differs from the shown folder rebuilds the view, so the
-            // empty-path branches inside never run.
-            if (thumbnailLoad && !path.IsNullOrEmpty())
+            // Only a path that differs from the shown folder rebuilds the view; an empty path
+            // clears the sort data and releases the previous thumbnail process.
+            if (thumbnailLoad)
             {
                 //ソート/フィルタ設定の読込み
                 _dsf.ImageListManager.EnableFilter(false);
