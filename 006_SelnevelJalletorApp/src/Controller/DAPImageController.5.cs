@@ -544,9 +544,12 @@ namespace Selnevel.Jalletor.App.Controller
                 }
             }
 
-            foreach (DSFHDRViewController viewController in manager.ControllerList)
+            if (manager != null)
             {
-                viewController.UpdateCanHDRImageDisplay();
+                foreach (DSFHDRViewController viewController in manager.ControllerList)
+                {
+                    viewController.UpdateCanHDRImageDisplay();
+                }
             }
         }
 
