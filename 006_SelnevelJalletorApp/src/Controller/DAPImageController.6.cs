@@ -112,8 +112,8 @@ namespace Selnevel.Jalletor.App.Controller
                 specialMode == DAPPreviewSpecialMode.CopyStamp ||
                 specialMode == DAPPreviewSpecialMode.Brush) ||
                 this.mouseEventIF is DAPPreviewMouseEventCropRotate && specialMode != DAPPreviewSpecialMode.CropRotate ||
-                this.mouseEventIF is DAPPreviewMouseEventCopyStamp && specialMode != DAPPreviewSpecialMode.Brush ||
-                this.mouseEventIF is DAPPreviewMouseEventCopyStamp && specialMode != DAPPreviewSpecialMode.CopyStamp)
+                this.mouseEventIF is DAPPreviewMouseEventCopyStamp && specialMode != DAPPreviewSpecialMode.Brush &&
+                specialMode != DAPPreviewSpecialMode.CopyStamp)
             {
                 // The mouse handler is recreated only when the current handler type does not match
                 // the mode, so repeated calls for the same mode keep the existing handler and its
@@ -997,7 +997,7 @@ namespace Selnevel.Jalletor.App.Controller
                         // 正の方向へ移動する。
                         // スクロールバーの位置は理論値と完全に一致しないが、今回のオフセットは十分小さいので許容範囲。
                         afterRotateOffset.X = (int)(((float)beforeRotateOffset.Y / beforeRotateImageSize.Height) * afterRotateImageSize.Width);
-                        afterRotateOffset.Y = (int)(((float)beforeRotateOffset.X / beforeRotateImageSize.Width) * afterRotateImageSize.Height);
+                        afterRotateOffset.Y = (int)(((float)-beforeRotateOffset.X / beforeRotateImageSize.Width) * afterRotateImageSize.Height);
                         break;
                     }
 
