@@ -154,14 +154,14 @@ namespace Selnevel.Jalletor.App.Controller
 			// cell sizes, whatever earlier calls added.
 			sizeType.Clear();
 			// For 5 images in a 1200x800 view, integer division gives n/2 = 2. The first two
-			// images get 400x400 cells (width/3) and the remaining three get 600x400 cells
-			// (width/2).
+			// images, in the upper row, get 600x400 cells (width/2) and the remaining three get
+			// 400x400 cells (width/3).
 			sizeType.Add(new Size(imageView.Width / (processes.Length / 2 + 1), imageView.Height / 2));
 			sizeType.Add(new Size(imageView.Width / (processes.Length / 2), imageView.Height / 2));
 			for (int i = 0; i < processes.Length; ++i)
 			{
-				// The first n/2 images use sizeType[0] and the rest use sizeType[1].
-				areaSum += GetImageFitArea(processes[i], i < processes.Length / 2 ? sizeType[0] : sizeType[1]);
+				// The first n/2 images use sizeType[1] and the rest use sizeType[0].
+				areaSum += GetImageFitArea(processes[i], i < processes.Length / 2 ? sizeType[1] : sizeType[0]);
 			}
 			imageArea.Add(areaSum);
 
@@ -171,13 +171,13 @@ namespace Selnevel.Jalletor.App.Controller
 
 			#region downbigger
 			sizeType.Clear();
-			// This is the mirror of the block above. For 5 images in 1200x800, the first two
-			// images get 600x400 cells and the last three get 400x400 cells.
+			// This is the mirror of the block above. For 5 images in 1200x800, the first three
+			// images get 400x400 cells and the last two get 600x400 cells.
 			sizeType.Add(new Size(imageView.Width / (processes.Length / 2), imageView.Height / 2));
 			sizeType.Add(new Size(imageView.Width / (processes.Length / 2 + 1), imageView.Height / 2));
 			for (int i = 0; i < processes.Length; ++i)
 			{
-				areaSum += GetImageFitArea(processes[i], i < processes.Length / 2 ? sizeType[0] : sizeType[1]);
+				areaSum += GetImageFitArea(processes[i], i < processes.Length / 2 + 1 ? sizeType[1] : sizeType[0]);
 			}
 			imageArea.Add(areaSum);
 
