@@ -67,7 +67,8 @@ namespace UpdaterDownloader
             CameraTag = tag;
 
             //カルチャから言語の取得をする
-            string lang = CultureInfo.CurrentUICulture.Name;
+            CultureInfo uiCulture = CultureInfo.CurrentUICulture;
+            string lang = uiCulture.IsNeutralCulture ? uiCulture.Name : uiCulture.Parent.Name;
 
             //　対応言語以外だったら英語にする
             if (lang != "de" && lang != "es" && lang != "fr" && lang != "it" && lang != "ja" && lang != "ko" && lang != "ru" && lang != "tr" && lang != "zh-Hans" && lang != "en")
