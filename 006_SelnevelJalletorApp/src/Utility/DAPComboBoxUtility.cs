@@ -734,7 +734,7 @@ namespace Selnevel.Jalletor.App.Utility
                 comboBox.Items.Clear();
 
                 comboBox.Items.AddRange(new DAPComboBoxUintItem[] {
-                    new DAPComboBoxUintItem( (uint)DAPRecipeEnum.SelnevelLog.Off, DAPStrings.Properties.Resources.LOCAL1550 ),}
+                    new DAPComboBoxUintItem( (uint)DAPRecipeEnum.SelnevelLog.RecordOnly, DAPStrings.Properties.Resources.LOCAL1550 ),}
                 );
 
                 comboBox.SelectedIndex = 0;
