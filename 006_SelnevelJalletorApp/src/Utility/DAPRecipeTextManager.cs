@@ -2145,8 +2145,8 @@ namespace Selnevel.Jalletor.App.Utility
 
         /// <summary>
         /// Returns the black, middle and white points in RawGammaPoint order. A non-zero error code
-        /// gives three placeholder texts. Exceptions are swallowed, and the method returns whatever
-        /// entries were added before the exception.
+        /// gives three placeholder texts. Exceptions are swallowed, and entries not added before the
+        /// exception are filled with placeholder texts.
         /// </summary>
         private List<string> GetRawGammaDisplayText(bool syncMode)
         {
@@ -2171,6 +2171,10 @@ namespace Selnevel.Jalletor.App.Utility
             }
             catch (Exception)
             {
+                while (text.Count < (int)RawGammaPoint.MaxPointCount)
+                {
+                    text.Add(DipsplayEmptyText);
+                }
             }
 
             return text;
