@@ -156,7 +156,7 @@ namespace Selnevel.Jalletor.App.Utility
             {
                 if (hDC != IntPtr.Zero)
                 {
-                    NativeMethods.ReleaseDC(IntPtr.Zero, hDC);
+                    NativeMethods.DeleteDC(hDC);
                 }
             }
             var newMonitorProfilePath = sb.ToString();
