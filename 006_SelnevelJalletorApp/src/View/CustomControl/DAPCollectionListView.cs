@@ -27,6 +27,10 @@ namespace Selnevel.Jalletor.App.View.CustomControl
             remove
             {
                 base.ItemSelectionChanged -= value;
+                if (this.itemSelectionChangedEventHandler == value)
+                {
+                    this.itemSelectionChangedEventHandler = null;
+                }
             }
         }
 
