@@ -95,18 +95,18 @@ namespace Selnevel.Jalletor.App.View.CustomControl
             get { return this.originalSize; }
             set
             {
-                // Each side is clamped on its own to 100–9999, so an oversize image can lose its
-                // proportions: 12000 × 8000 is stored as 9999 × 8000.
-                originalSize.Width = JALLETORUtility.Clamp<int>(value.Width, PixelWidthMinPixelValue, PixelWidthMaxPixelValue);
-                originalSize.Height = JALLETORUtility.Clamp<int>(value.Height, PixelHeightMinPixelValue, PixelHeightMaxPixelValue);
+                // Each side is only raised to at least 100. The upper limit is applied later with
+                // the proportions kept, so 12000 × 8000 is stored as is.
+                originalSize.Width = Math.Max(value.Width, PixelWidthMinPixelValue);
+                originalSize.Height = Math.Max(value.Height, PixelHeightMinPixelValue);
             }
         }
         
         public double AspectRatio
         {
             // Height over width, e.g. 6000 × 4000 gives 0.6667. OriginalSize never goes below 100,
-            // so this cannot divide by zero. The ratio is that of the clamped size, so 12000 ×
-            // 8000 gives 8000 / 9999.
+            // so this cannot divide by zero. The ratio is that of the stored size, so 12000 ×
+            // 8000 gives 8000 / 12000.
             get { return (double)this.OriginalSize.Height / this.OriginalSize.Width; }
         }
 
