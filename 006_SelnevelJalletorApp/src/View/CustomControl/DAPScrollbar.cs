@@ -760,6 +760,8 @@ namespace Selnevel.Jalletor.App.View.CustomControl
 			set
 			{
 				largeChange = value;
+
+				this.value = JALLETORUtility.Clamp(Value, Minimum, Maximum + 1 - LargeChange);
 				UpdateThumbRect();
 				Invalidate();
 			}
