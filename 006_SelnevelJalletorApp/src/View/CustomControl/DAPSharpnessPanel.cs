@@ -380,6 +380,7 @@ namespace Selnevel.Jalletor.App.View.CustomControl
             // The checkers stay null until InitProperty or ApplyImageProperty has run.
             if (sharpnessStateChecker == null)
             {
+                DAPControlUtility.EndStopControlUpdate(this);
                 return;
             }
             sharpnessCheckHelper.SetValue(sharpnessStateChecker.Value);
