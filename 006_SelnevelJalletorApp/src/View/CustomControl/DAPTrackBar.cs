@@ -24,12 +24,13 @@ namespace Selnevel.Jalletor.App.View.CustomControl
         {
             add
             {
-                this.valueChangedEventHandler = value;
+                this.valueChangedEventHandler += value;
                 base.ValueChanged += value;
             }
 
             remove
             {
+                this.valueChangedEventHandler -= value;
                 base.ValueChanged -= value;
             }
         }
