@@ -625,6 +625,9 @@ namespace Selnevel.Jalletor.App.View.CustomControl
         /// </summary>
         private void RawGammaView_Resize(object sender, EventArgs e)
         {
+            if (this.Width <= 0 || this.Height <= 0)
+                return;
+
             m_offScreen = new Bitmap(this.Width, this.Height);
 
             lock (this.m_updateLockObj)
