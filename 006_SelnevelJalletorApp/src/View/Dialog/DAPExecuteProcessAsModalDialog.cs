@@ -73,10 +73,20 @@ namespace Selnevel.Jalletor.App.View.Dialog
 
 						if (useThread) {
 							// With useThread, Start runs on a pool thread; an exception thrown
-							// there is not caught by this try block and the dialog would stay
-							// open.
+							// there is not caught by this try block, so it is handled on that
+							// thread and the dialog is closed.
 							ThreadPool.QueueUserWorkItem(
-								(o) => monitorProcess.Start()
+								(o) => {
+									try {
+										monitorProcess.Start();
+									} catch (Exception) {
+										// Released as in the catch below, so FormClosing does not
+										// ask a process that never started whether it exited.
+										monitorProcess.Dispose();
+										monitorProcess = null;
+										this.BeginInvoke(CloseDialog);
+									}
+								}
 							);
 						} else {
 							monitorProcess.Start();
