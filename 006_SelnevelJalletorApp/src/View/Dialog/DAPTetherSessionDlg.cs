@@ -390,6 +390,10 @@ namespace Selnevel.Jalletor.App.View.Dialog
         /// <param name="disposing">管理対象リソースを破棄するかどうかを示す値。破棄する場合は true、破棄しない場合は false。</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this.mainController.EventTetherDataReceived.Notify -= TetherDataReceived;
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
