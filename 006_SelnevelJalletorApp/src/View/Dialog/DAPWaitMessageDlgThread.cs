@@ -110,6 +110,11 @@ namespace Selnevel.Jalletor.App.View.Dialog
                         if (this.closeAction != null)
                             this.closeAction();
                     }
+                    catch (Exception)
+                    {
+                        if (this.closeAction != null)
+                            this.closeAction();
+                    }
                 });
 
                 this.monitorThread = new Thread(new ThreadStart(run_action));
