@@ -70,9 +70,15 @@ namespace Selnevel.Jalletor.App.View.Dialog
 
         /// <summary>
         /// Each entry pairs a source image with its save descriptor. The OK handler narrows this
-        /// array (upscaling, RAW-only, HEIF filters), so a later click works on the reduced set.
+        /// array (upscaling, RAW-only, HEIF filters), so a later click works on the reduced set,
+        /// except that a RAW-only narrowing is undone at the start of the next click.
         /// </summary>
         private Tuple<DSFImage, DSFSaveImage>[] saveImageInfos = new Tuple<DSFImage, DSFSaveImage>[0];
+
+        /// <summary>
+        /// The list as it was before the last RAW-only narrowing, or null when none is pending.
+        /// </summary>
+        private Tuple<DSFImage, DSFSaveImage>[] imageInfosBeforeRawOnly;
 
         /// <summary>
         /// Subfolder names per combo index: 0 JPEG, 1 8-bit TIFF, 2 16-bit TIFF, 3 HEIF.
@@ -368,6 +374,12 @@ namespace Selnevel.Jalletor.App.View.Dialog
         /// <param name="e"> イベントデータ </param>
         private void okButton_Click(object sender, EventArgs e)
         {
+            if (this.imageInfosBeforeRawOnly != null)
+            {
+                this.saveImageInfos = this.imageInfosBeforeRawOnly;
+                this.imageInfosBeforeRawOnly = null;
+            }
+
             // The upscaling check runs first, so the RAW-only and HEIF filters work on the already
             // reduced list.
             if (!canDoUpscaling()) return;
@@ -384,6 +396,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
                     return;
                 }
 
+                this.imageInfosBeforeRawOnly = this.saveImageInfos;
                 this.saveImageInfos = tmp;
             }
 
