@@ -183,6 +183,9 @@ namespace Selnevel.Jalletor.App.View.Layout
         {
             // 指定された項目を無効状態にするよう登録
             menuItemDisableManager.RegisterDisableTargetItem(targetDisableCondition, this.GetCurrentTargetDisableFlag(targetDisableCondition), menuItems);
+
+            // 登録済みリストに追加しておく
+            this.registeredDisableItemList.AddRange(menuItems);
         }
 
         // 特定メソッドを実行させたい時用
@@ -190,6 +193,9 @@ namespace Selnevel.Jalletor.App.View.Layout
         {
             // 追加処理を行うメニュー項目を登録する
             menuItemDisableManager.RegisterDisableTargetItem(targetDisableCondition, additionalAction, menuItems);
+
+            // 登録済みリストに追加しておく
+            this.registeredDisableItemList.AddRange(menuItems);
         }
 
         /// <summary>
@@ -286,9 +292,8 @@ namespace Selnevel.Jalletor.App.View.Layout
         #region IDisposable メンバ
 
         /// <summary>
-        /// Items registered through the additional-action overload or
-        /// RegisterCurrentDisableMenuItem are not tracked in registeredDisableItemList, so they
-        /// stay with the shared manager after Dispose.
+        /// Items registered through every registration helper are tracked in
+        /// registeredDisableItemList and removed from the shared manager on Dispose.
         /// </summary>
         public virtual void Dispose()
         {
