@@ -156,25 +156,25 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// <returns>DAPColorSpaceIndex</returns>
         DAPColorSpaceIndex GetColorSpaceIndex()
         {
-            // Returns the first item whose state is not Indeterminate, so an unchecked sRGB item
-            // also gives sRGB. Unknown comes back only when all five items are Indeterminate.
-            if (menuItemsRGB.CheckState != CheckState.Indeterminate)
+            // Returns the first item whose state is Checked. Unknown comes back only when no
+            // item is Checked.
+            if (menuItemsRGB.CheckState == CheckState.Checked)
             {
                 return DAPColorSpaceIndex.sRGB;
             }
-            else if (menuItemAdobeRGB.CheckState != CheckState.Indeterminate)
+            else if (menuItemAdobeRGB.CheckState == CheckState.Checked)
             {
                 return DAPColorSpaceIndex.AdobeRGB;
             }
-            else if (menuItemWideGamutRGB.CheckState != CheckState.Indeterminate)
+            else if (menuItemWideGamutRGB.CheckState == CheckState.Checked)
             {
                 return DAPColorSpaceIndex.WideGamutRGB;
             }
-            else if (menuItemAppleRGB.CheckState != CheckState.Indeterminate)
+            else if (menuItemAppleRGB.CheckState == CheckState.Checked)
             {
                 return DAPColorSpaceIndex.AppleRGB;
             }
-            else if (menuItemColorMatchRGB.CheckState != CheckState.Indeterminate)
+            else if (menuItemColorMatchRGB.CheckState == CheckState.Checked)
             {
                 return DAPColorSpaceIndex.ColorMatchRGB;
             }
@@ -190,9 +190,8 @@ namespace Selnevel.Jalletor.App.View.Layout
         /// <param name="colorSpace">The color space.</param>
         void SetColorSpaceIndex(DAPColorSpaceIndex colorSpace)
         {
-            // Sets every item to Checked or Unchecked, never Indeterminate. After the first set,
-            // GetColorSpaceIndex returns sRGB until all items are made Indeterminate again, since
-            // an unchecked sRGB item still counts.
+            // Sets every item to Checked or Unchecked, never Indeterminate. After a set,
+            // GetColorSpaceIndex returns the color space of the checked item.
             menuItemsRGB.CheckState = colorSpace == DAPColorSpaceIndex.sRGB ? CheckState.Checked : CheckState.Unchecked;
             menuItemAdobeRGB.CheckState = colorSpace == DAPColorSpaceIndex.AdobeRGB ? CheckState.Checked : CheckState.Unchecked;
             menuItemWideGamutRGB.CheckState = colorSpace == DAPColorSpaceIndex.WideGamutRGB ? CheckState.Checked : CheckState.Unchecked;
