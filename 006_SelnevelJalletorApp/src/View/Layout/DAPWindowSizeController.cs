@@ -69,12 +69,10 @@ namespace Selnevel.Jalletor.App.View.Layout
             if (e.Button != MouseButtons.Left)
             {
                 // Mouse is over the border?
-                if (this.IsOverWindowTopOrBottomBorder(e.Location, ref this.sizeBorderStyle))
-                {
-                    // The edge test runs only when the left button is up, so a drag in progress
-                    // keeps the edge chosen at MouseDown.
-                    this.parentForm.Cursor = (sizeBorderStyle == SizeBorderStyle.None) ? defaultCursor : Cursors.SizeNS;
-                }
+                this.IsOverWindowTopOrBottomBorder(e.Location, ref this.sizeBorderStyle);
+                // The edge test runs only when the left button is up, so a drag in progress
+                // keeps the edge chosen at MouseDown.
+                this.parentForm.Cursor = (sizeBorderStyle == SizeBorderStyle.None) ? defaultCursor : Cursors.SizeNS;
             }
             else
             {
