@@ -1021,6 +1021,10 @@ namespace Selnevel.Jalletor.App.View.Pane
                         index++;
                     }
                 }
+                if (!list.Contains(palette))
+                {
+                    list.Insert(moveUp ? destIndex + 1 : destIndex, palette);
+                }
                 var dockedPalette = new List<DAPPalette>(list.FindAll(p => p.IsDocking));
                 // SetPalettes copies this list, so appending the floating palettes below changes
                 // only the order list and not the palettes shown.
