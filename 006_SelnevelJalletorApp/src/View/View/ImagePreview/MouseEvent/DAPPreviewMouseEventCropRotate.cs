@@ -325,6 +325,11 @@ namespace Selnevel.Jalletor.App.View.View.ImagePreview.MouseEvent
                             // release sends it again with false to commit the final clamped value.
                             this.imageController.CropRotateChangeArbitraryAngle(this.currentArbitraryAngle, false, true);
                             break;
+                        case CropRotateMode.Circular:
+                            // The centre moved during the drag is sent again with isChanging
+                            // false, so the release commits it.
+                            this.imageController.CropRotateSetCircularInfo(false, this.imageController.CircularInfo);
+                            break;
                         default:
                             break;
                     }
@@ -626,6 +631,7 @@ namespace Selnevel.Jalletor.App.View.View.ImagePreview.MouseEvent
             JalletorCircularInfo circularInfo = this.imageController.CircularInfo;
             circularInfo.x = circularPoint.X;
             circularInfo.y = circularPoint.Y;
+            this.imageController.CropRotateSetCircularInfo(true, circularInfo);
         }
 
         /// <summary>
