@@ -90,7 +90,7 @@ namespace Selnevel.Jalletor.App.View.View.ImagePreview.Overlay
 			// Stored before the null check so a null process also clears the field; DrawExifRecipe
 			// later reads colour-space properties from this field rather than from the recipe.
 			this.PreviewProcess = previewProcess;
-			if (previewProcess == null) { return; }
+			if (previewProcess == null) { recipePropStringList = new List<DAPRecipeTextManager.DAPRecipeDisplayText>(); return; }
 
 			DSFRecipe recipe = null;
 
