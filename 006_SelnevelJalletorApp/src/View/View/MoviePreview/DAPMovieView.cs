@@ -305,8 +305,11 @@ namespace Selnevel.Jalletor.App.View.View.MoviePreview
 			// The bar is refreshed after every action, even when there is no controller, so its
 			// button icon and position always match the current state.
 			DAPMovieBarView barView = DAPLayoutManager.Instance.MovieBarView;
-			barView.UpdatePlayMovieButton();
-			barView.UpdateMoviePositionControls();
+			if (barView != null)
+			{
+				barView.UpdatePlayMovieButton();
+				barView.UpdateMoviePositionControls();
+			}
 		}
 
 
@@ -319,8 +322,11 @@ namespace Selnevel.Jalletor.App.View.View.MoviePreview
 			}
 
 			DAPMovieBarView barView = DAPLayoutManager.Instance.MovieBarView;
-			barView.UpdatePlayMovieButton();
-			barView.UpdateMoviePositionControls();
+			if (barView != null)
+			{
+				barView.UpdatePlayMovieButton();
+				barView.UpdateMoviePositionControls();
+			}
 		}
 
 
@@ -333,8 +339,11 @@ namespace Selnevel.Jalletor.App.View.View.MoviePreview
 			}
 
 			DAPMovieBarView barView = DAPLayoutManager.Instance.MovieBarView;
-			barView.UpdatePlayMovieButton();
-			barView.UpdateMoviePositionControls();
+			if (barView != null)
+			{
+				barView.UpdatePlayMovieButton();
+				barView.UpdateMoviePositionControls();
+			}
 		}
 
 
