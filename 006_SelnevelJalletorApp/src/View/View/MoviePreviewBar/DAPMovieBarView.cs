@@ -695,9 +695,10 @@ namespace Selnevel.Jalletor.App.View.View.MoviePreviewBar
             {
                 var controller = mainController.movieController;
                 // The bar is re-enabled only when the ready thumbnail is the focused image, while
-                // moviePreview is 2. It never disables the bar here. If controller is null this
-                // dereference throws, so this path assumes a controller exists.
-                if (controller.FocusedImage != null &&
+                // moviePreview is 2. It never disables the bar here. If controller is null,
+                // nothing is done.
+                if (controller != null &&
+                    controller.FocusedImage != null &&
                     mainController.moviePreview == 2 &&
                     thumbnailID == controller.FocusedImage.ThumbnailID &&
                     !this.Enabled)
