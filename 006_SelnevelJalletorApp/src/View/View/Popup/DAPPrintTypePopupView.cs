@@ -37,13 +37,13 @@ namespace Selnevel.Jalletor.App.View.View.Popup
             // Row pitch comes from the designer layout, e.g. 59 - 37 = 22 at 96 DPI.
             int buttonOffset = this.printContactSheetRadioButton.Location.Y - this.printDetailRadioButton.Location.Y;       // デフォルトの印刷方法のボタン同士のY座標の差分
             foreach (var pluginPrintInfo in
-                this.mainController.PlugInPrintIDNameList.Select((pluginInfo, index) => new { pluginInfo, index }))
+                this.mainController.PlugInPrintIDNameList.Where(pluginInfo => !DAPLPrinterUtility.IsLPrinter(pluginInfo.Item1)).Select((pluginInfo, index) => new { pluginInfo, index }))
             {
                 // Lプリンター印刷の機能は除く
                 if (!DAPLPrinterUtility.IsLPrinter(pluginPrintInfo.pluginInfo.Item1))
                 {
-                    // index also counts excluded entries, so each excluded entry still takes up a
-                    // row position.
+                    // index counts only included entries, so excluded entries take up no row
+                    // position.
                     var rdo = this.CreateRadioButtonForPlugins(pluginPrintInfo.index, pluginPrintInfo.pluginInfo.Item1, pluginPrintInfo.pluginInfo.Item2);
                     // Dictionary.Add throws if a plugin ID repeats or equals 0, 1 or 2.
                     this.printRadioButtonList.Add(pluginPrintInfo.pluginInfo.Item1, rdo);
