@@ -82,10 +82,12 @@ namespace Selnevel.Jalletor.App.View.View.SecondWindow {
 				}
 				this.Location = displayRectangle.Location;
 			}
-			// The final placement is saved, so the sentinel location is not seen again on later
-			// loads.
-			Settings.Default.WindowRectangleSecondWindow = this.Bounds;
-			Settings.Default.Save();
+			// The final placement of the only open window is saved, so the sentinel location is
+			// not seen again on later loads.
+			if (DAPLayoutManager.Instance.SecondWindowList.Count == 1) {
+				Settings.Default.WindowRectangleSecondWindow = this.Bounds;
+				Settings.Default.Save();
+			}
 		}
 
 		private void DAPSecondWindow_Activated(object sender, EventArgs e) {
