@@ -275,7 +275,7 @@ namespace Selnevel.Jalletor.App.View.View.SmallWindow
                 {
                     // Only focus changes rebuild; other selection changes leave the panel as it
                     // is.
-                    if (!args.IsFocusChanged)
+                    if (!args.IsFocusChanged || this.IsDisposed)
                     {
                         return;
                     }
@@ -392,10 +392,15 @@ namespace Selnevel.Jalletor.App.View.View.SmallWindow
         /// <param name="doRefresh">再描画を行うか</param>
         private void Release(bool doRefresh)
         {
-            if (this.ExistsPreviewProcess)
+            DSFPreviewProcess releasedProcess;
+            lock (this.backBufferLock)
             {
-                this.smallWindowPreviewProcess.Dispose();
+                releasedProcess = this.smallWindowPreviewProcess;
                 this.smallWindowPreviewProcess = null;
+            }
+            if (releasedProcess != null)
+            {
+                releasedProcess.Dispose();
             }
 
             // The field is nulled even when there was nothing to dispose, so a later call never
@@ -527,21 +532,25 @@ namespace Selnevel.Jalletor.App.View.View.SmallWindow
             if (this.ExistsPreviewDevelopParam == false)
             { return; }
 
-            this.smallWindowPreviewProcess.DevelopmentParameter.SetFirstOrientation(this.smallWindowPreviewProcess);
-
             lock (this.backBufferLock)
             {
+                DSFPreviewProcess process = this.smallWindowPreviewProcess;
+                if (process == null || process.DevelopmentParameter == null)
+                { return; }
+
+                process.DevelopmentParameter.SetFirstOrientation(process);
+
                 if (this.backBuffer != null)
                 {
-                    if (null != this.smallWindowPreviewProcess)
+                    if (null != process)
                     {
                         using (var g = Graphics.FromImage(this.backBuffer))
                         {
                             g.Clear(this.BackColor);
                             Rectangle region = new Rectangle(
-                                JALLETORExtension.CenterPosition(this.ClientRectangle.Size, this.smallWindowPreviewProcess.PreviewSize),
-                                this.smallWindowPreviewProcess.PreviewSize);
-                            this.smallWindowPreviewProcess.Draw(g, region);
+                                JALLETORExtension.CenterPosition(this.ClientRectangle.Size, process.PreviewSize),
+                                process.PreviewSize);
+                            process.Draw(g, region);
                         }
                     }
                     else
@@ -992,6 +1001,22 @@ namespace Selnevel.Jalletor.App.View.View.SmallWindow
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                this.mainController.EventPreviewMouseMove.Notify -= this.NotifySetMousePoint;
+                this.mainController.EventSmallWindowModeChanged.Notify -= this.NotifySmallWindowModeChanged;
+                this.mainController.EventDrawSmallWindowMousePoint.Notify -= this.CreateSmallWindowImage;
+                this.mainController.EventSetSystemMonitorProfile.Notify -= this.NotifySetSystemMonitorProfile;
+                this.Release(false);
+                lock (this.backBufferLock)
+                {
+                    if (this.backBuffer != null)
+                    {
+                        this.backBuffer.Dispose();
+                        this.backBuffer = null;
+                    }
+                }
             }
             base.Dispose(disposing);
         }
