@@ -66,9 +66,10 @@ namespace Selnevel.Jalletor.App.View.View.SortFilter
             if (filterInfo.Locked)
             {
                 // The On button takes over the stored Enable value only when the filter is locked.
-                // The Off button is not touched here, and selectedFilterEnable keeps its default
-                // of false.
+                // The Off button is not touched here, and selectedFilterEnable records the stored
+                // Enable value.
                 filterStateOnButton.Selected = filterInfo.Enable;
+                selectedFilterEnable = filterInfo.Enable;
             }
             DAPToolTipManager.Instance.SetToolTip(filterStateLockButton, DAPStrings.Properties.Resources.LOCAL1310);
             DAPToolTipManager.Instance.SetToolTip(sortOrderChangeButton, DAPStrings.Properties.Resources.LOCAL1311);
