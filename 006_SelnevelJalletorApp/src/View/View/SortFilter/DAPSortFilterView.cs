@@ -2035,7 +2035,7 @@ namespace Selnevel.Jalletor.App.View.View.SortFilter
                 // used with SetFocusIndex below turns that into 4294967295.
                 DSFImage[] imageList = mainController.EventGetSelectedThumbnailList.Request();
 
-                if (imageList != null)
+                if (imageList != null && imageList.Length > 0)
                 {
                     // In the single-preview layout a preview is opened for each selected image
                     // until no more can be opened. In every layout the first image is then
