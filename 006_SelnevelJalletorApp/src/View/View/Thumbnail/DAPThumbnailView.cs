@@ -653,8 +653,12 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            // CurrentScrollBar returns null when there is no layout, so the wheel relies on a
-            // layout being set.
+            // CurrentScrollBar returns null when there is no layout, so the wheel does nothing
+            // until a layout is set.
+            if (layout == null)
+            {
+                return;
+            }
             foreach (DAPScrollbar scrollBar in CurrentScrollBar)
             {
                 // ズレ修正用のスクロールバーのイベントはスルーする。
@@ -1689,7 +1693,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail
                         }
                     }
                 }
-                if (layout.IsPinCandidatePreview && !layout.IsPinImageFocus)
+                if (layout != null && layout.IsPinCandidatePreview && !layout.IsPinImageFocus)
                 {
                     UpdateDisableTargetItem(NextCandidateFlags, NextFocusFlags, new Control[] { goNextControl, goLastControl });
                     UpdateDisableTargetItem(NextFocusFlags, NextCandidateFlags, new Control[] { goNextControl, goLastControl });
@@ -1892,7 +1896,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail
 					SetThumbnailList(list, false, true);
 					layout.ThumbnailListCompleted = true;
 				}
-				mainController.EventUpdateControlState.Request(layout.FocusThumbnailData);
+				mainController.EventUpdateControlState.Request(layout != null ? layout.FocusThumbnailData : null);
 				Invalidate();
 			};
 			if (InvokeRequired)
