@@ -685,7 +685,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.Layout
                     int focusPreviewIndex = -1;
                     // In pin/candidate mode a non-pinned click becomes the single candidate;
                     // focusPreviewIndex is 0 for the pinned pane and 1 for the candidate pane.
-                    if(IsPinCandidatePreview) {
+                    if(IsPinCandidatePreview && FocusThumbnailData != null) {
                         if(FocusThumbnailData.Pin == false) {
                             // Scene5のピン打ち候補
                             ThumbnailList.ForEach(t => t.Candidate = false);
