@@ -686,7 +686,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
 
             // 画面エリアの大きさとサムネイルの大きさは96dpiで行っているため、サイズを現在のDPIに合わせる
             var scale = JALLETORUtility.GetScaleFactor(); // 画面DPIの現在サイズ
-            var baseSize = new Size((int)(canvasSize.Width / scale.Width), (int)(canvasSize.Width / scale.Height));
+            var baseSize = new Size((int)(canvasSize.Width / scale.Width), (int)(canvasSize.Height / scale.Height));
 
             // The square thumbnail takes the smaller side of the DPI-adjusted size, then loses its
             // margins.
