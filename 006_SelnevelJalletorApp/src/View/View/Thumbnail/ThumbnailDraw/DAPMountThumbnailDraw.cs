@@ -302,7 +302,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
 
             // サムネイル1コマを描くのに使用できる最大サイズ。
             // Canvasに最大限表示するには、この値を使う。
-            Size oneImageCanvasDrawSize = new Size((int)(canvasSize.Width / scale.Width), (int)(canvasSize.Width / scale.Height));
+            Size oneImageCanvasDrawSize = new Size((int)(canvasSize.Width / scale.Width), (int)(canvasSize.Height / scale.Height));
 
             // A square is built from the smaller side and then trimmed by the margin on each side.
             // With size 200 and a margin of 4, thumbnailRect is 192x192 at (4,4).
