@@ -144,6 +144,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
             }
             Bitmap scaledBitmap = null;
             Bitmap movieFileConvertIcon = null;
+            bool ownsScaledBitmap = false;
             if (image.IsInvalidImage || (image.IsMovieFile && !image.IsSupportedFile))
             {
                 scaledBitmap = GetMovieInvalidBitmap(image, mainController, true);
@@ -151,6 +152,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
             else
             {
                 scaledBitmap = image.CopyThumbnail();
+                ownsScaledBitmap = true;
                 movieFileConvertIcon = DAPThumbnailDraw.GetMovieUneditableBitmap(image, mainController);
             }
 
@@ -227,6 +229,10 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                     gX.DrawImage(scaledBitmap, 0, 0, bm2.Width, bm2.Height);
                     gX.Dispose();
                 }
+                if (ownsScaledBitmap)
+                {
+                    scaledBitmap.Dispose();
+                }
 
                 //ここまでアイコンの生成
                 int fileNameIndex = GetFileNameIndex();
@@ -297,6 +303,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                         // row-height thumbnail square. Within its 32-pixel (at 96 DPI) slot it is
                         // centred horizontally.
                         gThum.DrawImage(bitmap, new Point(mainController.tableView.Rows[0].Height + GetEditMarkImageSize().Width + (int)num2, (int)num));
+                        bitmap.Dispose();
                     }
 
                     // 描画4
@@ -313,6 +320,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
 
                         double num2 = (mainController.tableView.Rows[0].Height - bitmapEdit.Height) / 2.0;
                         gThum.DrawImage(bitmapEdit, new Point(0, (int)num2));
+                        bitmapEdit.Dispose();
                     }
 
                     gThum.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
@@ -340,6 +348,8 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                 }
                 // The strip is copied at Y 0, so the row is assumed to start at the top of g.
                 g.DrawImage(bmp, new Point(pt.X, 0));
+                bmp.Dispose();
+                bm2.Dispose();
             }
         }
 
