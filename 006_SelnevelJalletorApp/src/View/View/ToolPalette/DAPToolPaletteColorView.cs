@@ -167,7 +167,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
 			aqua.saturation = -10.0f;
 			this.aquaChecker.Set(aqua, err.IsOK());
 			JalletorHSL blue;
-			selectedImage.GetPropertyDataWithID((uint)JalletorEditRecipeID.RECIPE_TAG_HSL_BLUE, out blue);
+			err = selectedImage.GetPropertyDataWithID((uint)JalletorEditRecipeID.RECIPE_TAG_HSL_BLUE, out blue);
 			blue.saturation = -10.0f;
 			this.blueChecker.Set(blue, err.IsOK());
 			JalletorHSL purple;
@@ -508,7 +508,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
 			err = image.GetPropertyDataWithID((uint)JalletorEditRecipeID.RECIPE_TAG_HSL_AQUA, out aqua);
 			this.aquaChecker.Set(aqua, err.IsOK());
 			JalletorHSL blue;
-			image.GetPropertyDataWithID((uint)JalletorEditRecipeID.RECIPE_TAG_HSL_BLUE, out blue);
+			err = image.GetPropertyDataWithID((uint)JalletorEditRecipeID.RECIPE_TAG_HSL_BLUE, out blue);
 			this.blueChecker.Set(blue, err.IsOK());
 			JalletorHSL purple;
 			err = image.GetPropertyDataWithID((uint)JalletorEditRecipeID.RECIPE_TAG_HSL_PURLPRE, out purple);
