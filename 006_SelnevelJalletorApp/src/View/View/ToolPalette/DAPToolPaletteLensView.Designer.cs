@@ -1571,13 +1571,16 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
 			}
 		}
 
+		private bool isValidFocusBreathing = true;
+
 		public bool IsValidFocusBreathing
 		{
-			get { return focusBreathingCheckBox.Visible; }
+			get { return isValidFocusBreathing; }
 			set
 			{
-				if(focusBreathingCheckBox.Visible != value)
+				if(isValidFocusBreathing != value)
 				{
+					isValidFocusBreathing = value;
 					focusBreathingCheckBox.Visible = value;
 					reshape(focusBreathingCheckBox, value, (focusBreathingCheckBox.Size.Height * 3 / 2));
 				}
