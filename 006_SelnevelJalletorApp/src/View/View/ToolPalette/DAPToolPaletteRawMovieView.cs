@@ -651,6 +651,13 @@ namespace Selnevel.Jalletor.App.View.View.ToolPalette
                 DAPComboBoxUtility.InitializeSelnevelLogComboBoxData_SelnevelLog3(ref this.selnevelLogComboBox);
                 DAPComboBoxUtility.InitializeRawMovieColorSpaceComboBoxData_SelnevelLog3(ref this.colorSpaceComboBox);
             }
+            else if (this.isSelnevelLog3)
+            {
+                this.isSelnevelLog3 = false;
+                this.enableSelnevelLogCheckBox.Text = Resources.LOCAL1548;
+                DAPComboBoxUtility.InitializeSelnevelLogComboBoxData(ref this.selnevelLogComboBox);
+                DAPComboBoxUtility.InitializeRawMovieColorSpaceComboBoxData(ref this.colorSpaceComboBox);
+            }
             // Selnevel_Log有無
             uint stateValue;
             result = image.GetPropertyDataWithID(RecipeID.DknhRawMovieState, out stateValue);
