@@ -232,6 +232,11 @@ namespace RAWBurstModeTool
 				animationTimer.Stop();
 			}
 		}
+		else
+		{
+			// No preview, so the dummy icon animation stops
+			animationTimer.Stop();
+		}
 	}
   }
 }
