@@ -623,6 +623,11 @@ namespace RAWBurstModeTool
         /// <param name="newPreviewRatioIndex">拡大率。</param>
         public void FocusToCenterPoint(Point? centerPointOnView, int? newPreviewRatioIndex)
         {
+            if (Process == null)
+            {
+                return;
+            }
+
             // The view centre is where the chosen image point should end up after zooming.
             Point imageViewCenter = Point.Empty;
             if (imageView != null)
