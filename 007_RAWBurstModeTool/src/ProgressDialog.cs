@@ -91,7 +91,7 @@ namespace RAWBurstModeTool
                                         FormClosingEventArgs e)
         {
             // ControlBox is off, so there is no title-bar close button.
-            if (e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing && percent != 100)
             {
                 cancelButton.Enabled = false;
                 // user cancel
