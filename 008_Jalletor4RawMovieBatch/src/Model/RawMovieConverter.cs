@@ -165,8 +165,12 @@ namespace Jalletor4RawMovieBatch.Model
                 Cleanup();
                 return;
             }
-            // With an empty list nothing further is triggered from here.
-            if (list == null || list.Count < 1) return;
+            // With an empty list the job ends here.
+            if (list == null || list.Count < 1)
+            {
+                Cleanup();
+                return;
+            }
 
             // Only the first entry is processed.
             targetImage = list[0];
@@ -283,6 +287,7 @@ namespace Jalletor4RawMovieBatch.Model
                     }
                     if (isExporterSuccessful == false)
                     {
+                        isAborted = true;
                         DisposeExporter();
                         return;
                     }
@@ -322,8 +327,8 @@ namespace Jalletor4RawMovieBatch.Model
             }
             finally
             {
-                // Releases the stream, exporters and generator when setup returned before anything
-                // was started.
+                // Releases the stream, exporters and generator and ends the job when setup returned
+                // before anything was started.
                 if (!isStarted)
                 {
                     if (fileStream != null)
@@ -339,6 +344,7 @@ namespace Jalletor4RawMovieBatch.Model
                         generator.Dispose();
                         generator = null;
                     }
+                    Cleanup();
                 }
             }
         }
@@ -394,9 +400,12 @@ namespace Jalletor4RawMovieBatch.Model
             {
                 // Track k counts as k completed steps of ProgressMax.
                 Progress = CurrentWavIndex;
-                // The free-space check is skipped when the drive reports not ready.
-                DriveInfo dInfo = new DriveInfo(Path.GetPathRoot(DstFilePath));
-                if (dInfo.IsReady)
+                // The free-space check is skipped when the path has no drive root (a network
+                // share) or the drive reports not ready.
+                DriveInfo dInfo = null;
+                try { dInfo = new DriveInfo(Path.GetPathRoot(DstFilePath)); }
+                catch (ArgumentException) { }
+                if (dInfo != null && dInfo.IsReady)
                 {
                     if (dInfo.AvailableFreeSpace < (long)exporter[CurrentWavIndex].PredictiveDataSize)
                     {
