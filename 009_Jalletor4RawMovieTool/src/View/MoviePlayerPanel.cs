@@ -401,8 +401,9 @@ namespace Jalletor4RawMovieTool.View
         {
             // The LUT toggle is enabled only while stopped and when the clip has a log type other
             // than LOG_DISABLE. A missing log type counts as LOG_DISABLE.
+            if (this.movieController == null) return;
             var isActive = movieController.IsPlaying || movieController.IsSuspending;
-            var selnevelLog = Image.RawMovieSelnevelLog ?? JalletorSelnevelLogType.LOG_DISABLE;
+            var selnevelLog = Image?.RawMovieSelnevelLog ?? JalletorSelnevelLogType.LOG_DISABLE;
             useViewingLUTButton.Enabled = (!isActive) && (selnevelLog != JalletorSelnevelLogType.LOG_DISABLE);
         }
 
