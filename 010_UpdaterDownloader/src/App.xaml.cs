@@ -110,7 +110,7 @@ namespace UpdaterDownloader
                     }
                     continue;
                 }
-                m = Regex.Match(instr, @"Version: ([\d.]+)");
+                m = Regex.Match(instr, @"\bVersion: ([\d.]+)");
                 if (m.Success)
                 {
                     appVersion = m.Groups[1].Value;
