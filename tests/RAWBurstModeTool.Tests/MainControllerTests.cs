@@ -218,6 +218,21 @@ namespace RAWBurstModeTool.Tests
 		}
 
 		[Fact]
+		public void TheProgressWindowClosedByACompletedSaveReportsNoCancel()
+		{
+			// A save's completion sets Percent to 100 (process_NotifyBatchCompleted), which ends the window.
+			using (ProgressDialog progress = new ProgressDialog())
+			{
+				bool cancelled = false;
+				progress.Cancelled += dialog => cancelled = true;
+				progress.Shown += (sender, e) => progress.Percent = 100;
+				progress.ShowDialog();
+
+				Assert.False(cancelled);
+			}
+		}
+
+		[Fact]
 		public void SavingTheShownFrameOrTheRangeWritesTheNameChosenInTheDialog()
 		{
 			using (Burst burst = new Burst())
@@ -341,5 +356,6 @@ namespace RAWBurstModeTool.Tests
 				Assert.False(File.Exists(burst.ScriptPath));
 			}
 		}
+
 	}
 }
