@@ -357,5 +357,23 @@ namespace RAWBurstModeTool.Tests
 			}
 		}
 
+		[Fact]
+		public void ADoubleClickOnThePreviewWithNoFrameOpenedChangesNoZoom()
+		{
+			using (Burst burst = new Burst(writeScript: false))
+			using (MainController form = Open(NewDsf(), burst.ScriptPath))
+			{
+				Assert.True(Ui.PumpUntil(() => Ui.Field<Button>(form, "buttonSaveAs").Enabled));
+				DSAImageView view = Ui.Field<DSAImageView>(form, "pictureBoxPreviewImage");
+				Assert.Null(view.Process);
+
+				// With no frame to zoom into, the double click (the script's single-click switching is off) is ignored.
+				MouseEventArgs doubleClick = new MouseEventArgs(MouseButtons.Left, 2, view.Width / 2, view.Height / 2, 0);
+				typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { doubleClick });
+				Application.DoEvents();
+				Assert.False(Ui.Field<HScrollBar>(form, "hScrollBar").Enabled);
+				form.Close();
+			}
+		}
 	}
 }
