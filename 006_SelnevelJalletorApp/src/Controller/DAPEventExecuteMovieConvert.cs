@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Model;
@@ -291,7 +292,7 @@ namespace Selnevel.Jalletor.App.Controller
                 {
                     foreach (string value in key.GetSubKeyNames())
                     {
-                        if (photoshopVersion.IsNullOrEmpty() || Convert.ToDouble(value) > Convert.ToDouble(photoshopVersion))
+                        if (photoshopVersion.IsNullOrEmpty() || Convert.ToDouble(value, CultureInfo.InvariantCulture) > Convert.ToDouble(photoshopVersion, CultureInfo.InvariantCulture))
                         {
                             photoshopVersion = value;
                         }
