@@ -239,10 +239,12 @@ namespace Selnevel.Jalletor.App.View.Layout {
             // 動画表示バーのボタン状態も更新
             DAPMovieBarView movieBarView = DAPLayoutManager.Instance.MovieBarView;
 
-            // MovieBarView is used without a null check here, as in the Backward and Forward
+            // A layout without a movie bar has nothing to refresh, as in the Backward and Forward
             // handlers.
-            movieBarView.UpdatePlayMovieButton();
-            movieBarView.UpdateMoviePositionControls();
+            if (movieBarView != null) {
+                movieBarView.UpdatePlayMovieButton();
+                movieBarView.UpdateMoviePositionControls();
+            }
         }
 
         // 動画メニュー：1フレーム戻る
@@ -256,8 +258,10 @@ namespace Selnevel.Jalletor.App.View.Layout {
             // 動画表示バーのボタン状態も更新
             DAPMovieBarView movieBarView = DAPLayoutManager.Instance.MovieBarView;
 
-            movieBarView.UpdatePlayMovieButton();
-            movieBarView.UpdateMoviePositionControls();
+            if (movieBarView != null) {
+                movieBarView.UpdatePlayMovieButton();
+                movieBarView.UpdateMoviePositionControls();
+            }
         }
 
         // 動画メニュー：1フレーム進む
@@ -271,8 +275,10 @@ namespace Selnevel.Jalletor.App.View.Layout {
             // 動画表示バーのボタン状態も更新
             DAPMovieBarView movieBarView = DAPLayoutManager.Instance.MovieBarView;
 
-            movieBarView.UpdatePlayMovieButton();
-            movieBarView.UpdateMoviePositionControls();
+            if (movieBarView != null) {
+                movieBarView.UpdatePlayMovieButton();
+                movieBarView.UpdateMoviePositionControls();
+            }
         }
         #endregion
 
