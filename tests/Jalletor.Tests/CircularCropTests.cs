@@ -131,6 +131,42 @@ namespace Jalletor.Tests
 			Assert.InRange(crop.size.width / (double)crop.size.height, 16 / 9.0 * 0.98, 16 / 9.0 * 1.02);
 		}
 
+		/// <summary>
+		/// In Select Adjust with the trim tab chosen and the image's crop in circular mode (its ratio list at
+		/// Infinite), a drag from the circle's centre on the preview moves the centre with the drag.
+		/// </summary>
+		[Fact]
+		public void TrimTabDragInsideTheCircleMovesItsCentre()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Gray, ImageFormat.Jpeg, 400, 300);
+			JalletorCircularInfo circle = default(JalletorCircularInfo);
+
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				DSFImage image = controller.ThumbnailList[0];
+				image.SetPropertyDataWithID(196865u, (uint)JalletorImageCropRatioList.Infinite);
+				DAPImage preview = OpenInSelectAdjust(controller, image);
+				var info = (DAPOverlayInfo)typeof(DAPImage).GetField("overlayInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview);
+				ToolLaunchTests.PumpUntil(() => info.ActualImageDrawRect.Width > 0 && preview.FindOverlay<DAPHiDefImageProgressIconOverlay>() == null, 10);
+				ChooseTrimTab(preview);
+
+				// A drag from the image's centre, where the circle's centre starts, a quarter of the image right.
+				Rectangle drawn = info.ActualImageDrawRect;
+				var from = new Point(drawn.X + drawn.Width / 2, drawn.Y + drawn.Height / 2);
+				var to = new Point(from.X + drawn.Width / 4, from.Y);
+				Action<string, Point, MouseButtons> mouse = (name, point, button) => typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(preview, new object[] { new MouseEventArgs(button, 1, point.X, point.Y, 0) });
+				mouse("OnMouseDown", from, MouseButtons.Left);
+				mouse("OnMouseMove", to, MouseButtons.Left);
+				mouse("OnMouseUp", to, MouseButtons.Left);
+				image.GetPropertyDataWithID(0x00030103u, out circle);
+			});
+
+			// Before the mend the centre stayed at the image's centre (200, 150).
+			Assert.InRange(circle.x, 290, 310);
+			Assert.InRange(circle.y, 145, 155);
+		}
+
 		/// <summary>Selects the image and shows it in Select Adjust: its preview.</summary>
 		private static DAPImage OpenInSelectAdjust(DAPController controller, DSFImage image)
 		{
