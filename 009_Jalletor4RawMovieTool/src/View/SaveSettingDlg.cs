@@ -570,9 +570,12 @@ namespace Jalletor4RawMovieTool.View
             ulong estimatedSize = fileSize * (ulong)count + EstimatedWavFileSize;
 
             //--- カレントドライブの空き容量チェック
-            var drive = new DriveInfo(Path.GetPathRoot(param.OutputFolderPath));
-            // A drive that is not ready skips this check, and the export is allowed to go ahead.
-            if (drive.IsReady && drive.AvailableFreeSpace < (long)estimatedSize)
+            DriveInfo drive = null;
+            try { drive = new DriveInfo(Path.GetPathRoot(param.OutputFolderPath)); }
+            catch (ArgumentException) { }
+            // A path without a drive root (a network share) or a drive that is not ready skips
+            // this check, and the export is allowed to go ahead.
+            if (drive != null && drive.IsReady && drive.AvailableFreeSpace < (long)estimatedSize)
             {
                 DAPMessageBox.Show(Resources.LOCAL0705, MessageBoxIcon.Exclamation);
                 return false;
