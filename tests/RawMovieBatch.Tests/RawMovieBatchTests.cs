@@ -198,6 +198,24 @@ namespace RawMovieBatch.Tests
 		}
 
 		/// <summary>
+		/// A movie shorter than its script's OUT point gives no frame generator: the job still
+		/// completes and removes its output folder.
+		/// </summary>
+		[Fact]
+		public void AJobPastTheMoviesEndStillCompletes()
+		{
+			string folder = TestMovies.NewFolder();
+			string movie = TestMovies.MakeMovie(folder, "short", 3, withSound: false);
+			string output = Path.Combine(folder, "out");
+			Directory.CreateDirectory(output);
+			string script = TestMovies.WriteScript(folder, movie, 10, 0, 8, output, (int)JalletorSaveOutputType.Jpeg);
+
+			Convert(script, form => { });
+
+			Assert.False(Directory.Exists(Path.Combine(output, "short")));
+		}
+
+		/// <summary>
 		/// Only one batch runs at a time, and a script that can't be read starts none.
 		/// </summary>
 		[Fact]
