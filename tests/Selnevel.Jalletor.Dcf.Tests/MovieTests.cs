@@ -165,6 +165,16 @@ namespace Selnevel.Jalletor.Dcf.Tests
 		}
 
 		[Fact]
+		public void AMovieThatCannotBeDecodedCannotBePlayedAfterOneThatCan()
+		{
+			Assert.True(this.controller.CanPlay);
+			string broken = Path.Combine(this.folder, "BROKEN.MOV");
+			File.WriteAllText(broken, "not a movie");
+			this.controller.FocusedImage = new DSFImage(broken);
+			Assert.False(this.controller.CanPlay);
+		}
+
+		[Fact]
 		public void SoundIsExportedAsWave()
 		{
 			string path = Path.Combine(this.folder, "CLIP_OUT.WAV");
