@@ -229,10 +229,10 @@ namespace Selnevel.Jalletor.Jalletor4FocusStackingTool.View.CustomControl
             }
             set
             {
-                // Each side is clamped on its own, so a source outside 100..9999 px loses its
-                // proportions here. Example: 12000 x 8000 becomes 9999 x 8000.
-                this.originalSize.Width = JALLETORUtility.Clamp(value.Width, MinPixelWidth, MaxPixelWidth);
-                this.originalSize.Height = JALLETORUtility.Clamp(value.Height, MinPixelHeight, MaxPixelHeight);
+                // Each side is only raised to at least 100 px. The 9999 px limit is applied later
+                // with the proportions kept, so 12000 x 8000 is stored as is.
+                this.originalSize.Width = Math.Max(value.Width, MinPixelWidth);
+                this.originalSize.Height = Math.Max(value.Height, MinPixelHeight);
             }
         }
 
