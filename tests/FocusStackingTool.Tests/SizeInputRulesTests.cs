@@ -63,5 +63,19 @@ namespace FocusStackingTool.Tests
 				Assert.Equal(new Size(9999, 6666), control.ConvertSize);
 			}
 		}
+
+		[Fact]
+		public void FixedRatioOfAnImageWiderThanThePixelRangeIsItsOwn()
+		{
+			using (DAPSaveFileImageSizeControl control = SizeControlFor(new Size(12000, 8000)))
+			{
+				var width = (DAPNumericTextBox)control.Controls.Find("widthTextBox", true)[0];
+
+				// 12000 x 8000 keeps its 3:2 when it is made 6000 wide
+				width.Text = "6000";
+				LeaveBox(width);
+				Assert.Equal(new Size(6000, 4000), control.ConvertSize);
+			}
+		}
 	}
 }
