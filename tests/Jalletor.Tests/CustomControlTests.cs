@@ -70,5 +70,17 @@ namespace Jalletor.Tests
 			map.Up(10, 10);
 			Assert.Empty(seen);
 		}
+
+		[Fact]
+		public void RawGammaViewTakesAZeroHeightAndDrawsAgainWhenItGrows()
+		{
+			// The basic palette's RAW gamma view is squeezed to nothing when its window is made small.
+			using (var view = new RawGammaView { Size = new Size(120, 80) })
+			{
+				view.Size = new Size(120, 0);
+				view.Size = new Size(120, 80);
+				view.Redraw();
+			}
+		}
 	}
 }
