@@ -5,7 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Selnevel.Jalletor.App.Utility;
 using Selnevel.Jalletor.App.View;
+using Selnevel.Jalletor.App.View.Layout;
 using Selnevel.Jalletor.App.View.View.Folder;
 using Xunit;
 
@@ -77,6 +79,31 @@ namespace Jalletor.Tests
 			});
 			Assert.True(before);
 			Assert.True(after);
+		}
+
+		[Fact]
+		public void ColorSpaceMenuTakesSRGBAfterAnotherColorSpace()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Gray, ImageFormat.Jpeg);
+			bool adobe = false, srgb = false, adobeAfter = true;
+			DAPColorSpaceIndex palette = DAPColorSpaceIndex.Unknown;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				// Image > Color Space > Adobe RGB, then sRGB
+				var colorSpace = (ToolStripMenuItem)((ToolStripMenuItem)DAPMainWindow.Instance.MainMenuStrip.Items["menuItemImage"]).DropDownItems["menuItemColorSpace"];
+				Func<string, ToolStripMenuItem> item = name => (ToolStripMenuItem)colorSpace.DropDownItems[name];
+				ToolLaunchTests.PumpUntil(() => item("menuItemAdobeRGB").Enabled, 10);
+				item("menuItemAdobeRGB").PerformClick();
+				adobe = item("menuItemAdobeRGB").Checked;
+				item("menuItemsRGB").PerformClick();
+				srgb = item("menuItemsRGB").Checked;
+				adobeAfter = item("menuItemAdobeRGB").Checked;
+				palette = DAPLayoutManager.Instance.ToolPaletteSettingView.ColorSpaceIndex;
+			});
+			Assert.True(adobe);
+			Assert.True(srgb);
+			Assert.False(adobeAfter);
+			Assert.Equal(DAPColorSpaceIndex.sRGB, palette);
 		}
 	}
 }
