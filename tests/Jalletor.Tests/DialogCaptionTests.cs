@@ -87,6 +87,35 @@ namespace Jalletor.Tests
 			Assert.Equal("200", width);
 		}
 
+		/// <summary>
+		/// An image wider than the 9999 pixel limit (10400x520) keeps its own aspect: a height of 260
+		/// gives a width of 5200.
+		/// </summary>
+		[Fact]
+		public void BatchProcessDialogResizesAnImageWiderThanThePixelLimitAtItsAspect()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Red, ImageFormat.Jpeg, 10400, 520);
+			string width = null;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				var image = controller.ThumbnailList[0];
+				controller.EventThumbnailSelectChanged.Request(image, 0u, new[] { image });
+				ReadDialog<DAPFileSaveDlg>(MenuItem(DAPStrings.Properties.Resources.LOCAL0024_E).PerformClick, dialog =>
+				{
+					var size = (DAPSaveFileImageSizeControl)Field(dialog, "outputSettingsControl");
+					Func<string, Control> control = name => (Control)Field(size, name);
+					((CheckBox)control("imageSizeCheckBox")).Checked = true;
+					((CheckBox)control("fixSizeCheckBox")).Checked = true;
+					((ComboBox)control("unitComboBox")).SelectedIndex = (int)DAPSaveFileImageSizeControl.SizeUnitType.Pixel;
+					Control height = control("heightTextBox");
+					height.Text = "260";
+					typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(height, new object[] { EventArgs.Empty });
+					width = control("widthTextBox").Text;
+				});
+			});
+			Assert.Equal("5200", width);
+		}
+
 		private static object Field(object owner, string name)
 		{
 			return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
