@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using Selnevel.Jalletor.App.View.Layout;
 using Xunit;
 
@@ -47,6 +49,25 @@ namespace Jalletor.Tests
 
 			Assert.Equal(new[] { focused }, opened);
 			Assert.Equal(0, left);
+		}
+
+		[Fact]
+		public void EnterOnTheSortFilterListWithNothingSelectedOpensNoPreview()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.SteelBlue, ImageFormat.Jpeg, 64, 48);
+
+			int opened = -1;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				controller.ThumbnailList.ForEach(i => i.Selected = false);
+				// Enter as the sort/filter palette's list gets it (its KeyDown)
+				MethodInfo onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+				onKeyDown.Invoke(DAPLayoutManager.Instance.SortFilterView, new object[] { new KeyEventArgs(Keys.Return) });
+				Application.DoEvents();
+				opened = DAPLayoutManager.Instance.PreviewWindowList.Count;
+			});
+
+			Assert.Equal(0, opened);
 		}
 	}
 }
