@@ -135,8 +135,8 @@ namespace RAWBurstModeTool
                     break;
 
                 case WM_MOUSEWHEEL:
-                    // Native wheel messages are dropped here, so the native trackbar never changes
-                    // the value itself. Wheel steps come only from OnMouseWheel.
+                    // Wheel messages are dropped here, so the mouse wheel does not change the
+                    // value.
                     return; // Do nothing.
             }
 
