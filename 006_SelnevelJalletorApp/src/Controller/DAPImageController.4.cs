@@ -675,8 +675,8 @@ namespace Selnevel.Jalletor.App.Controller
         {
             if (!ExistsPreviewProcess) return;
 
-            // Both points are converted with the crop ignored, so the adjustment works in full
-            // image coordinates.
+            // Both points are converted into image coordinates at the fitted preview's scale,
+            // taking the crop into account.
             fixedPoint = CalcMousePointInImage(fixedPoint, true);
             mousePoint = CalcMousePointInImage(mousePoint, true);
             var newCropRect = Rectangle.Empty;
