@@ -332,7 +332,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
         /// </summary>
         /// <param name="sender">イベント送信者</param>
         /// <param name="e">イベント情報</param>
-        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void settingTabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The list acts as a tab strip. Exactly one settings panel is shown, the one whose
             // index constant matches the selection, and every panel is hidden when the selection

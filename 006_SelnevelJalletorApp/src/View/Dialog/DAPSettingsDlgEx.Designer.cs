@@ -2250,7 +2250,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             this.settingTabControl.Size = new System.Drawing.Size(123, 504);
             this.settingTabControl.TabIndex = 6;
             this.settingTabControl.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.settingTabControl_DrawItem);
-            this.settingTabControl.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
+            this.settingTabControl.SelectedIndexChanged += new System.EventHandler(this.settingTabControl_SelectedIndexChanged);
             // 
             // metaDataViewSettingsFlowLayoutPanel
             // 
