@@ -210,7 +210,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             this.userInterfaceGroupBox45.Text = DAPStrings.LOCAL1216;
             this.restoreSizePosRadioButton.Text = DAPStrings.LOCAL1217;
             this.restoreAllRadioButton.Text = DAPStrings.LOCAL1218;
-            this.restoreDefaultCheckBox45.Text = DAPStrings.LOCAL0658;
+            this.initUILocSizeCheckBox.Text = DAPStrings.LOCAL0658;
             this.okButton.Text = DAPStrings.LOCAL0002;
             this.cancelButton.Text = DAPStrings.LOCAL0003;
             this.applySettingDiscriptionLabel.Text = DAPStrings.LOCAL1139;
@@ -408,7 +408,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
                 this.cmykMatchingRelativelyRadioButton.Checked = true;
 
             this.toolTipCheckBox.Checked = Settings.Default.SettingDlgToolTip;
-            this.restoreDefaultCheckBox45.Checked = Settings.Default.SettingDlgInitUILocSize;
+            this.initUILocSizeCheckBox.Checked = Settings.Default.SettingDlgInitUILocSize;
             if (Settings.Default.SettingDlgInitUIType == DAPRestoreUIType.All)
             {
                 this.restoreAllRadioButton.Checked = true;
@@ -520,7 +520,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             DAPToolTipManager.Instance.EnableToolTip = this.toolTipCheckBox.Checked;
 
             // user interface
-            Settings.Default.SettingDlgInitUILocSize = this.restoreDefaultCheckBox45.Checked;
+            Settings.Default.SettingDlgInitUILocSize = this.initUILocSizeCheckBox.Checked;
             // When neither restore radio button is checked, this returns NotRestore after the
             // debug assertion.
             Settings.Default.SettingDlgInitUIType = this.selectUIRestroeToRestoreType();

@@ -153,7 +153,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             this.userInterfaceGroupBox45 = new GroupBox();
             this.restoreAllRadioButton = new RadioButton();
             this.restoreSizePosRadioButton = new RadioButton();
-            this.restoreDefaultCheckBox45 = new CheckBox();
+            this.initUILocSizeCheckBox = new CheckBox();
             this.imageBgColorGroupBox = new GroupBox();
             this.labelPreViewImageBGColor = new Label();
             this.imageBgColorPanel = new Panel();
@@ -1989,7 +1989,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             | System.Windows.Forms.AnchorStyles.Right)));
             this.userInterfaceGroupBox45.Controls.Add(this.restoreAllRadioButton);
             this.userInterfaceGroupBox45.Controls.Add(this.restoreSizePosRadioButton);
-            this.userInterfaceGroupBox45.Controls.Add(this.restoreDefaultCheckBox45);
+            this.userInterfaceGroupBox45.Controls.Add(this.initUILocSizeCheckBox);
             this.userInterfaceGroupBox45.Location = new System.Drawing.Point(5, 186);
             this.userInterfaceGroupBox45.Margin = new System.Windows.Forms.Padding(5);
             this.userInterfaceGroupBox45.Name = "userInterfaceGroupBox45";
@@ -2024,16 +2024,16 @@ namespace Selnevel.Jalletor.App.View.Dialog
             this.restoreSizePosRadioButton.Text = "*OptionGeneralRestoreUserInterfaceLocationSize";
             this.restoreSizePosRadioButton.UseVisualStyleBackColor = true;
             // 
-            // restoreDefaultCheckBox45
+            // initUILocSizeCheckBox
             // 
-            this.restoreDefaultCheckBox45.AutoSize = true;
-            this.restoreDefaultCheckBox45.Location = new System.Drawing.Point(10, 18);
-            this.restoreDefaultCheckBox45.Margin = new System.Windows.Forms.Padding(6, 3, 3, 3);
-            this.restoreDefaultCheckBox45.Name = "restoreDefaultCheckBox45";
-            this.restoreDefaultCheckBox45.Size = new System.Drawing.Size(215, 16);
-            this.restoreDefaultCheckBox45.TabIndex = 0;
-            this.restoreDefaultCheckBox45.Text = "*OptionGeneralRevertDefaultSettings";
-            this.restoreDefaultCheckBox45.UseVisualStyleBackColor = true;
+            this.initUILocSizeCheckBox.AutoSize = true;
+            this.initUILocSizeCheckBox.Location = new System.Drawing.Point(10, 18);
+            this.initUILocSizeCheckBox.Margin = new System.Windows.Forms.Padding(6, 3, 3, 3);
+            this.initUILocSizeCheckBox.Name = "initUILocSizeCheckBox";
+            this.initUILocSizeCheckBox.Size = new System.Drawing.Size(215, 16);
+            this.initUILocSizeCheckBox.TabIndex = 0;
+            this.initUILocSizeCheckBox.Text = "*OptionGeneralRevertDefaultSettings";
+            this.initUILocSizeCheckBox.UseVisualStyleBackColor = true;
             // 
             // imageBgColorGroupBox
             // 

@@ -206,7 +206,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
         private GroupBox userInterfaceGroupBox45;
         private RadioButton restoreAllRadioButton;
         private RadioButton restoreSizePosRadioButton;
-        private CheckBox restoreDefaultCheckBox45;
+        private CheckBox initUILocSizeCheckBox;
         private GroupBox largeDispChangeGroupBox;
         private RadioButton doubleClickRadioButton;
         private RadioButton singleClickRadioButton;
@@ -275,7 +275,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             userInterfaceGroupBox45.Visible = true;
             // Hooked in code rather than the designer; it keeps both restore options enabled only
             // while the checkbox is checked.
-            restoreDefaultCheckBox45.CheckedChanged += restoreDefaultCheckBox45_CheckedChanged;
+            initUILocSizeCheckBox.CheckedChanged += initUILocSizeCheckBox_CheckedChanged;
 
             // Setting related to GPU acceleration
             if (JALLETORUtility.Is32BitProcess())
@@ -792,11 +792,11 @@ namespace Selnevel.Jalletor.App.View.Dialog
         /// </summary>
         /// <param name="sender">Event source</param>
         /// <param name="e">Event date</param>
-        private void restoreDefaultCheckBox45_CheckedChanged(object sender, EventArgs e)
+        private void initUILocSizeCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             // The restore options are enabled only while saving the state at the end is checked.
-            this.restoreSizePosRadioButton.Enabled = this.restoreDefaultCheckBox45.Checked;
-            this.restoreAllRadioButton.Enabled = this.restoreDefaultCheckBox45.Checked;
+            this.restoreSizePosRadioButton.Enabled = this.initUILocSizeCheckBox.Checked;
+            this.restoreAllRadioButton.Enabled = this.initUILocSizeCheckBox.Checked;
         }
 
         /// <summary>

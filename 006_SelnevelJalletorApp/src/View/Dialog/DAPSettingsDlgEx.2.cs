@@ -77,7 +77,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
 
             this.userInterfaceGroupBox.Visible = false;
             this.userInterfaceGroupBox45.Visible = true;
-            this.restoreDefaultCheckBox45.CheckedChanged += new System.EventHandler(this.restoreDefaultCheckBox45_CheckedChanged);
+            this.initUILocSizeCheckBox.CheckedChanged += new System.EventHandler(this.initUILocSizeCheckBox_CheckedChanged);
 
             if (JALLETORUtility.Is32BitProcess())
             {
@@ -759,15 +759,15 @@ namespace Selnevel.Jalletor.App.View.Dialog
 
         #region # 追加開始 #1967 No.89 DPPB-228
         /// <summary>
-        /// Handles the CheckedChanged event of the restoreDefaultCheckBox45 control.
+        /// Handles the CheckedChanged event of the initUILocSizeCheckBox control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-        private void restoreDefaultCheckBox45_CheckedChanged(object sender, EventArgs e)
+        private void initUILocSizeCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             // The two restore options can be chosen only while the restore-default box is checked.
-            this.restoreSizePosRadioButton.Enabled = this.restoreDefaultCheckBox45.Checked;
-            this.restoreAllRadioButton.Enabled = this.restoreDefaultCheckBox45.Checked;
+            this.restoreSizePosRadioButton.Enabled = this.initUILocSizeCheckBox.Checked;
+            this.restoreAllRadioButton.Enabled = this.initUILocSizeCheckBox.Checked;
         }
         #endregion  // 追加終了 #1967 No.89 DPPB-228
 

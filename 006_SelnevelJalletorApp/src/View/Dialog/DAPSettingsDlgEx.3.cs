@@ -297,7 +297,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             userInterfaceGroupBox45.Text = DAPStrings.Properties.Resources.LOCAL1216;     // ユーザーインターフェース
             restoreSizePosRadioButton.Text = DAPStrings.Properties.Resources.LOCAL1217;
             restoreAllRadioButton.Text = DAPStrings.Properties.Resources.LOCAL1218;
-            restoreDefaultCheckBox45.Text = DAPStrings.Properties.Resources.LOCAL0658;
+            initUILocSizeCheckBox.Text = DAPStrings.Properties.Resources.LOCAL0658;
 
             // サムネールの既定の並び順
             labelDefaultThumbnailOrder.Text = DAPStrings.Properties.Resources.LOCAL1313; // サムネールの既定の並び順
@@ -623,7 +623,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             // ツールチップを表示しない
             toolTipCheckBox.Checked = Settings.Default.SettingDlgToolTip;
 
-            restoreDefaultCheckBox45.Checked = Settings.Default.SettingDlgInitUILocSize;
+            initUILocSizeCheckBox.Checked = Settings.Default.SettingDlgInitUILocSize;
             // Any type other than All selects the size and position restore option.
             if (Settings.Default.SettingDlgInitUIType == DAPRestoreUIType.All)
             {

@@ -169,7 +169,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             DAPToolTipManager.Instance.EnableToolTip = toolTipCheckBox.Checked;
 
             // レイアウトを初期化する
-            Settings.Default.SettingDlgInitUILocSize = restoreDefaultCheckBox45.Checked;
+            Settings.Default.SettingDlgInitUILocSize = initUILocSizeCheckBox.Checked;
 
             // レイアウトを初期化する場合の初期化方法
             Settings.Default.SettingDlgInitUIType = selectUIRestroeToRestoreType();

@@ -164,7 +164,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             this.userInterfaceGroupBox45 = new System.Windows.Forms.GroupBox();
             this.restoreAllRadioButton = new System.Windows.Forms.RadioButton();
             this.restoreSizePosRadioButton = new System.Windows.Forms.RadioButton();
-            this.restoreDefaultCheckBox45 = new System.Windows.Forms.CheckBox();
+            this.initUILocSizeCheckBox = new System.Windows.Forms.CheckBox();
             this.imageBgColorGroupBox = new System.Windows.Forms.GroupBox();
             this.labelPreViewImageBGColor = new System.Windows.Forms.Label();
             this.imageBgColorPanel = new System.Windows.Forms.Panel();
@@ -2072,7 +2072,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             | System.Windows.Forms.AnchorStyles.Right)));
             this.userInterfaceGroupBox45.Controls.Add(this.restoreAllRadioButton);
             this.userInterfaceGroupBox45.Controls.Add(this.restoreSizePosRadioButton);
-            this.userInterfaceGroupBox45.Controls.Add(this.restoreDefaultCheckBox45);
+            this.userInterfaceGroupBox45.Controls.Add(this.initUILocSizeCheckBox);
             this.userInterfaceGroupBox45.Location = new System.Drawing.Point(5, 211);
             this.userInterfaceGroupBox45.Margin = new System.Windows.Forms.Padding(5);
             this.userInterfaceGroupBox45.Name = "userInterfaceGroupBox45";
@@ -2107,16 +2107,16 @@ namespace Selnevel.Jalletor.App.View.Dialog
             this.restoreSizePosRadioButton.Text = "*OptionGeneralRestoreUserInterfaceLocationSize";
             this.restoreSizePosRadioButton.UseVisualStyleBackColor = true;
             // 
-            // restoreDefaultCheckBox45
+            // initUILocSizeCheckBox
             // 
-            this.restoreDefaultCheckBox45.AutoSize = true;
-            this.restoreDefaultCheckBox45.Location = new System.Drawing.Point(10, 18);
-            this.restoreDefaultCheckBox45.Margin = new System.Windows.Forms.Padding(6, 3, 3, 3);
-            this.restoreDefaultCheckBox45.Name = "restoreDefaultCheckBox45";
-            this.restoreDefaultCheckBox45.Size = new System.Drawing.Size(215, 16);
-            this.restoreDefaultCheckBox45.TabIndex = 0;
-            this.restoreDefaultCheckBox45.Text = "*OptionGeneralRevertDefaultSettings";
-            this.restoreDefaultCheckBox45.UseVisualStyleBackColor = true;
+            this.initUILocSizeCheckBox.AutoSize = true;
+            this.initUILocSizeCheckBox.Location = new System.Drawing.Point(10, 18);
+            this.initUILocSizeCheckBox.Margin = new System.Windows.Forms.Padding(6, 3, 3, 3);
+            this.initUILocSizeCheckBox.Name = "initUILocSizeCheckBox";
+            this.initUILocSizeCheckBox.Size = new System.Drawing.Size(215, 16);
+            this.initUILocSizeCheckBox.TabIndex = 0;
+            this.initUILocSizeCheckBox.Text = "*OptionGeneralRevertDefaultSettings";
+            this.initUILocSizeCheckBox.UseVisualStyleBackColor = true;
             // 
             // imageBgColorGroupBox
             // 
@@ -2854,7 +2854,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
         private System.Windows.Forms.GroupBox userInterfaceGroupBox45;
         private System.Windows.Forms.RadioButton restoreAllRadioButton;
         private System.Windows.Forms.RadioButton restoreSizePosRadioButton;
-        private System.Windows.Forms.CheckBox restoreDefaultCheckBox45;
+        private System.Windows.Forms.CheckBox initUILocSizeCheckBox;
         private System.Windows.Forms.GroupBox imageBgColorGroupBox;
         private System.Windows.Forms.Label labelPreViewImageBGColor;
         private System.Windows.Forms.Panel imageBgColorPanel;
