@@ -5,12 +5,12 @@ namespace UpdaterDownloader
 {
     class AppVersion3
     {
-        private int v1, v2, v3;
+        private int major, minor, build;
         private string verStr
         {
             set
             {
-                parseVersion(value, out v1, out v2, out v3);
+                parseVersion(value, out major, out minor, out build);
             }
         }
 
@@ -20,7 +20,7 @@ namespace UpdaterDownloader
         }
         public int getMajorVer()
         {
-            return v1;
+            return major;
         }
 
         static private void parseVersion(string versionString, out int version1, out int version2, out int version3)
@@ -40,31 +40,31 @@ namespace UpdaterDownloader
             int t1 = 0, t2 = 0, t3 = 0;
             parseVersion(target, out t1, out t2, out t3);
 
-            if (t1 > v1)
+            if (t1 > major)
             {
                 return true;
             }
-            else if (t1 < v1)
+            else if (t1 < major)
             {
                 return false;
             }
             else
             {
-                if (t2 > v2)
+                if (t2 > minor)
                 {
                     return true;
                 }
-                else if (t2 < v2)
+                else if (t2 < minor)
                 {
                     return false;
                 }
                 else
                 {
-                    if (t3 > v3)
+                    if (t3 > build)
                     {
                         return true;
                     }
-                    else if (t3 == v3)
+                    else if (t3 == build)
                     {
                         return false;
                     }

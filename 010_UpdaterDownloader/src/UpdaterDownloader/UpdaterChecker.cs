@@ -248,16 +248,16 @@ namespace UpdaterDownloader
     class AppVersion3
     {
         //主バージョン
-        private int v1;
+        private int major;
         //副バージョン
-        private int v2;
+        private int minor;
         //最小バージョン
-        private int v3;
+        private int build;
 
         //バージョン文字列をintで保存する
         private string verStr {
             set {
-                parseVersion(value, out this.v1, out this.v2, out this.v3);
+                parseVersion(value, out this.major, out this.minor, out this.build);
             }
         }
 
@@ -297,27 +297,27 @@ namespace UpdaterDownloader
             int v1, v2, v3;
             parseVersion(target, out v1, out v2, out v3);
 
-            if (v1 > this.v1)
+            if (v1 > this.major)
             {
                 return true;
             }
-            else if (v1 < this.v1)
+            else if (v1 < this.major)
             {
                 return false;
             }
-            if (v2 > this.v2)
+            if (v2 > this.minor)
             {
                 return true;
             }
-            else if (v2 < this.v2)
+            else if (v2 < this.minor)
             {
                 return false;
             }
-            if (v3 > this.v3)
+            if (v3 > this.build)
             {
                 return true;
             }
-            else if (v3 < this.v3)
+            else if (v3 < this.build)
             {
                 return false;
             }
@@ -334,27 +334,27 @@ namespace UpdaterDownloader
             int v1, v2, v3;
             parseVersion(target, out v1, out v2, out v3);
 
-            if (v1 < this.v1)
+            if (v1 < this.major)
             {
                 return true;
             }
-            else if (v1 > this.v1)
+            else if (v1 > this.major)
             {
                 return false;
             }
-            if (v2 < this.v2)
+            if (v2 < this.minor)
             {
                 return true;
             }
-            else if (v2 > this.v2)
+            else if (v2 > this.minor)
             {
                 return false;
             }
-            if (v3 < this.v3)
+            if (v3 < this.build)
             {
                 return true;
             }
-            else if (v3 > this.v3)
+            else if (v3 > this.build)
             {
                 return false;
             }
