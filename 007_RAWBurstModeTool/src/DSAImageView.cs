@@ -177,7 +177,7 @@ namespace RAWBurstModeTool
               // touch the black edge. X is computed from the unwidened width.
               Rectangle rect = new Rectangle((Width - size.Width) / 2,
                 Height - size.Height - JALLETORConst.PreviewHiDefImageProgressIconMargin,
-                size.Width + (int)JALLETORUtility.ScaleX(3, 96.0f),
+                size.Width + (int)JALLETORUtility.ScaleX(3, JALLETORConst.DefaultDPI),
                 size.Height);
 			  
 			  // Fills the interior of a rectangle with a specified brush

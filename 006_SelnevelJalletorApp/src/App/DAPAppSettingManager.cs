@@ -54,7 +54,7 @@ namespace Selnevel.Jalletor.App.App
             {
                 // 最小化時の場合、ワークエリアを参照した場所にウィンドウを配置する
                 Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
-                Size defaultSize = JALLETORUtility.Scale(JALLETORConst.DefaultMainWindowSize, false, 96.0f);
+                Size defaultSize = JALLETORUtility.Scale(JALLETORConst.DefaultMainWindowSize, false, JALLETORConst.DefaultDPI);
                 Point center = JALLETORExtension.CenterPosition(workingArea.Size, defaultSize);
                 Point defaultPoint = JALLETORExtension.Addition(workingArea.Location, center);
 

@@ -220,7 +220,7 @@ namespace Jalletor4RawMovieTool.View
             int num = trackBar.Value;
             // Edge margin of 8 px at 96 DPI, scaled to the current DPI. A point inside a margin
             // snaps to that end of the slider.
-            int num2 = (int)JALLETORUtility.ScaleX(8, 96f);
+            int num2 = (int)JALLETORUtility.ScaleX(8, JALLETORConst.DefaultDPI);
             if (point.X < num2)
             {
                 num = trackBar.Minimum;

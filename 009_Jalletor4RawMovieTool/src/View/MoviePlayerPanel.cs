@@ -211,7 +211,7 @@ namespace Jalletor4RawMovieTool.View
         {
             var value = 0;
 
-            var buttonSize = (int) JALLETORUtility.ScaleX(8, 96f);
+            var buttonSize = (int) JALLETORUtility.ScaleX(8, JALLETORConst.DefaultDPI);
 
             if (e.X < buttonSize)
             {

@@ -11,18 +11,18 @@ namespace Selnevel.Jalletor.App.View.CustomControl
 		private const int LargeChangeMinValue = 0;
 		private const int SmallChangeMinValue = 0;
 
-		protected static readonly int ArrowWidth = (int)JALLETORUtility.ScaleX(16, 96.0F);
-		protected static readonly int ArrowHeight = (int)JALLETORUtility.ScaleY(16, 96.0F);
-		protected static readonly int ThumbMarginTop = (int)JALLETORUtility.ScaleY(2, 96.0F);
-		protected static readonly int ThumbMarginLeft = (int)JALLETORUtility.ScaleX(2, 96.0F);
-		protected static readonly int ThumbMarginBottom = (int)JALLETORUtility.ScaleY(2, 96.0F);
-		protected static readonly int ThumbMarginRight = (int)JALLETORUtility.ScaleX(2, 96.0F);
+		protected static readonly int ArrowWidth = (int)JALLETORUtility.ScaleX(16, JALLETORConst.DefaultDPI);
+		protected static readonly int ArrowHeight = (int)JALLETORUtility.ScaleY(16, JALLETORConst.DefaultDPI);
+		protected static readonly int ThumbMarginTop = (int)JALLETORUtility.ScaleY(2, JALLETORConst.DefaultDPI);
+		protected static readonly int ThumbMarginLeft = (int)JALLETORUtility.ScaleX(2, JALLETORConst.DefaultDPI);
+		protected static readonly int ThumbMarginBottom = (int)JALLETORUtility.ScaleY(2, JALLETORConst.DefaultDPI);
+		protected static readonly int ThumbMarginRight = (int)JALLETORUtility.ScaleX(2, JALLETORConst.DefaultDPI);
 		/// <summary>
 		/// Each of these is an arrow size less both thumb margins. At 96 dpi that is 16 - 4 = 12.
 		/// </summary>
 		protected static readonly int ThumbHeightMin = ArrowHeight - (ThumbMarginTop + ThumbMarginBottom);
 		protected static readonly int ThumbWidthMin = ArrowWidth - (ThumbMarginLeft + ThumbMarginRight);
-		protected static readonly int ThumbMinSize = (int)JALLETORUtility.ScaleX(32, 96.0F);
+		protected static readonly int ThumbMinSize = (int)JALLETORUtility.ScaleX(32, JALLETORConst.DefaultDPI);
 		protected const int CancelScrollDistance = 130;
 
 		protected ScrollbarBgInfo bgInfo;

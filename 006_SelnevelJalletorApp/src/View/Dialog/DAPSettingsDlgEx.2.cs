@@ -222,7 +222,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
                 settingTabControl.HorizontalExtent = maxTabWidth + 3;
                 // The tab item height is 20 px at 96 DPI, scaled to the current DPI. For example,
                 // at 144 DPI it becomes 30 px.
-                settingTabControl.ItemHeight = (int)JALLETORUtility.ScaleY(20, 96.0f);
+                settingTabControl.ItemHeight = (int)JALLETORUtility.ScaleY(20, JALLETORConst.DefaultDPI);
             }
 
             outputImageResolutionTextBox.Minimum = JALLETORConst.ResolutionMin;

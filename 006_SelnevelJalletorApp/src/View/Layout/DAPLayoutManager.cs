@@ -700,9 +700,9 @@ namespace Selnevel.Jalletor.App.View.Layout
 
             for (int i = 0; i < sizeCount; i++)
             {
-                var simpleViewSize = JALLETORUtility.Scale(DAPSimpleThumbnailDrawInfo.ThumbnailSizeList[i], false, 96f);
-                var mountViewSize = JALLETORUtility.Scale(DAPMountThumbnailDrawInfo.ThumbnailSizeList[i], false, 96f);
-                var detailViewSize = JALLETORUtility.Scale(DAPDetailThumbnailDrawInfo.ThumbnailSizeList[i], false, 96f);
+                var simpleViewSize = JALLETORUtility.Scale(DAPSimpleThumbnailDrawInfo.ThumbnailSizeList[i], false, JALLETORConst.DefaultDPI);
+                var mountViewSize = JALLETORUtility.Scale(DAPMountThumbnailDrawInfo.ThumbnailSizeList[i], false, JALLETORConst.DefaultDPI);
+                var detailViewSize = JALLETORUtility.Scale(DAPDetailThumbnailDrawInfo.ThumbnailSizeList[i], false, JALLETORConst.DefaultDPI);
 
                 SplitterCorrectionSimpleThumbnailXValueList[i] = simpleViewSize.Width + DAPConst.VScrollbarWidth + JALLETORConst.ShowHideBarSize;
                 SplitterCorrectionSimpleThumbnailYValueList[i] = simpleViewSize.Height + DAPConst.HScrollbarHeight + JALLETORConst.ShowHideBarSize;
@@ -1116,7 +1116,7 @@ namespace Selnevel.Jalletor.App.View.Layout
             SortFilterBarView.AutoSize = false;
             SortFilterBarView.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             // Fixed height of 30 at 96 DPI, scaled to the current display.
-            SortFilterBarView.Height = (int)JALLETORUtility.ScaleY(30, 96f);
+            SortFilterBarView.Height = (int)JALLETORUtility.ScaleY(30, JALLETORConst.DefaultDPI);
 
             SortFilterView = new DAPSortFilterView(mainController, SortFilterViewName);
 

@@ -349,7 +349,7 @@ namespace Selnevel.Jalletor.App.View.Palette
 
             this.SetContextMenu();
 
-            this.Padding = new Padding(1).Scale(96f);
+            this.Padding = new Padding(1).Scale(JALLETORConst.DefaultDPI);
 
             // Views must be in place before the height is computed, and UpdatePaletteHeight acts
             // only on ToolPalette.

@@ -1102,7 +1102,7 @@ namespace Selnevel.Jalletor.App.View.View.Qct
         private void qcScaleComboBox_MeasureItem(object sender, MeasureItemEventArgs e)
         {
             // Font height plus 2 pixels at 96 DPI, scaled for the current DPI.
-            e.ItemHeight = JALLETORFont.DefaultUIFont.Height + (int)JALLETORUtility.ScaleY(2, 96f);
+            e.ItemHeight = JALLETORFont.DefaultUIFont.Height + (int)JALLETORUtility.ScaleY(2, JALLETORConst.DefaultDPI);
             // Sized to show all MaxDropDownItems (seven) entries without scrolling, plus 2 pixels.
             qcScaleComboBox.DropDownHeight = e.ItemHeight * qcScaleComboBox.MaxDropDownItems + 2;
         }

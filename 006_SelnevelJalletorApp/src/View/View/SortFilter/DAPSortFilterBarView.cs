@@ -602,7 +602,7 @@ namespace Selnevel.Jalletor.App.View.View.SortFilter
         private void sortKeyComboBox_MeasureItem(object sender, MeasureItemEventArgs e)
         {
             // 項目の高さ
-            e.ItemHeight = JALLETORFont.DefaultUIFont.Height + (int)JALLETORUtility.ScaleY(2, 96f);
+            e.ItemHeight = JALLETORFont.DefaultUIFont.Height + (int)JALLETORUtility.ScaleY(2, JALLETORConst.DefaultDPI);
 
             // ラベルを表示する項目数（最大項目数はプロパティのMaxDropDownItemsにセットした値）
             sortKeyComboBox.MaxDropDownItems = sortKeyComboBox.Items.Count;

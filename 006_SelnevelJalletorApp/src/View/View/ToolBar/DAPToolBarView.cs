@@ -75,32 +75,32 @@ namespace Selnevel.Jalletor.App.View.View.ToolBar
         /// <summary>
         /// モードタブボタンのサイズ
         /// </summary>
-        private readonly Size ModeTabButtonSize = JALLETORUtility.Scale(new Size(180, 30), false, 96f);
+        private readonly Size ModeTabButtonSize = JALLETORUtility.Scale(new Size(180, 30), false, JALLETORConst.DefaultDPI);
 
         /// <summary>
         /// モードタブボタン間の幅
         /// </summary>
-        private readonly int ModeTabButtonLeftMargin = (int)JALLETORUtility.ScaleX(8, 96f);
+        private readonly int ModeTabButtonLeftMargin = (int)JALLETORUtility.ScaleX(8, JALLETORConst.DefaultDPI);
 
         /// <summary>
         /// BackButtonのLeft-マージン
         /// </summary>
-        private readonly int BackButtonLeftMargin = (int)JALLETORUtility.ScaleX(8, 96f);
+        private readonly int BackButtonLeftMargin = (int)JALLETORUtility.ScaleX(8, JALLETORConst.DefaultDPI);
 
         /// <summary>
         /// CurrentModeLavelのLeft-マージン
         /// </summary>
-        private readonly int ModeLabelLeftMargin = (int)JALLETORUtility.ScaleX(59, 96f);
+        private readonly int ModeLabelLeftMargin = (int)JALLETORUtility.ScaleX(59, JALLETORConst.DefaultDPI);
 
         /// <summary>
         /// OptionButtonのRight-マージン
         /// </summary>
-        private readonly int OptionButtonRightMargin = (int)JALLETORUtility.ScaleX(8, 96f);
+        private readonly int OptionButtonRightMargin = (int)JALLETORUtility.ScaleX(8, JALLETORConst.DefaultDPI);
 
         /// <summary>
         /// OptionButtonのIconText間のマージン
         /// </summary>
-        private readonly int OptionButtonIconTextMargin = (int)JALLETORUtility.ScaleX(4, 96f);
+        private readonly int OptionButtonIconTextMargin = (int)JALLETORUtility.ScaleX(4, JALLETORConst.DefaultDPI);
         #endregion
 
         // バックグラウンドイメージ
@@ -120,7 +120,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolBar
         /// <summary>
         /// Given in 96-DPI units and scaled once when the field is initialised.
         /// </summary>
-        public static readonly Size OptionButtonSize = JALLETORUtility.Scale(new Size(120, 30), false, 96f);
+        public static readonly Size OptionButtonSize = JALLETORUtility.Scale(new Size(120, 30), false, JALLETORConst.DefaultDPI);
 
         /// <summary>
         /// Every subclass stored in the add-button list must be listed here. LoadAddButton and
@@ -1211,7 +1211,7 @@ namespace Selnevel.Jalletor.App.View.View.ToolBar
                                 // Item height is the UI font's height plus 2 scaled pixels, and
                                 // the drop-down is sized to show every item plus 2 pixels.
                                 // Example: 20-pixel items and 5 entries give 102.
-                                e.ItemHeight = JALLETORFont.DefaultUIFont.Height + (int)JALLETORUtility.ScaleY(2, 96f);
+                                e.ItemHeight = JALLETORFont.DefaultUIFont.Height + (int)JALLETORUtility.ScaleY(2, JALLETORConst.DefaultDPI);
                                 cb.DropDownHeight = e.ItemHeight * cb.MaxDropDownItems + 2;
                             };
                             cb.SelectionChangeCommitted += (object sender, EventArgs e) =>

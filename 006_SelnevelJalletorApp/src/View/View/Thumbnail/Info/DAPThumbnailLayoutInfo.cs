@@ -26,12 +26,12 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.Info
         /// <summary>
         /// デフォルトの表示レイアウト間隔サイズを定義します。
         /// </summary>
-        private static readonly Size DefaultViewMarginSize = JALLETORUtility.Scale(new Size(4, 4), false, 96f);
+        private static readonly Size DefaultViewMarginSize = JALLETORUtility.Scale(new Size(4, 4), false, JALLETORConst.DefaultDPI);
 
         /// <summary>
         /// サムネイルサムネイル間の表示間隔サイズを定義します。
         /// </summary>
-        private static readonly Size DefaultThumbnailSpaceSize = JALLETORUtility.Scale(new Size(4, 4), false, 96f);
+        private static readonly Size DefaultThumbnailSpaceSize = JALLETORUtility.Scale(new Size(4, 4), false, JALLETORConst.DefaultDPI);
 
         /// <summary>
         /// スタティック データを初期化します。

@@ -71,17 +71,17 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
             if (image.Focused)
             {
                 // フォーカス時の枠
-                g.FillRectangle(MountFocusBrush, mountRect.Scale(96f));
+                g.FillRectangle(MountFocusBrush, mountRect.Scale(JALLETORConst.DefaultDPI));
             }
             else if (image.Selected && !DAPLayoutManager.Instance.IsSelectEditMode && !DAPLayoutManager.Instance.IsQuickCheckMode)
             {
                 // 選択時(選択編集/クイックチェック以外)の枠
-                g.FillRectangle(MountSelectBrush, mountRect.Scale(96f));
+                g.FillRectangle(MountSelectBrush, mountRect.Scale(JALLETORConst.DefaultDPI));
             }
             else
             {
                 // 非フォーカス時の枠
-                g.FillRectangle(MountNormalBrush, mountRect.Scale(96f));
+                g.FillRectangle(MountNormalBrush, mountRect.Scale(JALLETORConst.DefaultDPI));
             }
 
             // 内側枠線
@@ -266,7 +266,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
         {
             // The hit area is the same scaled mountRect that the frame is filled with, so a click
             // anywhere on the painted frame counts. pt has to be in those same scaled coordinates.
-            return mountRect.Scale(96f).Contains(pt);
+            return mountRect.Scale(JALLETORConst.DefaultDPI).Contains(pt);
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
         public override bool IntersectWith(Rectangle rect, DSFImage image)
         {
             // The rectangle test uses the same scaled frame as Contains and as painting.
-            return mountRect.Scale(96f).IntersectsWith(rect);
+            return mountRect.Scale(JALLETORConst.DefaultDPI).IntersectsWith(rect);
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
             }
 
             // The canvas size is divided by the scale factor so the layout works in unscaled
-            // units, which Scale(96f) converts back when painting.
+            // units, which Scale(JALLETORConst.DefaultDPI) converts back when painting.
             SizeF scale = JALLETORUtility.GetScaleFactor();
 
             // サムネイル1コマを描くのに使用できる最大サイズ。
@@ -411,7 +411,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                     rct = imageVerticalRect;
                 }
 
-                g.FillRectangle(brush, rct.Scale(96f));
+                g.FillRectangle(brush, rct.Scale(JALLETORConst.DefaultDPI));
             }
 
             // 情報(前半)
@@ -419,7 +419,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
             {
                 Rectangle rct = infoRect;
                 rct.Height = rct.Height / 2;
-                g.FillRectangle(brush, rct.Scale(96f));
+                g.FillRectangle(brush, rct.Scale(JALLETORConst.DefaultDPI));
             }
 
             // 情報(後半)
@@ -432,7 +432,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                 rct.Height = rct.Height / 2;
                 rct.X = thumbnailDrawInfo.ImageMarginSize.Width + thumbnailDrawInfo.IconSize.Width;
                 rct.Y += rct.Height;
-                g.FillRectangle(brush, rct.Scale(96f));
+                g.FillRectangle(brush, rct.Scale(JALLETORConst.DefaultDPI));
             }
 
             // 画像下側右Exif
@@ -442,7 +442,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                 rct.Width = thumbnailDrawInfo.IconSize.Width;
                 rct.Height = thumbnailDrawInfo.IconSize.Height;
                 rct.Offset(imageRect.Width - thumbnailDrawInfo.IconSize.Width, imageRect.Height - thumbnailDrawInfo.IconSize.Height);
-                g.FillRectangle(brush, rct.Scale(96f));
+                g.FillRectangle(brush, rct.Scale(JALLETORConst.DefaultDPI));
             }
 
             // 画像上側左Exif
@@ -451,7 +451,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                 Rectangle rct = imageRect;
                 rct.Width = thumbnailDrawInfo.IconSize.Width;
                 rct.Height = thumbnailDrawInfo.IconSize.Height;
-                g.FillRectangle(brush, rct.Scale(96f));
+                g.FillRectangle(brush, rct.Scale(JALLETORConst.DefaultDPI));
             }
 
             // 画像上側右Exif
@@ -461,7 +461,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                 rct.Width = thumbnailDrawInfo.IconSize.Width;
                 rct.Height = thumbnailDrawInfo.IconSize.Height;
                 rct.X += imageRect.Width - rct.Width;
-                g.FillRectangle(brush, rct.Scale(96f));
+                g.FillRectangle(brush, rct.Scale(JALLETORConst.DefaultDPI));
             }
 
             // 画像下側左Exif
@@ -471,7 +471,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                 rct.Width = thumbnailDrawInfo.IconSize.Width;
                 rct.Height = thumbnailDrawInfo.IconSize.Height;
                 rct.Offset(0, imageRect.Height - thumbnailDrawInfo.IconSize.Height);
-                g.FillRectangle(brush, rct.Scale(96f));
+                g.FillRectangle(brush, rct.Scale(JALLETORConst.DefaultDPI));
             }
 
             // ファイル種別アイコン枠
@@ -481,7 +481,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                 rct.Width = thumbnailDrawInfo.ImageGPSThumbnail.Size.Width;
                 rct.Height = thumbnailDrawInfo.ImageGPSThumbnail.Size.Height;
                 rct.Offset(0, thumbnailDrawInfo.ImageGPSThumbnail.Size.Height);
-                g.FillRectangle(brush, rct.Scale(96f));
+                g.FillRectangle(brush, rct.Scale(JALLETORConst.DefaultDPI));
             }
 
             // 編集済みマーク枠
@@ -492,7 +492,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                 rct.Height = thumbnailDrawInfo.ImageEdit.Size.Height;
                 // The edit mark is right-aligned in the top row of the info area.
                 rct.Offset(infoRect.Width - thumbnailDrawInfo.ImageEdit.Width, 0);
-                g.FillRectangle(brush, rct.Scale(96f));
+                g.FillRectangle(brush, rct.Scale(JALLETORConst.DefaultDPI));
             }
         }
     }

@@ -196,14 +196,14 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                     if (width - length >= 0)
                     {
                         // Hのはず
-                        resizeWidth = (int)JALLETORUtility.ScaleX(ImageThumbnailListHRect.Width, 96f);
-                        resizeHeight = (int)JALLETORUtility.ScaleY(ImageThumbnailListHRect.Height, 96f);
+                        resizeWidth = (int)JALLETORUtility.ScaleX(ImageThumbnailListHRect.Width, JALLETORConst.DefaultDPI);
+                        resizeHeight = (int)JALLETORUtility.ScaleY(ImageThumbnailListHRect.Height, JALLETORConst.DefaultDPI);
                     }
                     else
                     {
                         // Vのはず
-                        resizeWidth = (int)JALLETORUtility.ScaleX(ImageThumbnailListHRect.Height, 96f);
-                        resizeHeight = (int)JALLETORUtility.ScaleY(ImageThumbnailListHRect.Width, 96f);
+                        resizeWidth = (int)JALLETORUtility.ScaleX(ImageThumbnailListHRect.Height, JALLETORConst.DefaultDPI);
+                        resizeHeight = (int)JALLETORUtility.ScaleY(ImageThumbnailListHRect.Width, JALLETORConst.DefaultDPI);
                     }
                 }
                 // Ceiling or DPI scaling can still give zero for a tiny or degenerate source.
@@ -286,7 +286,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                     Bitmap fileTypeImage = this.GetFileTypeImage(image);
                     if (fileTypeImage != null)
                     {
-                        var bitmap = new Bitmap((int)JALLETORUtility.ScaleX(fileTypeImage.Width, 96f), (int)JALLETORUtility.ScaleY(fileTypeImage.Height, 96f));
+                        var bitmap = new Bitmap((int)JALLETORUtility.ScaleX(fileTypeImage.Width, JALLETORConst.DefaultDPI), (int)JALLETORUtility.ScaleY(fileTypeImage.Height, JALLETORConst.DefaultDPI));
                         using (Graphics graphics = Graphics.FromImage(bitmap))
                         {
                             graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -833,7 +833,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
         {
             // Every row reserves a fixed file-type slot of 32x32 at 96 DPI, scaled to the current
             // DPI, whatever size the badge has.
-            Size size = new Size((int)JALLETORUtility.ScaleX(32, 96f), (int)JALLETORUtility.ScaleY(32, 96f));
+            Size size = new Size((int)JALLETORUtility.ScaleX(32, JALLETORConst.DefaultDPI), (int)JALLETORUtility.ScaleY(32, JALLETORConst.DefaultDPI));
             return size;
         }
 
