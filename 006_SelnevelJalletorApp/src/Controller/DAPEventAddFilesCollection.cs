@@ -23,8 +23,7 @@ namespace Selnevel.Jalletor.App.Controller
         public bool Request(string arg1, string[] arg2)
         {
             uint res = _dsf.CollectionManager.AddFiles(arg1, arg2);
-            bool ret = res == 0u;
-            return ret;
+            return res == 0u;
         }
     }
 }

@@ -723,8 +723,7 @@ namespace Selnevel.Jalletor.App.Controller
                 return Rectangle.Empty;
             }
 
-            Rectangle rc = this.CalcImageDrawZoomRect(this.Image.Size.Padded(this.PreviewProcess.DevelopmentParameter.PaddingType, this.PreviewProcess.DevelopmentParameter.PaddingSize));
-            return rc;
+            return this.CalcImageDrawZoomRect(this.Image.Size.Padded(this.PreviewProcess.DevelopmentParameter.PaddingType, this.PreviewProcess.DevelopmentParameter.PaddingSize));
         }
 
         /// <summary>

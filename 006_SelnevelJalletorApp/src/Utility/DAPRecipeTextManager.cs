@@ -940,8 +940,7 @@ namespace Selnevel.Jalletor.App.Utility
                     GM += (gm < 0 ? "M" : "G") + $"{Math.Abs(gm.Value):F1}";
                 }
 
-                var text = AB + GM;
-                return text;
+                return AB + GM;
             }));
 
             for (int i = 0; i < 2; i++)

@@ -679,8 +679,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
             // All layout offsets reserve this resource's size for the edit mark, even when no mark
             // is drawn, so columns stay aligned across rows.
             var bitmap = Resources.Thum_Edit_14x14_N;
-            Size size = new Size(bitmap.Width, bitmap.Height);
-            return size;
+            return new Size(bitmap.Width, bitmap.Height);
         }
 
         private Bitmap GetFileTypeImage(DSFImage image)
@@ -833,8 +832,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
         {
             // Every row reserves a fixed file-type slot of 32x32 at 96 DPI, scaled to the current
             // DPI, whatever size the badge has.
-            Size size = new Size((int)JALLETORUtility.ScaleX(32, JALLETORConst.DefaultDPI), (int)JALLETORUtility.ScaleY(32, JALLETORConst.DefaultDPI));
-            return size;
+            return new Size((int)JALLETORUtility.ScaleX(32, JALLETORConst.DefaultDPI), (int)JALLETORUtility.ScaleY(32, JALLETORConst.DefaultDPI));
         }
 
 
