@@ -103,7 +103,7 @@ namespace Jalletor.Tests
 				}
 			});
 
-			// Before the mend the image was drawn up and to the left of its place, and no frame was drawn.
+			// The image is drawn where it was fitted, and the frame is drawn along the drag's edges.
 			Assert.Equal(fitted, trimmed);
 			Assert.True(leftEdge && topEdge);
 		}
@@ -127,7 +127,7 @@ namespace Jalletor.Tests
 				image.GetPropertyDataWithID(0x00030100u, out crop);
 			});
 
-			// Before the mend the list's value meant no ratio to the engine and the crop stayed 400x300.
+			// The list's value reaches the engine as the 16:9 ratio, so the crop is 16:9 and not the whole 400x300.
 			Assert.InRange(crop.size.width / (double)crop.size.height, 16 / 9.0 * 0.98, 16 / 9.0 * 1.02);
 		}
 

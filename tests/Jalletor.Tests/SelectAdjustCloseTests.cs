@@ -49,8 +49,8 @@ namespace Jalletor.Tests
 			});
 
 			Assert.True(developed);
-			// Before the mend, the cleared preview's processing icon kept animating on the closed window (its
-			// timer then ticked on the disposed preview and ended the App with a NullReferenceException).
+			// The cleared preview's processing icon is gone when the window closes (left animating, its timer
+			// would tick on the disposed preview and end the App with a NullReferenceException).
 			Assert.False(iconLeft);
 		}
 
