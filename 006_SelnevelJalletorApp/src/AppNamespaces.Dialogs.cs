@@ -1,4 +1,4 @@
-// A namespace that a first-commit utility (DAPComboBoxUtility) imports but from which it uses no type
+// A namespace that a utility (DAPComboBoxUtility) imports but from which it uses no type
 // that is missing: declared here so that the using directive resolves.
 namespace Selnevel.Jalletor.Common.Storage
 {

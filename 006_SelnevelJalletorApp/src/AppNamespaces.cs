@@ -1,4 +1,4 @@
-// Namespaces that first-commit files of the App import but from which they use no type that is
+// Namespaces that files of the App import but from which they use no type that is
 // missing (what those files use comes from the engine and the App's other namespaces). They are
 // declared here so that those using directives resolve. (Ten Controller files also imported
 // Selnevel.Jalletor.App.Message or App.Utility.Message: a namespace of that name would hide
