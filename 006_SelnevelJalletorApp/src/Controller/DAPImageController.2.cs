@@ -865,7 +865,6 @@ namespace Selnevel.Jalletor.App.Controller
                 // 描画範囲を更新し確認
                 PreviewProcess.DevelopmentParameter.CorrectPreviewRect();
 
-                // #47835, #36409
                 RotateCropRotateInfoInImage(PreviewProcess.DevelopmentParameter.RotateDirection);
 
                 RotateCropRotateInfoInPreview(prevRect, PreviewProcess.DevelopmentParameter.RotateDirection);

@@ -418,15 +418,13 @@ namespace Selnevel.Jalletor.App.Controller
             // Image is non-null.
             AddImageNotifyEventHandler();
             
-            //  Start.  Defect #42699 Fix 20130325 ClickWhiteBalance_RGBGammaMode設定反映.            
+            // ClickWhiteBalance_RGBGammaMode設定反映.            
             IsSingleClickChangeZoomMode = Settings.Default.SettingDlgChangeFitZoomOperationSingleClick; 
-            // End.     Defect #42699 Fix 20130325 ClickWhiteBalance_RGBGammaMode設定反映.            
 
-            //  Start.  Defect #44709 Fix 20130529 アニメーションさせるタイマーの設定.
+            // アニメーションさせるタイマーの設定.
             animationTimer.FrameInterval = 20;
             // This timer is disposed and set to null in Dispose.
             animationTimer.Tick += animationTimer_Tick;
-            //  End.    Defect #44709 Fix 20130529 アニメーションさせるタイマーの設定.
 
             // アイコン情報非表示用タイマーのイベント登録
             fileNameHideTimer.AutoReset = false;
@@ -1134,13 +1132,12 @@ namespace Selnevel.Jalletor.App.Controller
                     previewExchangeLock = null;
                 }
 
-                //  Start.  #44709 Fix 20130612 アニメーションタイマーオブジェクトの破棄
+                // アニメーションタイマーオブジェクトの破棄
                 if (animationTimer != null)
                 {
                     animationTimer.Dispose();
                     animationTimer = null;
                 }
-                //  End.    #44709 Fix 20130612
 
                 // アイコン情報非表示用タイマーの解放
                 if (fileNameHideTimer != null)

@@ -27,7 +27,7 @@ namespace Selnevel.Jalletor.App.Utility
         /// <param name="g">描画場所</param>
         /// <param name="previewSize">PictureBoxのサイズ</param>
         /// <param name="str">描画する文字列</param>
-        /// <remarks>BMP#108 比較モード追加 BMP#112 比較モード追加2</remarks>
+        /// <remarks>比較モード追加 比較モード追加2</remarks>
         public static void DrawBeforeAfterIcon(Graphics g, Size previewSize, string str)
         {
             // 比較モードのアイコン画像を作る

@@ -198,7 +198,7 @@ namespace Selnevel.Jalletor.App.Utility
         /// <param name="recipeFilePath">レシピファイルパス</param>
         /// <returns>戻り値</returns>
         /// <remarks>
-        /// RM#10385対応で追加。レシピ取得を流用しているがメモリを開放するため引数の方を括った。
+        /// レシピ取得を流用しているがメモリを開放するため引数の方を括った。
         /// </remarks>
         /// @date 2018/11/20 新規作成。
         public static bool IsValidRecipeFile(string recipeFilePath)

@@ -124,9 +124,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL1324, 15 /* JpegLength */, false),
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL1441, 17 /* JpegWidth */, false),
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL0777, 9 /* Orientation */, false),
-                //追加開始 #1785 No.47
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL1399, 285 /* 47o */, false),
-                //追加終了 #1785 No.47
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL0270, 1 /* fileName */, false),
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL0259, 4 /* fileSize */, false),
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL0291, 5 /* fileType */, false),
@@ -161,13 +159,10 @@ namespace Selnevel.Jalletor.App.View.Dialog
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL0498, 2 /* creationDateTime */, false),
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL0499, 3 /* modificationDateTime */, false),
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL0777, 9 /* Orientation */, false),
-                //追加開始 #1785 No.47
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL1399, 285 /* 47o */, false),
-                //追加終了 #1785 No.47
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL1639, 20 /* image_count */, false)
             };
 
-            //// #2154 add start
             this.propertyGroupIDListBoxListForThumbnail2 = new List<Tuple<string, uint, bool>>()
             {
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL0938, 260 /* 24s */, true),
@@ -186,7 +181,6 @@ namespace Selnevel.Jalletor.App.View.Dialog
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL1334, 281 /* 31o */, false),
                 new Tuple<string, uint, bool>( DAPStrings.Properties.Resources.LOCAL1738, 286 /* 45o */, false),
             };
-            //// #2154 add end
 
             // previewPropatyComboBoxの設定値を追加する
             this.previewPropatyComboBox.Items.Add( DAPStrings.Properties.Resources.LOCAL1318 );
@@ -372,7 +366,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             oldPreviewPropertyShowItemThumbnail2 = Properties.Settings.Default.PreviewPropatyShowItemThumbnail2;
             oldPreviewPropertyShowItemPreview = Properties.Settings.Default.PreviewPropatyShowItemPreview;
 
-            // ユーザー設定を読み込む前に、コントロールの状態更新処理を慎重にコントロールするため、ロードフラグを立てる、 #2214
+            // ユーザー設定を読み込む前に、コントロールの状態更新処理を慎重にコントロールするため、ロードフラグを立てる
             try
             {
                 // The flag is raised before ReadUserSetting because loading values into the
@@ -757,7 +751,6 @@ namespace Selnevel.Jalletor.App.View.Dialog
             this.mainController.EventSetColorProfileInfo.Request(previewOnlyChangConfig, Properties.Settings.Default.EnableSoftProof, Properties.Settings.Default.SoftProofMode, printProfileRenderingIntentTuple.Item1, cmykProfileRenderingIntentTuple.Item1);
         }
 
-        #region # 追加開始 #1967 No.89 DPPB-228
         /// <summary>
         /// Handles the CheckedChanged event of the initUILocSizeCheckBox control.
         /// </summary>
@@ -769,7 +762,6 @@ namespace Selnevel.Jalletor.App.View.Dialog
             this.restoreSizePosRadioButton.Enabled = this.initUILocSizeCheckBox.Checked;
             this.restoreAllRadioButton.Enabled = this.initUILocSizeCheckBox.Checked;
         }
-        #endregion  // 追加終了 #1967 No.89 DPPB-228
 
         #region 20230428 背景色変更対応
         /// <summary>

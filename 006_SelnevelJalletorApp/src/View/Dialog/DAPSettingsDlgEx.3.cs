@@ -90,7 +90,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
         /// <param name="e">イベント情報</param>
         private void cancelButton_Click(object sender, EventArgs e)
         {
-            // DAP-1426 プロパティメタデータ画面を「キャンセル」で閉じた際にプロパティメタデータがキャンセル前の表示になるように対応
+            // プロパティメタデータ画面を「キャンセル」で閉じた際にプロパティメタデータがキャンセル前の表示になるように対応
             // キャンセルで閉じる時は以下の値を元に戻す
             Settings.Default.PreviewPropatyDisplayThumbnailMount = oldThumbnailMountChecked;
 			// Cancel puts back only these preview overlay and HDR icon values, because they are
@@ -145,7 +145,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             reservedFolderRadioButton.Text = DAPStrings.Properties.Resources.LOCAL0628; // 次のフォルダを開く
             referReservedFolderButton.Text = DAPStrings.Properties.Resources.LOCAL0303_E;   // 参照...
             // The path boxes start empty here. ReadUserSetting fills them with the stored paths.
-            reservedFolderPathTextBox.Text = string.Empty;  // 全て削除([DAP-1007]環境設定のダイアログのデフォルト取得位置が違う)
+            reservedFolderPathTextBox.Text = string.Empty;  // 全て削除(環境設定のダイアログのデフォルト取得位置が違う)
 
             // 画像再生成確認
             saveRecipeGroupBox.Text = DAPStrings.Properties.Resources.LOCAL0629;    // 画像再生成確認
@@ -192,7 +192,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
 
             saveCacheFilePathLabel.Text = DAPStrings.Properties.Resources.LOCAL1162;   // キャッシュの保存場所
             saveFolderButton.Text = DAPStrings.Properties.Resources.LOCAL0303_E;      // 参照...
-            savePathElipsisTextBox.Text = string.Empty;  // 全て削除([DAP-1007]環境設定のダイアログのデフォルト取得位置が違う)
+            savePathElipsisTextBox.Text = string.Empty;  // 全て削除(環境設定のダイアログのデフォルト取得位置が違う)
             resetPathButton.Text = DAPStrings.Properties.Resources.LOCAL1182;      // 既定の場所
 
             // JPEG/TIFFの画質
@@ -268,7 +268,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             osSettingsRadioButton.Text = DAPStrings.Properties.Resources.LOCAL0650;     // OSの設定に従う
             monitorProfileRadioButton.Text = DAPStrings.Properties.Resources.LOCAL0651;     // モニタープロファイルを使用
             referMoniterProfileButton.Text = DAPStrings.Properties.Resources.LOCAL0303_E; // 参照...
-            moniterProfilePathTextBox.Text = string.Empty; // 全て削除([DAP-1007]環境設定のダイアログのデフォルト取得位置が違う)
+            moniterProfilePathTextBox.Text = string.Empty; // 全て削除(環境設定のダイアログのデフォルト取得位置が違う)
 
             printProfileLabel.Text = DAPStrings.Properties.Resources.LOCAL0591;         // プリンタープロファイル
             cmykProfileLabel.Text = DAPStrings.Properties.Resources.LOCAL0592;          // CMYKプロファイル
@@ -331,13 +331,13 @@ namespace Selnevel.Jalletor.App.View.Dialog
             // OKボタン、キャンセルボタン
             okButton.Text = DAPStrings.Properties.Resources.LOCAL0002;     // OK
             cancelButton.Text = DAPStrings.Properties.Resources.LOCAL0003;     // キャンセル
-                                                                               // [DAP-1928]JALLETOR 4.5 スピード優先モード時の説明文追加
+                                                                               // JALLETOR 4.5 スピード優先モード時の説明文追加
             applySettingDiscriptionLabel.Text = DAPStrings.Properties.Resources.LOCAL1139;
             
             hdrGroupBox.Text = DAPStrings.Properties.Resources.LOCAL1446; //HDR情報の表示
             hdrCheckBox.Text = DAPStrings.Properties.Resources.LOCAL1447; //HDR情報と高明度領域を表示する
 
-            // JALLETOR 4.9.0 DAP-2047 HDRムービーの表示
+            // JALLETOR 4.9.0 HDRムービーの表示
             hdrMovieGroupBox.Text = DAPStrings.Properties.Resources.LOCAL1632;
             hdrMovieViewAssist1RadioButton.Text = DAPStrings.Properties.Resources.LOCAL1633;
             hdrMovieViewAssist2RadioButton.Text = DAPStrings.Properties.Resources.LOCAL1634;
@@ -447,7 +447,7 @@ namespace Selnevel.Jalletor.App.View.Dialog
             // Settings. From then on the dialog shows the stored path.
             if (Settings.Default.SettingDlgFolderPathForCache.IsNullOrEmpty())
             {
-                // VPM側の初期化かどこかワンタイムで行うほうが効率が良い[DAP-1871]
+                // VPM側の初期化かどこかワンタイムで行うほうが効率が良い
                 string savePathForCache = string.Empty;
                 mainController.EventGetSystemPropertyData.Request(JalletorSystemPropertyID.SaveFolderPath, out savePathForCache);
                 Settings.Default.SettingDlgFolderPathForCache = savePathForCache;

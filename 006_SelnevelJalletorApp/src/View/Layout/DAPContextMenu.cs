@@ -12,7 +12,7 @@ namespace Selnevel.Jalletor.App.View.Layout
     /// <summary>
     /// トリミング用ビューに表示するコンテキストメニューを表すクラスです。
     /// </summary>
-    public class DAPContextMenuTrimming : DAPContextMenu    // AF-Range, #AF-NEW, #1197, #SX
+    public class DAPContextMenuTrimming : DAPContextMenu    // AF-Range, #AF-NEW, #SX
     {
         #region イベント
 
@@ -87,11 +87,11 @@ namespace Selnevel.Jalletor.App.View.Layout
 
                     // CircularMask updates the check marks but is not pushed back through the
                     // binding, so the bound source keeps its own value.
-                    if (value != DAPCropRatioIndex.CircularMask)   // AF-Range, #149
+                    if (value != DAPCropRatioIndex.CircularMask)   // AF-Range
                     {
                         // The member name must be the same one used in SetCropRatioIndexBinding,
                         // or the binding will not pick up this change.
-                        this.OnBinding(this.GetMemberName(p => p.CropRatioIndex));  // AF-Range, #149
+                        this.OnBinding(this.GetMemberName(p => p.CropRatioIndex));  // AF-Range
                     }
                 }
             }
@@ -636,7 +636,7 @@ namespace Selnevel.Jalletor.App.View.Layout
         }
     }
 
-    // AF-Range, #ANEW-1597
+    // AF-Range
     /// <summary>
     /// ImageInfoWindowに表示するコンテキストメニューを表すクラスです。
     /// </summary>
