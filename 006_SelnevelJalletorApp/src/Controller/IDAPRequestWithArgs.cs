@@ -1,7 +1,6 @@
 namespace Selnevel.Jalletor.App.Controller {
     /// <summary>
-    /// One-argument command; pairs with the parameterless IDAPRequest in the same namespace despite
-    /// living in another folder.
+    /// One-argument command; pairs with the parameterless IDAPRequest in the same namespace.
     /// </summary>
     interface IDAPRequest<TArg1> {
         void Request(TArg1 arg);
