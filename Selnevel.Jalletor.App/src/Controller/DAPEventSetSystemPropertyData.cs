@@ -63,12 +63,12 @@ namespace Selnevel.Jalletor.App.Controller
 
             setDict.Add(JalletorSystemPropertyID.JALLETOR_MW_SYSPROP_ID_PER_STYLE, Settings.Default.SettingDlgSettingsPerPictureStyle ? 1 : 0);
 
-            uint setSpeedFirst = 0;
+            uint setApplyCopyStampToPreview = 0;
             // A 32-bit process always sends 0 here, whatever the user's setting is.
             if (!JALLETORUtility.Is32BitProcess()) {
-                setSpeedFirst = (uint)(Settings.Default.SettingDlgApplyCopyStampToPreview ? 1 : 0);
+                setApplyCopyStampToPreview = (uint)(Settings.Default.SettingDlgApplyCopyStampToPreview ? 1 : 0);
             }
-            setDict.Add(JalletorSystemPropertyID.JALLETOR_MW_SYSPROP_ID_MULTI_THREAD, setSpeedFirst);
+            setDict.Add(JalletorSystemPropertyID.JALLETOR_MW_SYSPROP_ID_MULTI_THREAD, setApplyCopyStampToPreview);
 
             if (Settings.Default.SettingDlgNRSetInitParam) {
                 setDict.Add(JalletorSystemPropertyID.JALLETOR_MWSYSPROP_NOISE_REDUCTION_Y, (double)Settings.Default.SettingDlgNoiseReductionY);
