@@ -162,7 +162,7 @@ namespace Jalletor.Tests
 				image.GetPropertyDataWithID(0x00030103u, out circle);
 			});
 
-			// Before the mend the centre stayed at the image's centre (200, 150).
+			// The centre starts at the image's centre (200, 150) and follows the drag.
 			Assert.InRange(circle.x, 290, 310);
 			Assert.InRange(circle.y, 145, 155);
 		}
