@@ -164,6 +164,57 @@ namespace RawMovieTool.Tests
 		}
 
 		[Fact]
+		public void Save_AsDpx_RefusesFramesThatNeedMoreThanTheDisksFreeSpace()
+		{
+			// Enough frames at 9999 pixels wide (4:3) that as DPX (4 bytes a pixel) they need
+			// about twice the free space, while as JPEG they would fit.
+			long free = new DriveInfo(Path.GetPathRoot(Path.GetTempPath())).AvailableFreeSpace;
+			int frames = 3 + (int)(2 * free / (9999L * 7499 * 4));
+			using (var tool = new ToolWindow("clip", 320, 240, frames, frames - 1))
+			{
+				string message = null;
+				bool cancelled = false;
+				using (ToolWindow.WhenShown(f =>
+				{
+					if (ToolWindow.MessageText(f) != null)
+					{
+						message = ToolWindow.MessageText(f);
+						return ToolWindow.Press(f, "OK");
+					}
+					if (!(f is SaveSettingDlg) || cancelled)
+					{
+						return false;
+					}
+					if (message != null)
+					{
+						cancelled = true;
+						return ToolWindow.Click(Field(f, "cancelButton"));
+					}
+					Control size = f.Controls.Find("outputSettingsControl", true)[0];
+					ComboBox type = (ComboBox)size.Controls.Find("fileTypeComboBox", true)[0];
+					if (type.SelectedIndex == type.Items.Count - 1)
+					{
+						return false;
+					}
+					type.SelectedIndex = type.Items.Count - 1;
+					((CheckBox)size.Controls.Find("imageSizeCheckBox", true)[0]).Checked = true;
+					((CheckBox)size.Controls.Find("fixSizeCheckBox", true)[0]).Checked = true;
+					Control width = size.Controls.Find("widthTextBox", true)[0];
+					width.Text = "9999";
+					typeof(Control).GetMethod("OnLostFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(width, new object[] { EventArgs.Empty });
+					return ToolWindow.Click(Field(f, "executeButton"));
+				}))
+				{
+					tool.Click("saveButton");
+				}
+
+				Assert.Equal(Res.LOCAL0705, message);
+				Assert.True(cancelled);
+				Assert.False(tool.Window.IsDisposed);
+			}
+		}
+
+		[Fact]
 		public void Cut_WritesTheFramesFromInToOutAsANewMovie_AndRefusesAnExistingName()
 		{
 			using (var tool = new ToolWindow())

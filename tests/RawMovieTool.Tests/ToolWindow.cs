@@ -26,8 +26,11 @@ namespace RawMovieTool.Tests
 		public readonly string ScriptPath;
 		public readonly MainController Controller;
 
-		/// <summary>Six frames, each its own colour; IN 1 and OUT 4, as the App hands them over.</summary>
-		public ToolWindow(string movieName = "clip", int width = 32, int height = 24)
+		/// <summary>
+		/// Six frames, each its own colour; IN 1 and OUT 4, as the App hands them over. A longer
+		/// movie repeats the sixth frame up to frames, with its OUT at outPoint.
+		/// </summary>
+		public ToolWindow(string movieName = "clip", int width = 32, int height = 24, int frames = 6, int outPoint = 4)
 		{
 			Folder = Path.Combine(Path.GetTempPath(), "rmt-" + Guid.NewGuid().ToString("N"));
 			string movie = Path.Combine(Folder, movieName + ".CRM");
@@ -41,8 +44,12 @@ namespace RawMovieTool.Tests
 					frame.Save(Path.Combine(movie, i.ToString("D4") + ".png"), ImageFormat.Png);
 				}
 			}
+			for (int i = 6; i < frames; i++)
+			{
+				File.Copy(Path.Combine(movie, "0005.png"), Path.Combine(movie, "0005_" + i.ToString("D6") + ".png"));
+			}
 			ScriptPath = Path.Combine(Folder, "RawMovieToolScript.bin");
-			File.WriteAllLines(ScriptPath, new[] { "FilePath=" + movie, "RawMovieInfo=6,0,1,4", "SoundVolume=5",
+			File.WriteAllLines(ScriptPath, new[] { "FilePath=" + movie, "RawMovieInfo=" + frames + ",0,1," + outPoint, "SoundVolume=5",
 				"SaveImageResolution=150", "SaveImageSizeUnit=2", "SaveJpegQuality=8", "SaveOutputFolder=" + Folder,
 				"SaveOutputType=1", "SaveWithFixedAspect=False", "SaveWithICCProfile=False", "SaveExifInfoLevel=0" });
 

@@ -337,6 +337,9 @@ namespace Jalletor4RawMovieTool.View
                 case DAPSaveFileType.HEIF:
                     param.ImageType = JalletorImageType.HEIF;
                     break;
+                case DAPSaveFileType.DPX:
+                    param.ImageType = JalletorImageType.Dpx;
+                    break;
             }
 
             //  JPEG画質
