@@ -285,12 +285,12 @@ namespace Selnevel.Jalletor.SaveBatch
 
         private void BatchProcessCompleted()
         {
-            // Finished files are handed on before the controls are updated, and this runs on the
-            // thread that raised the completion notification.
-            this.StartForwardImageApplication(this.createImageFilePathList);
-
             this.BeginInvoke(new Action(() =>
             {
+                // Finished files are handed on before the controls are updated, on the UI thread
+                // after the progress reports queued before this, so the list holds every file.
+                this.StartForwardImageApplication(this.createImageFilePathList);
+
                 this.CompleteControls();
 
                 // The form closes on its own when auto-close is checked and no error was counted,

@@ -1,7 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
+using Selnevel.Jalletor.Dsf.Batch;
 using Selnevel.Jalletor.SaveBatch;
 using Xunit;
 using Strings = DAPStrings.Properties.Resources;
@@ -50,6 +53,51 @@ namespace SaveBatch.Tests
 					Ui.Field<Button>(form, "buttonCancel").PerformClick();
 					Assert.True(Ui.PumpUntil(() => form.IsDisposed));
 					Assert.Equal(batch.ScriptPath, ended);
+				}
+			}
+			finally
+			{
+				SaveBatchSettings.Set("AutoCloseWhenNoError", autoClose);
+			}
+		}
+
+		[Fact]
+		public void EveryConvertedFileIsHandedToTheTransferApplication()
+		{
+			bool autoClose = SaveBatchSettings.Get("AutoCloseWhenNoError");
+			SaveBatchSettings.Set("AutoCloseWhenNoError", false);
+			try
+			{
+				using (TestBatch batch = new TestBatch())
+				using (DAPSaveBatchMainForm main = NewMainForm())
+				{
+					string[] sources = new string[6];
+					for (int i = 0; i < sources.Length; i++)
+					{
+						sources[i] = batch.MakeImage("t" + i + ".png", 20, 20);
+					}
+					batch.WriteScript(sources);
+					string received = Path.Combine(batch.Folder, "received.txt");
+					string transferApp = Path.Combine(batch.Folder, "transfer.sh");
+					File.WriteAllText(transferApp, "#!/bin/sh\necho \"$1\" >> '" + received + "'\n");
+					Process.Start("chmod", "+x " + transferApp).WaitForExit();
+					DSFBatchDataObject message = batch.StartMessage();
+					message.TransferAppPath = transferApp;
+					DAPSaveBatchProgressForm form = new DAPSaveBatchProgressForm(main, message);
+					form.Show();
+
+					// The run ends while its progress reports still wait for the window.
+					Assert.True(Ui.PumpUntil(() => Ui.Field<Thread>(Ui.Field<DSFBatchProcess>(form, "batchProcess"), "thread") != null));
+					Ui.Field<Thread>(Ui.Field<DSFBatchProcess>(form, "batchProcess"), "thread").Join();
+					Assert.True(Ui.PumpUntil(() => Ui.Field<bool>(form, "closeByCancelButton")));
+
+					string[] expected = Array.ConvertAll(sources, s => Path.Combine(batch.OutputFolder, Path.GetFileNameWithoutExtension(s) + ".jpg"));
+					Ui.PumpUntil(() => File.Exists(received) && File.ReadAllLines(received).Length >= expected.Length, 10000);
+					string[] lines = File.Exists(received) ? File.ReadAllLines(received) : new string[0];
+					Array.Sort(lines);
+					Assert.Equal(expected, lines);
+					form.Close();
+					Assert.True(Ui.PumpUntil(() => form.IsDisposed));
 				}
 			}
 			finally
