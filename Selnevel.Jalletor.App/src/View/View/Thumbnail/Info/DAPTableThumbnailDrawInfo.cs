@@ -143,6 +143,10 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.Info
 
                 //情報格納
                 ThumbnailDrawInfoList[i] = thumbInfo;
+                // The whole area is the image plus the image margin and the frame margin on both
+                // sides, as the table draw lays out its thumbnail and mount rectangles.
+                ThumbnailSizeList[i] = new Size(thumbInfo.ImageSize.Width + (thumbInfo.ImageMarginSize.Width * 2) + (thumbInfo.ThumbnailRectMarginSize.Width * 2),
+                                                thumbInfo.ImageSize.Height + (thumbInfo.ImageMarginSize.Height * 2) + (thumbInfo.ThumbnailRectMarginSize.Height * 2));
             }
         }
         #endregion
