@@ -128,7 +128,7 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
                 return;
             }
 
-            DrawTableView(g);
+            DrawTableView(g, image);
         }
 
         /// <summary>
@@ -572,16 +572,17 @@ namespace Selnevel.Jalletor.App.View.View.Thumbnail.ThumbnailDraw
         /// テーブル各列のテキスト描画
         /// </summary>
         /// <param name="g">Graphics</param>
-        private void DrawTableView(Graphics g)
+        /// <param name="image">対象画像</param>
+        private void DrawTableView(Graphics g, DSFImage image)
         {
             if (mainController.thumbnailList == null)
             {
                 return;
             }
             var xPoint = 0;
-            // Every column's text comes from the focused image's grid row. When no image is
-            // focused, FindIndex gives -1 and no text is drawn.
-            var index = mainController.thumbnailList.FindIndex((DSFImage t) => t.Focused);
+            // Every column's text comes from the drawn image's grid row. When the image is not in
+            // the list, FindIndex gives -1 and no text is drawn.
+            var index = mainController.thumbnailList.FindIndex((DSFImage t) => t == image);
 
             // Column 0 is skipped for both text and the X running total. Positions therefore start
             // from column 1, matching GetDrawPosition.
