@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Jalletor4RawMovieBatch.Controller;
@@ -114,6 +115,49 @@ namespace RawMovieBatch.Tests
 			Assert.Equal(new[] { "take_3.DPX", "take_4.DPX" },
 				Directory.GetFiles(dst).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
 			Assert.Equal(2u, converter.ProgressMax);
+		}
+
+		/// <summary>
+		/// Resized DPX frames: the memory that each frame's resize takes is given back, so a long
+		/// range does not grow the process by the frames' size.
+		/// </summary>
+		[Fact]
+		public void ResizedDpxFramesGiveTheirMemoryBack()
+		{
+			string folder = TestMovies.NewFolder();
+			string movie = TestMovies.MakeMovie(folder, "wide", 16, withSound: false, width: 640, height: 360);
+			string output = Path.Combine(folder, "out");
+			Directory.CreateDirectory(output);
+			string script = TestMovies.WriteScript(folder, movie, 16, 0, 15, output, (int)JalletorSaveOutputType.Dpx, "1280,720");
+
+			long before = NativeMemoryInUse();
+			RawMovieConverter converter = Convert(script, form => form.Dispose());
+			long grown = NativeMemoryInUse() - before;
+
+			Assert.Equal(0u, converter.Error);
+			Assert.Equal(16, Directory.GetFiles(Path.Combine(output, "wide"), "*.DPX").Length);
+			// One frame read (640 x 360) and resized (1280 x 720) at 16 bits a channel.
+			long frameBytes = 640 * 360 * 6 + 1280 * 720 * 6;
+			Assert.True(grown < 3 * frameBytes, "the job kept " + grown / (1024 * 1024) + " MB");
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		private struct MallInfo2
+		{
+			public UIntPtr Arena, OrdBlks, SmBlks, HBlks, HBlkHd, UsmBlks, FsmBlks, UordBlks, FordBlks, KeepCost;
+		}
+
+		[DllImport("libc", EntryPoint = "mallinfo2")]
+		private static extern MallInfo2 GetMallInfo2();
+
+		/// <summary>The bytes the C allocator has handed out (where Marshal.AllocHGlobal takes them), after a full collection.</summary>
+		private static long NativeMemoryInUse()
+		{
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			GC.Collect();
+			MallInfo2 info = GetMallInfo2();
+			return (long)info.UordBlks.ToUInt64() + (long)info.HBlkHd.ToUInt64();
 		}
 
 		/// <summary>

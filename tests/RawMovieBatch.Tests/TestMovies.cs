@@ -21,14 +21,14 @@ namespace RawMovieBatch.Tests
 			return folder;
 		}
 
-		/// <summary>Frame i is filled with FrameColor(i).</summary>
-		public static string MakeMovie(string folder, string name, int frameCount, bool withSound)
+		/// <summary>Frame i is filled with FrameColor(i); frames are 40 x 30 unless a width and height are given.</summary>
+		public static string MakeMovie(string folder, string name, int frameCount, bool withSound, int width = 40, int height = 30)
 		{
 			string moviePath = Path.Combine(folder, name + ".CRM");
 			Directory.CreateDirectory(moviePath);
 			for (int i = 0; i < frameCount; i++)
 			{
-				using (var bitmap = new Bitmap(40, 30))
+				using (var bitmap = new Bitmap(width, height))
 				using (var g = Graphics.FromImage(bitmap))
 				{
 					g.Clear(FrameColor(i));

@@ -821,9 +821,11 @@ namespace Jalletor4RawMovieBatch.Model
                         if (previewStream == null) return (uint)JalletorMWareErr.OUT_OF_MEMORY;
                         Size size = new Size((int)rgbData.Width, (int)rgbData.Height);
                         DSFImageObject image = DSFImageObject.Create(targetImageType, previewStream, size, rgbData.BytesPerRow);
+                        previewStream.Dispose();
                         if (image == null) return (uint)JalletorMWareErr.OUT_OF_MEMORY;
 
                         resizedPreview = image.Resize(saveOutputImageSize, JalletorScalingMethod.NearestNeighbor);
+                        image.Dispose();
                         if (resizedPreview == null) return (uint)JalletorMWareErr.OUT_OF_MEMORY;
                      
                         // The resized buffer holds 3 channels of 2 bytes each. At a width of 1920
@@ -832,9 +834,14 @@ namespace Jalletor4RawMovieBatch.Model
                         DSFStream newStream = DSFStream.CreateEmptyMemoryStream((uint)(pitch * saveOutputImageSize.Height));
                         if (newStream == null) return (uint)JalletorMWareErr.OUT_OF_MEMORY;
                         ret = resizedPreview.WriteToStream(targetImageType, (uint)pitch, newStream);
-                        if (JalletorMWare.IsError(ret)) return ret;
+                        resizedPreview.Dispose();
+                        if (JalletorMWare.IsError(ret)) { newStream.Dispose(); return ret; }
 
-                        newRgbData = DCFMovieRgbData.Create((uint)saveOutputImageSize.Width, (uint)saveOutputImageSize.Height, newStream.Pointer, rgbData.ImageInfo);
+                        using (DCFMovieImageInfo imageInfo = rgbData.ImageInfo)
+                        {
+                            newRgbData = DCFMovieRgbData.Create((uint)saveOutputImageSize.Width, (uint)saveOutputImageSize.Height, newStream.Pointer, imageInfo);
+                        }
+                        newStream.Dispose();
                         if (newRgbData == null) return (uint)JalletorMWareErr.OUT_OF_MEMORY;
 
                         rgbData = newRgbData;
