@@ -76,6 +76,10 @@ namespace Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog
         /// </summary>
         private bool initDialogDone = false;
         /// <summary>
+        /// GetSaveFileName が戻るまで true (ネイティブのダイアログが開いている)
+        /// </summary>
+        private bool nativeDialogOpen = false;
+        /// <summary>
         /// メインウィンドウ
         /// </summary>
         private MainWindow mainController;
@@ -173,9 +177,14 @@ namespace Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog
         /// <param name="disposing">true or false</param>
         protected override void Dispose(bool disposing)
         {
-            // Any native dialog still open is cancelled before the buffers it writes into are
-            // freed.
+            // Any native dialog still open is cancelled. The cancel is only posted, so while the
+            // dialog is open the buffers it uses are kept, and OnShown frees them once it returns.
             CancelAll();
+            if (this.nativeDialogOpen)
+            {
+                base.Dispose(disposing);
+                return;
+            }
 
             if (this.fileNameBuffer != IntPtr.Zero)
             {
@@ -211,6 +220,7 @@ namespace Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog
                 this.saveFileName.hwndOwner = this.hOwner;
                 // The form is invisible and borderless; it exists only as a modal owner that runs
                 // the native dialog once it is shown, then closes.
+                this.nativeDialogOpen = true;
                 this.dialogResult = NativeMethods.GetSaveFileName(ref this.saveFileName) ? DialogResult.OK : DialogResult.Cancel;
             }
             catch
@@ -219,6 +229,12 @@ namespace Selnevel.Jalletor.Jalletor4FocusStackingTool.View.Dialog
             }
             finally
             {
+                this.nativeDialogOpen = false;
+                // Disposed while the native dialog was open: its buffers are freed now that it has returned.
+                if (this.IsDisposed)
+                {
+                    this.Dispose();
+                }
                 // Ends the modal loop as Close() does on Windows; Mono refuses Close() while another
                 // modal form (the main window) is still the window manager's active window.
                 DialogResult = this.dialogResult;
