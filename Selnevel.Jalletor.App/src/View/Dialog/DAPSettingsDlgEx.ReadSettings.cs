@@ -411,6 +411,10 @@ namespace Selnevel.Jalletor.App.View.Dialog
             // The resolution is shown as its default ToString text.
             outputImageResolutionTextBox.Text = Settings.Default.SettingDlgOutputImageResolution.ToString();
 
+            // ムービープレビューラジオボタン
+            useJALLETORRadioButton.Checked = Settings.Default.SettingDlgMoviePreview == 2;
+            useEOSMovieUtilityRadioButton.Checked = Settings.Default.SettingDlgMoviePreview == 1;
+            useOSRadioButton.Checked = Settings.Default.SettingDlgMoviePreview == 0;
             // JALLETOR4.9.1以降 BIG JALLETOR4の制約で隠しメニューを表示できた場合のみ表示
             bool vppKitFlag = mainController.IsLoadVppKit;
             // The HDR movie group is shown only when the kit is loaded.
@@ -432,10 +436,6 @@ namespace Selnevel.Jalletor.App.View.Dialog
             {
                 useJALLETORRadioButton.Visible = true;
             }
-            // ムービープレビューラジオボタン
-            useJALLETORRadioButton.Checked = Settings.Default.SettingDlgMoviePreview == 2;
-            useEOSMovieUtilityRadioButton.Checked = Settings.Default.SettingDlgMoviePreview == 1;
-            useOSRadioButton.Checked = Settings.Default.SettingDlgMoviePreview == 0;
             // The EOS Movie Utility option stays visible but is disabled when ExistEMU is false,
             // so a saved value of 1 can show a checked but disabled button.
             useEOSMovieUtilityRadioButton.Enabled = mainController.ExistEMU;
