@@ -3,9 +3,11 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Selnevel.Jalletor.App.Properties;
 using Selnevel.Jalletor.App.View.Dialog;
+using Selnevel.Jalletor.Common.Utility;
 using Xunit;
 
 namespace Jalletor.Tests
@@ -50,6 +52,43 @@ namespace Jalletor.Tests
 			});
 			Assert.False(appPlayer);
 			Assert.True(osPlayer);
+		}
+
+		/// <summary>
+		/// On a display above 100 % (144 DPI), Thumbnail Information Display Settings...: the Up and Down
+		/// buttons sit below the property lists, no further from them than the 4 px the dialog has at 100 %
+		/// and the part of a list item that a list box, as tall as whole items, leaves below its last one.
+		/// </summary>
+		[Fact]
+		public void AtAHigherDisplayScaleThePropertyButtonsStayBelowTheirList()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Red, ImageFormat.Jpeg);
+			int listBottom = 0, itemHeight = 0, up = 0, down = 0;
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				// The display's DPI as the App reads it once from the screen.
+				FieldInfo dpiX = typeof(JALLETORUtility).GetField("screenDpiX", BindingFlags.NonPublic | BindingFlags.Static);
+				FieldInfo dpiY = typeof(JALLETORUtility).GetField("screenDpiY", BindingFlags.NonPublic | BindingFlags.Static);
+				dpiX.SetValue(null, (float?)144f);
+				dpiY.SetValue(null, (float?)144f);
+				try
+				{
+					DialogCaptionTests.ReadDialog<DAPSettingsDlgEx>(DialogCaptionTests.MenuItem(DAPStrings.Properties.Resources.LOCAL0177_E).PerformClick, dialog =>
+					{
+						listBottom = Find<ListBox>(dialog, "previewPropatyBaseListBox").Bottom;
+						itemHeight = Find<ListBox>(dialog, "previewPropatyBaseListBox").ItemHeight;
+						up = Find<Button>(dialog, "previewPropatyUpButton").Top;
+						down = Find<Button>(dialog, "previewPropatyDownButton").Top;
+					});
+				}
+				finally
+				{
+					dpiX.SetValue(null, null);
+					dpiY.SetValue(null, null);
+				}
+			});
+			Assert.InRange(up - listBottom, 0, 4 + itemHeight);
+			Assert.Equal(up, down);
 		}
 	}
 }

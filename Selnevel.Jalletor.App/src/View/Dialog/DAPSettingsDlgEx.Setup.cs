@@ -261,15 +261,14 @@ namespace Selnevel.Jalletor.App.View.Dialog
             // scaleFactor.Height で除算し本来の値に置き換えてあげると・・・ DPI 100 % 時の値に、置き換えてあげることとなるので、DPI による文字サイズ変更にも連動して新たな高さが決まります。
             //
             settingTabControl.Height = (int)(settingTabControl.Height / scaleFactor.Height);
-            // The two property list boxes get the same correction as the tab control, so the gap
-            // below them has to be recalculated from their new heights.
+            // This is the current gap between the bottom of the base list box and the up button,
+            // in scaled pixels. It is taken before the list box height is corrected below.
+            int y_diff = previewPropatyUpButton.Location.Y - (previewPropatyBaseListBox.Location.Y + previewPropatyBaseListBox.Height);
+            // The two property list boxes get the same correction as the tab control, so the
+            // buttons below them have to be placed again from their new heights.
             previewPropatyBaseListBox.Height = (int)(previewPropatyBaseListBox.Height / scaleFactor.Height);
             previewPropatySortListBox.Height = (int)(previewPropatySortListBox.Height / scaleFactor.Height);
 
-            // This is the current gap between the bottom of the base list box and the up button.
-            // It is still in scaled pixels because only the list box height has been corrected so
-            // far.
-            int y_diff = previewPropatyUpButton.Location.Y - (previewPropatyBaseListBox.Location.Y + previewPropatyBaseListBox.Height);
             // This is the gap converted to its 100 % value. For example, at 150 % a 12 px gap
             // becomes 8 px.
             int y_diffBy100Per = (int)(y_diff / scaleFactor.Height);
@@ -278,7 +277,8 @@ namespace Selnevel.Jalletor.App.View.Dialog
             previewPropatyUpButton.Location = new System.Drawing.Point(previewPropatyUpButton.Location.X, previewPropatyBaseListBox.Location.Y + previewPropatyBaseListBox.Height + y_diffBy100Per);
             previewPropatyDownButton.Location = new System.Drawing.Point(previewPropatyDownButton.Location.X, previewPropatyBaseListBox.Location.Y + previewPropatyBaseListBox.Height + y_diffBy100Per);
             // The group box shrinks by the same amount the gap shrank. In the 150 % example, 12 -
-            // 8 means it shrinks by 4 px, so no empty band is left below the buttons.
+            // 8 means it shrinks by 4 px; the Add and Delete buttons beside the lists keep their
+            // places inside it.
             metaDataSettingGroupBox.Height = metaDataSettingGroupBox.Height - y_diff + y_diffBy100Per;
         }
 
