@@ -70,15 +70,15 @@ namespace Selnevel.Jalletor.App.Controller
 
 			// 反映時メイン編集モードをセット
 			Selnevel.Jalletor.Dsf.DPPMWare.JalletorExMainMode changeMode;
-			// MainEdit maps to QuickCheck and QuickCheck maps to Main; keep this crossed pairing
-			// when adding cases. Any other layout falls back to QuickCheck.
+			// Each layout maps to the engine mode of the same name. Any other layout falls back to
+			// QuickCheck.
 			switch (arg1)
 			{
 				case DAPLayoutMode.MainEdit:
-					changeMode = Dsf.DPPMWare.JalletorExMainMode.QuickCheck;
+					changeMode = Dsf.DPPMWare.JalletorExMainMode.Main;
 					break;
 				case DAPLayoutMode.QuickCheck:
-					changeMode = Dsf.DPPMWare.JalletorExMainMode.Main;
+					changeMode = Dsf.DPPMWare.JalletorExMainMode.QuickCheck;
 					break;
 				case DAPLayoutMode.Tether:
 					changeMode = Dsf.DPPMWare.JalletorExMainMode.Tether;
