@@ -468,7 +468,9 @@ namespace Selnevel.Jalletor.App.Controller
         }
         public void GetLayerCount(IntPtr outLayerCount)
         {
-            PreviewProcess.GetLayerCount(out outLayerCount);
+            IntPtr layerCount;
+            PreviewProcess.GetLayerCount(out layerCount);
+            System.Runtime.InteropServices.Marshal.WriteIntPtr(outLayerCount, layerCount);
         }
 
         public void PreviewPositionToNavigator()
