@@ -617,39 +617,39 @@ namespace Selnevel.Jalletor.App.Controller
                 return;
             }
 
-            // A null tooltip means none should be shown, so any existing one is removed.
-            string toolTip = DAPToolTipUtility.GetToolTipString(this.PreviewProcess, this.PreviewProcess.ParentImage, needZoom, true);
-            if (toolTip == null)
-            {
-                if (Image.InvokeRequired)
-                {
-                    Image.BeginInvoke(new Action(() =>
-                    {
-                        DAPToolTipManager.Instance.RemoveToolTip(Image);
-                    }));
-                }
-                else
-                {
-                    DAPToolTipManager.Instance.RemoveToolTip(Image);
-                }
-            }
-            else
-            {
-                if (Image.InvokeRequired)
-                {
-                    Image.BeginInvoke(new Action(() =>
-                    {
-                        DAPToolTipManager.Instance.SetToolTip(Image, toolTip);
-                    }));
-                }
-                else
-                {
-                    DAPToolTipManager.Instance.SetToolTip(Image, toolTip);
-                }
-            }
-
             try
             {
+                // A null tooltip means none should be shown, so any existing one is removed.
+                string toolTip = DAPToolTipUtility.GetToolTipString(this.PreviewProcess, this.PreviewProcess.ParentImage, needZoom, true);
+                if (toolTip == null)
+                {
+                    if (Image.InvokeRequired)
+                    {
+                        Image.BeginInvoke(new Action(() =>
+                        {
+                            DAPToolTipManager.Instance.RemoveToolTip(Image);
+                        }));
+                    }
+                    else
+                    {
+                        DAPToolTipManager.Instance.RemoveToolTip(Image);
+                    }
+                }
+                else
+                {
+                    if (Image.InvokeRequired)
+                    {
+                        Image.BeginInvoke(new Action(() =>
+                        {
+                            DAPToolTipManager.Instance.SetToolTip(Image, toolTip);
+                        }));
+                    }
+                    else
+                    {
+                        DAPToolTipManager.Instance.SetToolTip(Image, toolTip);
+                    }
+                }
+
                 // When the parameters are missing, the method returns inside the try block, so the
                 // read lock is still released.
                 if (!ExistsPreviewDevelopParam )
