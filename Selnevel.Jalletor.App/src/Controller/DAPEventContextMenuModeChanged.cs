@@ -87,6 +87,14 @@ namespace Selnevel.Jalletor.App.Controller
                         return false;
                     }
 
+                    // Removing the handler before adding it keeps exactly one subscription when
+                    // tether mode is entered more than once.
+                    _ctrl.EventTetherWakeUp.Notify -= WakeUpEU;
+                    _ctrl.EventTetherWakeUp.Notify += WakeUpEU;
+                    // Reset before waiting, so a wake-up signal left over from an earlier attempt
+                    // is not taken as this one.
+                    euWakeUpEvent.Reset();
+
                     //EUを起動
                     if (!DSFUtility.StartEOSUtility(DAPMainWindow.Instance.Handle))
                     {
@@ -96,13 +104,6 @@ namespace Selnevel.Jalletor.App.Controller
 
                     //起動したかどうかを確認するための情報
                     var isEUWakeUp = true;
-                    // Removing the handler before adding it keeps exactly one subscription when
-                    // tether mode is entered more than once.
-                    _ctrl.EventTetherWakeUp.Notify -= WakeUpEU;
-                    _ctrl.EventTetherWakeUp.Notify += WakeUpEU;
-                    // Reset before waiting, so a wake-up signal left over from an earlier attempt
-                    // is not taken as this one.
-                    euWakeUpEvent.Reset();
 
                     //EU 起動チェック
                     Action<object> checkWakeUp = delegate(object action)
@@ -153,6 +154,12 @@ namespace Selnevel.Jalletor.App.Controller
 
                     //リセットしておく
                     euRecvSendFileNameRuleTextEvent.Reset();
+                    //プロトコルをここで受け取る
+                    euFileNameRuleText = string.Empty;
+                    // Removing the handler first keeps a single subscription. The wait below
+                    // blocks the calling thread for up to EuRecvSendNameRuleText.
+                    _ctrl.EventTetherDataReceived.Notify -= DataReceived;
+                    _ctrl.EventTetherDataReceived.Notify += DataReceived;
 
                     //ファイル名変更プロトコル送信
                     if (Common.Utility.JALLETORConst.SendMessageOK != _ctrl.EventTetherSendCommand.Request(JalletorEuCommandID.TFER_SendCopyImageMsg))
@@ -160,13 +167,6 @@ namespace Selnevel.Jalletor.App.Controller
                         DAPMessageBox.Show(DAPStrings.Properties.Resources.LOCAL0685, MessageBoxIcon.Exclamation);
                         return false;
                     }
-
-                    //プロトコルをここで受け取る
-                    euFileNameRuleText = string.Empty;
-                    // Removing the handler first keeps a single subscription. The wait below
-                    // blocks the calling thread for up to EuRecvSendNameRuleText.
-                    _ctrl.EventTetherDataReceived.Notify -= DataReceived;
-                    _ctrl.EventTetherDataReceived.Notify += DataReceived;
                     if (!euRecvSendFileNameRuleTextEvent.WaitOne(Common.Utility.JALLETORConst.EuRecvSendNameRuleText))
                     {
                         DAPMessageBox.Show(DAPStrings.Properties.Resources.LOCAL0685, MessageBoxIcon.Exclamation);
