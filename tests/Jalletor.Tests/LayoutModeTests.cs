@@ -13,7 +13,8 @@ using static Selnevel.Jalletor.Dsf.DPPMWare;
 namespace Jalletor.Tests
 {
 	/// <summary>
-	/// The layout the main window shows and what the engine is told of it: the engine's main mode at start.
+	/// The layout the main window shows and what the engine is told of it: the engine's main mode at start; a
+	/// multi layout from its menu item.
 	/// </summary>
 	[Collection("Settings")]
 	public class LayoutModeTests : IDisposable
@@ -41,6 +42,22 @@ namespace Jalletor.Tests
 
 			Assert.Equal(DAPLayoutMode.MainEdit, layout);
 			Assert.Equal((uint)JalletorExMainMode.Main, engineMode);
+		}
+
+		/// <summary>View > Multi Layout 1 turns the main layout into the preview with the thumbnails below it.</summary>
+		[Fact]
+		public void MultiLayout1FromItsMenuItemShowsThePreviewWithTheThumbnailsBelow()
+		{
+			ToolLaunchTests.SaveImage(Path.Combine(dir, "a.jpg"), Color.Green, ImageFormat.Jpeg);
+			DAPLayoutType layout = DAPLayoutType.Undecided;
+
+			ToolLaunchTests.RunApp(dir, controller =>
+			{
+				DialogCaptionTests.MenuItem(DAPStrings.Properties.Resources.LOCAL0065).PerformClick();
+				layout = DAPLayoutManager.Instance.CurrentLayoutType;
+			});
+
+			Assert.Equal(DAPLayoutType.MainMultiBottom, layout);
 		}
 	}
 }

@@ -232,6 +232,11 @@ namespace Selnevel.Jalletor.App.View
 			var windowMenuList = DAPMenuBarBuilder.Create(this.mainController, this.menuStrip, this, false, false);
 			DAPAppSettingManager.Instance.Load(this.GetStartFolderPath());
 			DAPLayoutManager.Instance.Initialize(this.mainPanel, this.mainController, windowMenuList.ToArray());
+			// 閉じたペインの中身を重ねて見せる一時表示パネル (ペインの上に置く)
+			var tempDisplayPanel = new Panel();
+			this.mainPanel.Controls.Add(tempDisplayPanel);
+			tempDisplayPanel.BringToFront();
+			DAPLayoutManager.Instance.InitTempDisplayPanel(tempDisplayPanel);
 			// サムネイルのフォーカスを変えられる状態で始める (モード切替の間だけ変えられなくなる)
 			DAPLayoutManager.Instance.CanChangeFocusImage = true;
 			DAPLayoutManager.Instance.ChangeLayout(DAPLayoutManager.Instance.LayoutTypeMain);
